@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using NORBEVIA.UIProcess.Base;
+
+using MiviTro.Actions;
+using MiviTro.Geometry;
+using MiviTro.Professional.ActionUtilities;
+using MiviTro.Professional.PromptResults;
+using MiviTro.Professional.vdCollections;
+using MiviTro.Professional.vdFigures;
+using MiviTro.Professional.vdObjects;
+using MiviTro.Render;
+
+namespace NORBEVIA.UIProcess
+{
+	/// <summary>
+	/// Command history with a cursor for stepping back and forward. The cursor starts at -1, so
+	/// stepping before any Add returns "".
+	/// </summary>
+	public class CommandList:CollectionBase
+	{
+		private int cursor;
+		private int max;
+		private string[] ar;
+		public CommandList()
+		{
+			this.cursor= -1;
+			this.max= -1;
+			this.ar=new string[100000];
+		}
+		public string this[int index] 
+		{
+			get
+			{
+				return((string)List[index]);
+			}
+			set
+			{
+				List[index]=value;
+			}
+		}
+		public int Add(string value) 
+		{
+			// A new entry always goes to the end. Steps taken back with Previus are dropped from
+			// the cursor, not from the list.
+			if(this.max!=this.cursor)
+				this.cursor=this.max;
+			this.cursor++;
+			max=cursor;
+			this.ar[this.max]=value;
+			return(List.Add(value));
+		}
+		public long IndexOf(string value) 
+		{
+			return(List.IndexOf(value));
+		}
+		public void Insert(int index, string value) 
+		{
+			List.Insert(index,value);
+		}
+		public void Remove(string value) 
+		{
+			List.Remove(value);
+		}
+		public bool Contains(string value) 
+		{
+			return(List.Contains(value));
+		}
+		public string  Previus()
+		{
+			// Returns the entry at the cursor, then moves back one. After adding "a", "b", "c",
+			// calls return "c", then "b".
+			int c =this.cursor;
+			if(c<0)return("");
+			if(c>this.max)c=this.max;
+			this.cursor--;
+			if(this.List.Count>0)
+				return((string)List[c]);
+			return("");
+		}
+		public string  Next()
+		{
+			int c =this.cursor;
+			if(c>this.max)return("");
+			if(c<0)c=0;
+			this.cursor++;
+			if(this.List.Count>0)
+				return((string)this.List[c]);
+			return("");
+		}
+	}
+}

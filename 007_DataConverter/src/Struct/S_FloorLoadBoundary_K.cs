@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using NORBEVIA.DB.Core.Base;
+using System.Collections;
+
+namespace DataConverter.Struct
+{
+    /// <summary>
+    /// Key wrapper ordered by its unsigned value. Compare casts both arguments, so any object of
+    /// another type throws InvalidCastException.
+    /// </summary>
+    public struct S_FloorLoadBoundary_K : StructKeyBase, IComparer
+    {
+        uint key;
+        public uint Value { get { return this.key; } set { this.key = value; } }
+
+        public S_FloorLoadBoundary_K(uint val)
+        {
+            this.key = val;
+        }
+        public uint GetKey() { return this.key; }
+        public int Compare(object a, object b)
+        {
+            uint ka = ((S_FloorLoadBoundary_K)a).GetKey();
+            return ka.CompareTo(((S_FloorLoadBoundary_K)b).GetKey());
+        }
+
+    }
+}

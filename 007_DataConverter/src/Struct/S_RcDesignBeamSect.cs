@@ -1,0 +1,6 @@
+using DataConverter.Table;
+using NORBEVIA.DB.Core.Base;
+
+namespace DataConverter.Struct
+{
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using NORBEVIA.DB.Core.Base;
+
+namespace DataConverter.Struct
+{
+    /// <summary>
+    /// 구조체 : RC 보단면 설계  
+    /// </summary>
+    public struct S_RcDesignBeamSect_K : StructKeyBase, IComparer
+    {
+        #region attribute
+        private uint key;        
+        #endregion // attribute
+
+        #region properties
+        public uint Value
+        {
+            get
+            {
+                return key;
+            }
+            set
+            {
+                key = value;
+            }
+        }
+        #endregion // properties
+
+        #region ctor
+        public S_RcDesignBeamSect_K(uint val)
+        {
+            key = val;
+        }
+        #endregion // ctor
+
+        public uint GetKey()
+        {
+            return key;
+        }
+
+        /// <summary>
+        /// Orders by unsigned key value; both arguments must be S_RcDesignBeamSect_K or the cast
+        /// throws.
+        /// </summary>
+        public int Compare(object a, object b)
+        {
+            S_RcDesignBeamSect_K l1 = (S_RcDesignBeamSect_K)a;
+            uint l1_key = l1.GetKey();
+            return l1_key.CompareTo(((S_RcDesignBeamSect_K)b).GetKey());
+        }
+    } // S_RcDesignBeamSect_K
+}

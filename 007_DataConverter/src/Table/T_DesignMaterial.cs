@@ -1,0 +1,16 @@
+namespace DataConverter.Table
+{
+    /// <summary>
+    /// Table at version 100; there is nothing to convert yet.
+    /// </summary>
+    public class T_DesignMaterial : NORBEVIA.DB.Core.Base.TableBase
+    {
+        public T_DesignMaterial()
+        {
+            this.latestVersion = 100;
+        }   
+        public override void ConvertToLatestVersion()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DBMS.AppDB.DataClass.Parameters.Enums
+{
+    /// <summary>
+    /// MIDASCAD is 0 and is therefore the default output target.
+    /// </summary>
+    public enum OutCADOption
+    {
+        MIDASCAD,
+        AUTOCAD
+    }    
+}

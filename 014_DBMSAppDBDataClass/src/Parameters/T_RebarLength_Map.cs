@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+
+namespace DBMS.AppDB.DataClass.Parameters
+{
+    /// <summary>
+    /// Sorted by key, so Write output is in ascending key order.
+    /// </summary>
+    public class T_RebarLength_Map : System.Collections.Generic.SortedDictionary<uint, double>
+    {
+        /// <summary>
+        /// Checks only this map's keys against obj, so a larger obj holding extra keys still counts
+        /// as equal. Values are compared with NotEquals, not ==.
+        /// </summary>
+        public bool Equals(T_RebarLength_Map obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+            T_RebarLength_Map pMapinst = (T_RebarLength_Map)obj;
+            if (pMapinst == null)
+            {
+                return false;
+            }
+            foreach (uint it in this.Keys)
+            {
+                if (!pMapinst.ContainsKey(it) 
+                    || NORBEVIA.MathLib.Constants.NotEquals(this[it], pMapinst[it]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public static T_RebarLength_Map Read(System.IO.BinaryReader myBinaryReader)
+        {
+            T_RebarLength_Map pMap = new T_RebarLength_Map();
+            // Layout is a UInt32 count followed by key/value pairs; for a repeated key, the first
+            // value wins.
+            uint nNum = (uint)myBinaryReader.ReadUInt32();
+            for (uint i = 0; i < nNum; i++)
+            {
+                uint nKey = (uint)myBinaryReader.ReadUInt32();
+                double dValue = (double)myBinaryReader.ReadDouble();
+                if (!pMap.ContainsKey(nKey))
+                {
+                    pMap.Add(nKey, dValue);
+                }
+            }
+            return pMap;
+        }
+
+        public void Write(System.IO.BinaryWriter myBinaryWriter)
+        {
+            // Count is an int written as 4 bytes, which Read takes back as a UInt32.
+            myBinaryWriter.Write(this.Count);
+            foreach (uint it in this.Keys)
+            {
+                myBinaryWriter.Write(it);
+                myBinaryWriter.Write(this[it]);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,12 @@
+namespace DBMS.AppDB.DataClass.Types
+{
+    using DBMS.AppDB.DataClass.Rebar;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Named list type for BeamRebar items. It adds nothing to List beyond the name.
+    /// </summary>
+    public class T_BeamRebar_List : List<BeamRebar>
+    {
+    }
+}

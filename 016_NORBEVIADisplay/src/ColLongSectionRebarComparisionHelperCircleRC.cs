@@ -1,0 +1,18 @@
+using NORBEVIA.Tool;
+using Point2D = MiviTro.Geometry.Point2d;
+using Point3D = MiviTro.Geometry.Point3d;
+
+namespace NORBEVIA.Display
+{
+    internal class ColLongSectionRebarComparisionHelperCircleRC : ColLongSectionRebarComparisionHelperCircle
+    {
+        /// <summary>
+        /// Parameter types restrict comparison to circular RC sections; all comparison logic comes
+        /// from the base.
+        /// </summary>
+        public ColLongSectionRebarComparisionHelperCircleRC(ColSecRebarSectionCircleRC colSecRebarFirst, ColSecRebarSectionCircleRC colSecRebarSecond) :
+            base(colSecRebarFirst, colSecRebarSecond)
+        {
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace NORBEVIA.MathLib
+{
+	/// <summary>
+	/// Planar outline kept as a private list; Outline hands out a copy so callers cannot change the
+	/// stored points.
+	/// </summary>
+	public class Octagon3D : Geometry
+	{
+		private Point3DList outline;
+		public override Point3DList Outline
+		{
+			get { return this.outline.Clone(); }
+		}
+		public Octagon3D(Point3D[] octaPnts)
+		{
+		    // Exactly six points are accepted; any other count shows a message and leaves the
+		    // object without a plane or outline.
+		    if (octaPnts == null || octaPnts.Length != 6)
+		    {
+		        System.Windows.Forms.MessageBox.Show("Error : Hexagon을 생성하기 위해서는 8개의 점이 필요합니다.");
+		        return;
+		    }
+
+			try
+			{
+			    // The first three points fix the plane; the remaining three must lie on it or the
+			    // object stays unbuilt.
+			    Plane3D plane = new Plane3D(octaPnts[0], octaPnts[1], octaPnts[2]);
+
+			    if (!plane.Contain(octaPnts[3]) || !plane.Contain(octaPnts[4]) || !plane.Contain(octaPnts[5]))
+			    {
+			        System.Windows.Forms.MessageBox.Show("Error : 8개의 점이 같은 Plane에 존재하지 않습니다.");
+                    return;
+			    }
+
+			    this.Plane = plane;
+			    this.outline = new Point3DList(octaPnts);
+			}
+			catch
+            {
+                System.Windows.Forms.MessageBox.Show("Error : Plane을 생성할 수 없습니다.");
+            }
+		}
+
+		public Octagon3D(Point3DList octaPnts) : this(octaPnts.ExtractToPoint3DArray())
+		{
+		}
+	}
+}

@@ -1,0 +1,34 @@
+namespace NORBEVIA.MathLib
+{
+  /// <summary>
+  /// Summary description for cmpDouble.
+  /// </summary>
+  public struct cmpDouble
+  {
+    private double _value;
+    public double Value
+    {
+      get { return this._value; }
+      set { this._value = value; }
+    }
+	
+    public cmpDouble(double val)
+    {
+      this._value = val;
+    }
+
+	/// <summary>
+	/// Equality uses a 0.05 tolerance, but GetHashCode uses the exact value. Two values that
+	/// compare equal can therefore hash differently.
+	/// </summary>
+	public override bool Equals(object obj)
+	{
+		return Constants.EqualWithinTolerance(this._value, ((cmpDouble)obj)._value, 0.05); 
+	}
+	
+	public override int GetHashCode()
+	{
+		return this._value.GetHashCode();
+	}
+  }
+}

@@ -1,0 +1,11 @@
+namespace NORBEVIA.RebarList
+{
+  /// <summary>
+  /// Empty class with no members.
+  /// </summary>
+  class GeneralNoteKR
+  {
+    
+  }
+
+}

@@ -1,0 +1,21 @@
+using NORBEVIA.UIProcess.Base;
+
+namespace NORBEVIA.UICommandCad
+{
+    /// <summary>
+    /// Menu command that starts polygon drawing in the selected drawing view; skipped when no
+    /// drawing view is active.
+    /// </summary>
+    public class CmdDrawPolygon : AbstractMenuCommand
+    {
+        public override bool Run()
+        {
+            AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
+            if (view != null)
+            {
+                view.OnCadCommand(new CadCmdEventArgs("POLYGON"));
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// 일반주기를 설정할 수 있는 창을 메뉴 Command에서 호출한다.
+    /// </summary>
+    public class GenNoteStyleDlgCommand : NORBEVIA.UIProcess.Base.AbstractMenuCommand
+	{
+		#region Overwrite Function
+
+		public override bool Run()
+		{
+			NORBEVIA.UIProcess.Dialog.GenNoteStyleDlg dlg = new NORBEVIA.UIProcess.Dialog.GenNoteStyleDlg();
+
+			// Owned by the main form so the general note style dialog stays in front of it.
+			dlg.Owner = PreCommandMediator.INSTANCE.MenuManager.Manager.MainForm;
+
+			dlg.Initialize(PreCommandMediator.INSTANCE.MenuManager.Manager.DialogMgr, dlg.Name, true);
+			// Modal; the result is ignored.
+			dlg.ShowDialog(PreCommandMediator.INSTANCE.MenuManager.Manager);
+
+			return true;
+		}
+
+		#endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace NORBEVIA.UICommandPre
+{
+    public class ModRebarFootingDlgCommand : NORBEVIA.UIProcess.Base.AbstractMenuCommand
+	{
+
+		/// <summary>
+		/// Does nothing and always returns true.
+		/// </summary>
+		public override bool Run()
+		{
+			return true;
+		}
+    }
+}

@@ -1,0 +1,43 @@
+using DBMS.AppDB.DataClass;
+
+using NORBEVIA.UIProcess.Dialog;
+using NORBEVIA.UIProcess.Base;
+
+
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// 모델 > 작업트리 > 보 정보 > 철근정보 > (우클릭) 철근배근
+    /// </summary>
+    public class ModelBeamAutoArrangeRebarCommand : AbstractMenuCommand
+    {
+        public ModelBeamAutoArrangeRebarCommand()
+        {
+            _isChecked = false;
+            _isEnabled = true;
+        }
+
+        public override bool Run()
+        {
+            // Both ACI318 and ACI318M are rejected before the dialog is built, and Run returns
+            // false.
+            if (ParaManager.Instance.CurrentDesignCode == Settings.DesignCode.ACI318 || ParaManager.Instance.CurrentDesignCode == Settings.DesignCode.ACI318M)
+            {
+                System.Windows.Forms.MessageBox.Show("ACI Design Code is not supported.");
+                return false;
+            }            
+
+            // The dialog is modal and owned by the main form; Run returns true however it is
+            // closed.
+            IUIManager mngUI = PreCommandMediator.INSTANCE.MenuManager.Manager;
+            ArrangeRebarAutoBeamDlg dlg = new ArrangeRebarAutoBeamDlg();
+
+            dlg.Owner = mngUI.MainForm;
+            dlg.Initialize(mngUI.DialogMgr, dlg.Name, true);
+            dlg.ShowDialog(mngUI);
+
+            return true;
+        }
+
+    }
+}

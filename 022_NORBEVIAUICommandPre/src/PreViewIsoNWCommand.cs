@@ -1,0 +1,24 @@
+using NORBEVIA.UIProcess.Base;
+
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// Orients the selected drawing view to the north-west isometric view.
+    /// </summary>
+    public class PreViewIsoNWCommand : AbstractMenuCommand
+    {
+        public override bool Run()
+        {
+            AbstractDrawingView drawingView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
+
+            // Returns false when no drawing view is selected.
+            if (drawingView != null)
+            {
+                drawingView.ViewIsoNW();
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

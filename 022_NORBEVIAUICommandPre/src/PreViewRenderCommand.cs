@@ -1,0 +1,24 @@
+using NORBEVIA.UIProcess.Base;
+
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// Switches the selected drawing view to rendered display.
+    /// </summary>
+    public class PreViewRenderCommand : AbstractMenuCommand
+    {
+        public override bool Run()
+        {
+            AbstractDrawingView drawingView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
+
+            // Returns false when no drawing view is selected.
+            if (drawingView != null)
+            {
+                drawingView.OnRender();
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using NORBEVIA.UIProcess.Base;
+
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// Applies the zoom-extents option to the selected drawing view.
+    /// </summary>
+    public class PreViewZoomExtentsCommand : AbstractMenuCommand
+    {
+        public override bool Run()
+        {
+            AbstractDrawingView drawingView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
+
+            // Returns false when the selected view is missing or not a drawing view.
+            if (drawingView != null)
+            {
+                drawingView.OnZoom(VIEWSELECTOPTION.VIEWSELECT_ZOOM_EXTENTS);
+                return true;
+            }
+
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace NORBEVIA.UICommandPre
+{
+    /// <summary>
+    /// 단면도 스타일을 설정할 수 있는 창을 메뉴 Command에서 호출한다.
+    /// </summary>
+    public class SectionStyleDlgCommand : NORBEVIA.UIProcess.Base.AbstractMenuCommand
+	{
+		#region Overwrite Function
+
+		public override bool Run()
+		{
+			NORBEVIA.UIProcess.Dialog.SectionStyleDlg dlg = new NORBEVIA.UIProcess.Dialog.SectionStyleDlg();
+
+			// Owned by the main form so the section style dialog stays in front of it.
+			dlg.Owner = PreCommandMediator.INSTANCE.MenuManager.Manager.MainForm;
+
+			dlg.Initialize(PreCommandMediator.INSTANCE.MenuManager.Manager.DialogMgr, dlg.Name, true);
+			// Modal; the result is ignored.
+			dlg.ShowDialog(PreCommandMediator.INSTANCE.MenuManager.Manager);
+			
+			return true;
+		}
+
+		#endregion
+    }
+}
