@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GisSharpBlog.NetTopologySuite.Geometries;
+using NetTopologySuite.Geometries;
 
 namespace NORBEVIA.MathLib
 {
@@ -683,7 +683,7 @@ namespace NORBEVIA.MathLib
         public static double GetIntersectArea(Point2DList target1, Point2DList target2,
             List<Point2DList> holeListInTarget2)
         {
-            Geometry shpTarget2 = PointListToPolygon(target2);
+            NetTopologySuite.Geometries.Geometry shpTarget2 = PointListToPolygon(target2);
             if (holeListInTarget2 != null)
             {
                 foreach (Point2DList holeTarget2 in holeListInTarget2)
@@ -696,7 +696,7 @@ namespace NORBEVIA.MathLib
             }
 
             Polygon plTarget1 = PointListToPolygon(target1);
-            Geometry interactionShp = shpTarget2.Intersection(plTarget1);
+            NetTopologySuite.Geometries.Geometry interactionShp = shpTarget2.Intersection(plTarget1);
 
             double retArea = interactionShp.Area;
 

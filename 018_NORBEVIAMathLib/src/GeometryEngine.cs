@@ -1,6 +1,5 @@
 using System;
-using NORBEVIA.MathLib.Topology;
-using GisSharpBlog.NetTopologySuite.Geometries;
+using NetTopologySuite.Geometries;
 
 namespace NORBEVIA.MathLib
 {

@@ -688,7 +688,7 @@ namespace NORBEVIA.MathLib
 		{
 			// Only lines that GetLineRelation reports as Parallel to the plane are offset. Any
 			// other line comes back as an unchanged copy.
-			if(plane.GetLineRelation(this.startPoint, this.endPoint) != LineRelation.Parallel)
+			if(plane.GetLineRelation(this.startPoint, this.endPoint) != PlaneAndLine.Parallel)
 				return this.Clone();
 
 			// 선과 zAxis로 이동시 필요한 이동 면을 생성

@@ -1,4 +1,3 @@
-using NORBEVIA.Topology;
 using System;
 
 namespace NORBEVIA.MathLib

@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Collections;
 
-using NORBEVIA.Topology.Service;
-using NORBEVIA.Topology;
 
 using System.IO;
 
@@ -527,9 +525,9 @@ namespace NORBEVIA.MathLib
 			if( dist < tolerance )
 				return Clone();
 
-			// Only NotOn and Right are accepted as sides here; any other value leaves the list
+			// Only Left and Right are accepted as sides here; any other value leaves the list
 			// unchanged.
-			if( dir != SideOfLine.NotOn && dir != SideOfLine.Right )
+			if( dir != SideOfLine.Left && dir != SideOfLine.Right )
 				return Clone();
 
 			if( !CheckSegLength( tempList, close ) )

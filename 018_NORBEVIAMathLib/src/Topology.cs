@@ -1,8 +1,8 @@
 using System;
 
 
-using GisSharpBlog.NetTopologySuite.Geometries;
-using GisSharpBlog.NetTopologySuite.Operation.Distance;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.Operation.Distance;
 
 namespace NORBEVIA.MathLib
 {
@@ -20,7 +20,7 @@ namespace NORBEVIA.MathLib
 		    Polygon p1 = Point2DList2Polygon(ptList1);
 		    Polygon p2 = Point2DList2Polygon(ptList2);
 
-            GisSharpBlog.NetTopologySuite.Geometries.Geometry p3 = p1.Union(p2);
+            NetTopologySuite.Geometries.Geometry p3 = p1.Union(p2);
 
 			return Topology.Geometry2Point2DListArray(p3);
 		}
@@ -30,7 +30,7 @@ namespace NORBEVIA.MathLib
 			Polygon p1 = Topology.Point2DList2Polygon(ptList1);
 			Polygon p2 = Topology.Point2DList2Polygon(ptList2);
 
-		    GisSharpBlog.NetTopologySuite.Geometries.Geometry p3 = null;
+		    NetTopologySuite.Geometries.Geometry p3 = null;
 
 		    // A robustness failure in the exact intersection is retried once after shrinking the
 		    // second shape by 0.0005; a second failure propagates.
@@ -40,7 +40,7 @@ namespace NORBEVIA.MathLib
             }
             catch
 		    {
-                p2 = p2.Buffer(-0.0005, GisSharpBlog.NetTopologySuite.Operation.Buffer.BufferStyles.CapSquare) as Polygon;
+                p2 = p2.Buffer(-0.0005, NetTopologySuite.Operation.Buffer.EndCapStyle.Square) as Polygon;
                 p3 = p1.Intersection(p2);
             }
 			return Topology.Geometry2Point2DListArray(p3);
@@ -54,7 +54,7 @@ namespace NORBEVIA.MathLib
 
 		    // Each side is first merged into one geometry so the intersection is taken between the
 		    // two combined areas.
-		    GisSharpBlog.NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
+		    NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
 
 		    for (int i = 1; i < ptListArray1.Length; i++)
 		    {
@@ -62,7 +62,7 @@ namespace NORBEVIA.MathLib
                 p1 = p1.Union(p1i);
 		    }
 
-            GisSharpBlog.NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
+            NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
             for (int i = 1; i < ptListArray2.Length; i++)
             {
                 Polygon p2i = Topology.Point2DList2Polygon(ptListArray2[i]);
@@ -80,7 +80,7 @@ namespace NORBEVIA.MathLib
 		    if (ptListArray1 == null || ptListArray1.Length == 0)
 		        return null;
 
-		    GisSharpBlog.NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
+		    NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
 
 		    for (int i = 1; i < ptListArray1.Length; i++)
 		    {
@@ -92,7 +92,7 @@ namespace NORBEVIA.MathLib
 		    {
 		        // The first subtrahend is always kept; later ones already contained in the minuend
 		        // are not added to the union.
-		        GisSharpBlog.NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
+		        NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
 		        for (int i = 1; i < ptListArray2.Length; i++)
 		        {
 		            Polygon p2i = Topology.Point2DList2Polygon(ptListArray2[i]);
@@ -111,7 +111,7 @@ namespace NORBEVIA.MathLib
 		    Polygon p1 = Topology.Point2DList2Polygon(ptList1);
 		    Polygon p2 = Topology.Point2DList2Polygon(ptList2);
 
-            GisSharpBlog.NetTopologySuite.Geometries.Geometry p3 = p1.Difference(p2);
+            NetTopologySuite.Geometries.Geometry p3 = p1.Difference(p2);
 
 			return Topology.Geometry2Point2DListArray(p3);
 		}
@@ -159,7 +159,7 @@ namespace NORBEVIA.MathLib
 		/// Null geometry gives null; otherwise one list per component, with coordinates of all
 		/// rings of a component flattened into that one list.
 		/// </summary>
-		private static Point2DList[] Geometry2Point2DListArray(GisSharpBlog.NetTopologySuite.Geometries.Geometry geometry)
+		private static Point2DList[] Geometry2Point2DListArray(NetTopologySuite.Geometries.Geometry geometry)
 		{
 			if (geometry == null)
 				return null;
@@ -168,7 +168,7 @@ namespace NORBEVIA.MathLib
 
 		    for (int i = 0; i < numGeo; i++)
 		    {
-		        GisSharpBlog.NetTopologySuite.Geometries.Geometry g = geometry.GetGeometryN(i);
+		        NetTopologySuite.Geometries.Geometry g = geometry.GetGeometryN(i);
 		        Point2DList pl = new Point2DList();
 		        foreach (Coordinate c in g.Coordinates)
 		            pl.Add(new Point2D(c.X, c.Y));
@@ -234,7 +234,7 @@ namespace NORBEVIA.MathLib
 		    if (ptListArray.Length == 0)
 		        return null;
 
-			GisSharpBlog.NetTopologySuite.Geometries.Geometry p = Topology.Point2DList2Polygon(ptListArray[0]);
+			NetTopologySuite.Geometries.Geometry p = Topology.Point2DList2Polygon(ptListArray[0]);
 		
             for (int i = 1; i < ptListArray.Length; i++)
             {
@@ -253,7 +253,7 @@ namespace NORBEVIA.MathLib
 		    if (ptListArray1.Length == 0 || ptListArray2.Length == 0)
 		        return 0;
 
-		    GisSharpBlog.NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
+		    NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
 
 		    for (int i = 1; i < ptListArray1.Length; i++)
 		    {
@@ -261,7 +261,7 @@ namespace NORBEVIA.MathLib
                 p1 = p1.Union(p1i);
 		    }
 
-            GisSharpBlog.NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
+            NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
             for (int i = 1; i < ptListArray2.Length; i++)
             {
                 Polygon p2i = Topology.Point2DList2Polygon(ptListArray2[i]);
@@ -282,14 +282,14 @@ namespace NORBEVIA.MathLib
 			if (ptListArray1.Length == 0 || ptListArray2.Length == 0)
 				return 0;
 
-			GisSharpBlog.NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
+			NetTopologySuite.Geometries.Geometry p1 = Topology.Point2DList2Polygon(ptListArray1[0]);
 			for (int i = 1; i < ptListArray1.Length; i++)
 			{
 				Polygon p1i = Topology.Point2DList2Polygon(ptListArray1[i]);
 				p1 = p1.Union(p1i);
 			}
 
-			GisSharpBlog.NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
+			NetTopologySuite.Geometries.Geometry p2 = Topology.Point2DList2Polygon(ptListArray2[0]);
 			for (int i = 1; i < ptListArray2.Length; i++)
 			{
 				Polygon p2i = Topology.Point2DList2Polygon(ptListArray2[i]);
