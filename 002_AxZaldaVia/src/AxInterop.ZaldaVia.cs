@@ -1,4 +1,4 @@
-namespace AxZaldaVia
+namespace AxVDrawLib5
 {
 	
 	/// <summary>
@@ -11,14 +11,14 @@ namespace AxZaldaVia
 		/// check, and every class in this file does the same. The fields are public and not
 		/// readonly, so a handler can overwrite any of them, including cancel.
 		/// </summary>
-		public ZaldaVia.vdRender render;
-		public ZaldaVia.VdConstOsnap osnapType;
+		public VDrawI5.vdRender render;
+		public VDrawI5.VdConstOsnap osnapType;
 		/// <summary>
 		/// cancel is a 16-bit integer, not a bool, and nothing in this class limits it to two
 		/// values. Any test on it has to treat it as a number.
 		/// </summary>
 		public System.Int16 cancel;
-		public _DVdrawEvents_DrawOsnapEvent(ZaldaVia.vdRender render, ZaldaVia.VdConstOsnap osnapType, System.Int16 cancel)
+		public _DVdrawEvents_DrawOsnapEvent(VDrawI5.vdRender render, VDrawI5.VdConstOsnap osnapType, System.Int16 cancel)
 		{
 			this.render = render;
 			this.osnapType = osnapType;
@@ -120,12 +120,12 @@ namespace AxZaldaVia
 	{
 		public System.String fileToOpen;
 		public System.String tempFileName;
-		public ZaldaVia.VdConstFileVer cadVer;
+		public VDrawI5.VdConstFileVer cadVer;
 		/// <summary>
 		/// success starts as whatever the caller passed; nothing in this class computes it.
 		/// </summary>
 		public System.Boolean success;
-		public _DVdrawEvents_NeedFileConvertEvent(System.String fileToOpen, System.String tempFileName, ZaldaVia.VdConstFileVer cadVer, System.Boolean success)
+		public _DVdrawEvents_NeedFileConvertEvent(System.String fileToOpen, System.String tempFileName, VDrawI5.VdConstFileVer cadVer, System.Boolean success)
 		{
 			this.fileToOpen = fileToOpen;
 			this.tempFileName = tempFileName;
@@ -139,9 +139,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_DrawOverAllEvent
 	{
-		public ZaldaVia.vdRender render;
+		public VDrawI5.vdRender render;
 		public System.Int16 cancel;
-		public _DVdrawEvents_DrawOverAllEvent(ZaldaVia.vdRender render, System.Int16 cancel)
+		public _DVdrawEvents_DrawOverAllEvent(VDrawI5.vdRender render, System.Int16 cancel)
 		{
 			this.render = render;
 			this.cancel = cancel;
@@ -156,10 +156,10 @@ namespace AxZaldaVia
 		/// <summary>
 		/// grips is stored as passed, and this class neither fills nor reads it.
 		/// </summary>
-		public ZaldaVia.vdFigure vdEntityObject;
-		public ZaldaVia.vdxyzlist grips;
+		public VDrawI5.vdFigure vdEntityObject;
+		public VDrawI5.vdxyzlist grips;
 		public System.Int16 cancel;
-		public _DVdrawEvents_GetGripPointsEvent(ZaldaVia.vdFigure vdEntityObject, ZaldaVia.vdxyzlist grips, System.Int16 cancel)
+		public _DVdrawEvents_GetGripPointsEvent(VDrawI5.vdFigure vdEntityObject, VDrawI5.vdxyzlist grips, System.Int16 cancel)
 		{
 			this.vdEntityObject = vdEntityObject;
 			this.grips = grips;
@@ -172,10 +172,10 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_DrawGripsExEvent
 	{
-		public ZaldaVia.vdFigure vdEntityObject;
-		public ZaldaVia.vdRender render;
+		public VDrawI5.vdFigure vdEntityObject;
+		public VDrawI5.vdRender render;
 		public System.Int16 cancel;
-		public _DVdrawEvents_DrawGripsExEvent(ZaldaVia.vdFigure vdEntityObject, ZaldaVia.vdRender render, System.Int16 cancel)
+		public _DVdrawEvents_DrawGripsExEvent(VDrawI5.vdFigure vdEntityObject, VDrawI5.vdRender render, System.Int16 cancel)
 		{
 			this.vdEntityObject = vdEntityObject;
 			this.render = render;
@@ -188,7 +188,7 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_MoveGripPointsAtExEvent
 	{
-		public ZaldaVia.vdFigure vdEntityObject;
+		public VDrawI5.vdFigure vdEntityObject;
 		/// <summary>
 		/// indexes is typed as object, so its element type is not fixed here. A handler must test
 		/// or cast it before use, and an explicit cast to the wrong type throws
@@ -203,7 +203,7 @@ namespace AxZaldaVia
 		public System.Double dy;
 		public System.Double dz;
 		public System.Int16 cancel;
-		public _DVdrawEvents_MoveGripPointsAtExEvent(ZaldaVia.vdFigure vdEntityObject, System.Object indexes, System.Double dx, System.Double dy, System.Double dz, System.Int16 cancel)
+		public _DVdrawEvents_MoveGripPointsAtExEvent(VDrawI5.vdFigure vdEntityObject, System.Object indexes, System.Double dx, System.Double dy, System.Double dz, System.Int16 cancel)
 		{
 			this.vdEntityObject = vdEntityObject;
 			this.indexes = indexes;
@@ -219,8 +219,8 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_VDDragLeaveExEvent
 	{
-		public ZaldaVia.vdDataObject dataObject;
-		public _DVdrawEvents_VDDragLeaveExEvent(ZaldaVia.vdDataObject dataObject)
+		public VDrawI5.vdDataObject dataObject;
+		public _DVdrawEvents_VDDragLeaveExEvent(VDrawI5.vdDataObject dataObject)
 		{
 			this.dataObject = dataObject;
 		}
@@ -235,13 +235,13 @@ namespace AxZaldaVia
 		/// The Ex drag classes carry a VdDropEffect and a cancel flag. VDDragDropEvent further down
 		/// uses a plain Int32 effect and has neither cancel nor a third coordinate.
 		/// </summary>
-		public ZaldaVia.vdDataObject dataObject;
+		public VDrawI5.vdDataObject dataObject;
 		public System.Double xpos;
 		public System.Double ypos;
 		public System.Double zPos;
-		public ZaldaVia.VdDropEffect dropEffect;
+		public VDrawI5.VdDropEffect dropEffect;
 		public System.Int16 cancel;
-		public _DVdrawEvents_VDDragDropExEvent(ZaldaVia.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, ZaldaVia.VdDropEffect dropEffect, System.Int16 cancel)
+		public _DVdrawEvents_VDDragDropExEvent(VDrawI5.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, VDrawI5.VdDropEffect dropEffect, System.Int16 cancel)
 		{
 			this.dataObject = dataObject;
 			this.xpos = xpos;
@@ -261,13 +261,13 @@ namespace AxZaldaVia
 		/// This class has the same fields and constructor order as VDDragDropExEvent and
 		/// VDDragEnterExEvent but is a separate type, and none converts to another.
 		/// </summary>
-		public ZaldaVia.vdDataObject dataObject;
+		public VDrawI5.vdDataObject dataObject;
 		public System.Double xpos;
 		public System.Double ypos;
 		public System.Double zPos;
-		public ZaldaVia.VdDropEffect dropEffect;
+		public VDrawI5.VdDropEffect dropEffect;
 		public System.Int16 cancel;
-		public _DVdrawEvents_VDDragOverExEvent(ZaldaVia.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, ZaldaVia.VdDropEffect dropEffect, System.Int16 cancel)
+		public _DVdrawEvents_VDDragOverExEvent(VDrawI5.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, VDrawI5.VdDropEffect dropEffect, System.Int16 cancel)
 		{
 			this.dataObject = dataObject;
 			this.xpos = xpos;
@@ -283,13 +283,13 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_VDDragEnterExEvent
 	{
-		public ZaldaVia.vdDataObject dataObject;
+		public VDrawI5.vdDataObject dataObject;
 		public System.Double xpos;
 		public System.Double ypos;
 		public System.Double zPos;
-		public ZaldaVia.VdDropEffect dropEffect;
+		public VDrawI5.VdDropEffect dropEffect;
 		public System.Int16 cancel;
-		public _DVdrawEvents_VDDragEnterExEvent(ZaldaVia.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, ZaldaVia.VdDropEffect dropEffect, System.Int16 cancel)
+		public _DVdrawEvents_VDDragEnterExEvent(VDrawI5.vdDataObject dataObject, System.Double xpos, System.Double ypos, System.Double zPos, VDrawI5.VdDropEffect dropEffect, System.Int16 cancel)
 		{
 			this.dataObject = dataObject;
 			this.xpos = xpos;
@@ -319,12 +319,12 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_CommandActionDrawEvent
 	{
-		public ZaldaVia.vdRender render;
-		public ZaldaVia.VdConstCmdActions action;
-		public ZaldaVia.vdxyz referencePoint;
-		public ZaldaVia.vdxyz currentPoint;
+		public VDrawI5.vdRender render;
+		public VDrawI5.VdConstCmdActions action;
+		public VDrawI5.vdxyz referencePoint;
+		public VDrawI5.vdxyz currentPoint;
 		public System.Int16 cancel;
-		public _DVdrawEvents_CommandActionDrawEvent(ZaldaVia.vdRender render, ZaldaVia.VdConstCmdActions action, ZaldaVia.vdxyz referencePoint, ZaldaVia.vdxyz currentPoint, System.Int16 cancel)
+		public _DVdrawEvents_CommandActionDrawEvent(VDrawI5.vdRender render, VDrawI5.VdConstCmdActions action, VDrawI5.vdxyz referencePoint, VDrawI5.vdxyz currentPoint, System.Int16 cancel)
 		{
 			this.render = render;
 			this.action = action;
@@ -355,8 +355,8 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_AfterAddEntityEvent
 	{
-		public ZaldaVia.vdPrimary entity;
-		public _DVdrawEvents_AfterAddEntityEvent(ZaldaVia.vdPrimary entity)
+		public VDrawI5.vdPrimary entity;
+		public _DVdrawEvents_AfterAddEntityEvent(VDrawI5.vdPrimary entity)
 		{
 			this.entity = entity;
 		}
@@ -598,9 +598,9 @@ namespace AxZaldaVia
 		/// EraseEntityEvent and AddEntityEvent have identical fields but are distinct types.
 		/// AfterAddEntityEvent drops the cancel flag.
 		/// </summary>
-		public ZaldaVia.vdPrimary entity;
+		public VDrawI5.vdPrimary entity;
 		public System.Int16 cancel;
-		public _DVdrawEvents_EraseEntityEvent(ZaldaVia.vdPrimary entity, System.Int16 cancel)
+		public _DVdrawEvents_EraseEntityEvent(VDrawI5.vdPrimary entity, System.Int16 cancel)
 		{
 			this.entity = entity;
 			this.cancel = cancel;
@@ -612,9 +612,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_AddEntityEvent
 	{
-		public ZaldaVia.vdPrimary entity;
+		public VDrawI5.vdPrimary entity;
 		public System.Int16 cancel;
-		public _DVdrawEvents_AddEntityEvent(ZaldaVia.vdPrimary entity, System.Int16 cancel)
+		public _DVdrawEvents_AddEntityEvent(VDrawI5.vdPrimary entity, System.Int16 cancel)
 		{
 			this.entity = entity;
 			this.cancel = cancel;
@@ -657,7 +657,7 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_BeforeModifyEvent
 	{
-		public ZaldaVia.vdPrimary figure;
+		public VDrawI5.vdPrimary figure;
 		/// <summary>
 		/// modificationType is a plain Int16 rather than an enum, so no set of valid values is
 		/// enforced. The same holds in AfterModifyEvent.
@@ -671,7 +671,7 @@ namespace AxZaldaVia
 		public System.Object newValue;
 		public System.Object exValue;
 		public System.Int16 cancel;
-		public _DVdrawEvents_BeforeModifyEvent(ZaldaVia.vdPrimary figure, System.Int16 modificationType, System.Object newValue, System.Object exValue, System.Int16 cancel)
+		public _DVdrawEvents_BeforeModifyEvent(VDrawI5.vdPrimary figure, System.Int16 modificationType, System.Object newValue, System.Object exValue, System.Int16 cancel)
 		{
 			this.figure = figure;
 			this.modificationType = modificationType;
@@ -686,9 +686,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_AfterModifyEvent
 	{
-		public ZaldaVia.vdPrimary figure;
+		public VDrawI5.vdPrimary figure;
 		public System.Int16 modificationType;
-		public _DVdrawEvents_AfterModifyEvent(ZaldaVia.vdPrimary figure, System.Int16 modificationType)
+		public _DVdrawEvents_AfterModifyEvent(VDrawI5.vdPrimary figure, System.Int16 modificationType)
 		{
 			this.figure = figure;
 			this.modificationType = modificationType;
@@ -705,9 +705,9 @@ namespace AxZaldaVia
 		/// be narrowed to fit, and an unchecked cast of 40000 gives -25536.
 		/// </summary>
 		public System.Int16 jobID;
-		public ZaldaVia.vdFigure figure;
+		public VDrawI5.vdFigure figure;
 		public System.Int16 cancel;
-		public _DVdrawEvents_FilterFigureEvent(System.Int16 jobID, ZaldaVia.vdFigure figure, System.Int16 cancel)
+		public _DVdrawEvents_FilterFigureEvent(System.Int16 jobID, VDrawI5.vdFigure figure, System.Int16 cancel)
 		{
 			this.jobID = jobID;
 			this.figure = figure;
@@ -788,9 +788,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_DrawBackgroundEvent
 	{
-		public ZaldaVia.vdRender render;
+		public VDrawI5.vdRender render;
 		public System.Int16 cancel;
-		public _DVdrawEvents_DrawBackgroundEvent(ZaldaVia.vdRender render, System.Int16 cancel)
+		public _DVdrawEvents_DrawBackgroundEvent(VDrawI5.vdRender render, System.Int16 cancel)
 		{
 			this.render = render;
 			this.cancel = cancel;
@@ -832,6 +832,11 @@ namespace AxZaldaVia
 		/// </summary>
 		public System.Object extraParam;
 		public System.Int16 cancel;
+		/// <summary>
+		/// The prompt text the handlers read (added for this build); the control that raises the
+		/// event sets it, the COM callback carries none.
+		/// </summary>
+		public System.String promptText;
 		public _DVdrawEvents_JobPromptEvent(System.Int32 jobID, System.Int32 statusCode, System.Object extraParam, System.Int16 cancel)
 		{
 			this.jobID = jobID;
@@ -904,8 +909,8 @@ namespace AxZaldaVia
 		/// DrawAfterEvent and DrawAfterEntityEvent have no cancel field, unlike DrawEvent and
 		/// EntityDrawEvent.
 		/// </summary>
-		public ZaldaVia.vdRender render;
-		public _DVdrawEvents_DrawAfterEvent(ZaldaVia.vdRender render)
+		public VDrawI5.vdRender render;
+		public _DVdrawEvents_DrawAfterEvent(VDrawI5.vdRender render)
 		{
 			this.render = render;
 		}
@@ -916,9 +921,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_DrawAfterEntityEvent
 	{
-		public ZaldaVia.vdRender render;
-		public ZaldaVia.vdFigure vdEntityObject;
-		public _DVdrawEvents_DrawAfterEntityEvent(ZaldaVia.vdRender render, ZaldaVia.vdFigure vdEntityObject)
+		public VDrawI5.vdRender render;
+		public VDrawI5.vdFigure vdEntityObject;
+		public _DVdrawEvents_DrawAfterEntityEvent(VDrawI5.vdRender render, VDrawI5.vdFigure vdEntityObject)
 		{
 			this.render = render;
 			this.vdEntityObject = vdEntityObject;
@@ -969,10 +974,10 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_EntityDrawEvent
 	{
-		public ZaldaVia.vdRender render;
-		public ZaldaVia.vdFigure vdEntityObject;
+		public VDrawI5.vdRender render;
+		public VDrawI5.vdFigure vdEntityObject;
 		public System.Int16 cancel;
-		public _DVdrawEvents_EntityDrawEvent(ZaldaVia.vdRender render, ZaldaVia.vdFigure vdEntityObject, System.Int16 cancel)
+		public _DVdrawEvents_EntityDrawEvent(VDrawI5.vdRender render, VDrawI5.vdFigure vdEntityObject, System.Int16 cancel)
 		{
 			this.render = render;
 			this.vdEntityObject = vdEntityObject;
@@ -985,9 +990,9 @@ namespace AxZaldaVia
 	/// </summary>
 	public class _DVdrawEvents_DrawEvent
 	{
-		public ZaldaVia.vdRender render;
+		public VDrawI5.vdRender render;
 		public System.Int16 cancel;
-		public _DVdrawEvents_DrawEvent(ZaldaVia.vdRender render, System.Int16 cancel)
+		public _DVdrawEvents_DrawEvent(VDrawI5.vdRender render, System.Int16 cancel)
 		{
 			this.render = render;
 			this.cancel = cancel;

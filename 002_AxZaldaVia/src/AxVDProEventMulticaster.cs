@@ -1,9 +1,9 @@
 using System;
 
 using System.Windows.Forms;
-using ZaldaVia;
+using VDrawI5;
 using Microsoft.Win32;
-namespace AxZaldaVia
+namespace AxVDrawLib5
 {
     /// <summary>
     /// Sink for the drawing component's _DVdrawEvents interface. Each method packs its arguments

@@ -3,7 +3,6 @@ namespace DSOFramer
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using stdole;
 
     /// <summary>
     /// COM source interface for the control's events. Because it is IDispatch-based, the control

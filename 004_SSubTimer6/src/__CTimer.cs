@@ -6,7 +6,6 @@ namespace SSubTimer6
     
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void __CTimer_ThatTimeEventHandler();
     
     /// <summary>

@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 

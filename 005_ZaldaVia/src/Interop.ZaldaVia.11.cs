@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     /// <summary>
     /// COM interface for the named custom properties on a drawing object; the component owns the
@@ -145,7 +145,7 @@ namespace ZaldaVia
     }
 }
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     /// <summary>
     /// DefaultMember is Name, so late-bound code that reads the object itself gets its Name.
@@ -211,7 +211,7 @@ namespace ZaldaVia
     }
 }
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     /// <summary>
     /// Transformation matrix on the component side; every operation changes this instance in place,
@@ -325,7 +325,7 @@ namespace ZaldaVia
     }
 }
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     /// <summary>
     /// Single 3D point; Value and SetValueEx set all three coordinates at once, while x, y and z
@@ -411,7 +411,7 @@ namespace ZaldaVia
     }
 }
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     [ComImport]
     [Guid("B09C6C22-ED26-4E22-B8DB-DFBA422335AD")]

@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     /// <summary>
     /// COM interop view of a drawing figure; TypeLibType 4160 combines the Dispatchable and Dual
     /// flags, so every member carries a DispId and can be reached through IDispatch by number as

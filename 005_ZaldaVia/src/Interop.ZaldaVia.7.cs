@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     
     
@@ -105,14 +105,14 @@ namespace ZaldaVia
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdPrimary Copy();
+        VDrawI5.vdPrimary Copy();
         
         /// <summary>
         /// Returns a COM interface pointer wrapped for managed use. Each read may hand back a
         /// wrapper that has to be released separately.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(100)]
-        ZaldaVia.vdXProperties XProperties
+        VDrawI5.vdXProperties XProperties
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(100)]
@@ -289,7 +289,7 @@ namespace ZaldaVia
         /// range check.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(15)]
-        ZaldaVia.VdConstPrintOrient Orientation
+        VDrawI5.VdConstPrintOrient Orientation
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(15)]
@@ -314,7 +314,7 @@ namespace ZaldaVia
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(17)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void PrinterDeviceDefaults([System.Runtime.InteropServices.InAttribute()] ref int hDevNames, [System.Runtime.InteropServices.InAttribute()] ref int hDevMode, [System.Runtime.InteropServices.InAttribute()] ZaldaVia.VdConstPrintDev Mode);
+        void PrinterDeviceDefaults([System.Runtime.InteropServices.InAttribute()] ref int hDevNames, [System.Runtime.InteropServices.InAttribute()] ref int hDevMode, [System.Runtime.InteropServices.InAttribute()] VDrawI5.VdConstPrintDev Mode);
         
         /// <summary>
         /// Margins travels as a VARIANT like PrintScale and PrintWindow, so its layout is not
@@ -419,7 +419,7 @@ namespace ZaldaVia
         /// way in.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(27)]
-        ZaldaVia.PrinterFlag Flag
+        VDrawI5.PrinterFlag Flag
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(27)]
@@ -471,7 +471,7 @@ namespace ZaldaVia
         [System.Runtime.InteropServices.DispIdAttribute(5077)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        object GetDeviceCapabilities([System.Runtime.InteropServices.InAttribute()] ZaldaVia.VdConstPrinterCapability capId);
+        object GetDeviceCapabilities([System.Runtime.InteropServices.InAttribute()] VDrawI5.VdConstPrinterCapability capId);
         
         /// <summary>
         /// Width and height are plain ints with setters. Their unit is not stated by this

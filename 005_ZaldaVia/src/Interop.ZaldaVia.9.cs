@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Collections;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
@@ -152,7 +152,7 @@ namespace ZaldaVia {
         }
         
         [DispId(18)]
-        double Width
+        double WidthFactor
         {
             [DispId(18)]
             [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -197,7 +197,7 @@ namespace ZaldaVia {
         /// underlying integer without any range check on the .NET side.
         /// </summary>
         [DispId(3782)]
-        VdConstTextstyleFlag Flag
+        VdConstTextstyleFlag flag
         {
             [DispId(3782)]
             [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace ZaldaVia
+namespace VDrawI5
 {
 	/// <summary>
 	/// This class implements the helper for _DVdrawEvents.

@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
@@ -8,7 +8,7 @@ namespace ZaldaVia {
     [TypeLibType(38)]
     [Guid("D4739FDD-DC16-4AB8-BB0A-469661CCAE31")]
     [ClassInterface(ClassInterfaceType.None)]
-    [ComSourceInterfaces("ZaldaVia._DVdrawEvents\0\0")]
+    [ComSourceInterfaces("VDrawI5._DVdrawEvents\0\0")]
     [ComImport()]
     public class VDProClass : _DVdraw, VDPro, _DVdrawEvents_Event {
 

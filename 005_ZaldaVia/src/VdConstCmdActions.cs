@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("911329BC-56B8-4B50-BF85-DCF5C99FE2C5")]

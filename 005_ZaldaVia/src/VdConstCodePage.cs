@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("E656001F-6459-4610-9678-57806A8396A2")]

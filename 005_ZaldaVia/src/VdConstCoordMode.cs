@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("17410D1D-FD3E-48A2-AE65-36FDD5C70556")]

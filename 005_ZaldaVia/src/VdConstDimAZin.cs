@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("50E06E56-9B92-472C-ACD4-72CE4AD3C420")]

@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("3DC3426A-245B-4A30-B4FC-F7FAE3B4FFE0")]

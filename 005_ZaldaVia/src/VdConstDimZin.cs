@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
 
     [Guid("112BEDEE-5CA4-43A4-B970-139C1C8A7B54")]

@@ -1,8 +1,7 @@
-namespace ZaldaVia
+namespace VDrawI5
 {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using stdole;
 
     /// <summary>
     /// Dual interface: members can be called through the vtable or by DispId through IDispatch, so

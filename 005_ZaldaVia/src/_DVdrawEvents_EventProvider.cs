@@ -3,7 +3,7 @@ using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     internal sealed partial class _DVdrawEvents_EventProvider : _DVdrawEvents_Event, IDisposable
     {

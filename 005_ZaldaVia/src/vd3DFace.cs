@@ -1,4 +1,4 @@
-namespace ZaldaVia
+namespace VDrawI5
 {
     using System.Runtime.InteropServices;
     
@@ -96,7 +96,7 @@ namespace ZaldaVia
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdPrimary Copy();
+        VDrawI5.vdPrimary Copy();
         
         /// <summary>
         /// The returned object is a runtime callable wrapper around a live native object. Release
@@ -104,7 +104,7 @@ namespace ZaldaVia
         /// matters.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(100)]
-        ZaldaVia.vdXProperties XProperties {
+        VDrawI5.vdXProperties XProperties {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(100)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -144,7 +144,7 @@ namespace ZaldaVia
         /// members are still passed through unchanged.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(3)]
-        ZaldaVia.VdConstHighLight HighLight {
+        VDrawI5.VdConstHighLight HighLight {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(3)]
             get;
@@ -159,7 +159,7 @@ namespace ZaldaVia
         /// object rather than assigning a new one.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(4)]
-        ZaldaVia.vdColor PenColor {
+        VDrawI5.vdColor PenColor {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(4)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -167,7 +167,7 @@ namespace ZaldaVia
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(5)]
-        ZaldaVia.VdConstPen PenStyle {
+        VDrawI5.VdConstPen PenStyle {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(5)]
             get;
@@ -243,7 +243,7 @@ namespace ZaldaVia
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(19)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        object IntersectWith([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ZaldaVia.vdFigure pEntity, [System.Runtime.InteropServices.InAttribute()] ZaldaVia.VdConstInters intersectOption);
+        object IntersectWith([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VDrawI5.vdFigure pEntity, [System.Runtime.InteropServices.InAttribute()] VDrawI5.VdConstInters intersectOption);
         
         /// <summary>
         /// The two figure arguments are in/out references. The native call may replace the objects
@@ -253,7 +253,7 @@ namespace ZaldaVia
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(4031)]
-        bool Break([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p1, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p2, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref ZaldaVia.vdFigure thisEntity, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref ZaldaVia.vdFigure newEntity);
+        bool Break([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p1, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p2, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref VDrawI5.vdFigure thisEntity, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref VDrawI5.vdFigure newEntity);
         
         /// <summary>
         /// ScaleEntity has the same parameter shape as Scale but a different DispId and its own
@@ -352,7 +352,7 @@ namespace ZaldaVia
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(60)]
-        ZaldaVia.vdLayer LayerEntity {
+        VDrawI5.vdLayer LayerEntity {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(60)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -380,7 +380,7 @@ namespace ZaldaVia
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(1001)]
-        ZaldaVia.VdConstLineWeight LineWeight {
+        VDrawI5.VdConstLineWeight LineWeight {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [System.Runtime.InteropServices.DispIdAttribute(1001)]
             get;
@@ -413,7 +413,7 @@ namespace ZaldaVia
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(341)]
-        void Transformby([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ZaldaVia.vdmatrix mat);
+        void Transformby([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VDrawI5.vdmatrix mat);
         
         /// <summary>
         /// CurveResolution and PixelSize are passed unchanged. The returned VARIANT holds whatever
@@ -431,7 +431,7 @@ namespace ZaldaVia
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(5105)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdPolyface GetPolyFace([System.Runtime.InteropServices.InAttribute()] int numCurveSegmnets);
+        VDrawI5.vdPolyface GetPolyFace([System.Runtime.InteropServices.InAttribute()] int numCurveSegmnets);
         
         /// <summary>
         /// Index selects an edge and State sets its visibility, both as plain ints with no range

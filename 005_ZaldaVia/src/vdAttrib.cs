@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     
     
     /// <summary>
@@ -10,7 +10,7 @@ namespace ZaldaVia {
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
     [System.Runtime.InteropServices.GuidAttribute("9CFEBB93-07A7-4F1D-9304-38CD4CD9580D")]
-    public interface vdAttrib : ZaldaVia.vdText {
+    public interface vdAttrib : VDrawI5.vdText {
         
         /// <summary>
         /// Ids in the 5000 range, and 4xxx ids such as Deleted and Break, sit outside the small
@@ -90,14 +90,14 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        ZaldaVia.vdPrimary Copy();
+        VDrawI5.vdPrimary Copy();
         
         /// <summary>
         /// Returns an interface reference to another COM object. Its lifetime is governed by its
         /// own runtime wrapper, not by this attribute's wrapper.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(100)]
-        ZaldaVia.vdXProperties XProperties {
+        VDrawI5.vdXProperties XProperties {
             [System.Runtime.InteropServices.DispIdAttribute(100)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -137,7 +137,7 @@ namespace ZaldaVia {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(3)]
-        ZaldaVia.VdConstHighLight HighLight {
+        VDrawI5.VdConstHighLight HighLight {
             [System.Runtime.InteropServices.DispIdAttribute(3)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;
@@ -152,7 +152,7 @@ namespace ZaldaVia {
         /// returned vdColor object can be acted on.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(4)]
-        ZaldaVia.vdColor PenColor {
+        VDrawI5.vdColor PenColor {
             [System.Runtime.InteropServices.DispIdAttribute(4)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -160,7 +160,7 @@ namespace ZaldaVia {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(5)]
-        ZaldaVia.VdConstPen PenStyle {
+        VDrawI5.VdConstPen PenStyle {
             [System.Runtime.InteropServices.DispIdAttribute(5)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;
@@ -242,7 +242,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(19)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        object IntersectWith([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ZaldaVia.vdFigure pEntity, [System.Runtime.InteropServices.In()] ZaldaVia.VdConstInters intersectOption);
+        object IntersectWith([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VDrawI5.vdFigure pEntity, [System.Runtime.InteropServices.In()] VDrawI5.VdConstInters intersectOption);
 
         /// <summary>
         /// thisEntity and newEntity are in/out references. The component may replace the caller's
@@ -251,7 +251,7 @@ namespace ZaldaVia {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(4031)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        bool Break([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p1, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p2, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref ZaldaVia.vdFigure thisEntity, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref ZaldaVia.vdFigure newEntity);
+        bool Break([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p1, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object p2, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref VDrawI5.vdFigure thisEntity, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ref VDrawI5.vdFigure newEntity);
 
         /// <summary>
         /// Distinct slot from Scale although the signature matches. See the note on Scale.
@@ -360,7 +360,7 @@ namespace ZaldaVia {
         /// Read-only. See the note on LayerName for how to change the layer.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(60)]
-        ZaldaVia.vdLayer LayerEntity {
+        VDrawI5.vdLayer LayerEntity {
             [System.Runtime.InteropServices.DispIdAttribute(60)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -396,7 +396,7 @@ namespace ZaldaVia {
         /// definitions.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1001)]
-        ZaldaVia.VdConstLineWeight LineWeight {
+        VDrawI5.VdConstLineWeight LineWeight {
             [System.Runtime.InteropServices.DispIdAttribute(1001)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;
@@ -429,7 +429,7 @@ namespace ZaldaVia {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(341)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Transformby([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ZaldaVia.vdmatrix mat);
+        void Transformby([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VDrawI5.vdmatrix mat);
         
         /// <summary>
         /// CurveResolution and PixelSize are passed by value as an int and a double. The sample
@@ -447,7 +447,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(5105)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        ZaldaVia.vdPolyface GetPolyFace([System.Runtime.InteropServices.In()] int numCurveSegmnets);
+        VDrawI5.vdPolyface GetPolyFace([System.Runtime.InteropServices.In()] int numCurveSegmnets);
         
         /// <summary>
         /// From here on are the text members repeated from vdText. Their slots must stay before the
@@ -526,7 +526,7 @@ namespace ZaldaVia {
         /// Both justification properties pass their enum as its underlying integer.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(25)]
-        ZaldaVia.VdConstVerJust VerJustify {
+        VDrawI5.VdConstVerJust VerJustify {
             [System.Runtime.InteropServices.DispIdAttribute(25)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;
@@ -537,7 +537,7 @@ namespace ZaldaVia {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(26)]
-        ZaldaVia.VdConstHorJust HorJustify {
+        VDrawI5.VdConstHorJust HorJustify {
             [System.Runtime.InteropServices.DispIdAttribute(26)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;
@@ -560,7 +560,7 @@ namespace ZaldaVia {
         /// vtable, not id size, decides the slot, so do not sort members by id.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(3782)]
-        ZaldaVia.VdConstTextstyleFlag Flag {
+        VDrawI5.VdConstTextstyleFlag Flag {
             [System.Runtime.InteropServices.DispIdAttribute(3782)]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;

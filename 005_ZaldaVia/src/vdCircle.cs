@@ -1,4 +1,4 @@
-namespace ZaldaVia;
+namespace VDrawI5;
 
 /// <summary>
 /// Member order sets the vtable slots of this dual interface, so reordering, inserting or removing

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace ZaldaVia
+namespace VDrawI5
 {
     /// <summary>
     /// Declared members fill the COM vtable in order, so they must not be reordered, removed or

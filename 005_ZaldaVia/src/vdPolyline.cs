@@ -1,4 +1,4 @@
-namespace ZaldaVia {
+namespace VDrawI5 {
     using System.Runtime.InteropServices;
     
     
@@ -95,7 +95,7 @@ namespace ZaldaVia {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdPrimary Copy();
+        VDrawI5.vdPrimary Copy();
         
         /// <summary>
         /// The suppression only silences the analyzer about exposing a non-COM-visible .NET type.
@@ -104,7 +104,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(100)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
             "binding which is calling straight through the .NET interface.")]
-        ZaldaVia.vdXProperties XProperties {
+        VDrawI5.vdXProperties XProperties {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(100)]
@@ -143,7 +143,7 @@ namespace ZaldaVia {
         /// members still pass through unchecked.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(3)]
-        ZaldaVia.VdConstHighLight HighLight {
+        VDrawI5.VdConstHighLight HighLight {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(3)]
@@ -160,7 +160,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(4)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
             "binding which is calling straight through the .NET interface.")]
-        ZaldaVia.vdColor PenColor {
+        VDrawI5.vdColor PenColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(4)]
@@ -168,7 +168,7 @@ namespace ZaldaVia {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(5)]
-        ZaldaVia.VdConstPen PenStyle {
+        VDrawI5.VdConstPen PenStyle {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(5)]
@@ -258,7 +258,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(19)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
         object IntersectWith([System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
-                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] ZaldaVia.vdFigure pEntity, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] [System.Runtime.InteropServices.In()] ZaldaVia.VdConstInters intersectOption);
+                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] VDrawI5.vdFigure pEntity, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] [System.Runtime.InteropServices.In()] VDrawI5.VdConstInters intersectOption);
         
         /// <summary>
         /// thisEntity and newEntity are declared In and Out and passed by ref, so the native call
@@ -269,8 +269,8 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(4031)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.VariantBool)]
         bool Break([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] [System.Runtime.InteropServices.In()] object p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] [System.Runtime.InteropServices.In()] object p2, [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
-                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.In()] ref ZaldaVia.vdFigure thisEntity, [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
-                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.In()] ref ZaldaVia.vdFigure newEntity);
+                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.In()] ref VDrawI5.vdFigure thisEntity, [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
+                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.In()] ref VDrawI5.vdFigure newEntity);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(120)]
@@ -376,7 +376,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(60)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
             "binding which is calling straight through the .NET interface.")]
-        ZaldaVia.vdLayer LayerEntity {
+        VDrawI5.vdLayer LayerEntity {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(60)]
@@ -408,7 +408,7 @@ namespace ZaldaVia {
         /// integer.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1001)]
-        ZaldaVia.VdConstLineWeight LineWeight {
+        VDrawI5.VdConstLineWeight LineWeight {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(1001)]
@@ -439,7 +439,7 @@ namespace ZaldaVia {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(341)]
         void Transformby([System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
-                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] ZaldaVia.vdmatrix mat);
+                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] VDrawI5.vdmatrix mat);
         
         /// <summary>
         /// CurveResolution is a 32-bit integer and PixelSize is a double. Both pass straight to
@@ -457,7 +457,7 @@ namespace ZaldaVia {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(5105)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdPolyface GetPolyFace([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] [System.Runtime.InteropServices.In()] int numCurveSegmnets);
+        VDrawI5.vdPolyface GetPolyFace([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] [System.Runtime.InteropServices.In()] int numCurveSegmnets);
         
         /// <summary>
         /// FillBkColor and FillColor are getter-only color objects. Fill colors change through the
@@ -466,7 +466,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(5047)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
             "binding which is calling straight through the .NET interface.")]
-        ZaldaVia.vdColor FillBkColor {
+        VDrawI5.vdColor FillBkColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(5047)]
@@ -476,7 +476,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(5048)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
             "binding which is calling straight through the .NET interface.")]
-        ZaldaVia.vdColor FillColor {
+        VDrawI5.vdColor FillColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(5048)]
@@ -484,7 +484,7 @@ namespace ZaldaVia {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(5045)]
-        ZaldaVia.VdConstFill FillMode {
+        VDrawI5.VdConstFill FillMode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(5045)]
@@ -616,7 +616,7 @@ namespace ZaldaVia {
         /// The spline flag is an I4 enum under DispId 305, separate from the polyline Flag at 4035.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(305)]
-        ZaldaVia.VdConstSplineFlag SPlineFlag {
+        VDrawI5.VdConstSplineFlag SPlineFlag {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(305)]
@@ -647,7 +647,7 @@ namespace ZaldaVia {
         /// other through this interface.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(4035)]
-        ZaldaVia.VdConstPlineFlag Flag {
+        VDrawI5.VdConstPlineFlag flag {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
             [System.Runtime.InteropServices.DispIdAttribute(4035)]
@@ -681,7 +681,7 @@ namespace ZaldaVia {
         [System.Runtime.InteropServices.DispIdAttribute(4033)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.VariantBool)]
         bool Union([System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible", Justification="COM forwarding type inherits from .NET interface; COM consumers can use VTable " +
-                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] ZaldaVia.vdFigure withFigure);
+                "binding which is calling straight through the .NET interface.")] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] VDrawI5.vdFigure withFigure);
         
         /// <summary>
         /// BulgeList reads and writes all bulge values as one VARIANT, parallel to VertexList.
@@ -704,12 +704,12 @@ namespace ZaldaVia {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(5074)]
-        void SetHatchPattern([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] ZaldaVia.vdHatchPattern pattern);
+        void SetHatchPattern([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] [System.Runtime.InteropServices.In()] VDrawI5.vdHatchPattern pattern);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(5075)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        ZaldaVia.vdHatchPattern GetHatchPattern();
+        VDrawI5.vdHatchPattern GetHatchPattern();
         
         [System.Runtime.InteropServices.DispIdAttribute(5109)]
         bool ShowBoundary {

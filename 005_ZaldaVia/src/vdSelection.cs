@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Collections;
 
-namespace ZaldaVia {
+namespace VDrawI5 {
     /// <summary>
     /// Dual COM interface, so calls may bind through the vtable or through IDispatch by DispId.
     /// Member order and DispIds must match the type library or calls reach the wrong slot.
@@ -123,7 +123,7 @@ namespace ZaldaVia {
         [DispId(103)]
         void Update();
         [DispId(104)]
-        ZaldaVia.VdConstHighLight HighLight {
+        VDrawI5.VdConstHighLight HighLight {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(104)]
             get;

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Collections;
 
-namespace ZaldaVia {
+namespace VDrawI5 {
     /// <summary>
     /// Collection of named selection sets with the same dual-interface and DispId rules as
     /// vdSelection.

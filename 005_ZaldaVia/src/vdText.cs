@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using stdole;
 
-namespace ZaldaVia
+namespace VDrawI5
 {
 
 	/// <summary>

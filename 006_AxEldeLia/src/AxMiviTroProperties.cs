@@ -22,7 +22,7 @@ namespace AxEldeLia
         /// This field stays null when AttachInterfaces fails. Every member checks it, so a missing
         /// control surfaces as InvalidActiveXStateException rather than a COM failure.
         /// </summary>
-        private EldeLia._MiviTroProperties ocx;
+        private EldeLia.MiviTroProperties___v0 ocx;
         
         /// <summary>
         /// The multicaster receives the control's COM events and forwards them to the RaiseOn
@@ -633,7 +633,7 @@ namespace AxEldeLia
             {
                 throw new AxHost.InvalidActiveXStateException("get_TextBoxCodePage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.TextBoxCodePage;
+            return this.ocx.get_TextBoxCodePage();
         }
         
         public virtual string ValueToString(object value, object propName)
@@ -769,7 +769,7 @@ namespace AxEldeLia
             {
                 throw new AxHost.InvalidActiveXStateException("get_HighlightForeColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return GetColorFromOleColor(this.ocx.HighlightForeColor);
+            return GetColorFromOleColor(this.ocx.get_HighlightForeColor());
         }
         
         public virtual System.Drawing.Color get_HighlightBackColor()
@@ -778,7 +778,7 @@ namespace AxEldeLia
             {
                 throw new AxHost.InvalidActiveXStateException("get_HighlightBackColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return GetColorFromOleColor(this.ocx.HighlightBackColor);
+            return GetColorFromOleColor(this.ocx.get_HighlightBackColor());
         }
         
         /// <summary>
@@ -828,7 +828,7 @@ namespace AxEldeLia
         {
             try
             {
-                this.ocx = ((EldeLia._MiviTroProperties)(this.GetOcx()));
+                this.ocx = ((EldeLia.MiviTroProperties___v0)(this.GetOcx()));
             }
             catch (System.Exception ex)
             {

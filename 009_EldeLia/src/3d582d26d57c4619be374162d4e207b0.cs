@@ -7,6 +7,5 @@ namespace EldeLia
     /// Delegate the event source raises for DispId 1. It mirrors SelectionChange exactly.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType((short)16)]
     public delegate void __MiviTroProperties_SelectionChangeEventHandler([In] int lRow, [In] int lCol);
 }

@@ -6,7 +6,6 @@ namespace EldeLia
     /// <summary>
     /// Delegate for DispId 6. All four arguments are passed by ref.
     /// </summary>
-    [TypeLibType((short)16)]
     [ComVisible(false)]
     public delegate void __MiviTroProperties_MouseMoveEventHandler(ref short Button, ref short Shift, ref float x, ref float y);
 }

@@ -7,6 +7,5 @@ namespace EldeLia
     /// Delegate for DispId 4. KeyCode and Shift are passed by ref.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType((short)16)]
     public delegate void __MiviTroProperties_KeyUpEventHandler(ref short KeyCode, ref short Shift);
 }

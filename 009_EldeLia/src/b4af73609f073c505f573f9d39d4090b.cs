@@ -6,7 +6,6 @@ namespace EldeLia
     /// <summary>
     /// Delegate for DispId 3. KeyAscii is ref so handlers can alter it.
     /// </summary>
-    [TypeLibType((short)16)]
     [ComVisible(false)]
     public delegate void __MiviTroProperties_KeyPressEventHandler(ref short KeyAscii);
 }

@@ -6,7 +6,6 @@ namespace EldeLia
     /// <summary>
     /// Delegate for DispId 5. bDoDefault is returned to the control.
     /// </summary>
-    [TypeLibType((short)16)]
     [ComVisible(false)]
     public delegate void __MiviTroProperties_MouseDownEventHandler(ref short Button, ref short Shift, ref float x, ref float y, ref bool bDoDefault);
 }

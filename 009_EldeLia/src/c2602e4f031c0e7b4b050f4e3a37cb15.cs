@@ -7,6 +7,5 @@ namespace EldeLia
     /// Delegate for DispId 7. All four arguments are passed by ref.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType((short)16)]
     public delegate void __MiviTroProperties_MouseUpEventHandler(ref short Button, ref short Shift, ref float x, ref float y);
 }
