@@ -6,7 +6,7 @@ namespace DBMS.AppDB.DataClass
     /// <summary>
     /// Holds the undo controller and view buffer; both stay null unless a subclass sets them.
     /// </summary>
-    public class AbstractDataBase : DBMS.AppDB.DataClass.DB_CDataBase
+    public class AbstractDataBase : DBMS.DB_CDataBase
     {
         protected CUndoCtrl m_pUndoCtrl;
         protected CViewBuff m_pViewBuff;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Network;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.IO;
 using NORBEVIA.Resource;
-using NORBEVIA.MathTool;
 
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Model;

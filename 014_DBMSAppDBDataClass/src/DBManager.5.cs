@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Collections.Generic;
-using NORBEVIA.DBMS;
 
 namespace DBMS.AppDB.DataClass {
     /// <summary>
@@ -138,7 +137,7 @@ namespace DBMS.AppDB.DataClass {
             // Starts as null so that a position past the end leaves iKey and rData untouched.
             // Callers must detect the end through rPos or through unchanged outputs, because no
             // flag is returned.
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // Unlike the other wrappers, this one does not call ConnectToDB. It relies on the tool
             // having been attached by an earlier call, normally the one that got the start
             // position.
@@ -303,7 +302,7 @@ namespace DBMS.AppDB.DataClass {
         {
             // This does not reattach to the database. Call the start-position method first so the
             // tool is bound.
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             isofootingrebarTool.GetNextData(ref rPos, ref dbData);
 
             if (dbData != null)
@@ -462,7 +461,7 @@ namespace DBMS.AppDB.DataClass {
         /// <param name="rData">아이템 Data</param>
         public void GetSteelMembDrawSettingNextData(ref int rPos, ref int iKey, ref DBMS.AppDB.DataClass.Model.SteelMembDrawSetting rData)
         {
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // This does not reattach to the database, so it depends on an earlier connected call.
             stlMembDrwSetTool.GetNextData(ref rPos, ref dbData);
 
@@ -659,7 +658,7 @@ namespace DBMS.AppDB.DataClass {
         /// <param name="rData">아이템 Data</param>
         public void GetSFBeamRebarNextData(ref int rPos, ref int iKey, ref DBMS.AppDB.DataClass.Rebar.BeamRebar rData)
         {
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // This does not reattach to the database, so it relies on an earlier connected call.
             sfbeamrebarTool.GetNextData(ref rPos, ref dbData);
 
@@ -852,7 +851,7 @@ namespace DBMS.AppDB.DataClass {
         /// <param name="rData">아이템 Data</param>
         public void GetSFColumnRebarNextData(ref int rPos, ref int iKey, ref DBMS.AppDB.DataClass.Rebar.ColumnRebar rData)
         {
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // This does not reattach to the database, so it relies on an earlier connected call.
             sfcolumnrebarTool.GetNextData(ref rPos, ref dbData);
 
@@ -1044,7 +1043,7 @@ namespace DBMS.AppDB.DataClass {
         /// <param name="rData">아이템 Data</param>
         public void GetSFBraceRebarNextData(ref int rPos, ref int iKey, ref DBMS.AppDB.DataClass.Rebar.BraceRebar rData)
         {
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // This does not reattach to the database, so it relies on an earlier connected call.
             sfbracerebarTool.GetNextData(ref rPos, ref dbData);
 
@@ -1235,7 +1234,7 @@ namespace DBMS.AppDB.DataClass {
         /// <param name="rData">아이템 Data</param>
         public void GetSFWallRebarNextData(ref int rPos, ref int iKey, ref DBMS.AppDB.DataClass.Rebar.WallRebar rData)
         {
-            DBMS.AppDB.DataClass.DB_CData dbData = null;
+            DBMS.DB_CData dbData = null;
             // This does not reattach to the database, so it relies on an earlier connected call.
             sfwallrebarTool.GetNextData(ref rPos, ref dbData);
 
@@ -1271,7 +1270,7 @@ namespace DBMS.AppDB.DataClass {
 
             // The lower floor is derived from the column key itself, so the key must encode a
             // floor that GetFloor can resolve.
-            int lowerFloorUniqueID = DBMS.AppDB.DataClass.Global.Const.GetFloorFromUniqueID(columnKey);
+            int lowerFloorUniqueID = DBMS.AppDB.DataClass.Const.GetFloorFromUniqueID(columnKey);
             DBMS.AppDB.DataClass.Model.Floor lowerFloor = null;
             GetFloor(lowerFloorUniqueID, ref lowerFloor);
             DBMS.AppDB.DataClass.Types.T_Key_List bottomBemEles;
@@ -1370,7 +1369,7 @@ namespace DBMS.AppDB.DataClass {
 
             double elv_Ax = Math.Abs(column.NodeLZ - column.NodeRZ) * 1000;
 
-            int lowerFloorUniqueID = DBMS.AppDB.DataClass.Global.Const.GetFloorFromUniqueID(columnKey);
+            int lowerFloorUniqueID = DBMS.AppDB.DataClass.Const.GetFloorFromUniqueID(columnKey);
             DBMS.AppDB.DataClass.Model.Floor lowerFloor = null;
             GetFloor(lowerFloorUniqueID, ref lowerFloor);
             DBMS.AppDB.DataClass.Types.T_Key_List bottomBemEles;

@@ -6,8 +6,6 @@ using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Profile;
-using DBMS.AppDB.DataClass.Profile.Rebar;
 
 namespace DBMS.AppDB.DataClass
 {
@@ -63,7 +61,7 @@ namespace DBMS.AppDB.DataClass
         public void GetContRebarBeamNextData(ref int rPos, ref int iKey, ref ContRebarBeam rData)
         {
             ClassContRebarBeam cClassContRebarBeam = this.ConnectToContRebarBeamDB();
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             // The store hands back the generic DB_CData wrapper; the concrete key and payload live
             // in the DataContRebarBeam subtype.
@@ -264,7 +262,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetFloorLoadBoundaryNextData(ref int rPos, ref int iKey, ref FloorLoadBoundary rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.floorloadboundaryTool.GetNextData(ref rPos, ref cDB_CData);
 
@@ -403,7 +401,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetSlabNextData(ref int rPos, ref int iKey, ref Slab rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.slabTool.GetNextData(ref rPos, ref cDB_CData);
 
@@ -539,7 +537,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetSlabOpeningNextData(ref int rPos, ref int iKey, ref SlabOpening rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.slabOpeningTool.GetNextData(ref rPos, ref cDB_CData);
 
@@ -674,7 +672,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetSlabContourNextData(ref int rPos, ref int iKey, ref SlabContour rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.slabContourTool.GetNextData(ref rPos, ref cDB_CData);
 
@@ -809,7 +807,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetSlabRebarNextData(ref int rPos, ref int iKey, ref SlabRebar rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.slabRebarTool.GetNextData(ref rPos, ref cDB_CData);
 
@@ -944,7 +942,7 @@ namespace DBMS.AppDB.DataClass
         /// </summary>
         public void GetSlabZoneNextData(ref int rPos, ref int iKey, ref SlabZone rData)
         {
-            DBMS.AppDB.DataClass.DB_CData cDB_CData = null;
+            DBMS.DB_CData cDB_CData = null;
 
             this.slabZoneTool.GetNextData(ref rPos, ref cDB_CData);
 

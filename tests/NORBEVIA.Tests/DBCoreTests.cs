@@ -11,7 +11,7 @@ namespace NORBEVIA.Tests
         [Fact]
         public void PoolSavesAndOpensWithItsTablesAndValues()
         {
-            DBMS dbms = DBMS.Instance;
+            var dbms = NORBEVIA.DB.Core.DBMS.Instance;
             dbms.Types = new[] { typeof(DBCore), typeof(TableBase) };
             Assert.True(dbms.New());
             var db = new DBCore();

@@ -1,4 +1,3 @@
-using DBMS.AppDB.DataClass.Profile;
 using System.Collections.Generic;
 using NORBEVIA.Resource;
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using RCBeam2.Part5.T_R_BC.T_R_BC_Util;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.File;
 

@@ -1,13 +1,6 @@
 namespace DBMS.AppDB.DataClass.Codes {
     using System.IO;
-    using Resource;
-    using RCStirrups;
     using DataClass;
-    using DataMaster;
-    using DataClass.Krict;
-    using NORBEVIA.GI;
-    using KRC = Krict;
-    using NORBEVIA.Tools;
 
     public class SRCCode {
         public bool IsDisplaySteelSection;

@@ -1,8 +1,5 @@
 using System.IO;
 using System.Windows.Forms;
-using NORBEVIA.CommonTool;
-using NORBEVIA.PublicResource;
-using NORBEVIA.TwoDiaStructureTool;
 using DBMS.AppDB.File;
 
 namespace DBMS.AppDB.DataClass.Codes

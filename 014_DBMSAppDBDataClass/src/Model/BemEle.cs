@@ -1,10 +1,5 @@
 using System;
 
-using NORBEVIA.MathTool.Toolkit;
-using NORBEVIA.MathTool.Graphics;
-using NORBEVIA.MathTool.Core;
-using NORBEVIA.MathTool.Ato;
-using NORBEVIA.MathTool.NorbeviaCommon;
 
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass.Model;

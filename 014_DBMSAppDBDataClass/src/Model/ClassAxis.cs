@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using DBMS.AppDB;
-using DBMS.AppDB.DataClass.Util;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Utils;
 using System.Collections.Generic;
 using NORBEVIA.MathLib;
 

@@ -3,7 +3,6 @@ using System;
 
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Tools;
 using DBMS.AppDB.DataClass.Parameters;
 
 

@@ -45,12 +45,12 @@ namespace DBMS.AppDB.DataClass.Model
         /// Each registration returns the next command ID, so the order of these fields fixes which
         /// number each command gets.
         /// </summary>
-        public static int UR_BRACE_LMT = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
-        public static int UR_BRACE_CMD = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
-        public static int UR_BRACE_ADD = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
-        public static int UR_BRACE_DEL = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
-        public static int UR_BRACE_MFS = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
-        public static int UR_BRACE_MFD = DBMS.AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_LMT = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_CMD = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_ADD = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_DEL = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_MFS = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
+        public static int UR_BRACE_MFD = DBMS.DB_CClassInfo.RegisterClassCmd(ClassBrace.m_nClassID);
 
         public ClassBrace()
         {

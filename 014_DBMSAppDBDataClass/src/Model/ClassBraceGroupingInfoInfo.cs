@@ -8,7 +8,6 @@ using System.IO;
 
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Tools;
 using DBMS.AppDB.DataClass.Parameters;
 
 

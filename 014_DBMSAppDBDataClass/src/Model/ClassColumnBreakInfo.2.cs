@@ -16,17 +16,17 @@ namespace DBMS.AppDB.DataClass.Model
         /// Static initialisers run in text order, so the class ID must be registered before the
         /// command IDs below, which are registered against it.
         /// </summary>
-        public static int m_nClassID = CBaseClass.DB_CClassInfo.RegisterDataClassInfo(ClassColumnBreakInfo.m_ClassInfo);
+        public static int m_nClassID = DB_CClassInfo.RegisterDataClassInfo(ClassColumnBreakInfo.m_ClassInfo);
         /// <summary>
         /// The six command IDs are handed out in declaration order; reordering these fields changes
         /// the number each command receives.
         /// </summary>
-        public static int UR_COLUMNBREAKINFO_LMT = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
-        public static int UR_COLUMNBREAKINFO_CMD = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
-        public static int UR_COLUMNBREAKINFO_ADD = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
-        public static int UR_COLUMNBREAKINFO_DEL = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
-        public static int UR_COLUMNBREAKINFO_MFS = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
-        public static int UR_COLUMNBREAKINFO_MFD = CBaseClass.DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_LMT = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_CMD = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_ADD = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_DEL = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_MFS = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
+        public static int UR_COLUMNBREAKINFO_MFD = DB_CClassInfo.RegisterClassCmd(ClassColumnBreakInfo.m_nClassID);
 
         public ClassColumnBreakInfo()
         {
@@ -121,7 +121,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return 0;
             }
-            CBaseClass.DB_CData pDBData = new DataColumnBreakInfo();
+            DB_CData pDBData = new DataColumnBreakInfo();
             // The store position counts from 1, and 0 marks the end, so the loop runs until
             // GetNextData sets the position to 0.
             for (int pos = this.GetStartData(); pos > 0; pos = nextPos)
@@ -159,7 +159,7 @@ namespace DBMS.AppDB.DataClass.Model
                 return 0;
             }
             int nextPos = 0;
-            CBaseClass.DB_CData pDBData = new DataColumnBreakInfo();
+            DB_CData pDBData = new DataColumnBreakInfo();
             for (int pos = this.GetStartData(); pos > 0; pos = nextPos)
             {
                 this.GetNextData(ref pos, ref pDBData);
@@ -250,7 +250,7 @@ namespace DBMS.AppDB.DataClass.Model
             return this.DB_Update(pDBDataOld, pDBDataNew);
         }
 
-        public void GetNextData(ref int rPos, ref CBaseClass.DB_CData pDBData)
+        public void GetNextData(ref int rPos, ref DB_CData pDBData)
         {
             this.DB_GetNext(ref rPos, ref pDBData);
         }
@@ -302,7 +302,7 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Write(BinaryWriter myBinaryWriter)
         {
             int nextPos;
-            CBaseClass.DB_CData pDBData = null;
+            DB_CData pDBData = null;
             int count = this.GetCount();
             myBinaryWriter.Write("COLUMNEBREAKINFO");
             myBinaryWriter.Write(count);

@@ -3,17 +3,14 @@ using System.IO;
 using System.Windows.Forms;
 
 using NORBEVIA;
-using NORBEVIA.DBMS;
-using NORBEVIA.Buss;
 
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.MathTool;
 
 namespace DBMS.AppDB.DataClass.Model
 {
     class ClassFloorInfo : AppDB.DataClass.CBaseClassInfo
     {
-        public override AppDB.DataClass.DB_CDataPool CreateDataPool()
+        public override DB_CDataPool CreateDataPool()
         {
             return new DataPoolFloor();
         }
@@ -33,15 +30,15 @@ namespace DBMS.AppDB.DataClass.Model
         /// Static order matters: the class ID must be registered before the command IDs below,
         /// which are registered against it.
         /// </summary>
-        public static int m_nClassID = AppDB.DataClass.DB_CClassInfo.RegisterDataClassInfo(m_ClassInfo);
+        public static int m_nClassID = DB_CClassInfo.RegisterDataClassInfo(m_ClassInfo);
 
         // Command IDs
-        public static int UR_FLOOR_LMT = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-        public static int UR_FLOOR_CMD = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-        public static int UR_FLOOR_ADD = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-        public static int UR_FLOOR_DEL = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-        public static int UR_FLOOR_MFS = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-        public static int UR_FLOOR_MFD = AppDB.DataClass.DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_LMT = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_CMD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_ADD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_DEL = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_MFS = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+        public static int UR_FLOOR_MFD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
         public ClassFloor()
             : base()
         {
@@ -115,7 +112,7 @@ namespace DBMS.AppDB.DataClass.Model
         }
         public override bool Write(BinaryWriter myBinaryWriter)
         {
-            AppDB.DataClass.DB_CData pData = null;
+            DB_CData pData = null;
             int nCount = this.GetCount();
 
             // tag = FLOOR
@@ -233,7 +230,7 @@ namespace DBMS.AppDB.DataClass.Model
             // nCount is never increased, so this returns 0; read raKey.Count for the number of
             // keys.
             int nCount = 0;
-            AppDB.DataClass.DB_CData pData = new DataFloor();
+            DB_CData pData = new DataFloor();
             int pos = this.GetStartData();
             while (pos > 0)
             {
@@ -255,7 +252,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return 0;
             }
-            AppDB.DataClass.DB_CData pData = null;
+            DB_CData pData = null;
             int pos = this.GetStartData();
             while (pos > 0)
             {
@@ -279,7 +276,7 @@ namespace DBMS.AppDB.DataClass.Model
         {
             return this.DB_GetStart();
         }
-        public void GetNextData(ref int rPos, ref AppDB.DataClass.DB_CData pDBData)
+        public void GetNextData(ref int rPos, ref DB_CData pDBData)
         {
             this.DB_GetNext(ref rPos, ref pDBData);
         }

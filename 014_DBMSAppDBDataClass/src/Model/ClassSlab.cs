@@ -4,7 +4,6 @@ using System;
 
 using System.Windows.Forms;
 
-using Mathtool;
 using DBMS.AppDB.DataClass.Types;
 using System.IO;
 
@@ -68,7 +67,7 @@ namespace DBMS.AppDB.DataClass.Model
                     // Slab keys pass through Const.ConvertEntityKey on load, while Write stores
                     // m_key unconverted.
                     pSlab.m_key = Const.ConvertEntityKey(myBinaryReader.ReadInt32());
-                    pSlab.m_data = new DBMS.AppDB.DataClass.Types.Slab();
+                    pSlab.m_data = new DBMS.AppDB.DataClass.Model.Slab();
                     pSlab.m_data.Read(myBinaryReader);
                     if (!this.PrivateAdd(pSlab))
                     {

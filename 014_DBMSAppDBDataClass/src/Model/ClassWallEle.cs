@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DBMS.AppDB.DataClass.Engine;
 using DBMS.AppDB.DataClass.Types;
 
 namespace DBMS.AppDB.DataClass.Model {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.MFC;
 using System.IO;
 
 

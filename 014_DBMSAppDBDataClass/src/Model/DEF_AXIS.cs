@@ -9,7 +9,6 @@ using System.IO;
 
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Tools;
 using DBMS.AppDB.DataClass.Parameters;
 
 namespace DBMS.AppDB.DataClass.Model
@@ -321,7 +320,7 @@ namespace DBMS.AppDB.DataClass.Model
 			// flips by 180 degrees between SECTION_BEFORE and other settings.
 			switch(ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection)
 			{
-				case SECTION_DIR.SECTION_BEFORE:
+				case Parameters.Enums.HzEntityNameLocation.UP_LEFT:
 					DBManager.Instance.GetNode(m_listNodeIDs[0],ref Nd1);
 					DBManager.Instance.GetNode(m_listNodeIDs[m_listNodeIDs.Count-1],ref Nd2);
 					break;
@@ -374,7 +373,7 @@ namespace DBMS.AppDB.DataClass.Model
                 Node EndNode = null;
                 switch (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection)
                 {
-                    case SECTION_DIR.SECTION_BEFORE:
+                    case Parameters.Enums.HzEntityNameLocation.UP_LEFT:
                         DBManager.Instance.GetNode(m_listNodeIDs[0], ref StartNode);
                         DBManager.Instance.GetNode(m_listNodeIDs[m_listNodeIDs.Count - 1], ref EndNode);
                         break;

@@ -1,8 +1,3 @@
-using NORBEVIA.MathTool.Toolkit;
-using NORBEVIA.MathTool.Graphics;
-using NORBEVIA.MathTool.Core;
-using NORBEVIA.MathTool.Ato;
-using NORBEVIA.MathTool.NorbeviaCommon;
 
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass.Types;

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using NORBEVIA;
-using NORBEVIA.DBMS;
-using NORBEVIA.Buss;
 
 using DBMS.AppDB.DataClass.Types;
 
@@ -41,11 +39,11 @@ namespace DBMS.AppDB.DataClass.Model
             // Throws if m_data was never set, as after the parameterless or key-only constructor.
             m_data.Initialize();
         }
-        public override AppDB.DataClass.DB_CData Duplicate()
+        public override DB_CData Duplicate()
         {
             return new DataFloor(m_key, m_data);
         }
-        public override void Copy(AppDB.DataClass.DB_CData pDBData)
+        public override void Copy(DB_CData pDBData)
         {
             DataFloor pData;
             pData = (DataFloor)pDBData;
@@ -88,7 +86,7 @@ namespace DBMS.AppDB.DataClass.Model
                 return 0;
             }
         }
-        public override bool DoCmd(int nCmd, AppDB.DataClass.DB_CData pDBData)
+        public override bool DoCmd(int nCmd, DB_CData pDBData)
         {
             if (nCmd == ClassFloor.UR_FLOOR_ADD)
             {
@@ -110,7 +108,7 @@ namespace DBMS.AppDB.DataClass.Model
             }
             return true;
         }
-        public override void Add(AppDB.DataClass.DB_CData pDBData)
+        public override void Add(DB_CData pDBData)
         {
             if (m_pcmPool == null)
             {
@@ -127,7 +125,7 @@ namespace DBMS.AppDB.DataClass.Model
             }
             m_pcmPool.Add(pData.m_key, pData.m_data);
         }
-        public override void Del(AppDB.DataClass.DB_CData pDBData)
+        public override void Del(DB_CData pDBData)
         {
             if (m_pcmPool == null)
             {
@@ -144,13 +142,13 @@ namespace DBMS.AppDB.DataClass.Model
                 m_pList.DelList(pData.m_key);
             }
         }
-        public override void Modify(AppDB.DataClass.DB_CData pDBDataOld, AppDB.DataClass.DB_CData pDBDataNew)
+        public override void Modify(DB_CData pDBDataOld, DB_CData pDBDataNew)
         {
             // Replace is delete then add, so the old and new records may carry different keys.
             this.Del(pDBDataOld);
             this.Add(pDBDataNew);
         }
-        public override bool Get(AppDB.DataClass.DB_CData pDBData)
+        public override bool Get(DB_CData pDBData)
         {
             if (m_pcmPool == null)
             {
@@ -177,7 +175,7 @@ namespace DBMS.AppDB.DataClass.Model
                 return 0;
             }
         }
-        public override void GetNext(ref int rPos, ref AppDB.DataClass.DB_CData pDBData)
+        public override void GetNext(ref int rPos, ref DB_CData pDBData)
         {
             int Key = 0;
             Floor rData = null;

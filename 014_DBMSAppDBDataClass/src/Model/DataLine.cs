@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.MFC;
 
 
 using DBMS.AppDB.DataClass;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Tools;
 using DBMS.AppDB.DataClass.Parameters;
 
 

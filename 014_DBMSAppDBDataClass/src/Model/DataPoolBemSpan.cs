@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using NORBEVIA.MathTool.Toolkit;
-using NORBEVIA.MathTool.Graphics;
-using NORBEVIA.MathTool.Core;
-using NORBEVIA.MathTool.Ato;
-using NORBEVIA.MathTool.NorbeviaCommon;
 
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass.Model;

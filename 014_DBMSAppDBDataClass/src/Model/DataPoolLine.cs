@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.MFC;
 
 
 using DBMS.AppDB.DataClass;

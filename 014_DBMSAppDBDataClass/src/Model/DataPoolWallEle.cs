@@ -1,5 +1,4 @@
 using System;
-using NORBEVIA.Utils;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Types;
 

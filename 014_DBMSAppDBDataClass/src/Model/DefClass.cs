@@ -1,5 +1,4 @@
 using System;
-using NORBEVIA.MathTool;
 using DBMS.AppDB.DataClass.Types;
 
 namespace  DBMS.AppDB.DataClass.Model

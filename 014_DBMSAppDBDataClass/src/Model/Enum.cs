@@ -5,7 +5,6 @@ using System.IO;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Commands;
 
 namespace DBMS.AppDB.DataClass.Model
 {

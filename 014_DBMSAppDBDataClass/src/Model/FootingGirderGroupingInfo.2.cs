@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DBMS.AppDB.DataClass.Error;
 
 namespace DBMS.AppDB.DataClass.Model {
   /// <summary>

@@ -73,7 +73,7 @@ namespace DBMS.AppDB.DataClass.Model
 		{
 			T_KeyList_Map mapGroups = T_KeyList_Map.Read( myBinaryReader );
 
-			DBMS.AppDB.DataClass.Model.Const.ConvertMapList(ref mapGroups);
+			DBMS.AppDB.DataClass.Const.ConvertMapList(ref mapGroups);
 
 			return new GirderGroupingInfo( mapGroups );
 		}

@@ -2,7 +2,6 @@
 
 using System;
 
-using Mathtool;
 using DBMS.AppDB.DataClass.Types;
 
 #endregion

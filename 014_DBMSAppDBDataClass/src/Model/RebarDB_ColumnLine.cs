@@ -4,7 +4,6 @@ using System;
 
 using System.Windows.Forms;
 
-using Mathtool;
 using DBMS.AppDB.DataClass.Types;
 using System.IO;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using NORBEVIA.MathLib;
-using NORBEVIA.Util;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Load;
 using DBMS.AppDB.DataClass.Rebar;
 using System.IO;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.DataClass.Compare;
 
 namespace DBMS.AppDB.DataClass.Model
 {

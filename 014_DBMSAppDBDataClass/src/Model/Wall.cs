@@ -1,6 +1,5 @@
 using System.IO;
 
-using NORBEVIA.MathTool;
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model.Enums;

@@ -98,7 +98,7 @@ namespace DBMS.AppDB.DataClass.Model
 
 			// The stored key is passed through ConvertEntityKey on load, while Write stores the
 			// in-memory value unchanged.
-			m_iWallKey = Struct.Const.ConvertEntityKey( myBinaryReader.ReadInt32() );
+			m_iWallKey = Const.ConvertEntityKey( myBinaryReader.ReadInt32() );
 		}
 
 		public override void Write(System.IO.BinaryWriter myBinaryWriter)

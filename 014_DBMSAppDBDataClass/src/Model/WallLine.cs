@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using NORBEVIA.MathLib;
-using NORBEVIA.Util;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Attribute;
 using System.IO;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Compare;
 
 namespace DBMS.AppDB.DataClass.Model
 {

@@ -1,10 +1,8 @@
 using System.IO;
 
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Model.Base;
 using DBMS.AppDB.File;
 using DBMS.AppDB.DataClass.Model.Enums;
-using DBMS.AppDB.Configuration;
 
 namespace DBMS.AppDB.DataClass.Parameters
 {

@@ -1,6 +1,5 @@
 using System;
 
-using NORBEVIA.GiS.MathTool.base_type;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 
 namespace DBMS.AppDB.DataClass.Parameters

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using NORBEVIA.Utility;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Drawing;
 

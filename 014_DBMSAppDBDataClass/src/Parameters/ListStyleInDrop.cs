@@ -1,7 +1,4 @@
-using NORBEVIA.CommonTool;
 using System.Windows.Forms;
-using NORBEVIA.PublicResource;
-using NORBEVIA.MathTool;
 
 namespace DBMS.AppDB.DataClass.Parameters
 {

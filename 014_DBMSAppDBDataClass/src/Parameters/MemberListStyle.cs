@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using NORBEVIA.Resource;
 using System.Collections;
-using NORBEVIA.MathTool;
 using System.Drawing;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;

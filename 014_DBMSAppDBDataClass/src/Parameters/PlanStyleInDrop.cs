@@ -1,10 +1,6 @@
 using DBMS.AppDB.DataClass.Parameters;
-using DBMS.AppDB.DataClass.Parameters.DrawingOptions;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 using DBMS.AppDB.DataClass.Parameters.GeneralNote;
-using DBMS.AppDB.DataClass.Parameters.Tables;
-using DBMS.AppDB.DataClass.Parameters.Tables.StoryCoord;
-using DBMS.AppDB.DataClass.Parameters.Tables.TableRow;
 using DBMS.AppDB.DataClass.Types;
 
 namespace DBMS.AppDB.DataClass.Parameters

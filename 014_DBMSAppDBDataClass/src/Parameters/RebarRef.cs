@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DBMS.AppDB.DataClass.Parameters.Design.Isolate;
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.File;
 

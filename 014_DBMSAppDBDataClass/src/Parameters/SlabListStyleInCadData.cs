@@ -2,12 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using NORBEVIA;
-using DBMS.AppDB.DataAccess;
 using System.IO;
 using System.Drawing;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using NORBEVIA.MathTool;
 using NORBEVIA.Resource;
 using System.Xml;
 
@@ -332,7 +330,7 @@ namespace DBMS.AppDB.DataClass.Parameters
                 GetDeckSlabFileList(fileNames);
                 for (int i = 0; i < fileNames.Count; i++)
                 {
-                    if (File.Exists(fileNames[i]))
+                    if (System.IO.File.Exists(fileNames[i]))
                     {
                         SlabSectData d = new SlabSectData();
                         // Selection follows the file index, not the added count. If the first file
@@ -967,7 +965,7 @@ namespace DBMS.AppDB.DataClass.Parameters
             // checked yet.
             for (int i = Count - 1; i >= 0; i--)
             {
-                bool bIsValid = File.Exists(this[i].m_strFilePath);
+                bool bIsValid = System.IO.File.Exists(this[i].m_strFilePath);
                 if (!bIsValid)
                 {
                     this.RemoveAt(i);

@@ -227,7 +227,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 				// "-" marks a layer name that was never set; the first read replaces it with a
 				// fixed entry of the plan layer style table and keeps that value from then on.
 				if(m_strStairLayerName == "-")
-					m_strStairLayerName = DBMS.ParaManager.Instance.LineLayerStyle_Plan[15].Name;
+					m_strStairLayerName = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[15].Name;
 
 				return m_strStairLayerName;
 			}
@@ -240,7 +240,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 			get
 			{ // Default Value
 				if(m_strSymbolLayerName == "-")
-					m_strSymbolLayerName = DBMS.ParaManager.Instance.LineLayerStyle_Plan[2].Name;
+					m_strSymbolLayerName = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[2].Name;
 
 				return m_strSymbolLayerName;
 			}
@@ -253,7 +253,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 			get
 			{ // Default Value
 				if(m_strRebarLayerName == "-")
-					m_strRebarLayerName = DBMS.ParaManager.Instance.LineLayerStyle_Plan[12].Name;
+					m_strRebarLayerName = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[12].Name;
 
 				return m_strRebarLayerName;
 			}
@@ -266,7 +266,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 			get
 			{ // Default Value
 				if(m_strTextLayerName == "-")
-					m_strTextLayerName = DBMS.ParaManager.Instance.TextLayerStyle_Plan[25].Name;
+					m_strTextLayerName = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[25].Name;
 
 				return m_strTextLayerName;
 			}
@@ -279,7 +279,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 			get
 			{ // Default Value
 				if(m_strTextStyleName == "-")
-					m_strTextStyleName = DBMS.ParaManager.Instance.TextStyle_Plan[17].Name;
+					m_strTextStyleName = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Plan[17].Name;
 
 				return m_strTextStyleName;
 			}

@@ -1,6 +1,5 @@
 using System.IO;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Model.Base;
 namespace DBMS.AppDB.DataClass.Parameters
 {
 	/// <summary>

@@ -1,9 +1,6 @@
 using System;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Sections;
-using DBMS.AppDB.DataClass.Sections.Concrete.Rebar;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Sections.Concrete;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using INFORMATION_DLL;
 
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Types;

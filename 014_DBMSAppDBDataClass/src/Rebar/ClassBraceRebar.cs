@@ -63,7 +63,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                     p_DBData = new DataBraceRebar();
                     // Stored keys pass through ConvertEntityKey before use, so a key read back may
                     // differ from the int that was written.
-                    p_DBData.m_key = DBMS.AppDB.DataClass.Types.Const.ConvertEntityKey(myBinaryReader.ReadInt32());
+                    p_DBData.m_key = DBMS.AppDB.DataClass.Const.ConvertEntityKey(myBinaryReader.ReadInt32());
                     p_DBData.m_data = DBMS.AppDB.DataClass.Rebar.BraceRebar.Read(myBinaryReader);
 
                     // One failed insert stops the load; records added before it stay in the pool
@@ -581,7 +581,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 for (int i = 0; i < nNumber; i++)
                 {
                     p_DBData = new DataBraceRebar();
-                    p_DBData.m_key = DBMS.AppDB.DataClass.Types.Const.ConvertEntityKey(myBinaryReader.ReadInt32());
+                    p_DBData.m_key = DBMS.AppDB.DataClass.Const.ConvertEntityKey(myBinaryReader.ReadInt32());
                     p_DBData.m_data = DBMS.AppDB.DataClass.Rebar.BraceRebar.Read(myBinaryReader);
 
                     if (!PrivateAdd(p_DBData))

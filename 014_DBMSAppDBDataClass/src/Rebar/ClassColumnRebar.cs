@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.ModSnap;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

@@ -47,7 +47,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                     data = new DataWallRebar();
                     // Stored keys go through ConvertEntityKey, so the in-memory key can differ
                     // from the one written by Write.
-                    data.m_key = Types.Const.ConvertEntityKey(myBinaryReader.ReadInt32());
+                    data.m_key = Const.ConvertEntityKey(myBinaryReader.ReadInt32());
                     data.m_data = WallRebar.Read(myBinaryReader);
 
                     // PrivateAdd assigns a new key when the converted key is 0, and any failure

@@ -1,5 +1,4 @@
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Util;
 using System;
 using System.IO;
 using System.Windows.Forms;

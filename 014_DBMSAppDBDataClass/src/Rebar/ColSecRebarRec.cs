@@ -1,5 +1,4 @@
 using System;
-using NORBEVIA._Global;
 
 namespace DBMS.AppDB.DataClass.Rebar {
     /// <summary>

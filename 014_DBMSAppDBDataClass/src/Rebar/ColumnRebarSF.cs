@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.ModSnap;
 using DBMS.AppDB.File;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORBEVIA.MathLib;
-using DBMS.Design;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

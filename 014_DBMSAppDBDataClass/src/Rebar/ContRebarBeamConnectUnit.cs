@@ -2,11 +2,9 @@ using System;
 
 using NORBEVIA;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBResult;
 
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Output;
 using DBMS.AppDB.DataClass.Section;
 
 namespace DBMS.AppDB.DataClass.Rebar
@@ -1581,11 +1579,11 @@ namespace DBMS.AppDB.DataClass.Rebar
 
         public double GetAnchorLength(int sectPos, int rebarPos)
         {
-            // Bottom bars (1) use Beam stress. Top and side bars stay Girder. Only top bars get
+            // Bottom bars (1) take the compression length, top and side bars the tension one. Only top bars get
             // the top-portion position.
-            RebarStress structureType = RebarStress.Girder;
+            RebarStress structureType = RebarStress.Tension;
             if (rebarPos == 1)
-                structureType = RebarStress.Beam;
+                structureType = RebarStress.Compress;
 
             RebarPos posType = RebarPos.General;
             if (rebarPos == 0)
@@ -1599,9 +1597,9 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
         public string GetAngchorLengthInfo(int sectPos, int rebarPos)
         {
-            RebarStress structureType = RebarStress.Girder;
+            RebarStress structureType = RebarStress.Tension;
             if (rebarPos == 1)
-                structureType = RebarStress.Beam;
+                structureType = RebarStress.Compress;
 
             RebarPos posType = RebarPos.General;
             if (rebarPos == 0)
@@ -1641,7 +1639,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         public double GetJointLength(int sectPos, int rebarPos)
         {
             // Unlike GetAnchorLength, the stress type follows IsGirder, not the bar position.
-            RebarStress structureType = this.IsGirder ? RebarStress.Girder : RebarStress.Beam;
+            RebarStress structureType = this.IsGirder ? RebarStress.Tension : RebarStress.Compress;
             RebarPos posType = RebarPos.General;
             if (rebarPos == 0)
                 posType = RebarPos.TopPortion;
@@ -1654,11 +1652,11 @@ namespace DBMS.AppDB.DataClass.Rebar
         public double GetHookLength(int sectPos, int rebarPos, ref double hookDia, ref double hookA)
         {
             int dia = GetRebarDia(sectPos, rebarPos);
-            RebarRole rebarRole = RebarRole.Longitude;
+            RebarRole rebarRole = RebarRole.MainRebar;
             // Positions 2 and 3 (side bar and stirrup) are Band rebar for the hook calculation.
             // Others are longitudinal.
             if (rebarPos == 2 || rebarPos == 3)
-                rebarRole = RebarRole.Band;
+                rebarRole = RebarRole.SubRebar;
 
             double returnValue = RebarLengthCalcUtil.HookLength(rebarRole, dia, RebarHookType.Hook90, ref hookDia, ref hookA);
             return returnValue;
@@ -1676,9 +1674,9 @@ namespace DBMS.AppDB.DataClass.Rebar
         public double GetHookALength(int sectPos, int rebarPos, RebarHookType hookType)
         {
             int dia = GetRebarDia(sectPos, rebarPos);
-            RebarRole rebarRole = RebarRole.Longitude;
+            RebarRole rebarRole = RebarRole.MainRebar;
             if (rebarPos == 2 || rebarPos == 3)
-                rebarRole = RebarRole.Band;
+                rebarRole = RebarRole.SubRebar;
             
             double hooka = 0.0, hookDia = 0.0;
             RebarLengthCalcUtil.HookLength(rebarRole, dia, hookType, ref hookDia, ref hooka);

@@ -1,5 +1,4 @@
 using DBMS.AppDB.DataClass.Types;
-using DBMS.BaseDB.Rebar;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.BaseDB.Rebar;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

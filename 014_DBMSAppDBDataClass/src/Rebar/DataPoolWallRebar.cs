@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Util;
 using DBMS.AppDB.DataClass.Model;
 
 namespace DBMS.AppDB.DataClass.Rebar

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using NORBEVIA;
-using NORBEVIA.Utility.Exceptions;
-using NORBEVIA.Utility;
 using NORBEVIA.Resource;
 using DBMS.AppDB.DataClass.Types;
 

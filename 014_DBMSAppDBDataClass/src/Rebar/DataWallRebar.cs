@@ -1,5 +1,4 @@
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Util;
 using System.Windows.Forms;
 
 namespace DBMS.AppDB.DataClass.Rebar

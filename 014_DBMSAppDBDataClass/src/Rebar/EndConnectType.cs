@@ -9,6 +9,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         Hook90,
         Anchor,
         Continue,
-        Finish
+        Finish,
+        Hook180
     }
 }

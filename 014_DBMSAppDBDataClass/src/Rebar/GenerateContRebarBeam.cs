@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using NORBEVIA.MathLib;
 
-using DBMS.AppDB.DataClass.Manager;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Section;

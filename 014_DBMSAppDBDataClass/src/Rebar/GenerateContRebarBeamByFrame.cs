@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DBMS.AppDB.DataClass.Manager;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Section;

@@ -44,7 +44,7 @@ namespace DBMS.AppDB.DataClass.Rebar
             // single table and ignore posType.
             if (stressType == RebarStress.Tension) // Tension
             {
-                if (posType == RebarPos.Top) // Top
+                if (posType == RebarPos.TopPortion) // Top
                 {
                     ParaManager.Instance.PreferenceDevelopSplice.DevTensionRebarMap.CurrentData.GetTopRebarLength(fy,
                         fc,
@@ -87,13 +87,13 @@ namespace DBMS.AppDB.DataClass.Rebar
             {
                 // A tension joint of type Anchorage reuses the anchorage length instead of reading
                 // the splice table.
-                if (jointType == RebarJointType.Anchorage) // Anchorage
+                if (jointType == RebarJointType.AGrade) // Anchorage
                 {
                     jointLength = AnchorLength(stressType, posType, fy, fc, dia);
                 }
                 else
                 {
-                    if (posType == RebarPos.Top) // Top
+                    if (posType == RebarPos.TopPortion) // Top
                     {
                         ParaManager.Instance.PreferenceDevelopSplice.SplTensionRebarMap.CurrentData
                             .GetTopRebarLength(fy, fc, (uint)dia, out jointLength);
@@ -154,7 +154,7 @@ namespace DBMS.AppDB.DataClass.Rebar
             if (hook != null)
             {
                 // Every hook type other than B90 takes the 180 values.
-                if (hookType == RebarHookType.B90)
+                if (hookType == RebarHookType.Hook90)
                 {
                     hookLength = hook.J90;
                     hookA = hook.A90;

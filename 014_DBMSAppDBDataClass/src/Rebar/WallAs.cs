@@ -1,7 +1,6 @@
 using DBMS.AppDB.File;
 using System.IO;
 
-using NORBEVIA.MathTool;
 
 namespace DBMS.AppDB.DataClass.Rebar
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.Math.Structure.Tool;
-using NORBEVIA.Util;
 
 namespace DBMS.AppDB.DataClass.Rebar {
 	public class WallRebar {

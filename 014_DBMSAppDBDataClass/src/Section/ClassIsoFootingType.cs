@@ -1,4 +1,3 @@
-using DBMS.ClData;
 
 namespace DBMS.AppDB.DataClass.Section
 {

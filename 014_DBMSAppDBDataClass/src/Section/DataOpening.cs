@@ -15,7 +15,7 @@ namespace DBMS.AppDB.DataClass.Section
 	/// <summary>
 	/// A single opening record: its key and the Opening it refers to.
 	/// </summary>
-	class DataOpening : DataAccess.CBaseData
+	class DataOpening : CBaseData
 	{
 		public DataOpening()
 		{
@@ -41,12 +41,12 @@ namespace DBMS.AppDB.DataClass.Section
 		/// <summary>
 		/// The copy shares the same Opening object rather than cloning it.
 		/// </summary>
-		public override DataAccess.DB_CData Duplicate()
+		public override DB_CData Duplicate()
 		{
 			return new DataOpening( m_key, m_data );
 		}
 
-        public override void Copy(DataAccess.DB_CData pDBData)
+        public override void Copy(DB_CData pDBData)
 		{
 			DataOpening date = (DataOpening) pDBData;
 			m_key = date.m_key;
@@ -60,7 +60,7 @@ namespace DBMS.AppDB.DataClass.Section
 	/// <summary>
 	/// Stores openings keyed by number, plus an attribute list that tracks the same keys.
 	/// </summary>
-	class DataPoolOpening : DataAccess.CBaseDataPool   
+	class DataPoolOpening : CBaseDataPool   
 	{
 		public DataPoolOpening()
 		{
@@ -73,7 +73,7 @@ namespace DBMS.AppDB.DataClass.Section
 		public virtual void Initialize() // 数据存储类初始化函数 
 		{							
 			m_pcmPool = new T_Opening_Map();
-			m_pList = new DataAccess.DB_CDataList( DEF_OPENING.D_HASH_SIZE_OPENING ); 
+			m_pList = new DB_CDataList( DEF_OPENING.D_HASH_SIZE_OPENING ); 
 		}
 
         public override int GetCount() // 返回数据存储类中数据的个数
@@ -88,7 +88,7 @@ namespace DBMS.AppDB.DataClass.Section
         /// A modify command arrives in two steps: MFD stores the new data first, then MFS applies
         /// it. MFS without an earlier MFD passes null as the new data.
         /// </summary>
-        public override bool DoCmd(int nCmd, DataAccess.DB_CData pDBData)
+        public override bool DoCmd(int nCmd, DB_CData pDBData)
 		{
 			if ( nCmd == ClassOpening.UR_OPENING_ADD ) 
 			{ 
@@ -112,7 +112,7 @@ namespace DBMS.AppDB.DataClass.Section
         /// The attribute list only gets an entry for a new key; an existing key just has its data
         /// replaced.
         /// </summary>
-        public override void Add(DataAccess.DB_CData pDBData)
+        public override void Add(DB_CData pDBData)
 		{
 			if ( m_pcmPool == null )
 			{
@@ -127,7 +127,7 @@ namespace DBMS.AppDB.DataClass.Section
 			m_pcmPool.Add(date.m_key, date.m_data);
 		}
 
-        public override void Del(DataAccess.DB_CData pDBData)
+        public override void Del(DB_CData pDBData)
 		{
 			if ( m_pcmPool == null )
 			{
@@ -145,13 +145,13 @@ namespace DBMS.AppDB.DataClass.Section
         /// <summary>
         /// Delete then add, so the key taken from the new data decides where the result ends up.
         /// </summary>
-        public override void Modify(DataAccess.DB_CData pDBDataOld, DataAccess.DB_CData pDBDataNew)
+        public override void Modify(DB_CData pDBDataOld, DB_CData pDBDataNew)
 		{
 			Del( pDBDataOld );
 			Add( pDBDataNew );
 		}
 
-        public override bool Get(DataAccess.DB_CData pDBData)
+        public override bool Get(DB_CData pDBData)
 		{
 			if ( m_pcmPool == null )
 			{
@@ -177,7 +177,7 @@ namespace DBMS.AppDB.DataClass.Section
         /// Must follow a GetStart that returned a value above 0, because the pool is used without a
         /// null check.
         /// </summary>
-        public override void GetNext(ref int rPos, ref DataAccess.DB_CData pDBData)
+        public override void GetNext(ref int rPos, ref DB_CData pDBData)
 		{
 			int	Key = 0;
 			Opening Data = null;
@@ -198,14 +198,14 @@ namespace DBMS.AppDB.DataClass.Section
 		{
 			m_pcmPool.GetNextKey( ref rPos, ref Key );
 		}
-		public DataAccess.DB_CDataList	m_pList;
+		public DB_CDataList	m_pList;
 	protected DataOpening	m_NewData;
 	protected T_Opening_Map	m_pcmPool;
 	};
 	
-	class ClassOpeningInfo : DataAccess.CBaseClassInfo
+	class ClassOpeningInfo : CBaseClassInfo
 	{
-        public override DataAccess.DB_CDataPool CreateDataPool()
+        public override DB_CDataPool CreateDataPool()
 		{
 			return new DataPoolOpening();
 		}
@@ -213,13 +213,13 @@ namespace DBMS.AppDB.DataClass.Section
 		{
 			return DEF_OPENING.D_HASH_SIZE_OPENING;
 		}
-        public override DataAccess.CBaseClass CreateClassInst()
+        public override CBaseClass CreateClassInst()
 		{
 			return new ClassOpening();
 		}
 	};
 
-	class ClassOpening : DataAccess.CBaseClass  
+	class ClassOpening : CBaseClass  
 	{
 
 		public static ClassOpeningInfo m_ClassInfo = new ClassOpeningInfo();
@@ -227,18 +227,18 @@ namespace DBMS.AppDB.DataClass.Section
 		/// Static fields initialise in the order written, so the class ID has to be registered
 		/// before the commands that depend on it.
 		/// </summary>
-		public static int m_nClassID = DataAccess.DB_CClassInfo.RegisterDataClassInfo( m_ClassInfo );
+		public static int m_nClassID = DB_CClassInfo.RegisterDataClassInfo( m_ClassInfo );
 
 		/// <summary>
 		/// Each call registers the next command ID; moving these lines around changes which number
 		/// belongs to which command.
 		/// </summary>
-		public static int   UR_OPENING_LMT = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-		public static int   UR_OPENING_CMD = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-		public static int   UR_OPENING_ADD = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-		public static int   UR_OPENING_DEL = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-		public static int   UR_OPENING_MFS = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
-		public static int   UR_OPENING_MFD = DataAccess.DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_LMT = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_CMD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_ADD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_DEL = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_MFS = DB_CClassInfo.RegisterClassCmd(m_nClassID);
+		public static int   UR_OPENING_MFD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
 
 		public ClassOpening()
 		{
@@ -301,7 +301,7 @@ namespace DBMS.AppDB.DataClass.Section
 		/// </summary>
 		public override bool Write(BinaryWriter myBinaryWriter)
 		{
-			DataAccess.DB_CData pDBData = null;
+			DB_CData pDBData = null;
 			int nCount = GetCount();
 			myBinaryWriter.Write("OPENING");
 			myBinaryWriter.Write( nCount );
@@ -429,7 +429,7 @@ namespace DBMS.AppDB.DataClass.Section
 				return 0;
 			}
 			int nCount = 0;
-			DataAccess.DB_CData pDBData = new DataOpening();
+			DB_CData pDBData = new DataOpening();
 			int pos = GetStartData();
 			while( pos > 0)
 			{
@@ -452,7 +452,7 @@ namespace DBMS.AppDB.DataClass.Section
 			{
 				return 0;
 			}
-			DataAccess.DB_CData pDBData = new DataOpening();
+			DB_CData pDBData = new DataOpening();
 			int pos = GetStartData();
 			while( pos > 0)
 			{
@@ -467,7 +467,7 @@ namespace DBMS.AppDB.DataClass.Section
 			return mapData.Count;
 		}
 		
-		public bool GetAttrList(int Key, ref DataAccess.T_CMD_KEY_LIST rpList)
+		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolOpening	DataPool = (DataPoolOpening)m_pDataPool;
 			return ( DataPool.m_pList.GetList( Key, ref rpList ));
@@ -478,7 +478,7 @@ namespace DBMS.AppDB.DataClass.Section
 			return DB_GetStart();
 		}
 		
-		public	void	GetNextData( ref int rPos, ref DataAccess.DB_CData pDBData)
+		public	void	GetNextData( ref int rPos, ref DB_CData pDBData)
 		{
 			DB_GetNext( ref rPos, ref pDBData);
 		}

@@ -1,4 +1,3 @@
-using DBMS.ClData;
 using DBMS.AppDB.DataClass.Types;
 using System;
 

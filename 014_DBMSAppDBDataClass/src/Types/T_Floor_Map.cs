@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.MFC;
 
 using System.Collections;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections; 
 using System.Collections.Generic;
 using DBMS.AppDB.DataClass.Model;
-using NORBEVIA.Util;
 
 namespace DBMS.AppDB.DataClass.Types
 {

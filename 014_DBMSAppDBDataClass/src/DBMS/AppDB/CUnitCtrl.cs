@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NORBEVIA.Command.MgtClass;
-using NORBEVIA.Command.MgtClass.Flags;
-using NORBEVIA.Command.Common;
-using NORBEVIA.Command.DBMS.Framework;
 
 namespace DBMS.AppDB
 {

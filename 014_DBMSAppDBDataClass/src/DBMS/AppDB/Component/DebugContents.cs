@@ -5,7 +5,6 @@ using DBMS.AppDB.DataClass.InternalForce;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.Message;
-using DBMS.AppDB.Common;
 
 namespace DBMS.AppDB.Component
 {

@@ -154,9 +154,9 @@ namespace DBMS.AppDB.File
 			{
 				// Only for files below 2010111800. The two list layers are added with fixed
 				// defaults after the stored map is read.
-				ParaManager.Instance.LineLayerStyle_List.Add((int)DataClass.Types.EListLayer.SEPERATE_LINE, new LineLayerStyle(
+				ParaManager.Instance.LineLayerStyle_List.Add((int)DataClass.Settings.ListLayerEnum.SeperateLine, new LineLayerStyle(
 					NORBEVIA.Resource.TC._K("SEPERATE_LINE"), "29", 7, 0, 0, 15, ""));
-				ParaManager.Instance.LineLayerStyle_List.Add((int)DataClass.Types.EListLayer.SECTION_SYMBOL, new LineLayerStyle(
+				ParaManager.Instance.LineLayerStyle_List.Add((int)DataClass.Settings.ListLayerEnum.SectionSymbol, new LineLayerStyle(
 					NORBEVIA.Resource.TC._K("SECTION_SYMBOL"), "29", 7, 0, 0, 15, ""));
 			}
 

@@ -1,0 +1,9 @@
+namespace DBMS.AppDB.Message
+{
+    /// <summary>
+    /// A message receiver kept by MapIntToMsgIntf.
+    /// </summary>
+    public interface MsgIntf
+    {
+    }
+}
