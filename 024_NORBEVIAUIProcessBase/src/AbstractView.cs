@@ -94,34 +94,34 @@ namespace NORBEVIA.UIProcess.Base
 			DBMS.AppDB.Message.EnumEvent type = eventArgs.eventType;
 
 			switch(type){
-				case DBMS.AppDB.Message.EnumEvent.eiAppCreateDB:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_CREATED:
 					OnDataBaseCreated();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppRemoveDB:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_REMOVED:
 					OnDataBaseRemoved();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppBeginTransaction:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_BEGIN_TRANSACTION:
 					OnBeginTransaction();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppCommitTransaction:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_COMMIT_TRANSACTION:
 					OnCommitTransaction();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppModified:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_BUFFER_AFTER:
 					OnDataBaseModified();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppRollbackTransaction:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_ROLLBACK_TRANSACTION:
 					OnRollbackTransaction();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppUpdateView:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_UPDATEVIEW_BYUSER:
 					OnUpdateViewByUser();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppUpdateViewActive:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_UPDATEVIEW_ACTIVE:
 					OnUpdateViewActive();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppUndo:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_UNDO:
 					OnDataUndo();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.eiAppRedo:
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_REDO:
 					OnDataRedo();
 					break;
 			}

@@ -226,7 +226,7 @@ namespace NORBEVIA.UIProcess.Base
 
 		private void button_Cancel_Click(object sender, System.EventArgs e)
 		{
-			DesignMessageBoxResult = NORBEVIA.UIProcess.Base.DesignMessageBoxResult.NOALL;
+			DesignMessageBoxResult = NORBEVIA.UIProcess.Base.DesignMessageBoxResult.CANCEL;
 			Close();
 		}
 

@@ -4,7 +4,6 @@ using System.IO;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.EditControls;
 using Syncfusion.Windows.Forms.Grid;
-using Janus.Windows.GridEX;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 

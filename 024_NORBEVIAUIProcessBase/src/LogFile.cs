@@ -1,9 +1,5 @@
 using System.IO;
 using System.Windows.Forms;
-using NORBEVIA.Common.Structure;
-using NORBEVIA.Interface;
-using NORBEVIA.CAD.Base;
-using NORBEVIA.Common;
 
 namespace NORBEVIA.UIProcess.Base
 {

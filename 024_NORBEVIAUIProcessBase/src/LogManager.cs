@@ -20,7 +20,6 @@ using System.IO;
 using Syncfusion.Windows.Forms.Tools;
 using Janus.Windows.UI.Tab;
 using Janus.Windows.UI.Dock;
-using Janus.Windows.GridEX;
 using AxVDrawLib5;
 
 namespace NORBEVIA.UIProcess.Base
@@ -43,7 +42,7 @@ namespace NORBEVIA.UIProcess.Base
         private Stack<Form> _cntActiveDlg;
 
         private StringBuilder _stringBuilder;
-        private List<Control> _controlList;
+        private List<System.Windows.Forms.Control> _controlList;
 
         private LogDialog _logDlg;
         private LogPlayDialog _logPlayDlg;
@@ -106,25 +105,25 @@ namespace NORBEVIA.UIProcess.Base
         /// Each call subscribes again, so calling it twice for the same controls writes every
         /// record twice.
         /// </summary>
-        public void SetControlEvent(Control ctrl)
+        public void SetControlEvent(System.Windows.Forms.Control ctrl)
         {
             if (_isOn == false)
             {
                 return;
             }
 
-            Control.ControlCollection cc = ctrl.Controls;
+            System.Windows.Forms.Control.ControlCollection cc = ctrl.Controls;
 
             // Rebuilt per call; AddControl2List fills it depth first, each parent before its
             // children.
-            _controlList = new List<Control>();
+            _controlList = new List<System.Windows.Forms.Control>();
 
-            foreach (Control c in cc)
+            foreach (System.Windows.Forms.Control c in cc)
             {
                 AddControl2List(c);
             }
 
-            foreach (Control c in _controlList)
+            foreach (System.Windows.Forms.Control c in _controlList)
             {
                 if (c is Button)
                 {
@@ -232,7 +231,7 @@ namespace NORBEVIA.UIProcess.Base
                 {
                     if (c is SimpleGrid == false)
                     {
-                        return;
+                        continue;
                     }
 
                     SimpleGrid grid = c as SimpleGrid;
@@ -360,16 +359,16 @@ namespace NORBEVIA.UIProcess.Base
                 form.TextChanged += new EventHandler(form_TextChanged);
             }
 
-            Control.ControlCollection cc = form.Controls;
+            System.Windows.Forms.Control.ControlCollection cc = form.Controls;
 
-            _controlList = new List<Control>();
+            _controlList = new List<System.Windows.Forms.Control>();
 
-            foreach (Control c in cc)
+            foreach (System.Windows.Forms.Control c in cc)
             {
                 AddControl2List(c);
             }
 
-            foreach (Control c in _controlList)
+            foreach (System.Windows.Forms.Control c in _controlList)
             {
                 if (c is Button)
                 {
@@ -468,7 +467,7 @@ namespace NORBEVIA.UIProcess.Base
                 {
                     if (c is SimpleGrid == false)
                     {
-                        return;
+                        continue;
                     }
 
                     SimpleGrid grid = c as SimpleGrid;
@@ -643,9 +642,9 @@ namespace NORBEVIA.UIProcess.Base
                 {
                     str = "null";
                 }
-                else if (args[i] is Control)
+                else if (args[i] is System.Windows.Forms.Control)
                 {
-                    Control ctrl = args[i] as Control;
+                    System.Windows.Forms.Control ctrl = args[i] as System.Windows.Forms.Control;
                     str = GetControlPath(ctrl);
                 }
                 else
@@ -673,11 +672,11 @@ namespace NORBEVIA.UIProcess.Base
         /// control, PlanModelView or CadDrawingViewEx, so that ancestor is the last segment. It
         /// also stops at a null Parent without appending anything.
         /// </summary>
-        private string GetControlPath(Control control)
+        private string GetControlPath(System.Windows.Forms.Control control)
         {
             string path = control.Name;
 
-            Control cnt = control;
+            System.Windows.Forms.Control cnt = control;
 
             while (cnt.Equals(control.TopLevelControl) == false && cnt.Name.Equals("PlanModelView") == false
                 && cnt.Name.Equals("CadDrawingViewEx") == false)
@@ -710,11 +709,11 @@ namespace NORBEVIA.UIProcess.Base
             }
         }
 
-        private void AddControl2List(Control control)
+        private void AddControl2List(System.Windows.Forms.Control control)
         {
             _controlList.Add(control);
 
-            foreach (Control c in control.Controls)
+            foreach (System.Windows.Forms.Control c in control.Controls)
             {
                 AddControl2List(c);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections;
-using Janus.Windows.Mapping;
 
 using NORBEVIA;
 using NORBEVIA.UIProcess.Base;
@@ -9,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.UI;
 using MiviTro.Serialize;
-using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Tools;
@@ -39,24 +37,24 @@ namespace NORBEVIA.UIProcess.Base
        public MdiTabPropertySub()
        {
            _formatStyle = new FormatStyle(
-                                    backGr: Color.FromArgb(245, 249, 255), gr: Color.FromArgb(245, 249, 255),
-                                    fontSt: "Arial", fontSi: 9, frCo_DesignMode: Color.Black,
-                                    backGr_DesignMode: BackgroundGradientMode.None);
+                                    col: Color.FromArgb(245, 249, 255), gracol: Color.FromArgb(245, 249, 255),
+                                    fontname: "Arial", fontsize: 9, fontcol: Color.Black,
+                                    mode: BackgroundGradientMode.None);
 
            _hotStyle = new FormatStyle(
-                                   backGr: Color.FromArgb(220, 225, 233), gr: Color.FromArgb(220, 225, 233),
-                                   fontSt: "Arial", fontSi: 9, frCo_DesignMode: Color.Black,
-                                   backGr_DesignMode: BackgroundGradientMode.None);
+                                   col: Color.FromArgb(220, 225, 233), gracol: Color.FromArgb(220, 225, 233),
+                                   fontname: "Arial", fontsize: 9, fontcol: Color.Black,
+                                   mode: BackgroundGradientMode.None);
 
            _pressedStyle = new FormatStyle(
-                                 backGr: Color.FromArgb(245, 249, 255), gr: Color.FromArgb(245, 249, 255),
-                                 fontSt: "Arial", fontSi: 9, frCo_DesignMode: Color.Black,
-                                 backGr_DesignMode: BackgroundGradientMode.None);
+                                 col: Color.FromArgb(245, 249, 255), gracol: Color.FromArgb(245, 249, 255),
+                                 fontname: "Arial", fontsize: 9, fontcol: Color.Black,
+                                 mode: BackgroundGradientMode.None);
 
            _selectedStyle = new FormatStyle(
-                                backGr: Color.FromArgb(245, 249, 255), gr: Color.FromArgb(245, 249, 255),
-                                fontSt: "Arial", fontSi: 9, frCo_DesignMode: Color.Black,
-                                backGr_DesignMode: BackgroundGradientMode.None);
+                                col: Color.FromArgb(245, 249, 255), gracol: Color.FromArgb(245, 249, 255),
+                                fontname: "Arial", fontsize: 9, fontcol: Color.Black,
+                                mode: BackgroundGradientMode.None);
 
        }
 

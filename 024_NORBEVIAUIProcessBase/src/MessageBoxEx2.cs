@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NORBEVIA.Common;
-using NORBEVIA.Interface;
-using NORBEVIA.Services;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.UIProcess.Base

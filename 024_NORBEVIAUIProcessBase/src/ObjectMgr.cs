@@ -6,13 +6,7 @@ using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdObjects;
 using MiviTro.Professional.Constants;
 using MiviTro.Professional.vdPrimaries;
-using MiviTro.Professional.ActionUtilities;
-using MiviTro.Professional.ActionUtilities.ContextMenus;
 using MiviTro.Professional.vdFigures;
-using MiviTro.Professional.Dialogs;
-using MiviTro.General;
-using NORBEVIA.MathTool;
-using NORBEVIA.DBMS;
 using NORBEVIA.UIProcess.Base;
 
 namespace NORBEVIA.UIProcess.Base

@@ -1,4 +1,3 @@
-using Norbevia.System;
 using System;
 using System.Collections;
 using Janus.Windows.UI.Dock;
@@ -58,7 +57,7 @@ namespace NORBEVIA.UIProcess.Base
 		#region IPanel 멤버
 
 		#region POID_1 Panel 정보를 생성 및 리턴 한다.
-		public UIPanelGroup NewPanel(string panelName, PanelGroupStyle groupStyle, PanelDockStyle dockStyle, Control control)
+		public UIPanelGroup NewPanel(string panelName, PanelGroupStyle groupStyle, PanelDockStyle dockStyle, System.Windows.Forms.Control control)
 		{
 			UIPanelGroup uiPanelGroup = new UIPanelGroup();
 			UIPanel uiPanel = new UIPanel();
@@ -137,7 +136,7 @@ namespace NORBEVIA.UIProcess.Base
 		/// <param name="panelName"></param>
 		/// <param name="panelGroup"></param>
 		/// <param name="control"></param>
-		public void InsertPanel(string panelName, UIPanelGroup panelGroup, Control control)
+		public void InsertPanel(string panelName, UIPanelGroup panelGroup, System.Windows.Forms.Control control)
 		{
 			UIPanel uiPanel = new UIPanel();
 			UIPanelInnerContainer uiPanelInnerContainer = new UIPanelInnerContainer();

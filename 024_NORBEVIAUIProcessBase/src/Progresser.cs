@@ -16,7 +16,7 @@ namespace NORBEVIA.UIProcess.Base
 		{
 			if(_bar == null)
 				_bar = new ProgressBarEx();
-			_bar.Show();
+			Application.Run(_bar);
 		}
 		public static void Progressing(int percent)
 		{

@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
 
 
 namespace NORBEVIA.UIProcess.Base
@@ -218,7 +218,7 @@ namespace NORBEVIA.UIProcess.Base
                 // --- USER / MAX --- //
                 chkOptionCAD.Checked = (aLockCount[0] < aLockCount[64]) && ((n & 1) > 0);
                 chkOptionRC.Checked = (aLockCount[1] < aLockCount[65]) && ((n & 2) > 0); 
-                chkOptionCAD.Checked = (aLockCount[2] < aLockCount[66]) && ((n & 4) > 0);
+                chkOptionSteel.Checked = (aLockCount[2] < aLockCount[66]) && ((n & 4) > 0);
 
                 chkOptionCAD.Enabled = (aLockCount[0] < aLockCount[64]);  // USER / MAX
                 chkOptionRC.Enabled = (aLockCount[1] < aLockCount[65]);  

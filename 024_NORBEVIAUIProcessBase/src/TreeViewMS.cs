@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Resources;
 using System.Globalization;
-using NORBEVIA.DBMS.BIZDB;
 
 namespace NORBEVIA.UIProcess.Base
 {
@@ -101,7 +100,7 @@ namespace NORBEVIA.UIProcess.Base
 			ts.DoDragDrop(nd, DragDropEffects.All);			
 			// No mouse button still held after the drag returns is reported to listeners as
 			// "CancelDrag".
-			if (Control.MouseButtons == MouseButtons.None)
+			if (System.Windows.Forms.Control.MouseButtons == MouseButtons.None)
 			{
 				MEventArgs eArg = new MEventArgs();						
 				eArg.senderData = nd;

@@ -457,7 +457,7 @@ namespace NORBEVIA.UIProcess.Base
         /// The root control gets the form style rather than a style chosen by its type; its
         /// descendants are dispatched by type.
         /// </summary>
-        public void SetControls(Control ctrl)
+        public void SetControls(System.Windows.Forms.Control ctrl)
         {
             SetControlProperty(ctrl);
 
@@ -476,7 +476,7 @@ namespace NORBEVIA.UIProcess.Base
         /// if-chain, so a control goes through both chains. Children are then styled recursively
         /// through SetControlsB to any depth.
         /// </summary>
-        private void SetControlsA(Control ctrl)
+        private void SetControlsA(System.Windows.Forms.Control ctrl)
         {
             Type ctrltype = ctrl.GetType();
 
@@ -556,7 +556,7 @@ namespace NORBEVIA.UIProcess.Base
             }
         }
 
-        private void SetControlsB(Control ctrl)
+        private void SetControlsB(System.Windows.Forms.Control ctrl)
         {
             SetControlsA(ctrl);
         }
@@ -697,7 +697,7 @@ namespace NORBEVIA.UIProcess.Base
             _form.SetStyle(fm);
         }
 
-        private void SetControlProperty(Control ctrl)
+        private void SetControlProperty(System.Windows.Forms.Control ctrl)
         {
             _form.SetStyle(ctrl);
         }

@@ -13,7 +13,7 @@ using MiviTro.Professional.Constants;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Serialize;
 
-using NORBEVIA.CAD.Resource;
+using NORBEVIA.Resource;
 
 namespace NORBEVIA.UIProcess.Base.CADControl
 {

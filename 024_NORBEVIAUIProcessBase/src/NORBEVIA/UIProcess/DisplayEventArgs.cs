@@ -1,7 +1,5 @@
-using NORBEVIA.DBMS;
 using MiviTro.Geometry;
 using MiviTro.Render;
-using NORBEVIA.CAD.Base;
 
 namespace NORBEVIA.UIProcess
 {

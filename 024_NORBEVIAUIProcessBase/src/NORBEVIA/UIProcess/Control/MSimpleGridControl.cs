@@ -4,7 +4,7 @@ using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
-namespace NORBEVIA.UIProcess.Control
+namespace NORBEVIA.UIProcess.Base.Control
 {
 	/// <summary>
 	/// Summary +description for MSimpleGridControl.
