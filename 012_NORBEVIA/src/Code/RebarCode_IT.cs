@@ -592,7 +592,7 @@ namespace NORBEVIA.Code
             if (ParaManager.Instance.CurrentRebarMaterialCode == 3)
                 return rebarRef.GetDiaName(4);
 
-            if (ParaManager.Instance.CurrentRebarSizeCode == (DBMS.AppDB.DataClass.Settings.RebarSizeCode)RebarSizeCodeConstants.RSC_US)
+            if (ParaManager.Instance.CurrentRebarSizeCode == DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM)
                 return rebarRef.GetDiaName(6);
 
             return rebarRef.GetDiaName(5);

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using NORBEVIA.DBMS;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Codes;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Model;
 
 namespace NORBEVIA.Code
 {

@@ -1,8 +1,6 @@
 using System;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS;
-using NORBEVIA.Data;
 
 namespace NORBEVIA.Code
 {
