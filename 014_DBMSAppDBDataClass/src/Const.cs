@@ -66,6 +66,18 @@ namespace DBMS.AppDB.DataClass
 		public const int K_SBEAM = 16;
 		/// <summary> SPACE Brace Type </summary>
 		public const int K_SBRACE = 17;
+
+		// Member kinds as the model view picks them: the K_ kind of the picked key.
+		public const int MT_COLUMN = K_COLN;
+		public const int MT_WALL = K_WALL;
+		public const int MT_BEM_SPAN = K_SPABEM;
+		public const int MT_SLAB = K_SLAB;
+		public const int MT_FOOTING = K_ISOFOOTING;
+		public const int MT_SLAB_ZONE = K_SLABZONE;
+		/// <summary> Crack column, abutment and pier spans: kinds no key is made with (after K_SBRACE). </summary>
+		public const int MT_COLUMN_CRACK = 18;
+		public const int MT_BEM_SPAN_ABUT = 19;
+		public const int MT_BEM_SPAN_PIER = 20;
 		
 		// Define Rebar Standard Type
 		public const		int	K_REBAR_KS				= 0;	// Korea Standard KS23

@@ -3017,6 +3017,16 @@ namespace DBMS.AppDB.DataClass
 				generalrules = value;
 			}
 		}
+		/// <summary>
+		/// The values RebarDisplayType takes (Const.K_REBARDISPLAYTYPE_*).
+		/// </summary>
+		public static class RebarNotationDisplayType
+		{
+			public const uint P_0 = Const.K_REBARDISPLAYTYPE_P;
+			public const uint S_1 = Const.K_REBARDISPLAYTYPE_S;
+			public const uint PHI_2 = Const.K_REBARDISPLAYTYPE_PHI;
+			public const uint TOR_3 = Const.K_REBARDISPLAYTYPE_TOR;
+		}
 		public uint RebarDisplayType
 		{
 			get

@@ -2,13 +2,13 @@ using System;
 using System.Collections;
 using NORBEVIA.Code;          
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Codes;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
 
 namespace NORBEVIA.DesgnRebar {
@@ -138,16 +138,16 @@ namespace NORBEVIA.DesgnRebar {
                             // Once set, this stays true for the remaining spans of this beam.
                             bOverwrite = true;
                             DesignMessageBoxResult result = DesignMessageBox.Show(string.Format(Resource.TC._K("WARMSG_BEAMREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(beamspanID)), Resource.TC._K("WARNING"));
-                            if(result == DesignMessageBoxResult.Cancel) {
+                            if(result == DesignMessageBoxResult.CANCEL) {
                                 return false;
-                            } else if(result == DesignMessageBoxResult.Yes) {
+                            } else if(result == DesignMessageBoxResult.YES) {
                                 doSet = true;
-                            } else if(result == DesignMessageBoxResult.YesToAll) {
+                            } else if(result == DesignMessageBoxResult.YESALL) {
                                 bYesAll = true;
                                 bNoAll = false;
-                            } else if(result == DesignMessageBoxResult.No) {
+                            } else if(result == DesignMessageBoxResult.NO) {
                                 doSet = false;
-                            } else if(result == DesignMessageBoxResult.NoToAll) {
+                            } else if(result == DesignMessageBoxResult.NOALL) {
                                 bYesAll = false;
                                 bNoAll = true;
                             }

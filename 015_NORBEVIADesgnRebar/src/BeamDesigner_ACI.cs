@@ -4,15 +4,14 @@ using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.MathLib;
 using NORBEVIA.Code;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Codes;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.MatDetail;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.DesgnRebar
 {
@@ -208,7 +207,7 @@ namespace NORBEVIA.DesgnRebar
                                     TC._K("WARNING"));
 
                                 // False here makes the caller roll back the whole run.
-                                if (result == DesignMessageBoxResult.ABORT)
+                                if (result == DesignMessageBoxResult.CANCEL)
                                 {
                                     return false;
                                 }
@@ -225,7 +224,7 @@ namespace NORBEVIA.DesgnRebar
                                 {
                                     bDesign = false;
                                 }
-                                else if (result == DesignMessageBoxResult.NOTOALL)
+                                else if (result == DesignMessageBoxResult.NOALL)
                                 {
                                     bYesAll = false;
                                     bNoAll = true;
@@ -638,7 +637,7 @@ namespace NORBEVIA.DesgnRebar
 
 
                     // CoverMaxDepth
-                    double coverMaxDepth = cover_inner.ToDouble() +
+                    double coverMaxDepth = (double)cover_inner +
                             RebarCode_IT.INST.GetBarDia(iStirrupBarDia) +
                             RebarCode_IT.INST.GetBarDia(iMainBarDia_Lay1) / 2.0;
 
@@ -984,7 +983,7 @@ namespace NORBEVIA.DesgnRebar
                     reqConcreteArea_Bot = rebarAs.As_Bot;
 
                     // CoverMaxDepth
-                    double coverMaxDepth = cover_inner.ToDouble() +
+                    double coverMaxDepth = (double)cover_inner +
                             RebarCode_IT.INST.GetBarDia(iStirrupBarDia) +
                             RebarCode_IT.INST.GetBarDia(iMainBarDia_Lay1) / 2.0;
 

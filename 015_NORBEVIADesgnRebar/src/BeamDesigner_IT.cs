@@ -3,15 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using NORBEVIA.DBMS.AppDB;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Codes;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 
 using NORBEVIA.Resource;
 using NORBEVIA.MathLib;
@@ -185,27 +185,27 @@ namespace NORBEVIA.DesgnRebar
                         {
                             exist = true;
                             NORBEVIA.UIProcess.Base.DesignMessageBoxResult result = NORBEVIA.UIProcess.Base.DesignMessageBox.Show(string.Format(TC._K("WARMSG_BEAMREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(iSpanID)), TC._K("WARNING"));
-                            if(result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.Cancel)
+                            if(result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.CANCEL)
                             {
                                 // Cancel stops the whole beam with false. Spans of this beam
                                 // already stored above stay in the open transaction until the
                                 // caller decides.
                                 return false;
                             }
-                            else if(result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.Yes)
+                            else if(result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.YES)
                             {
                                 update = true;
                             }
-                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.YesForAll )
+                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.YESALL )
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.No)
+                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.NO)
                             {
                                 update = false;
                             }
-                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.NoForAll)
+                            else if (result == NORBEVIA.UIProcess.Base.DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;
@@ -490,7 +490,7 @@ namespace NORBEVIA.DesgnRebar
                 int iMainBarDia_LayRest = 0;
                 int iStirrupBarDia = 0;
 
-                if (Enums.EntityKindFinder.IsBeam(beamspan.Kind))
+                if (EntityKindFinder.IsBeam(beamspan.Kind))
                 {
                     // A floor without an automatic diameter entry gets no design; the span keeps
                     // whatever it had.
@@ -505,7 +505,7 @@ namespace NORBEVIA.DesgnRebar
                     strMainDia_LayRest = ParaManager.Instance.GetNeutralRebar(beamCode.BemDiameters_Auto[iFloor][2]);
                     strStirrupDia = ParaManager.Instance.GetNeutralRebar(beamCode.BemDiameters_Auto[iFloor][3]);
                 }
-                else if (Enums.EntityKindFinder.IsGirder(beamspan.Kind))
+                else if (EntityKindFinder.IsGirder(beamspan.Kind))
                 {
                     if (!beamCode.GirderDiameters_Auto.Contains(iFloor))
                     {
@@ -913,7 +913,7 @@ namespace NORBEVIA.DesgnRebar
                 int iMainBarDia_MiddleLay1 = 0;
                 int iMainBarDia_LayRest = 0;
 
-                if (Enums.EntityKindFinder.IsBeam(beamspan.Kind))
+                if (EntityKindFinder.IsBeam(beamspan.Kind))
                 {
                     if (!beamCode.BemDiameters_Auto.Contains(iFloor))
                     {
@@ -923,7 +923,7 @@ namespace NORBEVIA.DesgnRebar
                     strMainDia_MiddleLay1 = ParaManager.Instance.GetNeutralRebar(beamCode.BemDiameters_Auto[iFloor][2]);
                     strMainDia_LayRest = ParaManager.Instance.GetNeutralRebar(beamCode.BemDiameters_Auto[iFloor][3]);
                 }
-                else if (Enums.EntityKindFinder.IsGirder(beamspan.Kind))
+                else if (EntityKindFinder.IsGirder(beamspan.Kind))
                 {
                     if (!beamCode.GirderDiameters_Auto.Contains(iFloor))
                     {

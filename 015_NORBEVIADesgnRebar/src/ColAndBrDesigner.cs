@@ -2,13 +2,13 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using NORBEVIA.Code;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Section;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
-using Rebar = NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using Rebar = DBMS.AppDB.DataClass.Rebar;
 
 namespace NORBEVIA.DesgnRebar
 {
@@ -29,7 +29,7 @@ namespace NORBEVIA.DesgnRebar
         static private bool bYesAll = false;
         static private bool bNoAll = false;
 
-        private NORBEVIA.DBMS.AppDB.DataClass.Types.T_Int_List _spcingList;
+        private DBMS.AppDB.DataClass.Types.T_Int_List _spcingList;
 
         static private ColAndBrDesigner instance;
         #endregion
@@ -196,24 +196,24 @@ namespace NORBEVIA.DesgnRebar
                             rebarExist = true;
                             DesignMessageBoxResult result = DesignMessageBox.Show(string.Format(TC._K("WARMSG_COLUMNREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(entityID)), TC._K("WARNING"));
 
-                            if (result == DesignMessageBoxResult.Cancel)
+                            if (result == DesignMessageBoxResult.CANCEL)
                             {
                                 return false;
                             }
-                            else if (result == DesignMessageBoxResult.Yes)
+                            else if (result == DesignMessageBoxResult.YES)
                             {
                                 bDesignAllowed = true;
                             }
-                            else if (result == DesignMessageBoxResult.YesToAll)
+                            else if (result == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (result == DesignMessageBoxResult.No)
+                            else if (result == DesignMessageBoxResult.NO)
                             {
                                 bDesignAllowed = false;
                             }
-                            else if (result == DesignMessageBoxResult.NoToAll)
+                            else if (result == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;
@@ -227,24 +227,24 @@ namespace NORBEVIA.DesgnRebar
                             rebarExist = true;
                             DesignMessageBoxResult result = DesignMessageBox.Show(string.Format(TC._K("WARMSG_BRACEREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(entityID)), TC._K("WARNING"));
 
-                            if (result == DesignMessageBoxResult.Cancel)
+                            if (result == DesignMessageBoxResult.CANCEL)
                             {
                                 return false;
                             }
-                            else if (result == DesignMessageBoxResult.Yes)
+                            else if (result == DesignMessageBoxResult.YES)
                             {
                                 bDesignAllowed = true;
                             }
-                            else if (result == DesignMessageBoxResult.YesToAll)
+                            else if (result == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (result == DesignMessageBoxResult.No)
+                            else if (result == DesignMessageBoxResult.NO)
                             {
                                 bDesignAllowed = false;
                             }
-                            else if (result == DesignMessageBoxResult.NoToAll)
+                            else if (result == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess;
@@ -222,24 +222,24 @@ namespace NORBEVIA.DesgnRebar
                             mboxResult = DesignMessageBox.Show(string.Format(TC._K("WARMSG_COLUMNREPLACE_AUTOREBAR"),Const.GetEntityNumFromUniqueID(entityID)),TC._K("WARNING"));
                             // Cancel skips only this member. The caller's loop goes on, and the
                             // next member that has rebar prompts again.
-                            if (mboxResult == DesignMessageBoxResult.Cancel)
+                            if (mboxResult == DesignMessageBoxResult.CANCEL)
                             {
                                 return false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.Yes)
+                            else if (mboxResult == DesignMessageBoxResult.YES)
                             {
                                 bOK = true;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.YesToAll)
+                            else if (mboxResult == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.No)
+                            else if (mboxResult == DesignMessageBoxResult.NO)
                             {
                                 bOK = false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.NoToAll)
+                            else if (mboxResult == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;
@@ -252,24 +252,24 @@ namespace NORBEVIA.DesgnRebar
                         {
                             isRebar = true;
                             mboxResult = DesignMessageBox.Show(string.Format(TC._K("WARMSG_BRACEREPLACE_AUTOREBAR"),Const.GetEntityNumFromUniqueID(entityID)),TC._K("WARNING"));
-                            if (mboxResult == DesignMessageBoxResult.Cancel)
+                            if (mboxResult == DesignMessageBoxResult.CANCEL)
                             {
                                 return false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.Yes)
+                            else if (mboxResult == DesignMessageBoxResult.YES)
                             {
                                 bOK = true;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.YesToAll)
+                            else if (mboxResult == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.No)
+                            else if (mboxResult == DesignMessageBoxResult.NO)
                             {
                                 bOK = false;
                             }
-                            else if (mboxResult == DesignMessageBoxResult.NoToAll)
+                            else if (mboxResult == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;
@@ -461,7 +461,7 @@ namespace NORBEVIA.DesgnRebar
                     ColSecRebarRec colsecRebar = (ColSecRebarRec)cRebar.SecBar;
 
                     beta = colOri.Angle;
-                    string matID = colOri.MatID;
+                    int matID = colOri.MatID;
                     isSrcColumn = EntityKindFinder.IsSRCColumn(colOri.Kind);
 
                     DBManager.Instance.GetMaterial(colOri.MatID, ref mat);
@@ -486,7 +486,7 @@ namespace NORBEVIA.DesgnRebar
                     ColSecRebarRec colsecRebar = (ColSecRebarRec)bRebar.SecBar;
 
                     beta = brace.Angle - 90;
-                    string matID = brace.MatID;
+                    int matID = brace.MatID;
                     isSrcColumn = false;
 
                     DBManager.Instance.GetMaterial(brace.MatID, ref mat);

@@ -12,7 +12,6 @@ using NORBEVIA.Code;
 using NORBEVIA.Resource;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
-using DBMS.AppDB.DataClass.Rebar.ConsistantString;
 
 namespace NORBEVIA.DesgnRebar
 {
@@ -218,18 +217,18 @@ namespace NORBEVIA.DesgnRebar
 
                             // Cancel stops only this member. The batch loops ignore the return
                             // value and go on to the next member, which prompts again.
-                            if (result == DesignMessageBoxResult.Cancel) return false;
+                            if (result == DesignMessageBoxResult.CANCEL) return false;
 
-                            if (result == DesignMessageBoxResult.Yes)
+                            if (result == DesignMessageBoxResult.YES)
                                 bReAutoRebar = true;
-                            else if (result == DesignMessageBoxResult.YesToAll)
+                            else if (result == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (result == DesignMessageBoxResult.No)
+                            else if (result == DesignMessageBoxResult.NO)
                                 bReAutoRebar = false;
-                            else if (result == DesignMessageBoxResult.NoToAll)
+                            else if (result == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;
@@ -243,18 +242,18 @@ namespace NORBEVIA.DesgnRebar
                             bConfirm = true;
                             DesignMessageBoxResult result = DesignMessageBox.Show(string.Format(TC._K("WARMSG_BRACEREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(entityID)), TC._K("WARNING"));
 
-                            if (result == DesignMessageBoxResult.Cancel) return false;
+                            if (result == DesignMessageBoxResult.CANCEL) return false;
 
-                            if (result == DesignMessageBoxResult.Yes)
+                            if (result == DesignMessageBoxResult.YES)
                                 bReAutoRebar = true;
-                            else if (result == DesignMessageBoxResult.YesToAll)
+                            else if (result == DesignMessageBoxResult.YESALL)
                             {
                                 bYesAll = true;
                                 bNoAll = false;
                             }
-                            else if (result == DesignMessageBoxResult.No)
+                            else if (result == DesignMessageBoxResult.NO)
                                 bReAutoRebar = false;
-                            else if (result == DesignMessageBoxResult.NoToAll)
+                            else if (result == DesignMessageBoxResult.NOALL)
                             {
                                 bYesAll = false;
                                 bNoAll = true;

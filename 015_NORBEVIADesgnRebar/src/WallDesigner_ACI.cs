@@ -4,14 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.UIProcess.Base;
 
 namespace NORBEVIA.DesgnRebar
@@ -108,7 +107,7 @@ namespace NORBEVIA.DesgnRebar
                     {
                         isExistRebar = true;
                         DesignMessageBoxResult Result = DesignMessageBox.Show(String.Format(TC._K("WARMSG_WALLREPLACE_AUTOREBAR"), Const.GetEntityNumFromUniqueID(wallID)), TC._K("WARNING"));
-                        if (Result == DesignMessageBoxResult.Cancel)
+                        if (Result == DesignMessageBoxResult.CANCEL)
                         {
                             return false;
                         }
@@ -116,7 +115,7 @@ namespace NORBEVIA.DesgnRebar
                         {
                             bApply = true;
                         }
-                        else if (Result == DesignMessageBoxResult.YES_TO_ALL)
+                        else if (Result == DesignMessageBoxResult.YESALL)
                         {
                             bYesAll = true;
                             bNoAll = false;
@@ -125,7 +124,7 @@ namespace NORBEVIA.DesgnRebar
                         {
                             bApply = false;
                         }
-                        else if (Result == DesignMessageBoxResult.NO_TO_ALL)
+                        else if (Result == DesignMessageBoxResult.NOALL)
                         {
                             bYesAll = false;
                             bNoAll = true;

@@ -113,29 +113,29 @@ namespace NORBEVIA.DesgnRebar
                         string.Format(TC._K("WARMSG_WALLREPLACE_AUTOREBAR"), DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(wallID)),
                         TC._K("WARNING")
                     );
-                    if (result == DesignMessageBoxResult.Cancel)
+                    if (result == DesignMessageBoxResult.CANCEL)
                     {
                         //Cancel
                         return false;
                     }
 
-                    if (result == DesignMessageBoxResult.Yes)
+                    if (result == DesignMessageBoxResult.YES)
                     {
                         //Yes
                         bReplace = true;
                     }
-                    else if (result == DesignMessageBoxResult.YesAll)
+                    else if (result == DesignMessageBoxResult.YESALL)
                     {
                         //YesAll
                         bYesAll = true;
                         bNoAll = false;
                     }
-                    else if (result == DesignMessageBoxResult.No)
+                    else if (result == DesignMessageBoxResult.NO)
                     {
                         //No
                         bReplace = false;
                     }
-                    else if (result == DesignMessageBoxResult.NoAll)
+                    else if (result == DesignMessageBoxResult.NOALL)
                     {
                         //NoAll
                         bYesAll = false;

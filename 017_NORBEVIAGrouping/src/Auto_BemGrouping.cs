@@ -377,59 +377,43 @@ namespace NORBEVIA.Grouping
                     }
                     switch (bemSpan.Kind)
                     {
-                        case EntityKindEnum.BEAMX:
-                        case EntityKindEnum.WEAKBEAMX:
-                        case EntityKindEnum.STEELBEAMX:
-                        case EntityKindEnum.WEAKSTEELBEAMX:
-                        case EntityKindEnum.SRCBEAMX:
-                        case EntityKindEnum.WEAKSRCBEAMX:
+                        case EntityKindEnum.BX:
+                        case EntityKindEnum.SBX:
+                        case EntityKindEnum.RBX:
                             structGroupedSpanMaps.mapBeamsX.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapBeamRebarsX.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.BEAMY:
-                        case EntityKindEnum.WEAKBEAMY:
-                        case EntityKindEnum.STEELBEAMY:
-                        case EntityKindEnum.WEAKSTEELBEAMY:
-                        case EntityKindEnum.SRCBEAMY:
-                        case EntityKindEnum.WEAKSRCBEAMY:
+                        case EntityKindEnum.BY:
+                        case EntityKindEnum.SBY:
+                        case EntityKindEnum.RBY:
                             structGroupedSpanMaps.mapBeamsY.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapBeamRebarsY.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.GIRDERX:
-                        case EntityKindEnum.WEAKGIRDERX:
-                        case EntityKindEnum.STEELGIRDERX:
-                        case EntityKindEnum.WEAKSTEELGIRDERX:
-                        case EntityKindEnum.SRCGIRDERX:
-                        case EntityKindEnum.WEAKSRCGIRDERX:
+                        case EntityKindEnum.GX:
+                        case EntityKindEnum.SGX:
+                        case EntityKindEnum.RGX:
                             structGroupedSpanMaps.mapGirdersX.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapGirderRebarsX.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.GIRDERY:
-                        case EntityKindEnum.WEAKGIRDERY:
-                        case EntityKindEnum.STEELGIRDERY:
-                        case EntityKindEnum.WEAKSTEELGIRDERY:
-                        case EntityKindEnum.SRCGIRDERY:
-                        case EntityKindEnum.WEAKSRCGIRDERY:
+                        case EntityKindEnum.GY:
+                        case EntityKindEnum.SGY:
+                        case EntityKindEnum.RGY:
                             structGroupedSpanMaps.mapGirdersY.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapGirderRebarsY.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.FOOTINGGIRDERX:
-                        case EntityKindEnum.WEAKFOOTINGGIRDERX:
+                        case EntityKindEnum.FGX:
                             structGroupedSpanMaps.mapFootingGirdersX.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapFootingGirderRebarsX.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.FOOTINGGIRDERY:
-                        case EntityKindEnum.WEAKFOOTINGGIRDERY:
+                        case EntityKindEnum.FGY:
                             structGroupedSpanMaps.mapFootingGirdersY.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapFootingGirderRebarsY.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.FOOTINGBEAMX:
-                        case EntityKindEnum.WEAKFOOTINGBEAMX:
+                        case EntityKindEnum.FBX:
                             structGroupedSpanMaps.mapFootingBeamsX.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapFootingBeamRebarsX.Add(iKey, rebarBeam);
                             break;
-                        case EntityKindEnum.FOOTINGBEAMY:
-                        case EntityKindEnum.WEAKFOOTINGBEAMY:
+                        case EntityKindEnum.FBY:
                             structGroupedSpanMaps.mapFootingBeamsY.Add(iKey, bemSpan);
                             structGroupedRebarMaps.mapFootingBeamRebarsY.Add(iKey, rebarBeam);
                             break;
@@ -453,52 +437,36 @@ namespace NORBEVIA.Grouping
                 {
                     switch (conGird.Kind)
                     {
-                        case EntityKindEnum.BEAMX:
-                        case EntityKindEnum.WEAKBEAMX:
-                        case EntityKindEnum.STEELBEAMX:
-                        case EntityKindEnum.WEAKSTEELBEAMX:
-                        case EntityKindEnum.SRCBEAMX:
-                        case EntityKindEnum.WEAKSRCBEAMX:
+                        case EntityKindEnum.BX:
+                        case EntityKindEnum.SBX:
+                        case EntityKindEnum.RBX:
                             structGroupedConRebarBeamMaps.mapConBeamsX.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.BEAMY:
-                        case EntityKindEnum.WEAKBEAMY:
-                        case EntityKindEnum.STEELBEAMY:
-                        case EntityKindEnum.WEAKSTEELBEAMY:
-                        case EntityKindEnum.SRCBEAMY:
-                        case EntityKindEnum.WEAKSRCBEAMY:
+                        case EntityKindEnum.BY:
+                        case EntityKindEnum.SBY:
+                        case EntityKindEnum.RBY:
                             structGroupedConRebarBeamMaps.mapConBeamsY.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.GIRDERX:
-                        case EntityKindEnum.WEAKGIRDERX:
-                        case EntityKindEnum.STEELGIRDERX:
-                        case EntityKindEnum.WEAKSTEELGIRDERX:
-                        case EntityKindEnum.SRCGIRDERX:
-                        case EntityKindEnum.WEAKSRCGIRDERX:
+                        case EntityKindEnum.GX:
+                        case EntityKindEnum.SGX:
+                        case EntityKindEnum.RGX:
                             structGroupedConRebarBeamMaps.mapConGirdersX.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.GIRDERY:
-                        case EntityKindEnum.WEAKGIRDERY:
-                        case EntityKindEnum.STEELGIRDERY:
-                        case EntityKindEnum.WEAKSTEELGIRDERY:
-                        case EntityKindEnum.SRCGIRDERY:
-                        case EntityKindEnum.WEAKSRCGIRDERY:
+                        case EntityKindEnum.GY:
+                        case EntityKindEnum.SGY:
+                        case EntityKindEnum.RGY:
                             structGroupedConRebarBeamMaps.mapConGirdersY.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.FOOTINGGIRDERX:
-                        case EntityKindEnum.WEAKFOOTINGGIRDERX:
+                        case EntityKindEnum.FGX:
                             structGroupedConRebarBeamMaps.mapConFootingGirdersX.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.FOOTINGGIRDERY:
-                        case EntityKindEnum.WEAKFOOTINGGIRDERY:
+                        case EntityKindEnum.FGY:
                             structGroupedConRebarBeamMaps.mapConFootingGirdersY.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.FOOTINGBEAMX:
-                        case EntityKindEnum.WEAKFOOTINGBEAMX:
+                        case EntityKindEnum.FBX:
                             structGroupedConRebarBeamMaps.mapConFootingBeamsX.Add(iKey, conGird);
                             break;
-                        case EntityKindEnum.FOOTINGBEAMY:
-                        case EntityKindEnum.WEAKFOOTINGBEAMY:
+                        case EntityKindEnum.FBY:
                             structGroupedConRebarBeamMaps.mapConFootingBeamsY.Add(iKey, conGird);
                             break;
                     }
@@ -514,26 +482,26 @@ namespace NORBEVIA.Grouping
             ref BeamSpanMaps structSpanMaps,
             ref BeamRebarMaps structRebarMaps)
         {
-            SetGroupsByEntityKind_Beam(structSpanMaps.mapBeamsX, EntityKindEnum.BEAMX);
-            SetGroupsByEntityKind_Girder(structSpanMaps.mapGirdersX, EntityKindEnum.GIRDERX);
-            SetGroupsByEntityKind_FootingBeam(structSpanMaps.mapFootingBeamsX, EntityKindEnum.FOOTINGBEAMX);
-            SetGroupsByEntityKind_FootingGirder(structSpanMaps.mapFootingGirdersX, EntityKindEnum.FOOTINGGIRDERX);
-            SetGroupsByEntityKind_Beam(structSpanMaps.mapBeamsY, EntityKindEnum.BEAMY);
-            SetGroupsByEntityKind_Girder(structSpanMaps.mapGirdersY, EntityKindEnum.GIRDERY);
-            SetGroupsByEntityKind_FootingBeam(structSpanMaps.mapFootingBeamsY, EntityKindEnum.FOOTINGBEAMY);
-            SetGroupsByEntityKind_FootingGirder(structSpanMaps.mapFootingGirdersY, EntityKindEnum.FOOTINGGIRDERY);
+            SetGroupsByEntityKind_Beam(structSpanMaps.mapBeamsX, EntityKindEnum.BX);
+            SetGroupsByEntityKind_Girder(structSpanMaps.mapGirdersX, EntityKindEnum.GX);
+            SetGroupsByEntityKind_FootingBeam(structSpanMaps.mapFootingBeamsX, EntityKindEnum.FBX);
+            SetGroupsByEntityKind_FootingGirder(structSpanMaps.mapFootingGirdersX, EntityKindEnum.FGX);
+            SetGroupsByEntityKind_Beam(structSpanMaps.mapBeamsY, EntityKindEnum.BY);
+            SetGroupsByEntityKind_Girder(structSpanMaps.mapGirdersY, EntityKindEnum.GY);
+            SetGroupsByEntityKind_FootingBeam(structSpanMaps.mapFootingBeamsY, EntityKindEnum.FBY);
+            SetGroupsByEntityKind_FootingGirder(structSpanMaps.mapFootingGirdersY, EntityKindEnum.FGY);
         }
 
         private void SetGroupsByEntityKind(ref ConRebarBeamMaps structGroupedConRebarBeamMaps)
         {
-            SetGroupNameToConGroupingUnits_Beam(structGroupedConRebarBeamMaps.mapConBeamsX, EntityKindEnum.BEAMX);
-            SetGroupNameToConGroupingUnits_Beam(structGroupedConRebarBeamMaps.mapConBeamsY, EntityKindEnum.BEAMY);
-            SetGroupNameToConGroupingUnits_Girder(structGroupedConRebarBeamMaps.mapConGirdersX, EntityKindEnum.GIRDERX);
-            SetGroupNameToConGroupingUnits_Girder(structGroupedConRebarBeamMaps.mapConGirdersY, EntityKindEnum.GIRDERY);
-            SetGroupNameToConGroupingUnits_FootingBeam(structGroupedConRebarBeamMaps.mapConFootingBeamsX, EntityKindEnum.FOOTINGBEAMX);
-            SetGroupNameToConGroupingUnits_FootingBeam(structGroupedConRebarBeamMaps.mapConFootingBeamsY, EntityKindEnum.FOOTINGBEAMY);
-            SetGroupNameToConGroupingUnits_FootingGirder(structGroupedConRebarBeamMaps.mapConFootingGirdersX, EntityKindEnum.FOOTINGGIRDERX);
-            SetGroupNameToConGroupingUnits_FootingGirder(structGroupedConRebarBeamMaps.mapConFootingGirdersY, EntityKindEnum.FOOTINGGIRDERY);
+            SetGroupNameToConGroupingUnits_Beam(structGroupedConRebarBeamMaps.mapConBeamsX, EntityKindEnum.BX);
+            SetGroupNameToConGroupingUnits_Beam(structGroupedConRebarBeamMaps.mapConBeamsY, EntityKindEnum.BY);
+            SetGroupNameToConGroupingUnits_Girder(structGroupedConRebarBeamMaps.mapConGirdersX, EntityKindEnum.GX);
+            SetGroupNameToConGroupingUnits_Girder(structGroupedConRebarBeamMaps.mapConGirdersY, EntityKindEnum.GY);
+            SetGroupNameToConGroupingUnits_FootingBeam(structGroupedConRebarBeamMaps.mapConFootingBeamsX, EntityKindEnum.FBX);
+            SetGroupNameToConGroupingUnits_FootingBeam(structGroupedConRebarBeamMaps.mapConFootingBeamsY, EntityKindEnum.FBY);
+            SetGroupNameToConGroupingUnits_FootingGirder(structGroupedConRebarBeamMaps.mapConFootingGirdersX, EntityKindEnum.FGX);
+            SetGroupNameToConGroupingUnits_FootingGirder(structGroupedConRebarBeamMaps.mapConFootingGirdersY, EntityKindEnum.FGY);
         }
 
         /// <summary>

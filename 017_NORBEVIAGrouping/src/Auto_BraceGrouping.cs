@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.ELSet;
-using NORBEVIA.DBMS.AppDB.DataClass.Load;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.Grouping
 {
@@ -199,7 +197,7 @@ namespace NORBEVIA.Grouping
                             {
                                 // With RebarJoin, a brace must also have equal reinforcement.
                                 // Otherwise a section match is enough.
-                                if (GroupingMethod == GroupingMethod.RebarJoin)
+                                if (GroupingMethod == GroupingMethod.SEC_REBAR)
                                 {
                                     compBraceRebar = mapBraceRebars[jID];
 

@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using DBMS;
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Factory;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.RCAProtoData;
 
-using NORBEVIA.MathTool;
 
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
@@ -207,7 +204,7 @@ namespace NORBEVIA.Grouping
 
                     // Rebar has to match only for IncludingDesignParam; otherwise the same section
                     // alone is enough.
-                    if (GroupingMethod == GroupingMethod.IncludingDesignParam && isofootingrebar.Equals(isofootingrebar2) == false)
+                    if (GroupingMethod == GroupingMethod.SEC_REBAR && isofootingrebar.Equals(isofootingrebar2) == false)
                     {
                         continue;
                     }

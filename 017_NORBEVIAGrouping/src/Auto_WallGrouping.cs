@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
@@ -308,7 +308,7 @@ namespace NORBEVIA.Grouping
                             {
                                 if (firstThickness.Equals(nextThickness))
                                 {
-                                    if (GroupingMethod == GroupingMethod.CareRebar)
+                                    if (GroupingMethod == GroupingMethod.SEC_REBAR)
                                     {
                                         if (!nextWallRebar.Equals(firstWallRebar))
                                             continue;

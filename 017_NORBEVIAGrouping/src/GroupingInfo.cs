@@ -1,8 +1,7 @@
 #region Using Directives
 
 
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Types;
 
 #endregion
 

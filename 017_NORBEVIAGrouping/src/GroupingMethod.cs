@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using NORBEVIA.DBMS;
 using NORBEVIA.Resource;
-using NORBEVIA.UIProcessBase;
-using NORBEVIA.MathTool;
 
 namespace NORBEVIA.Grouping
 {

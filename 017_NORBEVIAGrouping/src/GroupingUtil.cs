@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.MathLib;
 
 namespace NORBEVIA.Grouping
@@ -23,7 +23,7 @@ namespace NORBEVIA.Grouping
         /// <returns></returns>
         public static T_Key_List SortedKeyList(Object dataList)
         {
-            T_Key_List retList = new NORBEVIA.DBMS.AppDB.DataClass.Types.T_Key_List();
+            T_Key_List retList = new DBMS.AppDB.DataClass.Types.T_Key_List();
 
             // Null or any type not listed here matches no branch, and an empty list is returned.
             // No exception is thrown for these inputs.
@@ -211,9 +211,9 @@ namespace NORBEVIA.Grouping
 
             for (int i = 0; i < groupingPrefixList.Count; i++)
             {
-                // Hashtable.Add throws ArgumentException if two prefixes in the list have the same
-                // value. This means every prefix configured for one category must be distinct.
-                GroupingNumbers.Add(groupingPrefixList[i], 0);
+                // Kinds that share a prefix (the defaults give BeamX and BeamY both "J") share one
+                // counter, so their names stay distinct.
+                GroupingNumbers[groupingPrefixList[i]] = 0;
             }
 
         }
@@ -243,115 +243,115 @@ namespace NORBEVIA.Grouping
         /// <returns></returns>
         protected static string GetGroupingPrefixName(EntityKindEnum entityKind)
         {
-            EntityKindEnum _entityKind = new NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum();
+            EntityKindEnum _entityKind = new DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum();
             _entityKind = entityKind;
 
             // Each entity kind maps one-to-one to its configured prefix. A kind added to the enum
             // needs a case here, or it returns the default value.
             switch (_entityKind)
             {
-                case EntityKindEnum.Pile:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Pile;
-                case EntityKindEnum.IsolatedFooting:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.IsoFooting;
-                case EntityKindEnum.FootingGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingGirderX;
-                case EntityKindEnum.FootingGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingGirderY;
-                case EntityKindEnum.FootingCantGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantGirderX;
-                case EntityKindEnum.FootingCantGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantGirderY;
-                case EntityKindEnum.FootingBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingBeamX;
-                case EntityKindEnum.FootingBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingBeamY;
-                case EntityKindEnum.FootingCantBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantBeamX;
-                case EntityKindEnum.FootingCantBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantBeamY;
-                case EntityKindEnum.FootingSlab:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingSlab;
-                case EntityKindEnum.FootingCantSlab:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantSlab;
-                case EntityKindEnum.Column:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Column;
-                case EntityKindEnum.BColumn:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BColumn;
-                case EntityKindEnum.GirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.GirderX;
-                case EntityKindEnum.GirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.GirderY;
-                case EntityKindEnum.CantGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantGirderX;
-                case EntityKindEnum.CantGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantGirderY;
-                case EntityKindEnum.BeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BeamX;
-                case EntityKindEnum.BeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BeamY;
-                case EntityKindEnum.CantBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantBeamX;
-                case EntityKindEnum.CantBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantBeamY;
-                case EntityKindEnum.Slab:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Slab;
-                case EntityKindEnum.CantSlab:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantSlab;
+                case EntityKindEnum.P:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Pile;
+                case EntityKindEnum.F:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.IsoFooting;
+                case EntityKindEnum.FGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingGirderX;
+                case EntityKindEnum.FGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingGirderY;
+                case EntityKindEnum.CFGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantGirderX;
+                case EntityKindEnum.CFGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantGirderY;
+                case EntityKindEnum.FBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingBeamX;
+                case EntityKindEnum.FBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingBeamY;
+                case EntityKindEnum.CFBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantBeamX;
+                case EntityKindEnum.CFBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantBeamY;
+                case EntityKindEnum.FS:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingSlab;
+                case EntityKindEnum.CFS:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.FootingCantSlab;
+                case EntityKindEnum.C:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Column;
+                case EntityKindEnum.BC:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BColumn;
+                case EntityKindEnum.GX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.GirderX;
+                case EntityKindEnum.GY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.GirderY;
+                case EntityKindEnum.CGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantGirderX;
+                case EntityKindEnum.CGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantGirderY;
+                case EntityKindEnum.BX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BeamX;
+                case EntityKindEnum.BY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.BeamY;
+                case EntityKindEnum.CBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantBeamX;
+                case EntityKindEnum.CBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantBeamY;
+                case EntityKindEnum.S:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Slab;
+                case EntityKindEnum.CS:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.CantSlab;
                 case EntityKindEnum.EWX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.EWX;
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.EWX;
                 case EntityKindEnum.EWY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.EWY;
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.EWY;
                 case EntityKindEnum.WX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.WX;
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.WX;
                 case EntityKindEnum.WY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.WY;
-                case EntityKindEnum.Brace:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Brace;
-                case EntityKindEnum.SteelColumn:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelColumn;
-                case EntityKindEnum.SteelBColumn:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBColumn;
-                case EntityKindEnum.SteelGirderX:                    
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelGirderX;
-                case EntityKindEnum.SteelGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelGirderY;
-                case EntityKindEnum.SteelCantGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantGirderX;
-                case EntityKindEnum.SteelCantGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantGirderY;
-                case EntityKindEnum.SteelBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBeamX;
-                case EntityKindEnum.SteelBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBeamY;
-                case EntityKindEnum.SteelCantBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantBeamX;
-                case EntityKindEnum.SteelCantBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantBeamY;
-                case EntityKindEnum.SteelBrace:                    
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBrace;
-                case EntityKindEnum.SRCColumn:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCColumn;
-                case EntityKindEnum.SRCBColumn:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBColumn;
-                case EntityKindEnum.SRCGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCGirderX;
-                case EntityKindEnum.SRCGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCGirderY;
-                case EntityKindEnum.SRCCantGirderX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantGirderX;
-                case EntityKindEnum.SRCCantGirderY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantGirderY;
-                case EntityKindEnum.SRCBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBeamX;
-                case EntityKindEnum.SRCBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBeamY;
-                case EntityKindEnum.SRCCantBeamX:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantBeamX;
-                case EntityKindEnum.SRCCantBeamY:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantBeamY;
-                case EntityKindEnum.SRCBrace:
-                    return NORBEVIA.DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBrace;
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.WY;
+                case EntityKindEnum.BR:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.Brace;
+                case EntityKindEnum.SC:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelColumn;
+                case EntityKindEnum.SBC:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBColumn;
+                case EntityKindEnum.SGX:                    
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelGirderX;
+                case EntityKindEnum.SGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelGirderY;
+                case EntityKindEnum.SCGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantGirderX;
+                case EntityKindEnum.SCGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantGirderY;
+                case EntityKindEnum.SBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBeamX;
+                case EntityKindEnum.SBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBeamY;
+                case EntityKindEnum.SCBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantBeamX;
+                case EntityKindEnum.SCBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelCantBeamY;
+                case EntityKindEnum.SBR:                    
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SteelBrace;
+                case EntityKindEnum.RC:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCColumn;
+                case EntityKindEnum.RBC:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBColumn;
+                case EntityKindEnum.RGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCGirderX;
+                case EntityKindEnum.RGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCGirderY;
+                case EntityKindEnum.RCGX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantGirderX;
+                case EntityKindEnum.RCGY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantGirderY;
+                case EntityKindEnum.RBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBeamX;
+                case EntityKindEnum.RBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBeamY;
+                case EntityKindEnum.RCBX:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantBeamX;
+                case EntityKindEnum.RCBY:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCCantBeamY;
+                case EntityKindEnum.RBR:
+                    return DBMS.AppDB.DataClass.ParaManager.Instance.EntityPrefixName.SRCBrace;
                 // Kinds without a case all share this one return value. Their counters would
                 // therefore collide if that value were registered as a key.
                 default:

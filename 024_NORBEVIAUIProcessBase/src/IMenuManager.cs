@@ -9,6 +9,7 @@ namespace NORBEVIA.UIProcess.Base
     public interface IMenuManager
     {
         IUIManager Manager { get; }
+        NORBEVIA.UIProcess.MenuItems.MenuBar MenuBar { get; }
         ImageList ImageList { get; }
         Hashtable ImageIndexTable { get; }
 

@@ -15,6 +15,7 @@ namespace NORBEVIA.UIProcess.Base
         void Initialize();
         IView Create(string viewKey, string viewName, bool isPreMode, DISPLAYTYPE type);
         bool IsExistView(string viewKey);
+        bool IsExistView(AbstractView view);
         void SetActiveView(string viewKey);
         Size GetModelViewSize();
         void SetMousePosition(double[] pos);

@@ -83,6 +83,11 @@ namespace NORBEVIA.UIProcess.Base
   }
 
 
+  /// <summary>
+  /// Asked about each figure a pick selects; true lets the figure's member key be collected.
+  /// </summary>
+  public delegate bool SelectObjectHandler(object sender, SelObjectEventArgs args);
+
   public class SelObjectEventArgs : EventArgs
   {
     private string _selectedElemName;

@@ -30,7 +30,7 @@ namespace NORBEVIA.Tests
             var rr = new RebarReference { UnitSize = "mm,N", UnitMatl = "mm,N" };
             int[] d = { 10, 12, 16, 20, 25 };
             var sizes = new S_REBAR_D[d.Length];
-            for (int i = 0; i < d.Length; i++) sizes[i].Set("Ø" + d[i], d[i], 0.00617 * d[i] * d[i], d[i], Math.PI * d[i] * d[i] / 4);
+            for (int i = 0; i < d.Length; i++) sizes[i].Set("P" + d[i], d[i], 0.00617 * d[i] * d[i], d[i], Math.PI * d[i] * d[i] / 4);
             rr.RebarSizes = sizes;
             var matls = new S_REBARMATL_D[1];
             matls[0].Set("B450C", 450, 200000, 7850);

@@ -1595,6 +1595,14 @@ namespace DBMS.AppDB.DataClass.Rebar
             double anchorLength = RebarLengthCalcUtil.AnchorLength(structureType, posType, fy, Fc, dia);
             return anchorLength;
         }
+        /// <summary>
+        /// Length a hooked top or bottom bar must run from the joint before its end, measured along
+        /// the bar through the bend: the anchorage length at the left or right end.
+        /// </summary>
+        public double JointToHookBendLen(bool bTopRebar, bool bLeftPart)
+        {
+            return GetAnchorLength(bLeftPart ? 0 : 2, bTopRebar ? 0 : 1);
+        }
         public string GetAngchorLengthInfo(int sectPos, int rebarPos)
         {
             RebarStress structureType = RebarStress.Tension;

@@ -13,7 +13,7 @@ namespace DBMS.AppDB.DataClass.Section
 	/// double shapes ("2L", "2C") the gap in Size[4]. For SRC shapes Size[0] and Size[1] are the
 	/// concrete depth and width.
 	/// </summary>
-	public class BarSection
+	public partial class BarSection
 	{
 		public int SType;
 		public string SName;

@@ -769,6 +769,15 @@ namespace NORBEVIA.UIProcess.Base.RenderLib
 		}
 
 		// Pixel Query Operation
+		/// <summary>
+		/// Key of the element drawn at the pixel; unKey is left as it was when nothing is there.
+		/// </summary>
+		public unsafe void GetElemInfo( POINT2D tPixel, ref uint unKey )
+		{
+			uint key = unKey;
+			ActPixelQuery( ePixelQuery.qryGetElemInfo, &tPixel, &key );
+			unKey = key;
+		}
 		public unsafe void GetElemInfomations( POINT2D sttPixel, POINT2D enfPixel, ref int size, ref uint[] unKeyList)
 		{
 			// unKeyList must hold at least one element, and its length must cover size, because

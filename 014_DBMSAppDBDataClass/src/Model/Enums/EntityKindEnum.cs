@@ -215,6 +215,26 @@ namespace DBMS.AppDB.DataClass.Model.Enums
         /// <summary>
         /// RC 프로젝트의 Brace(Brace는 벽식 구조의 내진벽)   XML Member Element Tag Name으로 사용하지 말 것.
         /// </summary>
-        RBR
+        RBR,
+        /// <summary>
+        /// Kinds the converter compares beam spans with (EntityKindFinder gives none of them).
+        /// Wall-like kinds (no beam rebar saved):
+        /// </summary>
+        COL, CWL, WC, WL, WW, WWL, DWL, CW,
+        /// <summary>
+        /// Lower, underground and transfer-lower beams and girders (no default top bars):
+        /// </summary>
+        BeamLowerGrd, BeamLowerUg, BeamLowerNUg,
+        GirderLowerGrd, GirderLowerUg, GirderLowerNUg,
+        BeamTransferLowerGrd, BeamTransferLowerUg, BeamTransferLowerNUg,
+        /// <summary>
+        /// Stair members (not treated as walls for the stair):
+        /// </summary>
+        StairCol1, StairBeam1, StairFlight1, StairLanding1,
+        StairCol2, StairBeam2, StairFlight2, StairLanding2,
+        /// <summary>
+        /// Shear-wall pier and spandrel, which the wall design checks as one case.
+        /// </summary>
+        TYPE_SHEARWALL_PIER, TYPE_SHEARWALL_SPANDREL
     }
 }

@@ -6,6 +6,10 @@ namespace DBMS.AppDB.DataClass.Parameters.Enums
     public enum OutCADOption
     {
         MIDASCAD,
-        AUTOCAD
+        AUTOCAD,
+        /// <summary>
+        /// No CAD output: set when the CAD module may not be used.
+        /// </summary>
+        NONE
     }    
 }

@@ -1,0 +1,123 @@
+using System;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using NORBEVIA.DesgnRebar;
+using NORBEVIA.Grouping;
+using Xunit;
+
+namespace NORBEVIA.Tests
+{
+    // 017 automatic grouping and 015 automatic rebar arrangement (with 012's code rules), on a two-storey frame.
+    [Collection("Model")]
+    public class GroupingAndDesignTests
+    {
+        static BarSection Sec(string name, double h, double b)
+        {
+            var sec = new BarSection { SName = name, Shape = "SB" };
+            sec.SectI.Size[0] = h; sec.SectI.Size[1] = b; sec.SectJ.Size[0] = h; sec.SectJ.Size[1] = b;
+            return sec;
+        }
+
+        // Nodes 1-4 on a line 6 m apart, two storeys; girders 1-2 and 2-3 of G1, 3-4 of G2 on each floor.
+        static DBManager Frame()
+        {
+            DBManager db = Model.New();
+            db.BeginTransaction("frame");
+            db.AddFloor(1, new Floor("1F", 3500, 0));
+            db.AddFloor(2, new Floor("2F", 3500, 3500));
+            for (int n = 1; n <= 4; n++) db.AddNode(db.GetNodeID(n), new Node(6000 * (n - 1), 0, n));
+            db.AddBarSection(3, Sec("G1", 600, 300));
+            db.AddBarSection(4, Sec("G2", 700, 350));
+            db.AddMaterial(1, new Material { Type = "C", ConcreteGrade = "C25/30" });
+            int num = 0;
+            for (int f = 1; f <= 2; f++)
+            {
+                Floor floor = null; db.GetFloor(f, ref floor); floor = new Floor(floor);
+                for (int n = 1; n <= 3; n++)
+                {
+                    ++num;
+                    int ele = db.GetBemEleID(f, num), span = db.GetBemSpanID(f, num), sec = n == 3 ? 4 : 3;
+                    db.AddBemEle(ele, new BemEle(db.GetNodeID(n), db.GetNodeID(n + 1), sec, 0) { Num = num });
+                    var bs = new BemSpan(db.GetNodeID(n), db.GetNodeID(n + 1), sec, 0) { Num = num, MatID = 1 };
+                    bs.BeamEleIDs.Add(ele);
+                    db.AddBemSpan(span, bs);
+                    floor.BemSpanKeys.Add(span); floor.BemEleKeys.Add(ele);
+                }
+                db.AddFloor(f, floor);
+            }
+            db.CommitTransaction();
+            return db;
+        }
+
+        static string SpanName(DBManager db, int floor, int num)
+        {
+            BemSpan s = null; db.GetBemSpan(db.GetBemSpanID(floor, num), ref s); return s.Name;
+        }
+
+        [Fact]
+        public void BeamGroupingNamesSpansOfOneSectionAlike()
+        {
+            DBManager db = Frame();
+            Assert.True(Auto_BemGrouping.INST.GroupAllBeams(GroupingMethod.SEC_REBAR));
+            Assert.Equal(SpanName(db, 1, 1), SpanName(db, 1, 2));
+            Assert.Equal(SpanName(db, 1, 1), SpanName(db, 2, 4));
+            Assert.NotEqual(SpanName(db, 1, 1), SpanName(db, 1, 3));
+        }
+
+        [Fact]
+        public void ColumnGroupingComparesTheWholeColumnLine()
+        {
+            DBManager db = Frame();
+            db.BeginTransaction("columns");
+            db.AddBarSection(1, Sec("C1", 500, 500));
+            db.AddBarSection(2, Sec("C2", 600, 600));
+            int num = 0;
+            foreach (int n in new[] { 1, 2, 3 })
+                for (int f = 1; f <= 2; f++)
+                    db.AddColumn(db.GetColumnID(f, ++num), new Column(db.GetNodeID(n), (n == 3 && f == 2) ? 2 : 1) { Num = num });
+            db.CommitTransaction();
+
+            Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
+            Column c1 = null, c2 = null, c3 = null;
+            db.GetColumn(db.GetColumnID(2, 2), ref c1);
+            db.GetColumn(db.GetColumnID(2, 4), ref c2);
+            db.GetColumn(db.GetColumnID(1, 5), ref c3);
+            Assert.Equal(c1.Name, c2.Name);
+            Assert.NotEqual(c1.Name, c3.Name);
+            Assert.Equal(2, db.GetColumnGroupingInfoCount());
+        }
+
+        [Fact]
+        public void BeamRebarArrangementCoversTheRequiredSteel()
+        {
+            DBManager db = Frame();
+            ParaManager pm = ParaManager.Instance;
+            pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM;
+            foreach (int d in new[] { 10, 12, 16, 20, 25 })
+                pm.Rebars.Datas[("P" + d)] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
+            int span = db.GetBemSpanID(1, 1), span2 = db.GetBemSpanID(1, 2);
+            db.BeginTransaction("design input");
+            var end = new BemSecAsRec(1500, 700, 0, 1.0) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
+            var mid = new BemSecAsRec(600, 1200, 0, 0.5) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
+            db.AddBeamAs(span, new BeamAs(end, mid, new BemSecAsRec(end)));
+            db.AddBeamAs(span2, new BeamAs(new BemSecAsRec(end), new BemSecAsRec(mid), new BemSecAsRec(end)));
+            var cb = new ConBem(1); cb.BeamSpanIDs.Add(span); cb.BeamSpanIDs.Add(span2);
+            db.AddConBem(db.GetConBemID(1, 1), cb);
+            pm.BeamCode.GirderDiameters_Auto[1] = new MultipleDiaStruct("P20", "P20", "P20", "P10");
+            db.CommitTransaction();
+
+            Assert.True(BeamDesigner.INST.DesignConBeam());
+            BeamRebar br = null;
+            Assert.True(db.GetBeamRebar(span, ref br));
+            var left = (BemSecRebarRec)br.SecBar_Left;
+            var centre = (BemSecRebarRec)br.SecBar_Center;
+            Assert.InRange(left.GetTopBarTotalArea(), 1500, 2500);
+            Assert.InRange(left.GetBotBarTotalArea(), 700, 1300);
+            Assert.InRange(centre.GetBotBarTotalArea(), 1200, 1900);
+            Assert.Equal("P20", centre.CornerBar_Bot[0].Dia);
+        }
+    }
+}
