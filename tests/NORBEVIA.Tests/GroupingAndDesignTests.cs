@@ -95,7 +95,7 @@ namespace NORBEVIA.Tests
         {
             DBManager db = Frame();
             ParaManager pm = ParaManager.Instance;
-            pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM;
+            pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
             foreach (int d in new[] { 10, 12, 16, 20, 25 })
                 pm.Rebars.Datas[("P" + d)] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
             int span = db.GetBemSpanID(1, 1), span2 = db.GetBemSpanID(1, 2);
@@ -118,6 +118,7 @@ namespace NORBEVIA.Tests
             Assert.InRange(left.GetBotBarTotalArea(), 700, 1300);
             Assert.InRange(centre.GetBotBarTotalArea(), 1200, 1900);
             Assert.Equal("P20", centre.CornerBar_Bot[0].Dia);
+            Assert.InRange(left.StirrupBar.Space, 50, 300);
         }
     }
 }

@@ -1,12 +1,12 @@
 namespace DBMS.AppDB.DataClass.Parameters
 {
     /// <summary>
-    /// How a rebar name is shown (the RebarDisplayType values 0 to 3).
+    /// How a rebar name is shown (the RebarDisplayType values 0 to 3, as Const.K_REBARDISPLAYTYPE_*).
     /// </summary>
     public enum RebarNameDisplayType
     {
-        kRebarS = 0,
-        kRebarP = 1,
+        kRebarP = 0,
+        kRebarS = 1,
         kRebarPHI = 2,
         kRebarTOR = 3
     }
