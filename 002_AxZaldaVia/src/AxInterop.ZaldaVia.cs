@@ -125,6 +125,8 @@ namespace AxVDrawLib5
 		/// success starts as whatever the caller passed; nothing in this class computes it.
 		/// </summary>
 		public System.Boolean success;
+		public System.Boolean isOpen;
+		public VDrawI5.vdDocument documentObject;
 		public _DVdrawEvents_NeedFileConvertEvent(System.String fileToOpen, System.String tempFileName, VDrawI5.VdConstFileVer cadVer, System.Boolean success)
 		{
 			this.fileToOpen = fileToOpen;

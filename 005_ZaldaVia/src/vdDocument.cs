@@ -6,6 +6,7 @@ namespace VDrawI5
     public interface vdDocument : vdObject
     {
         vdEntities Entities { get; }
+        int FileProperties { get; }
         vdLayers Layers { get; }
         vdBlocks Blocks { get; }
         vdSelections Selections { get; }

@@ -6,7 +6,11 @@ namespace DrawLib
 	{
 		Off,
 		On,
-		AlwaysOutside
+		AlwaysOutside,
+		CheckLength,
+		Right,
+		Both,
+		ARROWS3D
 	}
 
 	public enum DrawingSizes

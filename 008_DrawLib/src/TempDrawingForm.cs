@@ -7,7 +7,7 @@ using VDrawI5;
 using AxVDrawLib5;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.CAD.Base;
+using Constants = NORBEVIA.MathLib.Constants;
 
 namespace DrawLib
 {

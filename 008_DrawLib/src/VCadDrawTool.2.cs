@@ -1,5 +1,4 @@
 using System;
-using MiviTro.Professional.ActionUtilities;
 using System.Windows.Forms;
 using VDrawI5;
 using NORBEVIA.MathLib;
@@ -8,8 +7,10 @@ using AxVDrawLib5;
 using System.Drawing;
 using NORBEVIA.Resource;
 
-using VdPlot = VDrawI5.vdPrinter;
+using VdPlot = VDrawI5.vdPrint;
 using NORBEVIA.UIProcess.Base;
+using Constants = NORBEVIA.MathLib.Constants;
+using IntList = NORBEVIA.UIProcess.Base.IntList;
 using DBMS.AppDB.DataClass.Types;
 
 
@@ -745,7 +746,7 @@ namespace DrawLib
 
         public void View3DSW()
         {
-            this.virtualVdraw.ActiveDocument.View3DMode = VdConstDrawMode.vdPerspective;
+            this.virtualVdraw.ActiveDocument.View3DMode = VdConstDrawMode.vdc_3D;
             this.virtualVdraw.CommandAction.View3D("VISW");
         }
     
@@ -817,7 +818,7 @@ namespace DrawLib
 
         public void View2D()
         {
-            this.virtualVdraw.ActiveDocument.View3DMode = VdConstDrawMode.vdTrueO;
+            this.virtualVdraw.ActiveDocument.View3DMode = VdConstDrawMode.vdc_PLANW;
             this.virtualVdraw.CommandAction.Zoom("E", 0, 0);
         }
 
@@ -919,7 +920,7 @@ namespace DrawLib
         public void UnselectAll(bool isRedraw)
         {
             vdSelection selected = MakeSelection(-1, -1, 1, 1, SelectionMode.ALL);
-            selected.HighLight = VdConstHighLight.vdHLOff;
+            selected.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
             IntList el = _sendingObjects as IntList;
             if (el != null)

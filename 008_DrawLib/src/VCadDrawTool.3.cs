@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AxVDrawLib5;
 using System.Collections;
 using ipi = NORBEVIA.UIProcess.Base;
+using IntList = NORBEVIA.UIProcess.Base.IntList;
 
 namespace DrawLib
 {
@@ -73,11 +74,11 @@ namespace DrawLib
             if (SelSet == null) return;
             if(isHighLightOn == true)
             {
-                SelSet.HighLight = VdConstHighLight.VD_HIGHLIGHT_ON;
+                SelSet.HighLight = VdConstHighLight.VdHightLightDot;
                 SelSet.Update();
             }
             else
-                SelSet.HighLight = VdConstHighLight.VD_HIGHLIGHT_OFF;
+                SelSet.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
             SelSet.Invalidate();
         }
@@ -86,13 +87,13 @@ namespace DrawLib
             if (fig == null) return;
             if (isHighLightOn == true)
             {
-                fig.HighLight = VdConstHighLight.VD_HIGHLIGHT_ON;
+                fig.HighLight = VdConstHighLight.VdHightLightDot;
                 fig.Update();
                 fig.Invalidate();
             }
             else
             {
-                fig.HighLight = VdConstHighLight.VD_HIGHLIGHT_OFF;
+                fig.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 fig.Invalidate();
             }
         }
@@ -409,7 +410,7 @@ namespace DrawLib
             // The selection set is named after the key. The result tells whether any figure
             // carries that name.
             vdSelection selSet = virtualVdraw.ActiveDocument.Selections.FilterSelect(xpropName, filter);
-            selSet.HighLight = isHighlight ? VdConstHighLight.VD_HIGHLIGHT_ON : VdConstHighLight.VD_HIGHLIGHT_OFF;
+            selSet.HighLight = isHighlight ? VdConstHighLight.VdHightLightDot : VdConstHighLight.VdHightLightShowNormal;
             return selSet.Count > 0;
         }
         private bool HighlightObjects(string[] xpropNames, bool isHighlight)
@@ -422,13 +423,13 @@ namespace DrawLib
             // given now stay highlighted.
             vdSelection selSet = virtualVdraw.ActiveDocument.Selections.FindName("xprops");
             if (selSet != null)
-                selSet.HighLight = VdConstHighLight.VD_HIGHLIGHT_OFF;
+                selSet.HighLight = VdConstHighLight.VdHightLightShowNormal;
             vdFilterObject filter = virtualVdraw.ActiveDocument.Selections.CreateFilter(type, layer);
 
             filter.XProperties = xpropNames;
 
             selSet = virtualVdraw.ActiveDocument.Selections.FilterSelect("xprops", filter);
-            selSet.HighLight = isHighlight ? VdConstHighLight.VD_HIGHLIGHT_ON : VdConstHighLight.VD_HIGHLIGHT_OFF;
+            selSet.HighLight = isHighlight ? VdConstHighLight.VdHightLightDot : VdConstHighLight.VdHightLightShowNormal;
             return selSet.Count > 0;
         }
 
@@ -532,7 +533,7 @@ namespace DrawLib
                             int selectedKey = int.Parse(selectedFigureName);
                             if (selectedMemberNumbers.Contains(selectedKey) == false)
                             {
-                                selSet[idx].HighLight = VdConstHighLight.VD_HIGHLIGHT_ON;
+                                selSet[idx].HighLight = VdConstHighLight.VdHightLightDot;
                                 selectedMemberNumbers.Add(selectedKey);
                             }
                         }
@@ -664,7 +665,7 @@ namespace DrawLib
             txt.HorJustify = GetHorJusity(justify / 10);
             txt.VerJustify = GetVerJusity(justify % 10);
             txt.WidthFactor = TextRatio;
-            txt.PenStyle = VdConstPen.VD_PEN_BYLAYER;
+            txt.PenStyle = VdConstPen.VdPenByLayer;
 
             AddXProperties(txt.XProperties);
             virtualVdraw.ActionValidates -= ValidateDefault;
@@ -713,7 +714,7 @@ namespace DrawLib
             if (Angle != 0) txt.Rotate(PtToObject(x, y), M.RAD(Angle));
             txt.HorJustify = GetHorJusity(justify / 10);
             txt.VerJustify = GetVerJusity(justify % 10);
-            txt.PenStyle = VdConstPen.VD_PEN_BYLAYER;
+            txt.PenStyle = VdConstPen.VdPenByLayer;
 
             AddXProperties(txt.XProperties);
             virtualVdraw.ActionValidates -= ValidateDefault;
@@ -748,7 +749,7 @@ namespace DrawLib
             txt.HorJustify = GetHorJusity(justify / 10);
             txt.VerJustify = GetVerJusity(justify % 10);
             txt.WidthFactor = TextRatio;
-            txt.PenStyle = VdConstPen.VD_PEN_BYLAYER;
+            txt.PenStyle = VdConstPen.VdPenByLayer;
             // The color index is applied after the by-layer pen style is set.
             txt.PenColor.ColorIndex = PenColor;
             AddXProperties(txt.XProperties);
@@ -781,7 +782,7 @@ namespace DrawLib
             txt.HorJustify = GetHorJusity(justify / 10);
             txt.VerJustify = GetVerJusity(justify % 10);
             txt.WidthFactor = TextRatio;
-            txt.PenStyle = VdConstPen.VD_PEN_BYLAYER;
+            txt.PenStyle = VdConstPen.VdPenByLayer;
 
             AddXProperties(txt.XProperties);
             virtualVdraw.ActionValidates -= ValidateDefault;
@@ -883,7 +884,7 @@ namespace DrawLib
                     // For a right-justified anchor, the tens digit is replaced by 1 and the units
                     // digit is kept, so 32 becomes 12. x moves left by half the padded main width
                     // so that both pieces share the new anchor.
-                    if(GetHorJusity(justify / 10) == VdConstHorJust.VD_HJUST_RIGHT)
+                    if(GetHorJusity(justify / 10) == VdConstHorJust.VdTextHorRight)
                     {
                         double textWidth = GetTextWidth(mainText, TextStyleName);
                         justify = 10 + justify % 10;

@@ -5,13 +5,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using NORBEVIA.CAD;
-using NORBEVIA.CAD.Data;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
 
-using NORBEVIA.Data;
 
 using ComboBox = ImageComboBox.ImageComboBox;
 
@@ -366,7 +363,7 @@ namespace DrawLib
             tMatrix = (VDrawI5.vdmatrix)
                 (
                 virtualVdraw.CreateInstance(
-                        VDrawI5.VdConstObjectType.vdObjectMatrix
+                        VDrawI5.VdConstObjectType.OBJ_MATRIX
                 ));
             tMatrix.Translate(deltaX, deltaY, 0);
             return tMatrix;
@@ -523,15 +520,15 @@ namespace DrawLib
                 {
                     case 1:
                     case 4:
-                        fileVer = VDrawI5.VdConstFileVer.vddxfVER_2004;
+                        fileVer = VDrawI5.VdConstFileVer.VdCadVer2004;
                         break;
                     case 2:
                     case 5:
-                        fileVer = VDrawI5.VdConstFileVer.vddxfVER_2000;
+                        fileVer = VDrawI5.VdConstFileVer.VdCadVer2000;
                         break;
                     case 3:
                     case 6:
-                        fileVer = VDrawI5.VdConstFileVer.vddxfVER_14;
+                        fileVer = VDrawI5.VdConstFileVer.VdCadVer14;
                         break;
                 }
                 this.virtualVdraw.ActiveDocument.SaveAs(fileName, fileVer);
@@ -547,15 +544,15 @@ namespace DrawLib
             {
                 case 1:
                 case 4:
-                    fileVer = VDrawI5.VdConstFileVer.vddxfVER_2000;
+                    fileVer = VDrawI5.VdConstFileVer.VdCadVer2000;
                     break;
                 case 2:
                 case 5:
-                    fileVer = VDrawI5.VdConstFileVer.vddxfVER_2000;
+                    fileVer = VDrawI5.VdConstFileVer.VdCadVer2000;
                     break;
                 case 3:
                 case 6:
-                    fileVer = VDrawI5.VdConstFileVer.vddxfVER_14;
+                    fileVer = VDrawI5.VdConstFileVer.VdCadVer14;
                     break;
             }
             return fileVer;
@@ -576,7 +573,7 @@ namespace DrawLib
 
         public void SaveAs(string savedFileName)
         {
-            this.virtualVdraw.ActiveDocument.SaveAs(savedFileName, VDrawI5.VdConstFileVer.vddxfVER_14);
+            this.virtualVdraw.ActiveDocument.SaveAs(savedFileName, VDrawI5.VdConstFileVer.VdCadVer14);
             Redraw();
         }
         public void SaveAs(string savedFileName, VDrawI5.VdConstFileVer CADVer)
@@ -625,7 +622,7 @@ namespace DrawLib
         public void virtualVdraw_NeedFileConvert(object sender, AxVDrawLib5._DVdrawEvents_NeedFileConvertEvent e)
         {
             string parameterString;
-            string fileName = e.fileName;
+            string fileName = e.fileToOpen;
             string isOpen;
             long actions;
             string exeName;
@@ -734,7 +731,7 @@ namespace DrawLib
                 StringList strTemp = GetXPropertyNames(_xProp_membKind[i]);
                 for (int j = 0; j < strTemp.Count; j++)
                 {
-                    xProp.AddXProperty(strTemp[j], VDrawI5.VdConstXPropType.vdXPropString, "");
+                    xProp.AddXProperty(strTemp[j], VDrawI5.VdConstXPropType.XD_STRING, "");
                 }
             }
 
@@ -743,9 +740,9 @@ namespace DrawLib
             for (int i = 0; i < memGroupName.Count; i++)
             {
                 if (Value == null)
-                    xProp.AddXProperty(memGroupName[i], VDrawI5.VdConstXPropType.vdXPropString, "");
+                    xProp.AddXProperty(memGroupName[i], VDrawI5.VdConstXPropType.XD_STRING, "");
                 else
-                    xProp.AddXProperty(memGroupName[i], VDrawI5.VdConstXPropType.vdXPropString, Value); 
+                    xProp.AddXProperty(memGroupName[i], VDrawI5.VdConstXPropType.XD_STRING, Value); 
             }
         }
 
@@ -985,7 +982,7 @@ namespace DrawLib
             // The block name is the file name without its extension, and it is added as an
             // external reference to that file.
             vdBlock = document.Blocks.Add(BlockName, new double[3]);
-            vdBlock.XrefFlag = VDrawI5.VdConstXrefFlag.vdXrefReferenced;
+            vdBlock.XrefFlag = VDrawI5.VdConstXrefFlag.XrefON;
             vdBlock.XrefPath = DWGFileName;
         }
 

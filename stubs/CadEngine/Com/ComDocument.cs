@@ -34,6 +34,7 @@ namespace AxVDrawLib5.Com
 
         public VDrawI5.vdEntities Entities { get { return EntitiesOf(D.ActiveLayOut.Entities); } }
         public VDrawI5.vdLayers Layers { get; }
+        public int FileProperties { get { return 0; } }
         public VDrawI5.vdBlocks Blocks { get; }
         public VDrawI5.vdSelections Selections { get; }
         public VDrawI5.vdTextstyles TextStyles { get; }

@@ -13,6 +13,7 @@ namespace MiviTro.Professional.Constants
     public enum VdConstPlineFlag { PlFlagOPEN = 0, PlFlagCLOSE = 1 }
     public enum VdConstDimTextMovement { DimLine = 0, vdAlignRightWithLeader = 1, vdMoveExtendDimLine = 2 }
     public enum VdConstDimTextVerJust { Center = 0, Above = 1, Outside = 2, BaseLine = 3 }
+    public enum VdConstDimTextHorRot { vdAlignHorizontal = 1 }
     public enum VdConstHorJust { VdTextHLeft = 0, VdTextHRight = 2, VdTextHMid = 4, VdTextHCenter = 6, VdTextHAligned = 103, VdTextHFit = 105 }
     public enum VdConstVerJust { VdTextVTop = 0, VdTextVBottom = 8, VdTextVBaseLine = 24, VdTextVCen = 100 }
     public enum VdConstJustification

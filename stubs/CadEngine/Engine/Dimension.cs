@@ -32,7 +32,7 @@ namespace MiviTro.Professional.vdFigures
         public string dimText { get; set; } = "";
         public VdConstDimTextMovement TextMovement { get; set; }
         public VdConstDimTextVerJust TextVerJust { get; set; }
-        public int TextHorRotation { get; set; }
+        public VdConstDimTextHorRot TextHorRotation { get; set; }
         public bool UsingDefaultTextPosition { get; set; } = true;
 
         public double ArrowSize { get { return arrowSize ?? (Style != null ? Style.ArrowSize * Style.ScaleFactor : 0); } set { arrowSize = value; } }
@@ -104,7 +104,7 @@ namespace MiviTro.Professional.vdFigures
             p.Set("dimtype", (int)dimType); p.Set("def1", DefPoint1); p.Set("def2", DefPoint2); p.Set("def3", DefPoint3); p.Set("def4", DefPoint4);
             p.Set("linepos", LinePosition); p.Set("textpos", TextPosition); p.Set("rotation", Rotation); p["dimtext"] = dimText ?? "";
             if (Style != null) p["dimstyle"] = Style.Name; if (TextStyle != null) p["style"] = TextStyle.Name;
-            p.Set("movement", (int)TextMovement); p.Set("tvjust", (int)TextVerJust); p.Set("throt", TextHorRotation); p.Set("deftextpos", UsingDefaultTextPosition);
+            p.Set("movement", (int)TextMovement); p.Set("tvjust", (int)TextVerJust); p.Set("throt", (int)TextHorRotation); p.Set("deftextpos", UsingDefaultTextPosition);
             if (arrowSize.HasValue) p.Set("arrow", arrowSize.Value); if (textHeight.HasValue) p.Set("theight", textHeight.Value);
             if (textDist.HasValue) p.Set("tdist", textDist.Value); if (ext1.HasValue) p.Set("ext1", ext1.Value); if (ext2.HasValue) p.Set("ext2", ext2.Value);
         }
@@ -114,7 +114,7 @@ namespace MiviTro.Professional.vdFigures
             dimType = (VdConstDimType)p.Int("dimtype"); DefPoint1 = p.Pt("def1"); DefPoint2 = p.Pt("def2"); DefPoint3 = p.Pt("def3"); DefPoint4 = p.Pt("def4");
             LinePosition = p.Pt("linepos"); TextPosition = p.Pt("textpos"); Rotation = p.Dbl("rotation"); dimText = p["dimtext"];
             if (p.Has("dimstyle")) Style = Document.DimStyles.FindName(p["dimstyle"]); if (p.Has("style")) TextStyle = Document.TextStyles.FindOrAdd(p["style"]);
-            TextMovement = (VdConstDimTextMovement)p.Int("movement"); TextVerJust = (VdConstDimTextVerJust)p.Int("tvjust"); TextHorRotation = p.Int("throt"); UsingDefaultTextPosition = p.Bool("deftextpos");
+            TextMovement = (VdConstDimTextMovement)p.Int("movement"); TextVerJust = (VdConstDimTextVerJust)p.Int("tvjust"); TextHorRotation = (VdConstDimTextHorRot)p.Int("throt"); UsingDefaultTextPosition = p.Bool("deftextpos");
             if (p.Has("arrow")) arrowSize = p.Dbl("arrow"); if (p.Has("theight")) textHeight = p.Dbl("theight");
             if (p.Has("tdist")) textDist = p.Dbl("tdist"); if (p.Has("ext1")) ext1 = p.Dbl("ext1"); if (p.Has("ext2")) ext2 = p.Dbl("ext2");
         }
