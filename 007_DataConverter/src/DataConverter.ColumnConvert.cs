@@ -9,12 +9,10 @@ using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Section;
-using DBMS.AppDB.DataClass.Material;
 
 using Class = DataConverter.Class;
 using Struct = DataConverter.Struct;
 using Record = DataConverter.Record;
-using Enum = DataConverter.Enum;
 using Types = DBMS.AppDB.DataClass.Types;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using DataConverter.Struct;
-using Norbevia.DBMS;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
@@ -47,11 +46,11 @@ namespace DataConverter
 
 				rbar.HoopBar.Grade       = matl.SubRebarMatlName;
 				rbar.HoopBar.Dia_EndI    = dgnCol.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndI = dgnCol.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndI = dgnCol.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndI = dgnCol.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndI = dgnCol.MinorStirrupBar.Number;
 				rbar.HoopBar.Dia_EndJ    = dgnCol.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndJ = dgnCol.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndJ = dgnCol.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 				// Design spacing is converted to whole millimetres and truncated, so a fraction of
 				// a millimetre is dropped before any adjustment.
 				int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
@@ -63,8 +62,8 @@ namespace DataConverter
 				rbar.HoopBar.Space_EndI  = space;
 				rbar.HoopBar.Space_EndJ  = space;
 				rbar.HoopBar.Dia         = dgnCol.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B      = dgnCol.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H      = dgnCol.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B      = dgnCol.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H      = dgnCol.MinorStirrupBar.Number;
 				
 				int matlDia;
 				if ( isRc == true ) {
@@ -102,8 +101,8 @@ namespace DataConverter
 				// so it is one size heavier than the ends; if the end hoop is already the last
 				// entry, the same size is reused rather than reading past the list.
 				rbar.HoopBar.Dia_Jnt  = (dias.Count > num + 1) ? (string)dias[num + 1] : (string)dias[num];
-				rbar.HoopBar.Legs_B_Jnt = rbar.HoopBar.Legs_B_EndI;
-				rbar.HoopBar.Legs_H_Jnt = rbar.HoopBar.Legs_H_EndI;
+				((HoopStruc1)rbar.HoopBar).Legs_B_Jnt = ((HoopStruc1)rbar.HoopBar).Legs_B_EndI;
+				((HoopStruc1)rbar.HoopBar).Legs_H_Jnt = ((HoopStruc1)rbar.HoopBar).Legs_H_EndI;
 				rbar.HoopBar.Space_Jnt  = rbar.HoopBar.Space_EndI;
 
 				return rbar;
@@ -195,15 +194,15 @@ namespace DataConverter
 
 				rbar.HoopBar.Grade       = matl.SubRebarMatlName;
 				rbar.HoopBar.Dia         = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B      = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H      = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B      = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H      = dgnBra.MinorStirrupBar.Number;
 				rbar.HoopBar.Dia_EndI    = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
 				
 				rbar.HoopBar.Dia_EndJ    = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
 				int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
 				//書き換える（フレームデー2015対策）
@@ -306,15 +305,15 @@ namespace DataConverter
 
 				rbar.HoopBar.Grade       = matl.SubRebarMatlName;
 				rbar.HoopBar.Dia         = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B      = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H      = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B      = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H      = dgnBra.MinorStirrupBar.Number;
 				rbar.HoopBar.Dia_EndI    = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
 				
 				rbar.HoopBar.Dia_EndJ    = dgnBra.MajorStirrupBar.RebarName;
-				rbar.HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-				rbar.HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
 				int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
                 //書き換える（フレームデー2015対策）

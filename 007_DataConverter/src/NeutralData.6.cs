@@ -3,16 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 
 
-using Common.DataManager;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.RebarLib.AlgorithmUnit;
-using NORBEVIA.Util.ExceptionHandling;
 
-using NORBEVIA.UIDataCheck.Base.Data;
 using NORBEVIA.Grouping;
 using DBMS.AppDB.DataClass;
-using DataConverter.Utils;
 
 namespace DataConverter
 {

@@ -1,23 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using DBMS = NORBEVIA.DB.Core.DBMS;
 using DBManager = DBMS.AppDB.DataClass.DBManager;
-using TreeTableColumn = DBMS.AppDB.DataClass.Util.TreeTable.Column;
 using DBPool = DataConverter.DBPool;
-using NORBEVIA.Converter.NorbeviaTree9;
 
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.DB.Core.Dictionary;
 
 using DataConverter.Struct;
 using DataConverter.Record;
 using DataConverter.Class;
-using SecTool.Section;
 
 
 using UnifiedMemberKey = System.Int32;
-using NORBEVIA.Converter.DB_NorbeviaTree9.Util;
 
 
 namespace DataConverter

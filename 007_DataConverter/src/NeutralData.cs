@@ -9,31 +9,19 @@ using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Parameters;
-using DBMS.AppDB.DataClass.EtcUI;
-using DBMS.AppDB.LoadData;
-using DBMS.UI;
 
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess;
 using NORBEVIA.DB.Core;
 using NORBEVIA.MathLib;
-using NORBEVIA.Utility;
-using NORBEVIA.ProcessManager.DocuUtility;
-using NORBEVIA.ProcessManager;
 
 using TOKEN = System.Int64;
 using ASSOCIATE_KEY_BUFFER = System.UInt64;
 using LENGTH = System.Double;
 
 using DataConverter.Class;
-using DataConverter.Structure;
 using DataConverter.Struct;
-using DataConverter.Struct.Table;
-using DataConverter.Structure.SteelMat;
-using DataConverter.Extension;
-using NORBEVIA.ProcessManager.XmlUtils;
-using NORBEVIA.ProcessManager.DocuUtility.Interface;
 
 namespace DataConverter
 {
@@ -244,7 +232,7 @@ namespace DataConverter
             }
 
             //DataBase OPEN 후 트랜잭션시작함. (초기화결과는 복구되지 않음)
-            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.UPDATE);
+            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
 
             // The floor material map and the rebar spacing flag are held on the singleton, so they
             // must be reset on every run.
@@ -333,8 +321,8 @@ namespace DataConverter
             if(this.cBeamMember != null)this.cBeamMember.Clear();
             if(this.cColumnMember != null)this.cColumnMember.Clear();
             if(this.cBraceMember != null)this.cBraceMember.Clear();
-            if(this.cNode != null)this.cWallMember.Clear();
-            if(this.cWallMember != null)this.cElement.Clear();
+            if(this.cWallMember != null)this.cWallMember.Clear();
+            if(this.cElement != null)this.cElement.Clear();
             if(this.cFloor != null)this.cFloor.Clear();
             if(this.cFloorCommon != null)this.cFloorCommon.Clear();
             if(this.cDesignMaterial != null)this.cDesignMaterial.Clear();
@@ -469,7 +457,7 @@ namespace DataConverter
            ParaManager.Instance.InitializeUnsavedParas();
            if (this._uiManager.IsPossibleUsingCadmodule == false)
            {
-               ParaManager.Instance.OutputOption.CADOption = DBMS.AppDB.DataClass.Parameters.Enums.OutCADOption.Table;
+               ParaManager.Instance.OutputOption.CADOption = DBMS.AppDB.DataClass.Parameters.Enums.OutCADOption.NONE;
            }
            this._uiManager.SetStatusBarProgress(100);
            return true;
@@ -692,29 +680,29 @@ namespace DataConverter
         {
             switch (kind)
             {
-                case EntityKindEnum.CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.GIRDER;
+                case EntityKindEnum.CGX:
+                    kind = EntityKindEnum.GX;
                     break;
-                case EntityKindEnum.LEFT_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.LEFT_GIRDER;
+                case EntityKindEnum.SCGX:
+                    kind = EntityKindEnum.SGX;
                     break;
-                case EntityKindEnum.RIGHT_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.RIGHT_GIRDER;
+                case EntityKindEnum.CFGY:
+                    kind = EntityKindEnum.FGY;
                     break;
-                case EntityKindEnum.T_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.T_GIRDER;
+                case EntityKindEnum.CGY:
+                    kind = EntityKindEnum.GY;
                     break;
-                case EntityKindEnum.L_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.L_GIRDER;
+                case EntityKindEnum.SCGY:
+                    kind = EntityKindEnum.SGY;
                     break;
-                case EntityKindEnum.WALL_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.WALL_GIRDER;
+                case EntityKindEnum.RCGY:
+                    kind = EntityKindEnum.RGY;
                     break;
-                case EntityKindEnum.FOUNDATION_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.FOUNDATION_GIRDER;
+                case EntityKindEnum.CFGX:
+                    kind = EntityKindEnum.FGX;
                     break;
-                case EntityKindEnum.SRC_CANTILEVER_GIRDER:
-                    kind = EntityKindEnum.SRC_GIRDER;
+                case EntityKindEnum.RCGX:
+                    kind = EntityKindEnum.RGX;
                     break;
             }
             return kind;
@@ -749,7 +737,7 @@ namespace DataConverter
         /// </summary>
         public void TestAxisCreation()
         {
-            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.UPDATE);
+            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
 
             this.Generate(2);
 

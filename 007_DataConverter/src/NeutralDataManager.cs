@@ -38,7 +38,7 @@ namespace DataConverter
         public void New()
         {
             isDBMSOpen = true;
-            DBMS.Instance.New();
+            NORBEVIA.DB.Core.DBMS.Instance.New();
             ModelDB modelDB = new ModelDB();
             DesignDB DesignDB = new DesignDB();
             SlabDB slabDB = new SlabDB();
@@ -54,7 +54,7 @@ namespace DataConverter
         /// </summary>
         public bool Open(String path, String encodingName)
         {
-            if (DBMS.Instance.Types == null)
+            if (NORBEVIA.DB.Core.DBMS.Instance.Types == null)
                 SetDBTypes();
 
             isDBMSOpen = true;
@@ -65,20 +65,20 @@ namespace DataConverter
             Encoding Encoder = System.Text.Encoding.GetEncoding(encodingName);
             try
             {
-                ret = DBMS.Instance.Open(path, Encoder);
-                DBCore slabdb = DBMS.Instance.GetDB(SlabDB.Name);
+                ret = NORBEVIA.DB.Core.DBMS.Instance.Open(path, Encoder);
+                DBCore slabdb = NORBEVIA.DB.Core.DBMS.Instance.GetDB(SlabDB.Name);
                 if (slabdb == null)
                     new SlabDB();
             }
             catch (Exception e)
             {
                 //  응력도 .#IND 등의 에러 처리
-                if (e.InnerException.TargetSite.ToString().IndexOf("StringToNumber") > -1 && e.Message.IndexOf("XML") > -1)
+                if (e.InnerException?.TargetSite?.ToString().IndexOf("StringToNumber") > -1 && e.Message.IndexOf("XML") > -1)
                 {
                     path = ModifyMGNFile(e, path, Encoder);
                 }
 
-                ret = DBMS.Instance.Open(path);
+                ret = NORBEVIA.DB.Core.DBMS.Instance.Open(path, Encoder);
             }
 
             isDBMSOpen = false;
@@ -114,7 +114,7 @@ namespace DataConverter
                 // Drops the last four characters, which assumes a three-letter extension. For
                 // example, model.mgn becomes model_Mod.mgn.
                 string tempfileName = fileinfo.Name.Substring(0, fileinfo.Name.Length - 4) + "_Mod";
-                newfileName = fileinfo.DirectoryName + "\\" + tempfileName + fileinfo.Extension;
+                newfileName = System.IO.Path.Combine(fileinfo.DirectoryName, tempfileName + fileinfo.Extension);
 
                 System.IO.StreamWriter writer = new System.IO.StreamWriter(newfileName, false, encoding);
 
@@ -127,7 +127,7 @@ namespace DataConverter
         
         public bool Close()
         {
-            return DBMS.Instance.Close();
+            return NORBEVIA.DB.Core.DBMS.Instance.Close();
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace DataConverter
         /// </summary>
         void SetDBTypes()
         {
-            DBMS dm = DBMS.Instance;
+            NORBEVIA.DB.Core.DBMS dm = NORBEVIA.DB.Core.DBMS.Instance;
             Type[] Types = new Type[]
             {
                 typeof(ModelDB),

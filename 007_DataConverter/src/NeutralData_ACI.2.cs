@@ -12,10 +12,6 @@ using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Model.Enums;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
-using DBMS.AppDB.DataClass.Data;
-using NORBEVIA.BIOLib.NorbeviaGS;
-using NORBEVIA.DBCore.Core;
-using NORBEVIA.DBCore.Core.Command;
 using DBMS;
 using NORBEVIA.Resource;
 using Point3D = NORBEVIA.MathLib.Point3D;
@@ -39,7 +35,7 @@ namespace DataConverter
 
         public void TestAxisCreation()
         {
-            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.TR_MM);
+            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
             
             Generate(2);
 

@@ -9,15 +9,12 @@ using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
-using DataConverter.Strdata;
 using DataConverter.Struct;
 using DataConverter.Class;
 using DataConverter.Record;
 
 using NORBEVIA.Resource;
-using NORBEVIA.Code.RC;
 using NORBEVIA.UIProcess.Base;
-using DataConverter.Helper;
 
 namespace DataConverter
 {
@@ -137,7 +134,7 @@ namespace DataConverter
                     BemEle pBemEle2 = new BemEle();
                     pBemEle2.Name = "";
                     pBemEle2.Num = (int)sElementKey[i].Value;
-                    SortingNodeDirNGetFloorForBemEle(sElementData.NodeKey, ref sortFloorNum, ref sortN1, ref sortN2, ref sortIsSlope, ref sortNodeLZ, ref sortNodeRZ);
+                    SortingNodeDirNGetFloorForBemEle(sElementData.NodeKey, out sortFloorNum, out sortN1, out sortN2, out sortIsSlope, out sortNodeLZ, out sortNodeRZ);
                     // Elements whose sorted nodes coincide are skipped and not stored.
                     if (sortN1 != sortN2)
                     {

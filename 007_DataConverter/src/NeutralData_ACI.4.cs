@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Enums;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.UserDB;
-using DBMS.AppDB.DataClass.UserDB.OutputTable;
 using DataConverter;
 using DataConverter.Class;
 using DataConverter.Record;
@@ -483,7 +480,7 @@ namespace DataConverter
 						double[] linkNodeZ = new double[0];
 						// Link nodes and their Z values are built at each floor crossing; piece i
 						// runs from linkNodeKeys[i] to linkNodeKeys[i + 1].
-						GetMadeNodesForBrace(ds.floorKeys, ds.nodeIDL, ds.nodeIDR, ds.nodeLZ, ds.nodeRZ, ref linkNodeKeys, ref linkNodeZ);
+						GetMadeNodesForBrace(ds.floorKeys, ds.nodeIDL, ds.nodeIDR, ds.nodeLZ, ds.nodeRZ, out linkNodeKeys, out linkNodeZ);
 
 						// Piece count is the floor value distance, so the link arrays must hold
 						// linkRange + 1 entries.
@@ -673,7 +670,7 @@ namespace DataConverter
 						k_Node[1] = d_Element.NodeKey[3];
 					}
 
-					SortingNodeDir(k_Node, ref v_FlrKey, ref v_NodeKeyI, ref v_NodeKeyJ);
+					SortingNodeDir(k_Node, out v_FlrKey, out v_NodeKeyI, out v_NodeKeyJ);
 					wallEle.NodeIDL = v_NodeKeyI;
 					wallEle.NodeIDR = v_NodeKeyJ;
 					wallEle.WallKey = DBManager.Instance.GetWallID(v_FlrKey, (int)k_WallMember.Value);

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
-using DataConverter.Function;
 using DataConverter.Class;
 using DataConverter.Struct;
 using DataConverter.Record;
@@ -178,7 +177,7 @@ namespace DataConverter
     private void Convert_WallRebar(S_RcDesignWall_D data, S_DesignMaterial_D matl, ref DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar)
     {
       wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-      int rebarDistH = (int)(this._VL(data.HorizontalRebar.Space) * this.M_mm);
+      int rebarDistH = (int)(_VL(data.HorizontalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -188,7 +187,7 @@ namespace DataConverter
       wallRebar.Space_H = rebarDistH;
 
       wallRebar.Dia_V = data.VerticalRebar.RebarName;
-      int rebarDist = (int)(this._VL(data.VerticalRebar.Space) * this.M_mm);
+      int rebarDist = (int)(_VL(data.VerticalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -210,7 +209,7 @@ namespace DataConverter
     private void Convert_WallRebar(S_RcDesignWallThik_D data, S_DesignMaterial_D matl, ref DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar)
     {
       wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-      int rebarDistH = (int)(this._VL(data.HorizontalRebar.Space) * this.M_mm);
+      int rebarDistH = (int)(_VL(data.HorizontalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -220,7 +219,7 @@ namespace DataConverter
       wallRebar.Space_H = rebarDistH;
 
       wallRebar.Dia_V = data.VerticalRebar.RebarName;
-      int rebarDist = (int)(this._VL(data.VerticalRebar.Space) * this.M_mm);
+      int rebarDist = (int)(_VL(data.VerticalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -305,7 +304,7 @@ namespace DataConverter
         // its elevation. tmpKey then holds that node's key.
         while (nodePos > 0)
         {
-          DBMS.AppDB.DataClass.DBManager.Instance.GetNodeNextData(ref nodePos, out tmpKey, ref tmpNode);
+          DBMS.AppDB.DataClass.DBManager.Instance.GetNodeNextData(ref nodePos, ref tmpKey, ref tmpNode);
 
           if (NORBEVIA.MathLib.GMU2D.IsZero(tmpNode.X - tNode.X, Tolerance) &&
               NORBEVIA.MathLib.GMU2D.IsZero(tmpNode.Y - tNode.Y, Tolerance))

@@ -3,46 +3,19 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using NORBEVIA.SDS.Resource;
-using NORBEVIA.SDS.Extension;
-using DataConverter.Data;
 using DataConverter.Class;
 using DataConverter.Struct;
 using DataConverter.Record;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Codes;
+using Settings = DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
-using NORBEVIA.DataTypes;
-using NORBEVIA.RC.OBJ;
-using NORBEVIA.MathTools.Integration;
-using NORBEVIA.MathTools.MathFunc;
 using NORBEVIA.UIProcess.Base;
 using System.Windows.Forms;
-using NORBEVIA.RC.Frm;
 using NORBEVIA.Resource;
-using DataConverter.RawData;
-using DataConverter.RawData.CanadianFoot;
-using DataConverter.RawData.CanadianPressPile;
-using DataConverter.RawData.CanadianRock;
-using DataConverter.RawData.CanadianService;
-using DataConverter.RawData.Service;
-using DataConverter.SectionTransfer;
-using DataConverter.Point;
-using DataConverter.Interface;
-using DataConverter.RawData.ShearWalls;
-using NORBEVIA.UIProcessBase;
-using DataConverter.RawData.Deckz;
-using NORBEVIA.DBMS;
 using NORBEVIA.UIProcess;
-using DataConverter.RawData.MiningSupport;
-using DataConverter.RawData.ResistanceBase;
-using DataConverter.ElementTransfer;
-using NORBEVIA.SDS.Data.Definition;
-using NORBEVIA.SDS.Data;
-using NORBEVIA.SDS.Class;
-using NORBEVIA.SDS.Record;
 
 namespace DataConverter
 {
@@ -144,13 +117,13 @@ namespace DataConverter
                 case DBMS.AppDB.DataClass.Settings.DesignCode.NTC2008:
                     strDesignCode = "NTC2008";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.EC2_04:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.Eurocode2_04:
                     strDesignCode = "Eurocode2:04";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI318_08:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_08:
                     strDesignCode = "ACI318-08";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI318_11:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_11:
                     strDesignCode = "ACI318-11";
                     break;
                 default:
@@ -163,21 +136,21 @@ namespace DataConverter
         private string GetMaterialCodeString(int eCode)
         {
             string strMaterialCode = "This rebar";
-            if (eCode == ConstantDefine.MATLCODE_UNI)
+            if (eCode == ConcreteCode.UI)
                 strMaterialCode = "UNI(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_EN)
+            else if (eCode == ConcreteCode.EC)
                 strMaterialCode = "EN(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_EN04)
+            else if (eCode == ConcreteCode.EC2004)
                 strMaterialCode = "EN04(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_NTC08)
+            else if (eCode == ConcreteCode.NTC2008)
                 strMaterialCode = "NTC08(RC)";
-            else if(eCode== ConstantDefine.MATLCODE_NTC18)
+            else if(eCode== ConcreteCode.NTC2018)
                 strMaterialCode = "NTC18(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_BS)
+            else if (eCode == ConcreteCode.BS)
                 strMaterialCode = "BS(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_ASTM)
+            else if (eCode == ConcreteCode.ASTM)
                 strMaterialCode = "ASTM(RC)";
-            else if (eCode == ConstantDefine.MATLCODE_IS)
+            else if (eCode == ConcreteCode.IS)
                 strMaterialCode = "IS(RC)";
             return strMaterialCode;
         }
@@ -187,16 +160,16 @@ namespace DataConverter
             string strRebarSize = "unknown rebar";
             switch(eRebarSize)
             {
-                case Settings.RebarSizeCode.BSEN:
+                case Settings.RebarSizeCode.kRebarBS_EN:
                     strRebarSize = "BS/EN";
                     break;
-                case Settings.RebarSizeCode.UNI:
+                case Settings.RebarSizeCode.kRebarUNI:
                     strRebarSize = "UNI";
                     break;
-                case Settings.RebarSizeCode.IS:
+                case Settings.RebarSizeCode.kRebarIS:
                     strRebarSize = "IS";
                     break;
-                case Settings.RebarSizeCode.ASTM:
+                case Settings.RebarSizeCode.kRebarASTM:
                     strRebarSize = "ASTM";
                     break;
             }
@@ -206,13 +179,13 @@ namespace DataConverter
         private int CheckMaterialCode(int eCode)
         {
             List<int> supportedCode = new List<int>();
-            supportedCode.Add(ConstantDefine.MATLCODE_UNI);
-            supportedCode.Add(ConstantDefine.MATLCODE_EN);
-            supportedCode.Add(ConstantDefine.MATLCODE_EN04);
-            supportedCode.Add(ConstantDefine.MATLCODE_NTC08);
-            supportedCode.Add(ConstantDefine.MATLCODE_NTC18);
-            supportedCode.Add(ConstantDefine.MATLCODE_BS);
-            supportedCode.Add(ConstantDefine.MATLCODE_ASTM);
+            supportedCode.Add(ConcreteCode.UI);
+            supportedCode.Add(ConcreteCode.EC);
+            supportedCode.Add(ConcreteCode.EC2004);
+            supportedCode.Add(ConcreteCode.NTC2008);
+            supportedCode.Add(ConcreteCode.NTC2018);
+            supportedCode.Add(ConcreteCode.BS);
+            supportedCode.Add(ConcreteCode.ASTM);
 
             if (supportedCode.Contains(eCode))
             {
@@ -229,14 +202,14 @@ namespace DataConverter
         private int CheckSupportedRebarSize(string code)
         {
             Dictionary<string, int> supportedMaterialCodes = new Dictionary<string,int>() ;
-            supportedMaterialCodes.Add("UNI(RC)", ConstantDefine.MATLCODE_UNI);
-            supportedMaterialCodes.Add("EN(RC)", ConstantDefine.MATLCODE_EN);
-            supportedMaterialCodes.Add("EN04(RC)", ConstantDefine.MATLCODE_EN04);
-            supportedMaterialCodes.Add("NTC08(RC)", ConstantDefine.MATLCODE_NTC08);
-            supportedMaterialCodes.Add("NTC18(RC)", ConstantDefine.MATLCODE_NTC18);
-            supportedMaterialCodes.Add("BS(RC)", ConstantDefine.MATLCODE_BS);
-            supportedMaterialCodes.Add("ASTM(RC)", ConstantDefine.MATLCODE_ASTM);
-            supportedMaterialCodes.Add("IS(RC)", ConstantDefine.MATLCODE_IS);
+            supportedMaterialCodes.Add("UNI(RC)", ConcreteCode.UI);
+            supportedMaterialCodes.Add("EN(RC)", ConcreteCode.EC);
+            supportedMaterialCodes.Add("EN04(RC)", ConcreteCode.EC2004);
+            supportedMaterialCodes.Add("NTC08(RC)", ConcreteCode.NTC2008);
+            supportedMaterialCodes.Add("NTC18(RC)", ConcreteCode.NTC2018);
+            supportedMaterialCodes.Add("BS(RC)", ConcreteCode.BS);
+            supportedMaterialCodes.Add("ASTM(RC)", ConcreteCode.ASTM);
+            supportedMaterialCodes.Add("IS(RC)", ConcreteCode.IS);
 
             if (supportedMaterialCodes.ContainsKey(code))
                 return supportedMaterialCodes[code];
@@ -263,21 +236,21 @@ namespace DataConverter
 
             switch (convertedRebarMaterialCode)
             {
-                case ConstantDefine.MATLCODE_ASTM:
-                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.ASTM;
+                case ConcreteCode.ASTM:
+                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.kRebarASTM;
                     break;
-                case ConstantDefine.MATLCODE_EN:
-                case ConstantDefine.MATLCODE_EN04:
-                case ConstantDefine.MATLCODE_BS:
-                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.BSEN;
+                case ConcreteCode.EC:
+                case ConcreteCode.EC2004:
+                case ConcreteCode.BS:
+                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.kRebarBS_EN;
                     break;
-                case ConstantDefine.MATLCODE_UNI:
-                case ConstantDefine.MATLCODE_NTC08:
-                case ConstantDefine.MATLCODE_NTC18:
-                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.UNI;
+                case ConcreteCode.UI:
+                case ConcreteCode.NTC2008:
+                case ConcreteCode.NTC2018:
+                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.kRebarUNI;
                     break;
-                case ConstantDefine.MATLCODE_IS:
-                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.IS;
+                case ConcreteCode.IS:
+                    ParaManager.Instance.CurrentRebarSizeCode = Settings.RebarSizeCode.kRebarIS;
                     break;
             }
 
@@ -343,7 +316,7 @@ namespace DataConverter
                     if ((strCode.Equals("None") || strCode.Equals(""))
                         && rDesignMaterial.Data.Data1.Design.C_fc > 0.0)
                     {
-                        convertedMaterial = ConstantDefine.MATLCODE_EN04;
+                        convertedMaterial = ConcreteCode.EC2004;
                     }
                     else
                     {
@@ -432,82 +405,82 @@ namespace DataConverter
             List<string> supportedRebarName = new List<string>();
             // The indexers assume ConcreteRefMap and RebarRefMap already hold entries for every
             // code used here.
-            IDictionaryEnumerator idenum =  ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_EN].Datas.GetEnumerator();
+            IDictionaryEnumerator idenum =  ParaManager.Instance.ConcreteRefMap[ConcreteCode.EC].Datas.GetEnumerator();
             while(idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            RebarReference matlRef =  ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_EN];
+            RebarReference matlRef =  ParaManager.Instance.RebarRefMap[ConcreteCode.EC];
             foreach(S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
             }
 
 
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_EN04].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.EC2004].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_EN04];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.EC2004];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
             }
 
 
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_UNI].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.UI].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_UNI];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.UI];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
             }
 
 
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_NTC08].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.NTC2008].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_NTC08];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.NTC2008];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
             }
 
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_NTC18].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.NTC2018].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_NTC18];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.NTC2018];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
             }
 
 
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_BS].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.BS].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_BS];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.BS];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarName.Add(matlD.Name);
@@ -517,14 +490,14 @@ namespace DataConverter
 
             List<string> supportedConcreteASTMName = new List<string>();
             List<string> supportedRebarASTMName = new List<string>();
-            idenum = ParaManager.Instance.ConcreteRefMap[ConstantDefine.MATLCODE_ASTM].Datas.GetEnumerator();
+            idenum = ParaManager.Instance.ConcreteRefMap[ConcreteCode.ASTM].Datas.GetEnumerator();
 
             while (idenum.MoveNext())
             {
                 ConcreteStruc conc = (ConcreteStruc)idenum.Value;
                 supportedConcreteASTMName.Add(conc.Name);
             }
-            matlRef = ParaManager.Instance.RebarRefMap[ConstantDefine.MATLCODE_ASTM];
+            matlRef = ParaManager.Instance.RebarRefMap[ConcreteCode.ASTM];
             foreach (S_REBARMATL_D matlD in matlRef.RebarMatls)
             {
                 supportedRebarASTMName.Add(matlD.Name);
@@ -585,25 +558,25 @@ namespace DataConverter
             // accepted with BS/EN or UNI bar sizes, but the rebar grade must belong to the family
             // of the chosen size.
             List<int> ASTMcode = new List<int>();
-            ASTMcode.Add(ConstantDefine.MATLCODE_ASTM);
+            ASTMcode.Add(ConcreteCode.ASTM);
 
             List<int> BSENcode = new List<int>();
-            BSENcode.Add(ConstantDefine.MATLCODE_EN);
-            BSENcode.Add(ConstantDefine.MATLCODE_EN04);
-            BSENcode.Add(ConstantDefine.MATLCODE_BS);
+            BSENcode.Add(ConcreteCode.EC);
+            BSENcode.Add(ConcreteCode.EC2004);
+            BSENcode.Add(ConcreteCode.BS);
 
             List<int> UNIcode = new List<int>();
-            UNIcode.Add(ConstantDefine.MATLCODE_UNI);
-            UNIcode.Add(ConstantDefine.MATLCODE_NTC08);
-            UNIcode.Add(ConstantDefine.MATLCODE_NTC18);
+            UNIcode.Add(ConcreteCode.UI);
+            UNIcode.Add(ConcreteCode.NTC2008);
+            UNIcode.Add(ConcreteCode.NTC2018);
 
             List<int> ENCode = new List<int>();
-            ENCode.Add(ConstantDefine.MATLCODE_EN);
-            ENCode.Add(ConstantDefine.MATLCODE_EN04);
-            ENCode.Add(ConstantDefine.MATLCODE_BS);
-            ENCode.Add(ConstantDefine.MATLCODE_UNI);
-            ENCode.Add(ConstantDefine.MATLCODE_NTC08);
-            ENCode.Add(ConstantDefine.MATLCODE_NTC18);
+            ENCode.Add(ConcreteCode.EC);
+            ENCode.Add(ConcreteCode.EC2004);
+            ENCode.Add(ConcreteCode.BS);
+            ENCode.Add(ConcreteCode.UI);
+            ENCode.Add(ConcreteCode.NTC2008);
+            ENCode.Add(ConcreteCode.NTC2018);
 
 
 
@@ -618,8 +591,8 @@ namespace DataConverter
             {
                 // IS bar sizes are checked against ASTM codes only, so IS concrete or rebar codes
                 // never pass here.
-                case Settings.RebarSizeCode.ASTM:
-                case Settings.RebarSizeCode.IS:
+                case Settings.RebarSizeCode.kRebarASTM:
+                case Settings.RebarSizeCode.kRebarIS:
 
                     if(ASTMcode.Contains((int)ParaManager.Instance.CurrentConcreteMaterialCode)
                         && ASTMcode.Contains((int)ParaManager.Instance.CurrentRebarMaterialCode))
@@ -628,7 +601,7 @@ namespace DataConverter
                     }
                     
                     break;
-                case Settings.RebarSizeCode.BSEN:
+                case Settings.RebarSizeCode.kRebarBS_EN:
                     
                      if(ENCode.Contains((int)ParaManager.Instance.CurrentConcreteMaterialCode)
                         && BSENcode.Contains((int)ParaManager.Instance.CurrentRebarMaterialCode))
@@ -636,7 +609,7 @@ namespace DataConverter
                         bIsSupported = true;
                     }
                     break;
-                case Settings.RebarSizeCode.UNI:
+                case Settings.RebarSizeCode.kRebarUNI:
                     
                      if(ENCode.Contains((int)ParaManager.Instance.CurrentConcreteMaterialCode)
                         && UNIcode.Contains((int)ParaManager.Instance.CurrentRebarMaterialCode))

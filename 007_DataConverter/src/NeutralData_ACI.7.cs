@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.IO;
 
 using NORBEVIA.Code;
-using NORBEVIA.Code.RC;
 
 using NORBEVIA.MathLib;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using DBMS.AppDB.DataClass;
+using Rebar = DBMS.AppDB.DataClass.Rebar;
 
 namespace DataConverter
 {

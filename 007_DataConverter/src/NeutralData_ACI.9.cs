@@ -2,42 +2,15 @@ using System;
 using System.Collections;
 
 
-using NORBEVIA.Geometry;
 
-using NORBEVIA.FileIO;
-using NORBEVIA.Utility;
-using NORBEVIA.TSutil;
-using NORBEVIA.Common;
-using NORBEVIA.Common.App;
-using NORBEVIA.Common.NamedPipes.LinkNamedPipes;
-using NORBEVIA.FileIO.Table;
-using NORBEVIA.FileIO.MsgBox;
-using NORBEVIA.FileIO.Rst;
-using NORBEVIA.FileIO.Rst.Type.Force;
-using NORBEVIA.FileIO.Rst.Type.Reaction;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.GEN.APP;
-using NORBEVIA.DB.CORE;
-using NORBEVIA.Design.RC;
 
 using DATA = DataConverter.Struct;
-using ECType = DataConverter.ECType;
-using DesignCode = DataConverter.DesignCode;
-using ASEC = NORBEVIA.AppTool.AppDB.DataClass.Model.Section;
-using ASRECT = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.Rectangular;
-using ASRECTR = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.RectangularR;
-using ASTEE = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.TEE;
-using ASELG = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.ELG;
-using ASCIR = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.Circular;
-using ASCIRR = NORBEVIA.AppTool.AppDB.DataClass.Model.Section.CircularR;
 
-using ML1 = NORBEVIA.FileIO.Table.MultiLevelHeadersTable;
-using ML2 = NORBEVIA.FileIO.Table.MultiLevelHeadersTable2;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.MathTool;
 using DBMS.AppDB.DataClass;
 
 namespace DataConverter
@@ -71,14 +44,14 @@ namespace DataConverter
 
                 (sectRebar as ColSecRebarRec).HoopBar.Grade = matl.SubRebarMatlName;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H = dgnBra.MinorStirrupBar.Number;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
 
                 // The design spacing is converted to millimetres and truncated, not rounded. For
                 // example, 0.1499 scaled by 1000 gives 149, not 150.
@@ -212,14 +185,14 @@ namespace DataConverter
 
                 (sectRebar as ColSecRebarRec).HoopBar.Grade = matl.SubRebarMatlName;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H = dgnBra.MinorStirrupBar.Number;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
                 (sectRebar as ColSecRebarRec).HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-                (sectRebar as ColSecRebarRec).HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+                ((HoopStruc1)(sectRebar as ColSecRebarRec).HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
 
                 // End-zone spacing is the design spacing in millimetres, truncated, then
                 // optionally changed.

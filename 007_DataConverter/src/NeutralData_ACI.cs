@@ -7,22 +7,10 @@ namespace DataConverter
     using DataBase = DBMS.AppDB.DataClass;
     using DataConverter.After;
     using DataConverter.Class;
-    using DataConverter.Converter;
     using DataConverter.Struct;
-    using DataConverter.Struct.Cast;
-    using DataConverter.Struct.Entity;
-    using DataConverter.Struct.Key;
-    using DataConverter.Struct.MemberSegShape;
-    using DataConverter.Struct.ValueDefault;
     using NORBEVIA.DB.Core;
-    using NORBEVIA.DB.Core.Types;
-    using NORBEVIA.DesignRebar;
     using NORBEVIA.Grouping;
-    using NORBEVIA.Grouping.Engine.Rebar;
-    using NORBEVIA.Grouping.Engine.Rebar.SectionKey;
     using NORBEVIA.MathLib;
-    using NORBEVIA.MathTool;
-    using NORBEVIA.MathTool.Rebar.Engine;
     using NORBEVIA.Resource;
     using NORBEVIA.UIProcess.Base;
     using System;
@@ -263,7 +251,7 @@ namespace DataConverter
             // All writes go through one exclusive transaction. On any failure the transaction is
             // rolled back, the neutral data is cleared and the database is removed, so a partial
             // model is never kept.
-            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.EXCLUSIVE);
+            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
             // Per-floor material entries are gathered again on every run.
             this._flrMaterial.Clear();
             this._isChangeRebarSpace = isChangeRebarSpace;
@@ -510,7 +498,7 @@ namespace DataConverter
             // If the CAD module cannot be used, CAD output is forced off whatever the saved
             // setting says.
             if (_uiManager.IsPossibleUsingCadmodule == false)
-                ParaManager.Instance.OutputOption.CADOption = DataBase.Parameters.Enums.OutCADOption.NOT_USE;
+                ParaManager.Instance.OutputOption.CADOption = DataBase.Parameters.Enums.OutCADOption.NONE;
 
 
             this._uiManager.SetStatusBarProgress(100);
@@ -767,29 +755,29 @@ namespace DataConverter
         {
             switch (kind)
             {
-                case DataBase.Model.Enums.EntityKindEnum.CG_HORIZONTAL:
-                    kind = DataBase.Model.Enums.EntityKindEnum.G_HORIZONTAL;
+                case DataBase.Model.Enums.EntityKindEnum.CFGX:
+                    kind = DataBase.Model.Enums.EntityKindEnum.FGX;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CG_TAPERED:
-                    kind = DataBase.Model.Enums.EntityKindEnum.G_TAPERED;
+                case DataBase.Model.Enums.EntityKindEnum.CGX:
+                    kind = DataBase.Model.Enums.EntityKindEnum.GX;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CGH_PARABOLA:
-                    kind = DataBase.Model.Enums.EntityKindEnum.GH_PARABOLA;
+                case DataBase.Model.Enums.EntityKindEnum.SCGX:
+                    kind = DataBase.Model.Enums.EntityKindEnum.SGX;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CGT_PARABOLA:
-                    kind = DataBase.Model.Enums.EntityKindEnum.GT_PARABOLA;
+                case DataBase.Model.Enums.EntityKindEnum.RCGX:
+                    kind = DataBase.Model.Enums.EntityKindEnum.RGX;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CG_DIAPHRAGM:
-                    kind = DataBase.Model.Enums.EntityKindEnum.G_DIAPHRAGM;
+                case DataBase.Model.Enums.EntityKindEnum.CFGY:
+                    kind = DataBase.Model.Enums.EntityKindEnum.FGY;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CG_TRANSFER:
-                    kind = DataBase.Model.Enums.EntityKindEnum.G_TRANSFER;
+                case DataBase.Model.Enums.EntityKindEnum.CGY:
+                    kind = DataBase.Model.Enums.EntityKindEnum.GY;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CB_DIAPHRAGM:
-                    kind = DataBase.Model.Enums.EntityKindEnum.B_DIAPHRAGM;
+                case DataBase.Model.Enums.EntityKindEnum.SCGY:
+                    kind = DataBase.Model.Enums.EntityKindEnum.SGY;
                     break;
-                case DataBase.Model.Enums.EntityKindEnum.CB_TRANSFER:
-                    kind = DataBase.Model.Enums.EntityKindEnum.B_TRANSFER;
+                case DataBase.Model.Enums.EntityKindEnum.RCGY:
+                    kind = DataBase.Model.Enums.EntityKindEnum.RGY;
                     break;
                 default:
                     break;

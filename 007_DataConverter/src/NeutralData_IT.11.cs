@@ -19,7 +19,6 @@ using DBMS.AppDB.DataClass.Rebar;
 
 using NORBEVIA.Grouping;
 using NORBEVIA.Resource;
-using NORBEVIA.UIProcessBase;
 using NORBEVIA.Code;
 
 namespace DataConverter

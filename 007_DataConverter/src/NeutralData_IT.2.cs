@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using NORBEVIA.MathLib;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Section;
-using DataConverter.Func;
 using DataConverter.Class;
 using DataConverter.Record;
 using DataConverter.Struct;
@@ -32,7 +31,7 @@ namespace DataConverter
 
         public void TestAxisCreation()
         {
-            DBMS.AppDB.DataClass.DBManager.Instance.BeginTransaction("Test Data", DBMS.TRTYPE.TR_GENERNAL);
+            DBMS.AppDB.DataClass.DBManager.Instance.BeginTransaction("Test Data", DBMS.TRTYPE.D_TR_TYPE_NOTUNDOREDO);
             Generate(2);
             DBMS.AppDB.DataClass.DBManager.Instance.CommitTransaction();
         }

@@ -9,25 +9,15 @@ using System.Xml.Serialization;
 using NORBEVIA.Resource;
 using NORBEVIA.Grouping;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.UIProcess.Interface;
 using NORBEVIA.DB.Core;
-using NORBEVIA.RBDesignData;
-using NORBEVIA.DesignRebar.RCIS_2016;
-using NORBEVIA.DesignRebar.Common;
-using NORBEVIA.MathLibrary;
 using NORBEVIA.MathLib;
 
-using NORBEVIA.HzLib.DBMS;
 
-using NORBEVIA.DesignRebar.RCIS2022;
 
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Manager;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.Core;
-using DBMS.AppDB.DataClass.Code;
 #endregion Using Derectives
 
 namespace DataConverter
@@ -503,7 +493,7 @@ namespace DataConverter
                     }
 
                     DBMS.AppDB.DataClass.Rebar.BeamAs beamAs = new DBMS.AppDB.DataClass.Rebar.BeamAs();
-                    DBMS.AppDB.DataClass.Rebar.BemSecAs bemSecAs = new DBMS.AppDB.DataClass.Rebar.BemSecAs();
+                    DBMS.AppDB.DataClass.BemSecAs bemSecAs = new DBMS.AppDB.DataClass.BemSecAs();
 
                     Convert_BeamAs(_IofNorbevia, rDesignMaterial.Data, ref bemSecAs);
                     beamAs.SecAs_Left = bemSecAs;
@@ -556,8 +546,8 @@ namespace DataConverter
                             beamRebar.AdjustSideBar();
 
                             //210210.
-                            int predefinedSeismicType = DBManager.Instance.DesignCode.Beam.SeismicType1; //2023012.
-                            int predefinedSeismicSubType = DBManager.Instance.DesignCode.Beam.SeismicType2;     //2023012.
+                            int predefinedSeismicType = ParaManager.Instance.SeismicType; //2023012.
+                            int predefinedSeismicSubType = ParaManager.Instance.SeismicTypeSub;     //2023012.
                             // A secondary seismic element uses the secondary seismic type, unless
                             // that type is Ordinary. Special members with an unsuitable stirrup
                             // are recorded for extra stirrups.
@@ -568,7 +558,7 @@ namespace DataConverter
                                 _membKeyListWithExtraStirrup.Add(ukey); //200429. use member id instead of beamKey
                             }
 
-                            if (DBManager.Instance.BeamCode.CheckMinimumRatio)
+                            if (ParaManager.Instance.BeamCode.CheckMinimumRatio)
                                 CheckBeamRatio(ref beamRebar);
                             DBMS.AppDB.DataClass.DBManager.Instance.AddBeamRebar(ukey, beamRebar);
                         }
@@ -579,8 +569,8 @@ namespace DataConverter
         }
         void CheckLimitation(DBMS.AppDB.DataClass.Section.BarSection barSect, ref DBMS.AppDB.DataClass.Rebar.BeamRebar beamRebar)
         {
-            int maxWidth = barSect.GetMaxWidth();
-            int maxHeight = barSect.GetMaxHeight();
+            double maxWidth = barSect.GetMaxWidth();
+            double maxHeight = barSect.GetMaxHeight();
         }
 
         /// <summary>

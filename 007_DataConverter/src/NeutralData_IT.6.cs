@@ -86,31 +86,31 @@ namespace DataConverter
             int i = 0;
             if (code.Equals("UNI(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.UI;
             }
             else if (code.Equals("EN(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.EC;
             }
             else if (code.Equals("EN04(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004;
             }
             else if (code.Equals("NTC08(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008;
             }
             else if (code.Equals("NTC18(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018;
             }
             else if (code.Equals("BS(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.BS;
             }
             else if (code.Equals("ASTM(RC)"))
             {
-                i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM;
+                i = DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM;
             }
             else
             {
@@ -132,13 +132,13 @@ namespace DataConverter
                 case DBMS.AppDB.DataClass.Settings.DesignCode.NTC2008:
                     code = "NTC2008";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.EUROCODE2004:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.Eurocode2_04:
                     code = "Eurocode2:04";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI318_2008:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_08:
                     code = "ACI318-08";
                     break;
-                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI318_2011:
+                case DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_11:
                     code = "ACI318-11";
                     break;
                 default:
@@ -156,35 +156,35 @@ namespace DataConverter
         private string GetMaterialCodeString(int eCode)
         {
             string code = "This rebar";
-            if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI)
+            if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.UI)
             {
                 code = "UNI(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.EC)
             {
                 code = "EN(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004)
             {
                 code = "EN04(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008)
             {
                 code = "NTC08(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018)
             {
                 code = "NTC18(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.BS)
             {
                 code = "BS(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM)
             {
                 code = "ASTM(RC)";
             }
-            else if (eCode == (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.IS)
+            else if (eCode == DBMS.AppDB.DataClass.Codes.ConcreteCode.IS)
             {
                 code = "IS(RC)";
             }
@@ -201,16 +201,16 @@ namespace DataConverter
             string code = "unknown rebar";
             switch (eRebarSize)
             {
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.BS_EN:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN:
                     code = "BS/EN";
                     break;
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.UNI:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarUNI:
                     code = "UNI";
                     break;
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.IS:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarIS:
                     code = "IS";
                     break;
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.ASTM:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM:
                     code = "ASTM";
                     break;
                 default:
@@ -227,13 +227,13 @@ namespace DataConverter
         private int CheckMaterialCode(int eCode)
         {
             List<int> supportCodes = new List<int>();
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS);
-            supportCodes.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.UI);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.BS);
+            supportCodes.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM);
 
             if (supportCodes.Contains(eCode))
             {
@@ -255,14 +255,14 @@ namespace DataConverter
         private int CheckSupportedRebarSize(string code)
         {
             Dictionary<string, int> supportedRebarSizeMap = new Dictionary<string, int>();
-            supportedRebarSizeMap.Add("UNI(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI);
-            supportedRebarSizeMap.Add("EN(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN);
-            supportedRebarSizeMap.Add("EN04(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04);
-            supportedRebarSizeMap.Add("NTC08(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC);
-            supportedRebarSizeMap.Add("NTC18(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18);
-            supportedRebarSizeMap.Add("BS(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS);
-            supportedRebarSizeMap.Add("ASTM(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM);
-            supportedRebarSizeMap.Add("IS(RC)", (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.IS);
+            supportedRebarSizeMap.Add("UNI(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.UI);
+            supportedRebarSizeMap.Add("EN(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.EC);
+            supportedRebarSizeMap.Add("EN04(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004);
+            supportedRebarSizeMap.Add("NTC08(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008);
+            supportedRebarSizeMap.Add("NTC18(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018);
+            supportedRebarSizeMap.Add("BS(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.BS);
+            supportedRebarSizeMap.Add("ASTM(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM);
+            supportedRebarSizeMap.Add("IS(RC)", DBMS.AppDB.DataClass.Codes.ConcreteCode.IS);
 
             if (supportedRebarSizeMap.ContainsKey(code))
             {
@@ -299,21 +299,21 @@ namespace DataConverter
             // sizes with material codes.
             switch (icode)
             {
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM:
-                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.ASTM;
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM:
+                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM;
                     break;
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN:
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04:
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS:
-                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.BS_EN;
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.EC:
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004:
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.BS:
+                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
                     break;
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI:
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC:
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18:
-                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.UNI;
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.UI:
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008:
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018:
+                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarUNI;
                     break;
-                case (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.IS:
-                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.IS;
+                case DBMS.AppDB.DataClass.Codes.ConcreteCode.IS:
+                    DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarIS;
                     break;
                 default:
                     break;
@@ -386,7 +386,7 @@ namespace DataConverter
                     // rejects it and shows an error.
                     if((strCode.Equals("None") || strCode.Equals("")) && r.Data.Data1.Design.C_fc > 0)
                     {
-                        i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04;
+                        i = DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004;
                     }
                     else
                         i = strMaterialCodeToInt(strCode);
@@ -430,7 +430,7 @@ namespace DataConverter
                     int i = 0;
                     if(strCode.Equals("None"))
                     {
-                        i = (int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04;
+                        i = DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004;
                     }
                     else
                         i = strMaterialCodeToInt(strCode);
@@ -461,14 +461,14 @@ namespace DataConverter
 
             List<string> supported_rebarMaterialList = new List<string>();
 
-            IDictionaryEnumerator concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN].Datas.GetEnumerator();
+            IDictionaryEnumerator concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.EC].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            DBMS.AppDB.DataClass.Parameters.RebarReference temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN];
+            DBMS.AppDB.DataClass.Parameters.RebarReference temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.EC];
 
             foreach(DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
@@ -476,14 +476,14 @@ namespace DataConverter
             }
             
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
@@ -491,42 +491,42 @@ namespace DataConverter
             }
 
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.UI].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.UI];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
                 supported_rebarMaterialList.Add(rebarMatlD.Name);
             }
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
                 supported_rebarMaterialList.Add(rebarMatlD.Name);
             }
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
@@ -534,14 +534,14 @@ namespace DataConverter
             }
 
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.BS].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.BS];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
@@ -554,14 +554,14 @@ namespace DataConverter
 
             List<string> supported_rebarSteelMaterialList = new List<string>();
 
-            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM].Datas.GetEnumerator();
+            concEnu = DBMS.AppDB.DataClass.ParaManager.Instance.ConcreteRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM].Datas.GetEnumerator();
             while (concEnu.MoveNext())
             {
                 DBMS.AppDB.DataClass.Codes.ConcreteStruc concItem = (DBMS.AppDB.DataClass.Codes.ConcreteStruc)concEnu.Value;
                 supported_concSteelList.Add(concItem.Name);
             }
 
-            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[(int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM];
+            temprebarRef = DBMS.AppDB.DataClass.ParaManager.Instance.RebarRefMap[DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM];
 
             foreach (DBMS.AppDB.DataClass.Parameters.S_REBARMATL_D rebarMatlD in temprebarRef.RebarMatls)
             {
@@ -618,44 +618,44 @@ namespace DataConverter
         private bool CheckRebarSize()
         {
             List<int> aSTMConcCode = new List<int>();
-            aSTMConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.ASTM);
+            aSTMConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.ASTM);
             List<int> aSTMRebarCode = new List<int>();
-            aSTMRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN);
-            aSTMRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04);
-            aSTMRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS);
-            aSTMRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18);
+            aSTMRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC);
+            aSTMRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004);
+            aSTMRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.BS);
+            aSTMRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018);
             List<int> ISRebarCode = new List<int>();
-            ISRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI);
-            ISRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC);
-            ISRebarCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18);
+            ISRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.UI);
+            ISRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008);
+            ISRebarCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018);
             List<int> ISConcCode = new List<int>();
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.UNI);
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN);
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.BS);
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC);
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.EN04);
-            ISConcCode.Add((int)DBMS.AppDB.DataClass.Settings.ConcreteStandardCode.NTC18);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.UI);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.BS);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2008);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.EC2004);
+            ISConcCode.Add(DBMS.AppDB.DataClass.Codes.ConcreteCode.NTC2018);
 
             bool result = false;
             DBMS.AppDB.DataClass.Settings.RebarSizeCode curRebarSizeCode = DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarSizeCode;
             switch (curRebarSizeCode)
             {
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.ASTM:
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.IS:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarASTM:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarIS:
                     if (aSTMConcCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentConcreteMaterialCode) &&
                         aSTMConcCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarMaterialCode))
                     {
                         result = true;
                     }
                     break;
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.BS_EN:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN:
                     if (ISConcCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentConcreteMaterialCode) &&
                         aSTMRebarCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarMaterialCode))
                     {
                         result = true;
                     }
                     break;
-                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.UNI:
+                case DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarUNI:
                     if (ISConcCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentConcreteMaterialCode) &&
                         ISRebarCode.Contains((int)DBMS.AppDB.DataClass.ParaManager.Instance.CurrentRebarMaterialCode))
                     {

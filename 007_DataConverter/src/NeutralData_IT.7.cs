@@ -13,6 +13,8 @@ using System.Xml.Serialization;
 using DBMS.AppDB.DataClass.Types;
 
 using NORBEVIA.MathLib;
+using IntList = NORBEVIA.MathLib.IntList;
+using GeneralNote = DBMS.AppDB.DataClass.Parameters.GeneralNote;
 using NORBEVIA.Resource;
 using NORBEVIA.Code;
 using NORBEVIA.DesgnRebar;
@@ -328,7 +330,7 @@ namespace DataConverter
 			{
 				rebarRec.StirrupBar.Legs	= 2;
 			}
-			int iSpaceStr				= (int)(this._VL(posRebar.StirrupBar.Space)*M_mm);
+			int iSpaceStr				= (int)(_VL(posRebar.StirrupBar.Space)*M_mm);
 			// The stirrup spacing is converted to whole mm before being snapped to the beam
 			// preference list.
 			if(_isChangeRebarSpace) iSpaceStr = GetChangedRebarSpace_Beam(iSpaceStr);
@@ -496,7 +498,7 @@ namespace DataConverter
 				double torsionAs	= 0;
 				// The stirrup spacing is scaled by 1000 here, from m to mm, so the area per
 				// spacing comes out in mm units.
-				double stirrupAs	= this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, this._VL(sBase.StirrupBar.Space)*1000);
+				double stirrupAs	= this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, _VL(sBase.StirrupBar.Space)*1000);
 
 				bSectAs			= new BemSecAsRec(topMiddleMainAs, botMainAs, torsionAs, stirrupAs);
 			}

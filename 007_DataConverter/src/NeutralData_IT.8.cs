@@ -2,13 +2,8 @@ using System;
 using System.Linq;
 using DataConverter.Struct;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Base;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.UIBase;
-using DBMS.Code;
 using System.Windows.Forms;
-using NORBEVIA.Base.hzPostP.Data;
-using NORBEVIA.Designer.Vo;
 
 namespace DataConverter
 {
@@ -155,7 +150,7 @@ namespace DataConverter
 		}
 		private double GetRebarArea(string dia, int num)
 		{
-			BarClssParaPool _barPara = ParaManager.Instance.Rebars;
+			DBMS.AppDB.DataClass.Codes.Rebars _barPara = ParaManager.Instance.Rebars;
 
 			// A bar name missing from the rebar table, including a null one, counts as no steel
 			// and gives an area of 0.
@@ -170,7 +165,7 @@ namespace DataConverter
 		}
 		private double GetRebarArea(string dia, int reg, double space)
 		{
-			BarClssParaPool _barPara = ParaManager.Instance.Rebars;
+			DBMS.AppDB.DataClass.Codes.Rebars _barPara = ParaManager.Instance.Rebars;
 
 			if (_barPara.Contains(dia))
 			{

@@ -3,24 +3,10 @@ using System.Collections;
 using System.Windows.Forms;
 using DataConverter.Struct;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Design;
-using DBMS.AppDB.DataClass.DimensionMember;
-using DBMS.AppDB.DataClass.ForStructure;
-using DBMS.AppDB.DataClass.ForStructure.PileFoundation;
-using DBMS.AppDB.DataClass.GeneralManager;
-using DBMS.AppDB.DataClass.Member;
-using DBMS.AppDB.DataClass.Nosang;
-using DBMS.AppDB.DataClass.ShearWall;
-using DBMS.AppDB.DataClass.SlabStatic;
-using DBMS.AppDB.DataClass.Structure;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataType;
-using NORBEVIA.ErrorCheck;
+using Types = DBMS.AppDB.DataClass.Types;
 using NORBEVIA.Grouping;
-using NORBEVIA.ObjectManager;
-using NORBEVIA.PMDB.UI;
 using NORBEVIA.Resource;
-using NORBEVIA.UIProcess.Dialog;
 using DBMS.AppDB.DataClass.Rebar;
 
 namespace DataConverter
@@ -52,14 +38,14 @@ namespace DataConverter
 
 				colRebar.HoopBar.Grade = matl.SubRebarMatlName;
 				colRebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndI = dgnCol.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndI = dgnCol.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndI = dgnCol.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndI = dgnCol.MinorStirrupBar.Number;
 				colRebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndJ = dgnCol.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndJ = dgnCol.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 				// The design spacing is scaled by M_mm into an integer, so any fraction of a
 				// millimetre is truncated, not rounded.
-				int space = (int) (this._VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Column(space);
@@ -72,8 +58,8 @@ namespace DataConverter
 				if (dgnCol.MajorStirrupBarM.RebarName == null)
 				{
 					colRebar.HoopBar.Dia = dgnCol.MajorStirrupBar.RebarName;
-					colRebar.HoopBar.Legs_B = dgnCol.MajorStirrupBar.Number;
-					colRebar.HoopBar.Legs_H = dgnCol.MinorStirrupBar.Number;
+					((HoopStruc1)colRebar.HoopBar).Legs_B = dgnCol.MajorStirrupBar.Number;
+					((HoopStruc1)colRebar.HoopBar).Legs_H = dgnCol.MinorStirrupBar.Number;
 					
 					if (isSteel)
 					{
@@ -99,9 +85,9 @@ namespace DataConverter
 				else
 				{
 					colRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
-					colRebar.HoopBar.Legs_B = dgnCol.MajorStirrupBarM.Number;
-					colRebar.HoopBar.Legs_H = dgnCol.MinorStirrupBarM.Number;
-					space = (int) (this._VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					((HoopStruc1)colRebar.HoopBar).Legs_B = dgnCol.MajorStirrupBarM.Number;
+					((HoopStruc1)colRebar.HoopBar).Legs_H = dgnCol.MinorStirrupBarM.Number;
+					space = (int) (_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
 
 				}
 				// The spacing option is applied a second time here because the middle spacing was
@@ -125,8 +111,8 @@ namespace DataConverter
 				// hoop's neutral name; if the end hoop is already the last entry, the same size is
 				// reused.
 				colRebar.HoopBar.Dia_Jnt  = (cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index];
-				colRebar.HoopBar.Legs_B_Jnt = colRebar.HoopBar.Legs_B_EndI;
-				colRebar.HoopBar.Legs_H_Jnt = colRebar.HoopBar.Legs_H_EndI;
+				((HoopStruc1)colRebar.HoopBar).Legs_B_Jnt = ((HoopStruc1)colRebar.HoopBar).Legs_B_EndI;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_Jnt = ((HoopStruc1)colRebar.HoopBar).Legs_H_EndI;
 				colRebar.HoopBar.Space_Jnt = colRebar.HoopBar.Space_EndI;
 				//! ---------------------------------------------------
 
@@ -156,7 +142,7 @@ namespace DataConverter
 				colRebar.HoopBar.Grade = matl.SubRebarMatlName;
 				colRebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
-				int space = (int) (this._VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Column(space);
@@ -186,7 +172,7 @@ namespace DataConverter
 				else
 				{
 					colRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
-					space = (int) (this._VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					space = (int) (_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
 				}
 				if (_isChangeRebarSpace)
 				{
@@ -236,15 +222,15 @@ namespace DataConverter
 
 				colRebar.HoopBar.Grade = matl.SubRebarMatlName;
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H = dgnBra.MinorStirrupBar.Number;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int) (this._VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -289,7 +275,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				int space = (int) (this._VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -341,15 +327,15 @@ namespace DataConverter
 
 				colRebar.HoopBar.Grade = matl.SubRebarMatlName;
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H = dgnBra.MinorStirrupBar.Number;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndI = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndI = dgnBra.MinorStirrupBar.Number;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				colRebar.HoopBar.Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
-				colRebar.HoopBar.Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int) (this._VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				((HoopStruc1)colRebar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
+				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
+				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -392,7 +378,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				int space = (int) (this._VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);

@@ -11,6 +11,7 @@ using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model.Enums;
 using Model = DBMS.AppDB.DataClass.Model;
+using Parameters = DBMS.AppDB.DataClass.Parameters;
 
 using DataConverter.Class;
 using DataConverter.Struct;
@@ -241,7 +242,7 @@ namespace DataConverter
             }
             // Everything from here to the commit must succeed as one unit, so every failing step
             // of DataConvertSub leads to the rollback below.
-            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.TR_TYPE_BULK);
+            DBManager.Instance.BeginTransaction("Read Data", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
             _flrMaterial.Clear();
             _isChangeRebarSpace = isChangeRebarSpace;
             if (DataConvertSub(fileName, exceptSectionKeys, isSelectBeam, isSelectColumn, isSelectBrace, isSelectWall,
@@ -515,7 +516,7 @@ namespace DataConverter
 
             // Without the CAD module, the output is forced to the design sheet.
             if (_uiManager.IsPossibleUsingCadmodule == false)
-                ParaManager.Instance.OutputOption.CADOption = DBMS.AppDB.DataClass.Parameters.Enums.OutCADOption.DESIGNSHEET;
+                ParaManager.Instance.OutputOption.CADOption = DBMS.AppDB.DataClass.Parameters.Enums.OutCADOption.NONE;
 
             _uiManager.SetStatusBarProgress(100);
             return true;
@@ -763,14 +764,14 @@ namespace DataConverter
         {
             switch (kind)
             {
-                case Model.Enums.EntityKindEnum.Scg: kind = Model.Enums.EntityKindEnum.Sg; break;
-                case Model.Enums.EntityKindEnum.Vcg: kind = Model.Enums.EntityKindEnum.Vg; break;
-                case Model.Enums.EntityKindEnum.Scg45: kind = Model.Enums.EntityKindEnum.Sg45; break;
-                case Model.Enums.EntityKindEnum.Vcg45: kind = Model.Enums.EntityKindEnum.Vg45; break;
-                case Model.Enums.EntityKindEnum.ScgSlope: kind = Model.Enums.EntityKindEnum.SgSlope; break;
-                case Model.Enums.EntityKindEnum.VcgSlope: kind = Model.Enums.EntityKindEnum.VgSlope; break;
-                case Model.Enums.EntityKindEnum.ScgHaunch: kind = Model.Enums.EntityKindEnum.SgHaunch; break;
-                case Model.Enums.EntityKindEnum.VcgHaunch: kind = Model.Enums.EntityKindEnum.VgHaunch; break;
+                case Model.Enums.EntityKindEnum.CFGX: kind = Model.Enums.EntityKindEnum.FGX; break;
+                case Model.Enums.EntityKindEnum.CGX: kind = Model.Enums.EntityKindEnum.GX; break;
+                case Model.Enums.EntityKindEnum.SCGX: kind = Model.Enums.EntityKindEnum.SGX; break;
+                case Model.Enums.EntityKindEnum.RCGX: kind = Model.Enums.EntityKindEnum.RGX; break;
+                case Model.Enums.EntityKindEnum.CFGY: kind = Model.Enums.EntityKindEnum.FGY; break;
+                case Model.Enums.EntityKindEnum.CGY: kind = Model.Enums.EntityKindEnum.GY; break;
+                case Model.Enums.EntityKindEnum.SCGY: kind = Model.Enums.EntityKindEnum.SGY; break;
+                case Model.Enums.EntityKindEnum.RCGY: kind = Model.Enums.EntityKindEnum.RGY; break;
             }
 
             return kind;

@@ -6,12 +6,14 @@ using Xunit;
 namespace NORBEVIA.Tests
 {
     // 013: the XML store under the project file: a pool of named DBCores holding tables, written and read back.
+    [Collection("Model")]
     public class DBCoreTests
     {
         [Fact]
         public void PoolSavesAndOpensWithItsTablesAndValues()
         {
             var dbms = NORBEVIA.DB.Core.DBMS.Instance;
+            System.Type[] types = dbms.Types;
             dbms.Types = new[] { typeof(DBCore), typeof(TableBase) };
             Assert.True(dbms.New());
             var db = new DBCore();
@@ -34,7 +36,7 @@ namespace NORBEVIA.Tests
                 Assert.Equal(3200.0, read.Table["Floor1"]);
                 Assert.Equal("B1", read.Table[7]);
             }
-            finally { File.Delete(path); dbms.Close(); }
+            finally { File.Delete(path); dbms.Close(); dbms.Types = types; }
         }
     }
 }

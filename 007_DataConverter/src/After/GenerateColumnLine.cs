@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Types;
 
@@ -34,7 +35,7 @@ namespace DataConverter.After
                 DBManager.Instance.GetFloorNextData(ref curPosition, ref tmpFlrKey, ref curFloor);
                 foreach (int colKey in curFloor.ColumnKeys)
                 {
-                    DBManager.Instance.GetColumn(colKey, out tmpColumn);
+                    DBManager.Instance.GetColumn(colKey, ref tmpColumn);
 
                     if (!columnLineMap.ContainsKey(tmpColumn.NodeID))
                     {
@@ -42,7 +43,7 @@ namespace DataConverter.After
                         // lineKey numbers only the lines made in this run.
                         if (DBManager.Instance.ExistColumnLine(tmpColumn.NodeID))
                         {
-                            DBManager.Instance.GetColumnLine(tmpColumn.NodeID,out columnLine);
+                            DBManager.Instance.GetColumnLine(tmpColumn.NodeID,ref columnLine);
                             columnLine.ColumnKeyList.Add(colKey);
                         }
                         else

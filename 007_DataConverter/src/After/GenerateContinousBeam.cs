@@ -4,7 +4,6 @@ using System.Linq;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DB.Core.KeyGen;
 
 namespace DataConverter.After
 {

@@ -1,5 +1,4 @@
 using System;
-using NORBEVIA.Code.DS;
 using DBMS.AppDB;
 
 namespace DataConverter.After

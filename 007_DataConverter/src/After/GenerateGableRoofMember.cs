@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataConverter.Current;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
@@ -56,7 +55,7 @@ namespace DataConverter.After
             for (int i = floorKeyList.Count - 1; i >= 0; i--)
             {
                 flrKey = floorKeyList[i];
-                if (!DBManager.Instance.GetFloor(flrKey, out curFloor))
+                if (!DBManager.Instance.GetFloor(flrKey, ref curFloor))
                 {
                     continue;
                 }
@@ -70,7 +69,7 @@ namespace DataConverter.After
                     {
                         continue;
                     }
-                    if (!DBManager.Instance.GetBrace(braceKey, out tmpBrace))
+                    if (!DBManager.Instance.GetBrace(braceKey, ref tmpBrace))
                     {
                         continue;
                     }
@@ -84,7 +83,7 @@ namespace DataConverter.After
                     {
                         continue;
                     }
-                    DBManager.Instance.GetFloor(nextFlrKey, out nextFlr);
+                    DBManager.Instance.GetFloor(nextFlrKey, ref nextFlr);
                     int newKey = DBManager.Instance.GetBraceID(nextFlrKey, tmpBrace.Num);
                     nextFlr.BraceKeys.Add(newKey, true);
                     nextFlr.NodeKeys.Add(tmpBrace.NodeIDL, true);
@@ -112,7 +111,7 @@ namespace DataConverter.After
             }
             foreach (int changedFlrKey in changedFlrKeyList)
             {
-                if (!DBManager.Instance.GetFloor(changedFlrKey, out curFloor))
+                if (!DBManager.Instance.GetFloor(changedFlrKey, ref curFloor))
                 {
                     continue;
                 }
@@ -198,7 +197,7 @@ namespace DataConverter.After
             for (int i = 0; i < floorKeyList.Count; ++i)
             {
                 flrKey = floorKeyList[i];
-                if (!DBManager.Instance.GetFloor(flrKey, out curFloor))
+                if (!DBManager.Instance.GetFloor(flrKey, ref curFloor))
                 {
                     continue;
                 }
@@ -211,7 +210,7 @@ namespace DataConverter.After
                 {
                     // The result of GetBemSpan is not checked, so span must resolve for every key
                     // in BemSpanKeys.
-                    DBManager.Instance.GetBemSpan(spanKey, out span);
+                    DBManager.Instance.GetBemSpan(spanKey, ref span);
                     if (!span.IsSlope)
                     {
                         continue;
@@ -233,7 +232,7 @@ namespace DataConverter.After
             }
             foreach (int changedFlrKey in changedFlrKeyList)
             {
-                if (!DBManager.Instance.GetFloor(changedFlrKey, out curFloor))
+                if (!DBManager.Instance.GetFloor(changedFlrKey, ref curFloor))
                 {
                     continue;
                 }
@@ -269,7 +268,7 @@ namespace DataConverter.After
             BemEle bemEle = null;
             foreach (int EleKey in bemEleKeyList)
             {
-                if (DBManager.Instance.GetBemEle(EleKey, out bemEle))
+                if (DBManager.Instance.GetBemEle(EleKey, ref bemEle))
                 {
                     result.Add(bemEle.NodeIDL, true);
                     result.Add(bemEle.NodeIDR, true);
@@ -285,7 +284,7 @@ namespace DataConverter.After
         private static T_Key_List ChageFloorKeyInBeamList(int flrKey, BemSpan beam, T_Key_List nodeIDList)
         {
             Floor curFloor = null;
-            DBManager.Instance.GetFloor(flrKey, out curFloor);
+            DBManager.Instance.GetFloor(flrKey, ref curFloor);
 
             Vector2D beamDir = GetBeamDir(beam);
 
@@ -301,7 +300,7 @@ namespace DataConverter.After
                     continue;
                 }
                 Floor lowFloor = null;
-                DBManager.Instance.GetFloor(lowFlrKey, out lowFloor);
+                DBManager.Instance.GetFloor(lowFlrKey, ref lowFloor);
                 // Only braces sitting on one of the span's own nodes are moved.
                 foreach (int nodeKey in nodeIDList)
                 {
@@ -317,7 +316,7 @@ namespace DataConverter.After
                         {
                             continue;
                         }
-                        if (!DBManager.Instance.GetBrace(braceKey, out brace))
+                        if (!DBManager.Instance.GetBrace(braceKey, ref brace))
                         {
                             continue;
                         }
@@ -354,7 +353,7 @@ namespace DataConverter.After
                     continue;
                 }
                 Floor lowFloor = null;
-                DBManager.Instance.GetFloor(lowFlrKey, out lowFloor);
+                DBManager.Instance.GetFloor(lowFlrKey, ref lowFloor);
                 foreach (int nodeKey in nodeIDList)
                 {
                     T_Key_List connectedLowFlrBeamList = null;
@@ -369,7 +368,7 @@ namespace DataConverter.After
                     BemSpan connectedBeam = null;
                     foreach (int spanKey in lowFlrBeamList)
                     {
-                        if (!DBManager.Instance.GetBemSpan(spanKey, out connectedBeam))
+                        if (!DBManager.Instance.GetBemSpan(spanKey, ref connectedBeam))
                         {
                             continue;
                         }
@@ -393,8 +392,8 @@ namespace DataConverter.After
         {
             Node tmpStNode = null;
             Node tmpEdNode = null;
-            DBManager.Instance.GetNode(span.NodeIDL, out tmpStNode);
-            DBManager.Instance.GetNode(span.NodeIDR, out tmpEdNode);
+            DBManager.Instance.GetNode(span.NodeIDL, ref tmpStNode);
+            DBManager.Instance.GetNode(span.NodeIDR, ref tmpEdNode);
             Vector2D dir = new Vector2D(
                 tmpEdNode.X - tmpStNode.X,
                 tmpEdNode.Y - tmpStNode.Y);
@@ -437,7 +436,7 @@ namespace DataConverter.After
             BemEle tmpBemEle = null;
             foreach (int eleKey in bemSpan.BeamEleIDs)
             {
-                DBManager.Instance.GetBemEle(eleKey, out tmpBemEle);
+                DBManager.Instance.GetBemEle(eleKey, ref tmpBemEle);
                 int eleNewKey = DBManager.Instance.GetBemEleID(flrKey, tmpBemEle.Num);
                 BemEle bemEle = new BemEle(tmpBemEle);
                 bemEle.BemSpanKey = spanKey;
@@ -470,7 +469,7 @@ namespace DataConverter.After
             foreach (int eleKey in eleKeys)
             {
                 floor.BemEleKeys.Remove(eleKey);
-                if (DBManager.Instance.GetBemEle(eleKey, out tmpBemEle))
+                if (DBManager.Instance.GetBemEle(eleKey, ref tmpBemEle))
                 {
                     if (IsOnlyOneConnectNode(floor, tmpBemEle.NodeIDL))
                     {
@@ -499,7 +498,7 @@ namespace DataConverter.After
             BemSpan beamEle = null;
             foreach (int beamKey in beamKeys)
             {
-                if (!DBManager.Instance.GetBemSpan(beamKey, out beamEle))
+                if (!DBManager.Instance.GetBemSpan(beamKey, ref beamEle))
                 {
                     continue;
                 }
@@ -535,7 +534,7 @@ namespace DataConverter.After
         private static bool IsHorizontalBrace(int braceKey)
         {
             Brace brace = null;
-            if (!DBManager.Instance.GetBrace(braceKey, out brace))
+            if (!DBManager.Instance.GetBrace(braceKey, ref brace))
             {
                 return false;
             }
@@ -550,7 +549,7 @@ namespace DataConverter.After
         private static bool IsVerticalBrace(int braceKey)
         {
             Brace brace = null;
-            if (!DBManager.Instance.GetBrace(braceKey, out brace))
+            if (!DBManager.Instance.GetBrace(braceKey, ref brace))
             {
                 return false;
             }
@@ -568,8 +567,8 @@ namespace DataConverter.After
             }
             Node upNode = null;
             Node downNode = null;
-            DBManager.Instance.GetNode(upNodeKey, out upNode);
-            DBManager.Instance.GetNode(downNodeKey, out downNode);
+            DBManager.Instance.GetNode(upNodeKey, ref upNode);
+            DBManager.Instance.GetNode(downNodeKey, ref downNode);
 
             // Identical nodes, or the same X and Y, mean the brace is plumb.
             if (upNodeKey == downNodeKey || (GMU2D.IsZero(upNode.X - downNode.X)
@@ -591,7 +590,7 @@ namespace DataConverter.After
             // Stops at the first floor whose elevation is at or above the brace's top end.
             while (DBManager.Instance.ExistFloor(nextFlrKey))
             {
-                DBManager.Instance.GetFloor(nextFlrKey, out curFloor);
+                DBManager.Instance.GetFloor(nextFlrKey, ref curFloor);
                 double braceElevation = Math.Max(brace.NodeLZ, brace.NodeRZ);
                 if (braceElevation <= curFloor.Elevation)
                 {
@@ -623,7 +622,7 @@ namespace DataConverter.After
         private static bool ExistSameDirBeamInFloor(int flrKey, int upNodeKey, ref Vector2D braceDir)
         {
             Floor curFloor = null;
-            DBManager.Instance.GetFloor(flrKey, out curFloor);
+            DBManager.Instance.GetFloor(flrKey, ref curFloor);
 
             if (curFloor.NodeBemEles.Contains(upNodeKey))
             {
@@ -646,7 +645,7 @@ namespace DataConverter.After
         private static bool IsSameDirBeam(int orgNodeKey, int bemEleKey, Vector2D dir)
         {
             BemEle bemEle = null;
-            if (!DBManager.Instance.GetBemEle(bemEleKey, out bemEle))
+            if (!DBManager.Instance.GetBemEle(bemEleKey, ref bemEle))
             {
                 return false;
             }
@@ -654,13 +653,13 @@ namespace DataConverter.After
             Node tmpEdNode = null;
             if (orgNodeKey == bemEle.NodeIDL)
             {
-                DBManager.Instance.GetNode(bemEle.NodeIDL, out tmpStNode);
-                DBManager.Instance.GetNode(bemEle.NodeIDR, out tmpEdNode);
+                DBManager.Instance.GetNode(bemEle.NodeIDL, ref tmpStNode);
+                DBManager.Instance.GetNode(bemEle.NodeIDR, ref tmpEdNode);
             }
             else
             {
-                DBManager.Instance.GetNode(bemEle.NodeIDR, out tmpStNode);
-                DBManager.Instance.GetNode(bemEle.NodeIDL, out tmpEdNode);
+                DBManager.Instance.GetNode(bemEle.NodeIDR, ref tmpStNode);
+                DBManager.Instance.GetNode(bemEle.NodeIDL, ref tmpEdNode);
             }
             Vector2D beamDir = new Vector2D(
                 tmpEdNode.X - tmpStNode.X,

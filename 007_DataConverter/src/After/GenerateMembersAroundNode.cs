@@ -2,7 +2,6 @@ using System;
 
 using NORBEVIA.Grouping;
 
-using DBMS = NORBEVIA.DB.Core.DBMS;
 using DBManager = DBMS.AppDB.DataClass.DBManager;
 using DBConst = DBMS.AppDB.DataClass.Const;
 

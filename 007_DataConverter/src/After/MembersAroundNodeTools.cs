@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DBMS.AppLog;
 using DBMS.AppDB.DataClass.Model;
-using NORBEVIA.MathTool;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DB.Core.Helper;
 
 namespace DataConverter.After
 {

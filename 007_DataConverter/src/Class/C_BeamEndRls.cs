@@ -15,7 +15,7 @@ namespace DataConverter.Class
     {
         public C_BeamEndRls()
         {
-            this.myDB = DBMS.Instance.GetDB(ModelDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(ModelDB.Name);
             this.tableName = TableNameDic.BeamEndRlsTableName;
         }
 

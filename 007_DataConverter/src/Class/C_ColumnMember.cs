@@ -13,7 +13,7 @@ namespace DataConverter.Class
     {
         public C_ColumnMember()
         {
-            myDB = DBMS.Instance.GetDB(DBPool.ModelDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.ModelDB.Name);
             tableName = TableNameDic.ColumnMemberTableName;
         }
 

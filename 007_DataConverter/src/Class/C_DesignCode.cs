@@ -15,7 +15,7 @@ namespace DataConverter.Class
         static C_DesignCode _instance;
         public C_DesignCode()
         {
-            this.myDB = DBMS.Instance.GetDB(DesignDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DesignDB.Name);
             this.tableName = TableNameDic.DesignCodeTableName;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using NORBEVIA.DB.Core;
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.Code.Util;
 
 namespace DataConverter.Class
 {

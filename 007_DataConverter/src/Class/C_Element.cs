@@ -18,7 +18,7 @@ namespace DataConverter.Class
     {
         public C_Element()
         {
-            myDB = DBMS.Instance.GetDB(ModelDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(ModelDB.Name);
             tableName = TableNameDic.ElementTableName;
         }
 

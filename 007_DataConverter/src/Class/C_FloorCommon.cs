@@ -1,6 +1,4 @@
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.DB.Core.DBMS;
-using NORBEVIA.DB.Core.Dictionary;
 
 using DataConverter.Struct;
 
@@ -17,7 +15,7 @@ namespace DataConverter.Class
 		/// </summary>
 		public C_FloorCommon()
 		{
-			this.myDB = DBMS.Instance.GetDB(DBPool.ModelDB.Name);
+			this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.ModelDB.Name);
 			this.tableName = TableNameDic.FloorCommonTableName;
 		}
 		#endregion

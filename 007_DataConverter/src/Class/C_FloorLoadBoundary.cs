@@ -13,7 +13,7 @@ namespace DataConverter.Class
     {
         public C_FloorLoadBoundary()
         {
-            myDB = DBMS.Instance.GetDB(DBPool.ModelDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.ModelDB.Name);
             tableName = TableNameDic.FloorLoadBoundaryTableName;
         }
 

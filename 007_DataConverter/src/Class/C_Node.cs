@@ -15,7 +15,7 @@ namespace DataConverter.Class
     {
         public C_Node()
         {
-            myDB = DBMS.Instance.GetDB(ModelDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(ModelDB.Name);
             tableName = TableNameDic.NodeTableName;
         }
 

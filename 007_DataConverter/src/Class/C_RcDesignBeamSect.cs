@@ -17,7 +17,7 @@ namespace DataConverter.Class
         #region INTERFACE
         public C_RcDesignBeamSect()
         {
-            myDB = DBMS.Instance.GetDB(DesignDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DesignDB.Name);
             tableName = TableNameDic.RcDesignBeamSectTableName;
         }
 

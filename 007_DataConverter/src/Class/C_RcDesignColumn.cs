@@ -16,7 +16,7 @@ namespace DataConverter.Class
         static C_RcDesignColumn _instance;
         public C_RcDesignColumn()
         {
-            this.myDB = DBMS.Instance.GetDB(DesignDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DesignDB.Name);
             this.tableName = TableNameDic.RcDesignColumnTableName;
         }
 

@@ -13,7 +13,7 @@ namespace DataConverter.Class
     {
         public C_RcDesignColumnSect()
         {
-            this.myDB = DBMS.Instance.GetDB(DBPool.DesignDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.DesignDB.Name);
             this.tableName = TableNameDic.RcDesignColumnSectTableName;
         }
 

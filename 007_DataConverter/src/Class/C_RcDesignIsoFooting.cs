@@ -14,7 +14,7 @@ namespace DataConverter.Class
         private static C_RcDesignIsoFooting _instance;
         public C_RcDesignIsoFooting()
         {
-            this.myDB = DBMS.Instance.GetDB(DBPool.DesignDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.DesignDB.Name);
             this.tableName = TableNameDic.RcDesignIsoFootingTableName;
         }
 

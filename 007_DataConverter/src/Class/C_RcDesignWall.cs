@@ -17,7 +17,7 @@ namespace DataConverter.Class
 
         public C_RcDesignWall()
         {
-            myDB = DBMS.Instance.GetDB(DesignDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DesignDB.Name);
             tableName = TableNameDic.RcDesignWallTableName;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using NORBEVIA.MathLib;
+using Point3D = NORBEVIA.MathLib.Point3D;
 using Base = NORBEVIA.DB.Core.Base;
 using DataConverter.Struct;
 using NORBEVIA.DB.Core;
@@ -17,7 +18,7 @@ namespace DataConverter.Class
         static C_Section _instance;
         public C_Section()
         {
-            this.myDB = DBMS.Instance.GetDB(ModelDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(ModelDB.Name);
             this.tableName = TableNameDic.SectionTableName;
         }
         

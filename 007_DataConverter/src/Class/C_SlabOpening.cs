@@ -19,7 +19,7 @@ namespace DataConverter.Class
 
         public C_SlabOpening()
         {
-            myDB = DBMS.Instance.GetDB(SlabDB.Name);
+            myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(SlabDB.Name);
             tableName = TableNameDic.SlabOpeningTableName;
         }
 

@@ -14,7 +14,7 @@ namespace DataConverter.Class
         private static C_Thickness _instance;
         public C_Thickness()
         {
-            this.myDB = DBMS.Instance.GetDB(DBPool.ModelDB.Name);
+            this.myDB = NORBEVIA.DB.Core.DBMS.Instance.GetDB(DBPool.ModelDB.Name);
             this.tableName = TableNameDic.ThicknessTableName;
         }
 

@@ -24,7 +24,7 @@ namespace DataConverter.DBPool
             Table.Add(TableNameDic.MeshedSlabTableName, new T_MeshedSlab());
 			Table.Add(TableNameDic.SlabRebarTableName, new T_SlabRebar());
 
-            DBMS.Instance.RegisterDB(Name, this);
+            NORBEVIA.DB.Core.DBMS.Instance.RegisterDB(Name, this);
         }
 
         public static string Name

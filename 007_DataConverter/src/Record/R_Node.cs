@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using NORBEVIA.DB.Core;
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.Code.Util;
 using DBMS.AppDB.DataClass;
-using NORBEVIA.UIProcessBase;
-using NORBEVIA.ResourceManager;
 
 namespace DataConverter.Record
 {

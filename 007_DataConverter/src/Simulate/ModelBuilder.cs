@@ -62,7 +62,7 @@ public class ModelBuilder
         {
             return;
         }
-        DBMS.AppDB.DataClass.DBManager.Instance.BeginTransaction("Read Datas", DBMS.TRTYPE.READ_COMMITTED);
+        DBMS.AppDB.DataClass.DBManager.Instance.BeginTransaction("Read Datas", DBMS.TRTYPE.D_TR_TYPE_NOTUNDOREDO);
         DBMS.AppDB.DataClass.DBManager.Instance.CommitTransaction();
 
         GenerateMembersAroundNode.Execute();

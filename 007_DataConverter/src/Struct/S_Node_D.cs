@@ -54,9 +54,9 @@ namespace DataConverter.Struct
             z = dz;
         }
 
-        public Point3D ToPoint3D()
+        public NORBEVIA.MathLib.Point3D ToPoint3D()
         {
-            return new Point3D( x, y, z );
+            return new NORBEVIA.MathLib.Point3D( x, y, z );
         }
     }
 }

@@ -1,4 +1,3 @@
-using NORBEVIA.MathTool.Vector;
 
 namespace DataConverter.Struct
 {

@@ -1,9 +1,6 @@
 using System;
 using NORBEVIA.DB.Core;
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.Code.Util;
-using NORBEVIA.UIProcessBase;
-using NORBEVIA.ResourceManager;
 using DBMS.AppDB.DataClass.Parameters;
 
 namespace DataConverter.Struct

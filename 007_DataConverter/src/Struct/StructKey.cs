@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using NORBEVIA.DB.Core;
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.Code.Util;
 
 namespace DataConverter.Struct
 {

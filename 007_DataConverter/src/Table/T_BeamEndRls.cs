@@ -1,8 +1,6 @@
 using NORBEVIA.DB.Core;
 using Base = NORBEVIA.DB.Core.Base;
 using NORBEVIA.DB.Core.Base;
-using NORBEVIA.DB.Core.NMDBMS;
-using NORBEVIA.DB.Core.LONGNMDBMS;
 using DataConverter.Struct;
 
 namespace DataConverter.Table

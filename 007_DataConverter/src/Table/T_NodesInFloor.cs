@@ -1,8 +1,6 @@
 using Base = NORBEVIA.DB.Core.Base;
 using NORBEVIA.DB.Core.Base;
 using NORBEVIA.DB.Core;
-using NORBEVIA.DB.Core.NMDBMS;
-using NORBEVIA.DB.Core.LONGNMDBMS;
 using Class = DataConverter.Class;
 using Struct = DataConverter.Struct;
 
