@@ -575,7 +575,7 @@ namespace NORBEVIA.CAD.Entities
 		public override void CommandActionDraw(object sender, _DVdrawEvents_CommandActionDrawEvent e)
 		{			
 			// Drawn with a paper-coloured pen of width 7.
-			e.render.Select_Pen(VdConstPen.VdConstPen_PAPERCOLOR, 7, 0);
+			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 			// The preview here repeats the three-point fit from Draw, using the reference point as
 			// the start and the cursor as the end.
 			if(askLevel == 4)

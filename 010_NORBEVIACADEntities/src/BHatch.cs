@@ -305,7 +305,7 @@ namespace NORBEVIA.CAD.Entities
 
                 if (fstPnt != null)
                 {
-                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdcMouseWait;
+                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_WAIT;
 
                     DoubleObjList opntEx = DrawArea.GetNextPoint(fstPnt);
 
@@ -320,7 +320,7 @@ namespace NORBEVIA.CAD.Entities
                         {
                             if (LoopExit()) { 
                                 isLoop2 = false;
-                                DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdcMouseDefault;
+                                DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
                                 break; 
                             }
                             InterFigure op = (InterFigure)opntEx.GetObject(i);
@@ -379,7 +379,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     isLoop = false;
                 }
-                DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdcMouseDefault;
+                DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             }
             dlg.VerListGroup = PListGroup;
             PList.Clear();
@@ -403,7 +403,7 @@ namespace NORBEVIA.CAD.Entities
             object vdObj = (object)vPoints;
 
             vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine((object)vdObj);
-            pLine.HighLight = VdConstHighLight.vdcHighLightOn;
+            pLine.HighLight = VdConstHighLight.VdHightLightDot;
 
             pLine.Update();
             DrawArea.VirtualVdraw.DrawEntity((object)pLine, 0);
@@ -414,21 +414,21 @@ namespace NORBEVIA.CAD.Entities
         {
             if (dlg.SelSet != null)
             {
-                dlg.SelSet.HighLight = VdConstHighLight.vdcHighLightOn;
+                dlg.SelSet.HighLight = VdConstHighLight.VdHightLightDot;
                 dlg.SelSet.Invalidate();
             }
             if (dlg.PlineList != null)
             {
                 for (int i = 0; i < dlg.PlineList.Count; i++)
                 {
-                    dlg.PlineList[i].HighLight = VdConstHighLight.vdcHighLightOn;
+                    dlg.PlineList[i].HighLight = VdConstHighLight.VdHightLightDot;
                 }
             }
         }
 
         private int CheckBundary(HPointList PList, object sPnt)
         {
-            vdxyzlist verlist = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.dxfPoint);
+            vdxyzlist verlist = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
             changeVerTextList(PList, ref verlist);
             vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(verlist.Value);
 

@@ -103,7 +103,7 @@ namespace NORBEVIA.CAD.Entities
 					// The selection's bounds are kept so the entity can be reselected by crossing
 					// window after the break.
 					curWindow = this.curSel.GetBoundExtends();
-					entity.HighLight = VdConstHighLight.vdhlAuto;
+					entity.HighLight = VdConstHighLight.VdHightLightDot;
 					entity.Invalidate();
 					entityPick = false;
 				}

@@ -15,9 +15,6 @@ using NORBEVIA.UIProcess.Dialog;
 using AxVDrawLib5;
 using DBMS.AppDB.DataClass.Parameters;
 using System.CodeDom;
-using DBMS.AppDB.DataClass.BusinessObjects;
-using DBMS.AppDB.DataClass.Constants;
-using DBMS.AppDB.DataClass.Connectivity;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.CAD.Entities
@@ -25,7 +22,7 @@ namespace NORBEVIA.CAD.Entities
     /// <summary>
     /// Summary description for CADCommand.
     /// </summary>
-    public class CADCommand
+    public partial class CADCommand
     {
         #region property
 
@@ -693,7 +690,7 @@ namespace NORBEVIA.CAD.Entities
             if (vdpsel.Count > 0)
             {
                 vdpsel.ShowGrips(false);
-                vdpsel.HighLight = VdConstHighLight.vdHLDefault;
+                vdpsel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 DrawArea.Redraw();
                 vdpsel.RemoveAll();
             }
@@ -851,7 +848,7 @@ namespace NORBEVIA.CAD.Entities
             curModifySelection.Invalidate();
 
             // 모드를 마치고 나오는 경우, 모든 grip 및 선택을 제거한다.
-            if ( highLightMode == VdConstHighLight.vdHLDefault )
+            if ( highLightMode == VdConstHighLight.VdHightLightShowNormal )
             {
                 DrawArea.SelectionGripSetting( curModifySelection, false );
                 DrawArea.FreeAll();
@@ -887,10 +884,10 @@ namespace NORBEVIA.CAD.Entities
                 for (int ix = 0; ix < templistXPropGroupName.Count; ix++)
                 {
                     vdSel[i].XProperties.AddXProperty(templistXPropGroupName[ix],
-                        VdConstXPropType.vdxpString, "");
+                        VdConstXPropType.XD_STRING, "");
                 }
             }
-            vdSel.HighLight = VdConstHighLight.vdHLDefault;
+            vdSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
             vdSel.Free();
         }
 
@@ -922,7 +919,7 @@ namespace NORBEVIA.CAD.Entities
 
             // XProperty선택한다.
             vdSelection vdSel1 = DrawArea.MakeSelection(xpropName);
-            vdSel1.HighLight = VdConstHighLight.vdHLGrip;
+            vdSel1.HighLight = VdConstHighLight.VdHightLightDot;
             vdSel1.Invalidate();
 
             double[] objExtends =

@@ -188,8 +188,8 @@ namespace NORBEVIA.CAD.Entities
                     for (int m = 0; m < cntpt - 1; m++)
                     {
                         double[] posptNear = DrawArea.GetObjectToPt(ptnear);
-                        double[] pItem1 = (double[])pline.GetVertexAt(m);
-                        double[] pItem2 = (double[])pline.GetVertexAt(m + 1);
+                        double[] pItem1 = (double[])pline.GetVertexAt((short)m);
+                        double[] pItem2 = (double[])pline.GetVertexAt((short)(m + 1));
                         double minx, maxx, miny, maxy;
                         if (pItem1[0] < pItem2[0])
                         {
@@ -215,8 +215,8 @@ namespace NORBEVIA.CAD.Entities
                         // earlier segment.
                         if (posptNear[0] >= minx && posptNear[0] <= maxx && posptNear[1] >= miny && posptNear[1] <= maxy)
                         {
-                            firstPnt = pline.GetVertexAt(m);
-                            secondPnt = pline.GetVertexAt(m + 1);
+                            firstPnt = pline.GetVertexAt((short)m);
+                            secondPnt = pline.GetVertexAt((short)(m + 1));
                             ptfirst = DrawArea.GetObjectToPt(firstPnt);
                             ptsecond = DrawArea.GetObjectToPt(secondPnt);
                             if (Math.Abs(ptfirst[0] - ptsecond[0]) > Math.Abs(ptfirst[1] - ptsecond[1]))
@@ -669,7 +669,7 @@ namespace NORBEVIA.CAD.Entities
         public override void Draw()
         {
             dim = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimRotated(this.firstPnt, this.secondPnt, this.LinePosition , this.Rotation);
-            dim.dimType = VdConstDimType.VdDimRotated;
+            dim.dimType = VdConstDimType.dim_Rotated;
             dim.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
             dim.dimText = dimText;
             dim.Rotation = this.Rotation;
@@ -683,7 +683,7 @@ namespace NORBEVIA.CAD.Entities
         public void Draw(object linePosition)
         {
             dim = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimRotated(this.firstPnt, this.secondPnt, linePosition, this.Rotation);
-            dim.dimType = VdConstDimType.VdDimRotated;
+            dim.dimType = VdConstDimType.dim_Rotated;
             dim.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
             dim.dimText = dimText;
             dim.LineWeight = DrawArea.ActiveLineWeight;
@@ -709,7 +709,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         vdDimstyle st = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(style);
 
-                        if (st.DimLunit == VdConstLunits.VdLUNecEngineering)
+                        if (st.DimLunit == VdConstLunits.lu_Engineering)
                         {
                             string strLength = "{0:N" + st.DecimalPrecision.ToString() + "}" + st.PostString;
                             e.dimText = String.Format(strLength, e.length);
@@ -724,10 +724,10 @@ namespace NORBEVIA.CAD.Entities
         {
             if (isDrawing == true)
             {                
-                e.render.Select_Pen(VdConstPen.VdDefaultPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 
-				vdDimension dim1 = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VdConstDimension);
-                dim1.dimType = VdConstDimType.VdDimRotated;
+				vdDimension dim1 = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
+                dim1.dimType = VdConstDimType.dim_Rotated;
                 dim1.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
                 dim1.Rotation = this.Rotation;
                 // Only the V fix (PI/2) passes this test, because H stores 0 and "no fix" is -1.

@@ -4,7 +4,6 @@ using System.Collections;
 using VDrawI5;
 using DrawLib;
 using AxVDrawLib5;
-using NORBEVIA.AppUtil;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
 
@@ -318,7 +317,7 @@ namespace NORBEVIA.CAD.Entities
         void PrintPlineList(vdPolyline pl)
         {
             string openFlag = "";
-            if (pl.flag == VdConstPlineFlag.VD_Closed)
+            if (pl.flag == VdConstPlineFlag.PlFlagCLOSE)
             {
                 openFlag = TC._K("CLOSED");
             }
@@ -331,7 +330,7 @@ namespace NORBEVIA.CAD.Entities
             outList.Add(Space(10) + TC._K("CONSTANTWIDTH") + Space(5) + string.Format("{0:F4}", pl.PenWidth));
             outList.Add("");
 
-            vdxyzlist xyzList = this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_ARRAY_XYZ) as vdxyzlist;
+            vdxyzlist xyzList = this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST) as vdxyzlist;
 
             xyzList.Value = pl.VertexList;
 
@@ -420,28 +419,25 @@ namespace NORBEVIA.CAD.Entities
             string dimType = "";
             switch ( dim.dimType )
             {
-                case VdConstDimType.VD_DIM_ALIGNED:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_ALIGNED:
+                case VdConstDimType.dim_Aligned:
+                case VdConstDimType.dim_Aligned_Tp:
                     dimType = TC._K("ALIGNED_");
                     break;
-                case VdConstDimType.VD_DIM_ANGULAR:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_ANGULAR:
+                case VdConstDimType.dim_Angular:
+                case VdConstDimType.dim_Angular_Tp:
                     dimType = TC._K("ANGULAR_");
                     break;
-                case VdConstDimType.VD_DIM_DIAMETRIC:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_DIAMETRIC:
+                case VdConstDimType.dim_Diameter:
+                case VdConstDimType.dim_Diameter_Tp:
                     dimType = TC._K("DIAMETER_");
                     break;
-                case VdConstDimType.VD_DIM_RADIAL:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_RADIAL:
+                case VdConstDimType.dim_Radial:
+                case VdConstDimType.dim_Radial_Tp:
                     dimType = TC._K("RADIUS_");
                     break;
-                case VdConstDimType.VD_DIM_LINEAR:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_LINEAR:
+                case VdConstDimType.dim_Rotated:
+                case VdConstDimType.dim_Rotated_Tp:
                     dimType = TC._K("LINEAR_");
-                    break;
-                case VdConstDimType.VD_DIM_RADIAL1:
-                case VdConstDimType.VD_DIM_ASSOCIATIVE | VdConstDimType.VD_DIM_RADIAL1:
                     break;
             }
 

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using DrawLib;
 using NORBEVIA.Resource;
 using NORBEVIA.Display;
-using NORBEVIA.Layer;
-using NORBEVIA.Entity;
-using NORBEVIA.Common;
 
 
 namespace NORBEVIA.CAD.Entities
@@ -104,9 +101,9 @@ namespace NORBEVIA.CAD.Entities
                 if(!isSelecting)
                     return;
 
-                vdPolyline rubberband = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_POLYLINE);
+                vdPolyline rubberband = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
 
-                vdxyzlist Points = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_POINTS);
+                vdxyzlist Points = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 
                 // Extents are taken once rather than per frame, since the preview redraws on every
                 // mouse move.
@@ -126,7 +123,7 @@ namespace NORBEVIA.CAD.Entities
                 Points.Add(boundBox[0] + dx, boundBox[3] + dy, 0);
                 Points.Add(boundBox[0] + dx, boundBox[1] + dy, 0);
                 
-                e.render.Select_Pen(VdConstPen.VD_PEN_BYACAD, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 e.render.Drawpolyline(Points, 0.1);
             }
             else
@@ -321,7 +318,7 @@ namespace NORBEVIA.CAD.Entities
             double dX = toPntVdraw[0] - fromPntVdraw[0];
             double dY = toPntVdraw[1] - fromPntVdraw[1];
 
-            VDrawI5.vdmatrix tMat = (VDrawI5.vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VD_TMAT);
+            VDrawI5.vdmatrix tMat = (VDrawI5.vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_MATRIX);
             tMat.Translate(dX, dY, 0);
 
             return tMat;
@@ -402,7 +399,7 @@ namespace NORBEVIA.CAD.Entities
             if(fromUser != "USER" || toUser != "USER") 
                 return false;
         
-            curSel.HighLight = VdConstHighLight.VD_FALSE;
+            curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
             label.Text = Ask("");
             cmdLine.Text = "";
             DrawArea.SetPointCursor();
@@ -747,7 +744,7 @@ namespace NORBEVIA.CAD.Entities
                 cmdLine.Text = "";
 
                 DrawArea.SetPointCursor();	
-                curSel.HighLight = VdConstHighLight.VD_FALSE;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
             }
             else if (askLevel == 3 && !isMultiCopy || askLevel == 4)
             {

@@ -30,7 +30,7 @@ namespace NORBEVIA.CAD.Entities
 			CommandHeadWrite(strCmd.Trim(),"AI_SELALL");
 
 			vdSelection tureSel = this.DrawArea.GetSelection();
-			tureSel.HighLight = VdConstHighLight.vdhlAuto;
+			tureSel.HighLight = VdConstHighLight.VdHightLightDot;
 			// Selecting with the "ALL" mode picks every entity; the two corner points are passed
 			// only because the call takes them.
 			tureSel.Select("ALL",this.DrawArea.GetPtToObject(-1,-1),this.DrawArea.GetPtToObject(1,1));

@@ -4,7 +4,7 @@ using System.Text;
 
 using MiviTro.Geometry;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.DBMS;
+using DBMS;
 using NORBEVIA.UIProcess.Base.Control;
 using MiviTro.Actions;
 using DrawLib;
@@ -92,7 +92,7 @@ namespace NORBEVIA.CAD.Entities
             //Circle
             if(askLevel == 10 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 // The radius preview is the distance from the circle centre (the reference point)
                 // to the cursor.
                 double R = DrawArea.VirtualVdraw.Utility.geomDistance(e.referencePoint.Value, e.currentPoint.Value);
@@ -101,7 +101,7 @@ namespace NORBEVIA.CAD.Entities
             //Text height
             else if(askLevel == 12 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 double tH = DrawArea.VirtualVdraw.Utility.geomDistance(e.referencePoint.Value, e.currentPoint.Value);
                 e.render.Drawtext(curTxt.TextString, e.referencePoint.x, e.referencePoint.y, e.referencePoint.z, curTxtStyle,
                     tH, curTxt.Rotation, curTxt.HorJustify, curTxt.VerJustify);
@@ -109,7 +109,7 @@ namespace NORBEVIA.CAD.Entities
             //Text Rotation Angle
             else if(askLevel == 13 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 double rotRad = DrawArea.VirtualVdraw.Utility.geomAngle(e.referencePoint.Value, e.currentPoint.Value);
                 e.render.Drawtext(curTxt.TextString, e.referencePoint.x, e.referencePoint.y, e.referencePoint.z, curTxtStyle,
                     curTxt.Height, rotRad, curTxt.HorJustify, curTxt.VerJustify);
@@ -117,7 +117,7 @@ namespace NORBEVIA.CAD.Entities
             //Block Rotation Angle
             else if (askLevel == 15 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 double rotRad = DrawArea.VirtualVdraw.Utility.geomAngle(e.referencePoint.Value, e.currentPoint.Value);
                 // This preview writes rotation and position into the real insert, not a copy.
                 // ChangeBlock then sets the final value, or restores the saved copy's value, once
@@ -129,7 +129,7 @@ namespace NORBEVIA.CAD.Entities
             //Text Insert Point
             else if (askLevel == 16 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 double tH = curTxt.Height;
                 double rotRad = curTxt.Rotation;
                 e.render.Drawtext(curTxt.TextString, e.currentPoint.x, e.currentPoint.y, e.currentPoint.z, curTxtStyle,
@@ -138,7 +138,7 @@ namespace NORBEVIA.CAD.Entities
             //Block Insert Point
             else if (askLevel == 17 && isDraw)
             {
-                e.render.Select_Pen(VdConstPen.VdNormalPen, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 // This moves the real insert while the cursor moves. ChangeBlock restores the
                 // starting point from its copy if no point is picked.
                 curIns.InsertionPoint = e.currentPoint.Value;
@@ -195,7 +195,7 @@ namespace NORBEVIA.CAD.Entities
                 // The selection is passed back to the control and its highlight reset before
                 // RemoveAll, so the figures are redrawn unselected.
                 DrawArea.VirtualVdraw.CommandAction.CmdSelect(curSel);
-                curSel.HighLight = VdConstHighLight.VdBrightNormal;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 curSel.Invalidate();
                 curSel.RemoveAll();
             }

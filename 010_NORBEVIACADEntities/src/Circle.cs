@@ -32,7 +32,7 @@ namespace NORBEVIA.CAD.Entities
             if (inputOpt == 1 || inputOpt == 11 || inputOpt == 12)
             {
                 drawEventObj = e;
-                e.render.Select_Pen(VdConstPen.VdPenColor, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 double value = DrawArea.VirtualVdraw.Utility.geomDistance(e.referencePoint.Value, e.currentPoint.Value);
                 if (inputOpt == 12)
                 {

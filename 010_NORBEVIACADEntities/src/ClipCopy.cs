@@ -54,7 +54,7 @@ namespace NORBEVIA.CAD.Entities
 					if(extraCmd == "CANCEL") DrawArea.Redraw();      
 				}
 			}
-			else if(GetSelectionEntities(out curSel) && curSel.Count != 0)
+			else if(GetSelectionEntities(ref curSel) && curSel.Count != 0)
 			{
 				askLevel = 2;
 				if(!(DrawArea.VirtualVdraw.CommandAction.CmdClipCopy(curSel)))

@@ -7,12 +7,8 @@ using DrawLib;
 
 using NORBEVIA.Resource; 
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.CAD.Command;
 using NORBEVIA.CAD.Entities;
 using NORBEVIA.Display;
-using NORBEVIA.Layer;
-using NORBEVIA.Entity;
-using NORBEVIA.Common;
 
 namespace NORBEVIA.CAD.Entities
 {

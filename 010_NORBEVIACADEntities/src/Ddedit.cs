@@ -275,7 +275,7 @@ namespace NORBEVIA.CAD.Entities
                     DrawArea.VirtualVdraw.PostCommandString(cmdStr);
                 }
                 else
-                    this.ErrorCommandOut(strErr);
+                    ErrorCommandOut(strErr);
             }
         }
 

@@ -617,7 +617,7 @@ namespace NORBEVIA.CAD.Entities
         public void Draw(object linePosition)
         {
             dim = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimAligned(firstPnt, secondPnt, linePosition);
-            dim.dimType = VdConstDimType.VdDimAligned;
+            dim.dimType = VdConstDimType.dim_Aligned;
             dim.dimText = dimText;
             dim.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
             dim.LineWeight = DrawArea.ActiveLineWeight;
@@ -634,8 +634,8 @@ namespace NORBEVIA.CAD.Entities
         {
             if (isDrawing)
             {
-                VDrawI5.vdDimension TempDim = (VDrawI5.vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VdObject3dDimension);
-                TempDim.dimType = VdConstDimType.VdDimAligned;
+                VDrawI5.vdDimension TempDim = (VDrawI5.vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
+                TempDim.dimType = VdConstDimType.dim_Aligned;
                 TempDim.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
                 TempDim.DefPoint1 = firstPnt;
                 TempDim.DefPoint2 = secondPnt;
@@ -643,7 +643,7 @@ namespace NORBEVIA.CAD.Entities
                 TempDim.LinePosition = e.currentPoint.Value;
                 dimLength = Convert.ToString(String.Format("{0:F4}", TempDim.DimLength));//추가된 코드
                 LinePosition = TempDim.LinePosition;
-                e.render.Select_Pen(VdConstPen.VdPenColor, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 TempDim.Update();
                 isDefaultDimTxt = false;
                 e.render.DrawEntity((VDrawI5.vdFigure)TempDim);
@@ -661,7 +661,7 @@ namespace NORBEVIA.CAD.Entities
                 if (dim.dimText.Length == 0)
                 {
                     VDrawI5.vdDimstyle TempDimStyle = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(TempDim);
-                    if (TempDimStyle.DimLunit == VdConstLunits.VdDecimal)
+                    if (TempDimStyle.DimLunit == VdConstLunits.lu_Decimal)
                     {
                         string Point = "{0:N" + TempDimStyle.DecimalPrecision.ToString() + "}" + TempDimStyle.PostString;
                         e.dimText = String.Format(Point, e.length);

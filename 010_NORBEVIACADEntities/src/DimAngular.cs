@@ -1,7 +1,6 @@
 using System;
 using VDrawI5;
 using AxVDrawLib5;
-using NORBEVIA.CAD.Base;
 using NORBEVIA.Resource;
 using System.Collections;
 using System.Windows.Forms;
@@ -52,7 +51,7 @@ namespace NORBEVIA.CAD.Entities {
 			// Enter with no pick (empty extraCmd) starts the engine's own vertex/endpoint angular
 			// dimension.
 			if (extraCmd == "") {
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.VdDimAngular, "USER", "USER", 0);
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			}
 		 } else {
 			isQuick = true;
@@ -101,13 +100,13 @@ namespace NORBEVIA.CAD.Entities {
 			   this.firPnt = pt1;
 			   // For a circle or arc the centre becomes the vertex and the pick point the first
 			   // endpoint; CadPrompt feeds them to the engine prompts.
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.VdDimAngular, "USER", "USER", 0);
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			   return;
 			case "VDARC":
 			   vdArc arc = (vdArc)owner;
 			   this.cenPnt = arc.CenterPoint;
 			   this.firPnt = pt1;
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.VdDimAngular, "USER", "USER", 0);
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			   return;
 		 }
 	  }
@@ -118,7 +117,7 @@ namespace NORBEVIA.CAD.Entities {
 	  /// </summary>
 	  public override void Draw() {
 		 vdDimension dimension = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimAngular(this.cenPnt, this.FendPnt, this.SendPnt, this.LinePosition);
-		 dimension.dimType = VdConstDimType.VdDimAngular;
+		 dimension.dimType = VdConstDimType.dim_Angular;
 		 dimension.dimText = this.dimText;
 		 dimension.LineWeight = DrawArea.ActiveLineWeight;
 		 dimension.Update();
@@ -131,8 +130,8 @@ namespace NORBEVIA.CAD.Entities {
 		 object value = null;
 		 object objB = null;
 		 if (this.isDrawing) {
-			vdDimension dimension = (vdDimension)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_DIMENSION);
-			dimension.dimType = VdConstDimType.VdDimAngular;
+			vdDimension dimension = (vdDimension)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
+			dimension.dimType = VdConstDimType.dim_Angular;
 			// Both lines are intersected with a temporary circle about the vertex through the
 			// second pick point. This gives four candidate endpoints, two per line, on a common
 			// radius; the circle is removed again straight away.
@@ -150,7 +149,7 @@ namespace NORBEVIA.CAD.Entities {
 			dimension.dimText = this.dimText;
 			dimension.LinePosition = e.currentPoint.Value;
 			this.LinePosition = dimension.LinePosition;
-			e.render.Select_Pen(VdConstPen.kpCmdPen, 7, 0.0);
+			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
 			dimension.Update();
 			e.render.DrawEntity(dimension);
 		 }
@@ -299,9 +298,9 @@ namespace NORBEVIA.CAD.Entities {
 			if (this.askLevel == 3) {
 			   if (this.figType == "VDLINE") {
 				  this.askLevel = 5;
-				  this.label.Text = this.Ask("");
-				  this.cmdLine.Text = "";
-				  this.cmdLine.Focus();
+				  label.Text = this.Ask("");
+				  cmdLine.Text = "";
+				  cmdLine.Focus();
 				  objectToPt = this.DrawArea.GetObjectToPt(this.secondPnt);
 				  str2 = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
 				  str = this.CommaParsing(str2);
@@ -311,45 +310,45 @@ namespace NORBEVIA.CAD.Entities {
 			   // For a circle or arc the second endpoint is not stored, so the user is prompted
 			   // for it.
 			   this.askLevel = 4;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			   return;
 			}
 			if (this.askLevel == 4) {
 			   this.askLevel = 5;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			   return;
 			}
 		 } else {
 			if (this.askLevel == 1) {
 			   this.askLevel = 2;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			   return;
 			}
 			if (this.askLevel == 2) {
 			   this.askLevel = 3;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			   return;
 			}
 			if (this.askLevel == 3) {
 			   this.askLevel = 4;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			   return;
 			}
 			if (this.askLevel == 4) {
 			   this.askLevel = 5;
-			   this.label.Text = this.Ask("");
-			   this.cmdLine.Text = "";
-			   this.cmdLine.Focus();
+			   label.Text = this.Ask("");
+			   cmdLine.Text = "";
+			   cmdLine.Focus();
 			}
 		 }
 	  }
@@ -357,26 +356,26 @@ namespace NORBEVIA.CAD.Entities {
 	  public void AddcmdEditLast(string text, _DVdrawEvents_JobPromptEvent e) {
 		 if (this.isQuick) {
 			if (this.askLevel == 4) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 			if (this.askLevel == 5) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 		 } else {
 			if (this.askLevel == 2) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 			if (this.askLevel == 3) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 			if (this.askLevel == 4) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 			if (this.askLevel == 5) {
-			   this.cmdEdit.AppendText("\n" + this.label.Text);
+			   cmdEdit.AppendText("\n" + label.Text);
 			}
 		 }
-		 this.cmdLine.Text = "";
+		 cmdLine.Text = "";
 	  }
 
 	  public override void PosCommandString(string cmdStr) {
@@ -407,10 +406,10 @@ namespace NORBEVIA.CAD.Entities {
 			}
 
 			string cmdLiteral = @"Position";
-			return this.CheckRegEx(cadCmd, cmdLiteral);
+			return CheckRegEx(cadCmd, cmdLiteral);
 		 } else if (this.askLevel == 2) {
 			string cmdLiteral = @"Position";
-			return this.CheckRegEx(cadCmd, cmdLiteral);
+			return CheckRegEx(cadCmd, cmdLiteral);
 		 }
 		 // Levels above 2 return an empty string rather than OK, but PosCommandString only checks
 		 // levels 1 and 2.

@@ -199,7 +199,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else
 				{
-					this.ErrorCommandOut(rvl);
+					ErrorCommandOut(rvl);
 				}
 			}
 
@@ -245,7 +245,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else
 				{
-					this.ErrorCommandOut(rvl);
+					ErrorCommandOut(rvl);
 				}
 			}
 
@@ -272,7 +272,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else
 				{
-					this.ErrorCommandOut(rvl);
+					ErrorCommandOut(rvl);
 					return;
 				}
 			}
@@ -389,7 +389,7 @@ namespace NORBEVIA.CAD.Entities
 			dim			=	DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimDiameter( this.def1 , this.def2);	//definition points
 			dim.StyleName	=	DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
 			
-			dim.dimType	=	VdConstDimType.VdDimDiameter;		//type
+			dim.dimType	=	VdConstDimType.dim_Diameter;		//type
 			
 			vdDimstyle	ds	=	DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(dim.StyleName);
 
@@ -436,7 +436,7 @@ namespace NORBEVIA.CAD.Entities
 					vdDimstyle ds = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(styleName);
 					// Only millimetre-decimal units are reformatted, rounding to the style's
 					// DecimalPrecision. For example, precision 2 and length 12.345 give "12.35".
-					if(ds.DimLunit == VdConstLunits.VdLunit_MMDec)
+					if(ds.DimLunit == VdConstLunits.lu_Decimal)
 					{
 						string	fromat = "{0:N" + ds.DecimalPrecision.ToString() + "}";
 						e.dimText = String.Format(fromat, e.length);

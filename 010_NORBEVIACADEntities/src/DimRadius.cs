@@ -317,7 +317,7 @@ namespace NORBEVIA.CAD.Entities
             dim = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimRadial(centerPnt, secondPnt);
 
             dim.StyleName = DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle;
-            dim.dimType = VdConstDimType.VD_DIM_RADIAL;
+            dim.dimType = VdConstDimType.dim_Radial;
 
             vdDimstyle dimStyle = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(dim.StyleName);
             dim.dimText = dimText;
@@ -341,7 +341,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     vdDimstyle dimStyle = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(dimName);
 
-                    if (dimStyle.DimLunit == VdConstLunits.VD_LUN_DECIMAL)
+                    if (dimStyle.DimLunit == VdConstLunits.lu_Decimal)
                     {
                         string formatString = "R{0:N" + dimStyle.DecimalPrecision.ToString() + "}";
                         e.dimText = string.Format(formatString, e.length);

@@ -2,6 +2,7 @@ using System;
 using AxVDrawLib5;
 using DrawLib;
 using VDrawI5;
+using NORBEVIA.Resource;
 
 namespace NORBEVIA.CAD.Entities
 {
@@ -71,7 +72,7 @@ namespace NORBEVIA.CAD.Entities
 			askLevel = 1;
 			if(fig !=null)
 			{
-				fig.HighLight	=	VdConstHighLight.VdHighLightOn;
+				fig.HighLight	=	VdConstHighLight.VdHightLightDot;
 				DrawArea.Redraw();
 				DrawArea.SetPointCursor();
 
@@ -95,7 +96,7 @@ namespace NORBEVIA.CAD.Entities
 						{
 							cmdEdit.AppendText("\n" + TC._K("NUMBERINPUTERROR"));
 							ExitCommandString();
-							fig.HighLight = VdConstHighLight.VdHighLightOff;
+							fig.HighLight = VdConstHighLight.VdHightLightShowNormal;
 							DrawArea.Redraw();
 							DrawArea.SetDefaultCursor();
 							return 0;
@@ -111,7 +112,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				// Highlighting is always removed after a valid pick, including when the count
 				// prompt was left empty.
-				fig.HighLight	=	VdConstHighLight.VdHighLightOff;
+				fig.HighLight	=	VdConstHighLight.VdHightLightShowNormal;
 				DrawArea.Redraw();
 			}
 			else

@@ -6,9 +6,6 @@ using DrawLib;
 
 using NORBEVIA.Resource;
 using NORBEVIA.Display;
-using NORBEVIA.Layer;
-using NORBEVIA.Entity;
-using NORBEVIA.Common;
 
 
 namespace NORBEVIA.CAD.Entities

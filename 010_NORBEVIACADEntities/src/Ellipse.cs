@@ -1,15 +1,13 @@
 using System;
 using System.Text;
 using NORBEVIA.CAD;
-using NORBEVIA.UICommon;
 using NORBEVIA.Display;
-using NORBEVIA.MathTool;
 using NORBEVIA.Resource;
 using System.Windows.Forms;
 using DrawLib;
 using VDrawI5;
 using AxVDrawLib5;
-using NORBEVIA.DBMS;
+using DBMS;
 namespace NORBEVIA.CAD.Entities
 {
     /// <summary>
@@ -924,7 +922,7 @@ namespace NORBEVIA.CAD.Entities
             if ((inputOpt == 1 && askLevel == 4) || (inputOpt == 12 && askLevel == 4) || (drawOpt == "C" && askLevel == 5))
             {
                 drawEventObj = e;
-                e.render.Select_Pen(VdConstPen.vdPenColor, 7, 0.0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
 
                 if (DrawArea.VirtualVdraw.Utility.geomDistance(e.referencePoint.Value, e.currentPoint.Value) > majorLength)
                 {
@@ -946,7 +944,7 @@ namespace NORBEVIA.CAD.Entities
             else if (((inputOpt == 1) || (inputOpt == 12)) && (drawOpt != "C" && askLevel == 5) || askLevel == 6)
             {
                 drawEventObj = e;
-                e.render.Select_Pen(VdConstPen.vdPenColor, 7, 0.0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
                 if (DrawArea.VirtualVdraw.Utility.geomDistance(e.referencePoint.Value, e.currentPoint.Value) <= majorLength)
                 {
                     ellipseObj.MajorAngle = majorAngle;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DrawLib;
 using VDrawI5;
 using AxVDrawLib5;
+using NORBEVIA.Resource;
 
 namespace NORBEVIA.CAD.Entities
 {

@@ -83,7 +83,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     if (firstEntity != null)
                     {
-                        firstEntity.HighLight = VdConstHighLight.vdhlNone;
+                        firstEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         firstEntity.Invalidate();
                     }
 
@@ -129,7 +129,7 @@ namespace NORBEVIA.CAD.Entities
 
             // The loop above exits only with a non-null firstEntity, so it can be highlighted here
             // without a null check.
-            firstEntity.HighLight = VdConstHighLight.vdhlSelected;
+            firstEntity.HighLight = VdConstHighLight.VdHightLightDot;
             firstEntity.Invalidate();
 
             command = true;
@@ -140,13 +140,13 @@ namespace NORBEVIA.CAD.Entities
                 {
                     if (firstEntity != null)
                     {
-                        firstEntity.HighLight = VdConstHighLight.vdhlNone;
+                        firstEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         firstEntity.Invalidate();
                     }
 
                     if (secondEntity != null)
                     {
-                        secondEntity.HighLight = VdConstHighLight.vdhlNone;
+                        secondEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         secondEntity.Invalidate();
                     } 
 
@@ -171,7 +171,7 @@ namespace NORBEVIA.CAD.Entities
                 }
             }
 
-            secondEntity.HighLight = VdConstHighLight.vdhlSelected;
+            secondEntity.HighLight = VdConstHighLight.VdHightLightDot;
             secondEntity.Invalidate();
 
             // The pick points are passed with the entities so MiviTro knows which ends of each
@@ -185,10 +185,10 @@ namespace NORBEVIA.CAD.Entities
                 DrawArea.SelectionHighLightSetting(curSel, false);
 
                 if (firstEntity != null)
-                    firstEntity.HighLight = VdConstHighLight.vdhlNone;
+                    firstEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
                 if (secondEntity != null)
-                    secondEntity.HighLight = VdConstHighLight.vdhlNone;
+                    secondEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
                 cmdEdit.AppendText("\n" + label.Text + cmdLine.Text);
 
@@ -197,10 +197,10 @@ namespace NORBEVIA.CAD.Entities
                 return 0;
             }
 
-            returnArc.HighLight = VdConstHighLight.vdhlNone;
+            returnArc.HighLight = VdConstHighLight.VdHightLightShowNormal;
             returnArc.Invalidate();
-            firstEntity.HighLight = VdConstHighLight.vdhlNone;
-            secondEntity.HighLight = VdConstHighLight.vdhlNone;
+            firstEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
+            secondEntity.HighLight = VdConstHighLight.VdHightLightShowNormal;
             firstEntity.Invalidate();
             secondEntity.Invalidate();
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AxVDrawLib5;
 using DrawLib;
 using VDrawI5;
-using DBMS.AppDB.DataClass.Shape;
 using DBMS.AppDB.DataClass.Parameters;
 using MiviTro.Actions;
 using MiviTro.Geometry;
@@ -156,7 +155,7 @@ namespace NORBEVIA.CAD.Entities
 			// mode are cleared, and nothing is drawn.
 			if(!dlg.IsExistManager && cmd.Length==0)
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOff);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				ParaManager.Instance.MemberListStyleInCad.CurrentModifyMode = false;
 
 				DrawArea.SetDefaultCursor();
@@ -217,11 +216,11 @@ namespace NORBEVIA.CAD.Entities
 			// modify mode is switched off.
 			if(dlg.IsExistManager || cmd.Length > 0) 
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOn);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightDot);
 			}
 			else 
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOff);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				ParaManager.Instance.MemberListStyleInCad.CurrentModifyMode = false;
 			}
 
@@ -309,11 +308,11 @@ namespace NORBEVIA.CAD.Entities
 		#region Draw Dynamic Data
 		public override void CommandActionDraw(Object sender, _DVdrawEvents_CommandActionDrawEvent e)
 		{
-			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECTANGLE);
+			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 			rect.InsertionPoint = e.currentPoint.Value;
 			rect.Width = _width;
 			rect.Height = _height;
-			e.render.Select_Pen(VdConstPen.VdPenNone, 7, 0);
+			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 			rect.Update();
 			e.render.DrawEntity(rect);
 		}
@@ -323,7 +322,7 @@ namespace NORBEVIA.CAD.Entities
 			if (!(action is BaseAction))
 				return;
 
-			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECTANGLE);
+			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 			BaseAction Action = action as BaseAction;
 			double[] pt = { Action.MouseLocation.x, Action.MouseLocation.y, 0.0 }; 
 			rect.InsertionPoint = pt;

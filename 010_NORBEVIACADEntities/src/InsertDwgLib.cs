@@ -5,14 +5,12 @@ using VDrawI5;
 using AxVDrawLib5;
 
 using NORBEVIA.CAD;
-using NORBEVIA.CAD.Base;
-using NORBEVIA.CAD.Behavior;
 using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.DBMS.AppDB;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Parameters;
 using NORBEVIA.Resource;
 
 using NORBEVIA.Display;
@@ -71,7 +69,7 @@ namespace NORBEVIA.CAD.Entities {
 		 // No manager and no command means the dialog was dismissed without a request, so modify
 		 // mode is left and highlights are reset.
 		 if (dlg.IsExistManager == false && dlg.Command.Length == 0) {
-			SetHighLightOfModifyEntities(VdConstHighLight.vdhlNormal);
+			SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 			ParaManager.Instance.DrawLibStyleInCad.CurrentModifyMode = false;
 			DrawArea.SetDefaultCursor();
 			return;
@@ -97,16 +95,16 @@ namespace NORBEVIA.CAD.Entities {
 			// The case label must match the string the dialog sets exactly; this path rebuilds at
 			// the stored insert position.
 			case "REDERAW":
-			   this.SetHighLightOfModifyEntities(VdConstHighLight.vdhlGhosted);
+			   this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightInvisible);
 			   this.GenDwgLibraryDrawing(true);
 			   break;
 		 }
 		 DrawArea.SetDefaultCursor();
 		 DrawArea.Redraw();
 		 if (dlg.IsExistManager == true || dlg.Command.Length > 0) {
-			this.SetHighLightOfModifyEntities(VdConstHighLight.vdhlSelectme);
+			this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightDot);
 		 } else {
-			this.SetHighLightOfModifyEntities(VdConstHighLight.vdhlNormal);
+			this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 			ParaManager.Instance.DrawLibStyleInCad.CurrentModifyMode = false;
 		 }
 	  }
@@ -193,18 +191,18 @@ namespace NORBEVIA.CAD.Entities {
 	  /// Rubber-band preview of a _width by _height rectangle anchored at the cursor.
 	  /// </summary>
 	  public override void CommandActionDraw(object sender, _DVdrawEvents_CommandActionDrawEvent e) {
-		 vdRect bound = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECT);
+		 vdRect bound = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 		 bound.InsertionPoint = e.currentPoint.Value;
 		 bound.Width = _width;
 		 bound.Height = _height;
-		 e.render.Select_Pen(VdConstPen.kpCmdPen, 7, 0);
+		 e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 		 bound.Update();
 		 e.render.DrawEntity(bound);
 	  }
 
 	  public override void NewCommandActionDraw(object sender, object action) {
 		 if (action is MiviTro.Actions.BaseAction == false) return;
-		 vdRect bound = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECT);
+		 vdRect bound = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 		 MiviTro.Actions.BaseAction tempAction = action as MiviTro.Actions.BaseAction;
 		 double[] insertDrawingPoint = { tempAction.MouseLocation.x, tempAction.MouseLocation.y, 0 };
 		 bound.InsertionPoint = insertDrawingPoint;

@@ -6,11 +6,9 @@ using MiviTro.Render;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdPrimaries;
 using MiviTro.Professional.vdObjects;
-using MiviTro.Professional.ConstObjects;
 using DrawLib;
 using VDrawI5;
 using AxVDrawLib5;
-using NORBEVIA.CAD.Node;
 
 namespace NORBEVIA.CAD.Entities
 {

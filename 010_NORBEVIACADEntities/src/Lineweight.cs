@@ -32,11 +32,11 @@ namespace NORBEVIA.CAD.Entities
             {
                 // The display setting is document-wide and applies to all entities, not only to
                 // ones drawn later.
-                this.DrawArea.VirtualVdraw.ActiveDocument.LineWeightDisplay = VdConstLWDisplay.vdLWON;
+                this.DrawArea.VirtualVdraw.ActiveDocument.LineWeightDisplay = VdConstLWDisplay.LWDispON;
             }
             else
             {
-                this.DrawArea.VirtualVdraw.ActiveDocument.LineWeightDisplay = VdConstLWDisplay.vdLWOFF;
+                this.DrawArea.VirtualVdraw.ActiveDocument.LineWeightDisplay = VdConstLWDisplay.LWDispOFF;
             }
 
             this.DrawArea.Redraw();

@@ -12,10 +12,6 @@ using MiviTro.Render;
 using MiviTro.Professional.vdFigures;
 
 
-using NORBEVIA.High;
-using NORBEVIA.Option;
-using NORBEVIA.Main;
-using NORBEVIA.PartSetting;
 using NORBEVIA.Resource;
 
 	/// <summary>
@@ -155,7 +151,7 @@ using NORBEVIA.Resource;
 			
 			askLevel=4;
 			this.DrawArea.SelectionGripSetting(curSel,false);
-			curSel.HighLight=VdConstHighLight.vdLightOff;
+			curSel.HighLight=VdConstHighLight.VdHightLightShowNormal;
 	
 			if(RorP=="R")
 			{

@@ -3,14 +3,9 @@ using System;
 using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.UIProcess.Form;
 using NORBEVIA.Display;
-using NORBEVIA.UIProcess.Base.Pallete;
-using NORBEVIA.UIProcess.Pallete;
 using NORBEVIA.Resource;
 
-using NORBEVIA.UIProcess.PropUI;
-using NORBEVIA.UIProcess.PropUI.UIProc.File;
 
 using AxVDrawLib5;
 using VDrawI5;
@@ -104,8 +99,8 @@ namespace NORBEVIA.CAD.Entities
             {
                 if (isSelecting)
                 {
-                    vdPolyline selpolyLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_POLYLINE);
-                    vdxyzlist xyzList = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_EXTRADATA_XYZLIST);
+                    vdPolyline selpolyLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
+                    vdxyzlist xyzList = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 
                     // The bounds are read once and kept, and each redraw only adds the cursor
                     // offset.
@@ -126,7 +121,7 @@ namespace NORBEVIA.CAD.Entities
                     xyzList.Add(boundBox[0] + dx, boundBox[3] + dy, 0.0);
                     xyzList.Add(boundBox[0] + dx, boundBox[1] + dy, 0.0);
 
-                    e.render.Select_Pen(VdConstPen.VD_STYLE_USE_USER_ATTR, 7, 0.0);
+                    e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
                     e.render.Drawpolyline(xyzList, 0.1);
                 }
             }
@@ -216,7 +211,7 @@ namespace NORBEVIA.CAD.Entities
             double transX = toPntXYZ[0] - fromPntXYZ[0];
             double transY = toPntXYZ[1] - fromPntXYZ[1];
 
-            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_MATRIX);
+            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             tMat.Translate(transX, transY, 0);
 
             return tMat;
@@ -240,7 +235,7 @@ namespace NORBEVIA.CAD.Entities
 
             // The base point is passed to the snap only when the offset snap bit is set. Otherwise
             // the snap ignores it.
-            if ((osnapValue & (int)OSNAP.SNAP_OFFSET) == (int)OSNAP.SNAP_OFFSET)
+            if ((osnapValue & (int)VdConstOsnap.VdOsnapPerpendicular) == (int)VdConstOsnap.VdOsnapPerpendicular)
                 basePnt = fromPnt;
             bool isOsnap = DrawArea.VirtualVdraw.Utility.getOsnapPoint(toPnt, basePnt, osnapValue, ref osnapPnt);
 
@@ -292,7 +287,7 @@ namespace NORBEVIA.CAD.Entities
             label.Text = Ask("");
             cmdLine.Text = "";
             DrawArea.SetPointCursor();
-            curSel.HighLight = VdConstHighLight.vdHighlightFalse;
+            curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
             while (true)
             {
@@ -555,7 +550,7 @@ namespace NORBEVIA.CAD.Entities
                 label.Text = Ask("");
                 cmdLine.Text = "";
                 DrawArea.SetPointCursor();
-                curSel.HighLight = VdConstHighLight.vdHighlightFalse;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
             }
             else if (askLevel == 3 || askLevel == 4)
             {

@@ -7,9 +7,8 @@ using MiviTro;
 using MiviTro.Actions;
 using NORBEVIA.UIProcess.Base ;
 using NORBEVIA.UIProcess.Dialog ;
-using NORBEVIA.DBMS;
+using DBMS;
 using NORBEVIA.Resource;
-using NORBEVIA.CAD.Util;
 
 namespace NORBEVIA.CAD.Entities
 {

@@ -151,7 +151,7 @@ namespace NORBEVIA.CAD.Entities
 
 						curSel.Select("W", v1, v2);
 
-						curSel.HighLight = VdConstHighLight.VD_GRIP_STRETCH;
+						curSel.HighLight = VdConstHighLight.VdHightLightDot;
 						curSel.Invalidate();
 					}
 				}
@@ -165,7 +165,7 @@ namespace NORBEVIA.CAD.Entities
 
 			// Highlight is cleared on every exit path; history is echoed only when the loop did
 			// not end by CANCEL or ENTER.
-			curSel.HighLight = VdConstHighLight.VD_NOHIGHLIGHT;
+			curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 			if (extraCmd == "CANCEL" || extraCmd == "ENTER") curSel.Invalidate();
 			else
 				cmdEdit.AppendText("\n" + label.Text + cmdLine.Text);

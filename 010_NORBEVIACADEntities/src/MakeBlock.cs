@@ -6,14 +6,11 @@ using AxVDrawLib5;
 using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.UIProcess.Form;
 using NORBEVIA.Display;
 
 using System.Windows.Forms;
 using MiviTro.Geometry;
 
-using NORBEVIA.UIProcess.Base.Pallete;
-using NORBEVIA.UIProcess.Pallete;
 using System.Resources;
 
 

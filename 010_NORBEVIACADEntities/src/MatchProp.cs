@@ -11,8 +11,6 @@ using DrawLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
 using System.IO.IsolatedStorage;
-using NORBEVIA.CAD.Core;
-using NORBEVIA.UIProcess.Component;
 
 namespace NORBEVIA.CAD.Entities
 {
@@ -84,7 +82,7 @@ namespace NORBEVIA.CAD.Entities
             {
                 if (extraCmd == "CANCEL" || extraCmd == "ENTER")
                 {
-                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdMousePointerDefault;
+                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
 
                     CADCommand.cmdEdit.AppendText("\n" + CADCommand.label.Text + CADCommand.cmdLine.Text);
 
@@ -104,7 +102,7 @@ namespace NORBEVIA.CAD.Entities
 
                 if (sourceObj != null)
                 {
-                    sourceObj.HighLight = VdConstHighLight.vdhlHighLight;
+                    sourceObj.HighLight = VdConstHighLight.VdHightLightDot;
                     sourceObj.Invalidate();
                 }
 
@@ -129,7 +127,7 @@ namespace NORBEVIA.CAD.Entities
                         sourceType = "VDFIGURE ";
                     }
 
-                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdMousePointerUserIcon;
+                    DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_CUSTOM;
                     DrawArea.VirtualVdraw.MouseIconFile = strCurFile;
                     loop = false;
                 }
@@ -166,10 +164,10 @@ namespace NORBEVIA.CAD.Entities
             }
          
             ExitCommandString();
-            sourceObj.HighLight = VdConstHighLight.vdhlNormal;
+            sourceObj.HighLight = VdConstHighLight.VdHightLightShowNormal;
             sourceObj.Invalidate();
             DrawArea.SetDefaultCursor();
-            DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdMousePointerDefault;
+            DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
 
             return 0;
         }

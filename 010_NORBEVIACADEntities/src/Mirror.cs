@@ -89,7 +89,7 @@ namespace NORBEVIA.CAD.Entities
 				{   //mirror명령에서 cancel입력해서 명령종료.
 					this.ExitCommandString();
 					this.DrawArea.SetDefaultCursor();
-					curSel.HighLight=VdConstHighLight.vdHighLightOff;
+					curSel.HighLight=VdConstHighLight.VdHightLightShowNormal;
 					this.DrawArea.Redraw();
 					curSel.RemoveAll();
 					return 0;
@@ -103,7 +103,7 @@ namespace NORBEVIA.CAD.Entities
 					}
 					else
 					{
-						this.cmdEdit.AppendText("\n"+this.label.Text+this.cmdLine.Text);//편집다음
+						cmdEdit.AppendText("\n"+label.Text+cmdLine.Text);//편집다음
 						this.DrawArea.SetPointCursor();
 						extraCmd="";
 						break;
@@ -111,9 +111,9 @@ namespace NORBEVIA.CAD.Entities
 				}
 				// Set explicitly because Ask advances the level, and the loop may repeat.
 				askLevel=2;
-				this.label.Text = this.Ask("");
-				this.cmdLine.Text="";
-				this.cmdLine.Focus();				
+				label.Text = this.Ask("");
+				cmdLine.Text="";
+				cmdLine.Focus();				
 				pPnt=this.GetPoint();	
 				if(pPnt!=null)
 				{
@@ -140,7 +140,7 @@ namespace NORBEVIA.CAD.Entities
 					}
 					else
 					{
-						this.cmdEdit.AppendText("\n"+this.label.Text+this.cmdLine.Text);
+						cmdEdit.AppendText("\n"+label.Text+cmdLine.Text);
 						extraCmd="";
 						break;
 					}
@@ -174,7 +174,7 @@ namespace NORBEVIA.CAD.Entities
 						DrawArea.RegenDimension(curSel);
 						curSel.RemoveAll();
 					}
-					this.cmdEdit.AppendText("\n"+this.label.Text+this.cmdLine.Text);
+					cmdEdit.AppendText("\n"+label.Text+cmdLine.Text);
 					flag=false;
 				}
 				else if(!isRightClick)
@@ -392,25 +392,25 @@ namespace NORBEVIA.CAD.Entities
 			// localized prompts stay in step with the steps of CmdMirror.
 			if(this.askLevel == 3)
 			{
-				this.label.Text = this.Ask("");
-				this.cmdLine.Text = "";
-				this.cmdLine.Focus();
+				label.Text = this.Ask("");
+				cmdLine.Text = "";
+				cmdLine.Focus();
 				this.DrawArea.SelectionHighLightSetting(curSel, false);
 			}
 			else if(this.askLevel == 4)
 			{
-				this.cmdEdit.AppendText("\n"+this.label.Text+this.cmdLine.Text);
-				this.label.Text = this.Ask("");
-				this.cmdLine.Text = "";
-				this.cmdLine.Focus();
+				cmdEdit.AppendText("\n"+label.Text+cmdLine.Text);
+				label.Text = this.Ask("");
+				cmdLine.Text = "";
+				cmdLine.Focus();
 				this.DrawArea.SelectionHighLightSetting(curSel, false);
 			}
 			else if(this.askLevel == 5)
 			{
 				this.askLevel=5;
-				this.label.Text = this.Ask("");
-				this.cmdLine.Text = "";
-				this.cmdLine.Focus();
+				label.Text = this.Ask("");
+				cmdLine.Text = "";
+				cmdLine.Focus();
 			}
 		}
 		public void AddcmdEditLast(string text,AxVDrawLib5._DVdrawEvents_JobPromptEvent e)

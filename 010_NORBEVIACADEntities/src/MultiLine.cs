@@ -11,8 +11,6 @@ using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.Resource;
 using System.IO.IsolatedStorage;
-using NORBEVIA.CAD.Core;
-using NORBEVIA.UIProcess.Component;
 
 
 namespace NORBEVIA.CAD.Entities
@@ -662,24 +660,24 @@ namespace NORBEVIA.CAD.Entities
             double rad = DrawArea.VirtualVdraw.Utility.geomAngle(sPnt, ePnt);        // sPnt, ePnt 선분과 X축 Zaxis 양의 방향 반대시계방향 간각 
             
             // 좌측 Line 이동 
-            vdmatrix matr1 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Matrix);
+            vdmatrix matr1 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             matr1.RotateZ(rad - pI / 2.0);
 
-            vdmatrix matr2 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Matrix);
+            vdmatrix matr2 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             matr2.RotateZ(rad + pI / 2.0);
 
-            vdxyz xyz1 = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Point);            
+            vdxyz xyz1 = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZ);            
             xyz1.x = width / 2.0 - dValue;
             xyz1.Transformby(matr1);
 
-            vdxyz xyz2 = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Point);
+            vdxyz xyz2 = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZ);
             xyz2.x = width / 2.0 + dValue;
             xyz2.Transformby(matr2);
 
-            vdmatrix matr3 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Matrix);
+            vdmatrix matr3 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             matr3.Translate(xyz1.x, xyz1.y, 0);
 
-            vdmatrix matr4 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject_Matrix);
+            vdmatrix matr4 = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             matr4.Translate(xyz2.x, xyz2.y, 0);
 
             MlineObj = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddLine(sPnt, ePnt);
@@ -689,7 +687,7 @@ namespace NORBEVIA.CAD.Entities
                 endLine = (vdLine)RlineAL[RlineAL.Count - 1];
                 endLine.Update();
 
-                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.vdIntersectAuto);
+                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.VdIntExtendBoth);
 
                 endLine.EndPoint = Point;
                 MlineObj.StartPoint = Point;
@@ -709,7 +707,7 @@ namespace NORBEVIA.CAD.Entities
                 endLine = (vdLine)LlineAL[LlineAL.Count - 1];
                 endLine.Update();
 
-                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.vdIntersectAuto);
+                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.VdIntExtendBoth);
 
                 endLine.EndPoint = Point;
                 MlineObj.StartPoint = Point;
@@ -741,7 +739,7 @@ namespace NORBEVIA.CAD.Entities
 
             vdLine L_endLine = (vdLine)RlineAL[RlineAL.Count - 1];
 
-            Point = L_endLine.IntersectWith((vdFigure)L_startLine, VdConstInters.vdIntersectAuto);
+            Point = L_endLine.IntersectWith((vdFigure)L_startLine, VdConstInters.VdIntExtendBoth);
 
             L_startLine.StartPoint = Point;
             L_endLine.EndPoint = Point;
@@ -755,7 +753,7 @@ namespace NORBEVIA.CAD.Entities
 
             vdLine R_endLine = (vdLine)LlineAL[RlineAL.Count - 1];
 
-            Point = R_endLine.IntersectWith((vdFigure)R_startLine, VdConstInters.vdIntersectAuto);
+            Point = R_endLine.IntersectWith((vdFigure)R_startLine, VdConstInters.VdIntExtendBoth);
 
             R_startLine.StartPoint = Point;
             R_endLine.EndPoint = Point;

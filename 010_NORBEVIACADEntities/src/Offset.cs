@@ -220,13 +220,13 @@ namespace NORBEVIA.CAD.Entities
 
 				pLine = (vdPolyline)cobj;
 				object startPnt = pLine.GetVertexAt(0);
-				object endPnt = pLine.GetVertexAt(pLine.GetNumVerticies()-1);
+				object endPnt = pLine.GetVertexAt((short)(pLine.GetNumVerticies()-1));
 
 				// A polyline whose ends lie within 0.01 of each other is flagged as closed before
 				// the offset, so its result is closed as well.
 				if(DrawArea.VirtualVdraw.Utility.geomDistance(startPnt, endPnt) < 0.01)
 				{
-					pLine.flag = VdConstPlineFlag.vdPline_IS_CLOSED;
+					pLine.flag = VdConstPlineFlag.PlFlagCLOSE;
 				}
 
 			}
@@ -246,7 +246,7 @@ namespace NORBEVIA.CAD.Entities
 					DrawArea.FigureHighLightSetting(cobj, false);
 					return false;
 				}
-				cobj.HighLight = VdConstHighLight.vdhlNormal;
+				cobj.HighLight = VdConstHighLight.VdHightLightShowNormal;
 				cobj.Invalidate();
 				return true;
 			}
@@ -259,9 +259,9 @@ namespace NORBEVIA.CAD.Entities
 					vdPolyline rpLine;
 					// The new offset polyline is taken to be the last entity in the document.
 					rpLine = (vdPolyline)DrawArea.VirtualVdraw.ActiveDocument.Entities.Last;	// 리턴되는 인덱스는 0인데 테스트로 마지막 넘버를 처리해 줌
-					if(rpLine.flag == VdConstPlineFlag.vdPline_NO_FLAG)
+					if(rpLine.flag == VdConstPlineFlag.PlFlagOPEN)
 					{
-                        vdxyzlist xyzlist = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_XYZLIST);
+                        vdxyzlist xyzlist = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 						xyzlist.Value = rpLine.VertexList;	// Vertex에 대한 리스트를 생성함
 
 						object fPnt, lfPnt, fPnt1, lfPnt1;
@@ -282,12 +282,12 @@ namespace NORBEVIA.CAD.Entities
 						testLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddLine(fPnt, lfPnt);
 						testLine1 = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddLine(fPnt1, lfPnt1);
 
-						object interPoint = testLine.IntersectWith((vdFigure)testLine1, VdConstInters.vdInt_OP_EXTEND);
+						object interPoint = testLine.IntersectWith((vdFigure)testLine1, VdConstInters.VdIntExtendBoth);
 
 						if(interPoint != null)
 						{
 							rpLine.SetVertexAt(0, interPoint);
-							rpLine.SetVertexAt(xyzlist.Count-1, interPoint);
+							rpLine.SetVertexAt((short)(xyzlist.Count-1), interPoint);
 							rpLine.Invalidate();
 						}
 						testLine.Erase();

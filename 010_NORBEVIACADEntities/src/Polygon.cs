@@ -255,8 +255,8 @@ namespace NORBEVIA.CAD.Entities
 				if(this.edgeMode=="E")
 				{
 					this.ptOrE="E";					
-					this.label.Text=this.Ask(ptOrE);
-					this.cmdLine.Text="";
+					label.Text=this.Ask(ptOrE);
+					cmdLine.Text="";
 					this.sPnt=this.GetPoint();
 					if(this.sPnt!=null)
 					{
@@ -264,8 +264,8 @@ namespace NORBEVIA.CAD.Entities
 						double [] lPoint=this.DrawArea.GetObjectToPt(this.sPnt);
 						this.edgeX = lPoint[0];
 						this.edgeY = lPoint[1];
-						this.label.Text=this.Ask("pt");
-						this.cmdLine.Text="";
+						label.Text=this.Ask("pt");
+						cmdLine.Text="";
 						cmdLine.Focus();//
 						// In edge mode the second edge point may come from the keyboard. In that
 						// case PosCommandString has already computed the centre and radius, so
@@ -296,15 +296,15 @@ namespace NORBEVIA.CAD.Entities
 				double [] lPoint=this.DrawArea.GetObjectToPt(this.sPnt);
 				this.centerX=Convert.ToDouble(lPoint[0]);
 				this.centerY=Convert.ToDouble(lPoint[1]);
-				this.label.Text=this.Ask("pt");
-				this.cmdLine.Text="";
+				label.Text=this.Ask("pt");
+				cmdLine.Text="";
 				cmdLine.Focus();//
 				
 				if(this.DrawArea.VirtualVdraw.Utility.GetString(ref lePnt))//Polygon를 입력받는다..					
 				{
 					cmdEdit.AppendText("\n"+label.Text);
-					this.label.Text=this.Ask(lePnt);
-					this.cmdLine.Text="";
+					label.Text=this.Ask(lePnt);
+					cmdLine.Text="";
 					cmdLine.Focus();//
 					this.ePnt=this.GetCheckedLine(this.sPnt);
 					// A radius of 0 means the size came from the rubber band, so the vertices are
@@ -541,7 +541,7 @@ namespace NORBEVIA.CAD.Entities
 				points[i*3+2]=0;
 			}
 			myPolygon=this.DrawArea.DrawPolyLine(points);
-			myPolygon.flag = (VdConstPlineFlag)VdConstPlineFlag.vdPLINE_STYLE_POLYLINE;
+			myPolygon.flag = (VdConstPlineFlag)VdConstPlineFlag.PlFlagOPEN;
 			myPolygon.Update();		
 		}//end of Draw
 
@@ -562,7 +562,7 @@ namespace NORBEVIA.CAD.Entities
 			}
 			VDrawI5.vdPolyline sPolyL;
 			sPolyL=this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(lVertex.Value);
-			sPolyL.flag=(VdConstPlineFlag)VdConstPlineFlag.vdPLINE_STYLE_POLYLINE;							
+			sPolyL.flag=(VdConstPlineFlag)VdConstPlineFlag.PlFlagOPEN;							
 			sPolyL.LineWeight=this.DrawArea.ActiveLineWeight;
 			sPolyL.Invalidate();
 		}
@@ -583,7 +583,7 @@ namespace NORBEVIA.CAD.Entities
 			double cx = 0d;double cy=0d; double rad=0d;
 
 
-			VDrawI5.vdxyzlist pointList=(VDrawI5.vdxyzlist)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject3dArray);
+			VDrawI5.vdxyzlist pointList=(VDrawI5.vdxyzlist)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 			if(this.isEdge==true)
 			{
 				// Edge mode: the first vertex is the reference point, and each next vertex turns
@@ -680,7 +680,7 @@ namespace NORBEVIA.CAD.Entities
 			double [] refPoint=this.DrawArea.GetObjectToPt(this.sPnt);
 			double [] curPoint=this.DrawArea.GetObjectToPt(this.ePnt);
 
-			VDrawI5.vdxyzlist pointList=(VDrawI5.vdxyzlist)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdObject3dArray);
+			VDrawI5.vdxyzlist pointList=(VDrawI5.vdxyzlist)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 			if(this.isEdge==true)
 			{
 				dist=Math.Sqrt(Math.Pow(Math.Abs(curPoint[0]-refPoint[0]),2)+Math.Pow(Math.Abs(curPoint[1]-refPoint[1]),2));		
@@ -752,7 +752,7 @@ namespace NORBEVIA.CAD.Entities
 			this.drawEventObj=e;
 			// Pen for the preview. The reference-to-cursor line is drawn first, then the candidate
 			// polygon.
-			e.render.Select_Pen((VdConstPen) VdConstPen.vdPenDrawing, 7, 0);	
+			e.render.Select_Pen((VdConstPen) VdConstPen.VdPenSolid, 7, 0);	
 			//Pen을 선택 전경이나 배경 펜을 선택한다. vdConstPen 참조..
 			e.render.Moveto(e.referencePoint.x,e.referencePoint.y,0);
 			e.render.Lineto(e.currentPoint.x,e.currentPoint.y,0);
@@ -777,12 +777,12 @@ namespace NORBEVIA.CAD.Entities
 		}
 		public void CadPrompt(string text,AxVDrawLib5._DVdrawEvents_JobPromptEvent e)
 		{
-			this.label.Text = text;
-			this.cmdLine.Text = "";
+			label.Text = text;
+			cmdLine.Text = "";
 		}
 		public void AddcmdEditLast(string text,AxVDrawLib5._DVdrawEvents_JobPromptEvent e)
 		{
-			this.cmdEdit.AppendText("\n"+this.label.Text+this.cmdLine.Text);
+			cmdEdit.AppendText("\n"+label.Text+cmdLine.Text);
 			this.ExitCommandString();
 		}
 		public override void CancelCmd(string cadCmd)

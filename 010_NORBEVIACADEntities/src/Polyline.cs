@@ -204,7 +204,7 @@ namespace NORBEVIA.CAD.Entities
                         if ((Math.Abs(firstPt[0] - secondPt[0]) < 0.000001) &&
                             (Math.Abs(firstPt[1] - secondPt[1]) < 0.000001))
                         { 
-                            PlineObj.flag = VdConstPlineFlag.VD_PLF_CLOSED;
+                            PlineObj.flag = VdConstPlineFlag.PlFlagCLOSE;
                             PlineObj.Update();
                         }
                     }
@@ -226,7 +226,7 @@ namespace NORBEVIA.CAD.Entities
 
                 if (PlineObj != null)
                 {
-                    PlineObj.flag = VdConstPlineFlag.VD_PLF_STANDARD;
+                    PlineObj.flag = VdConstPlineFlag.PlFlagOPEN;
                 }
 
                 if ((extraCmd == "U") || (extraCmd == "C") || (extraCmd == "H") || (extraCmd == "W"))
@@ -460,7 +460,7 @@ namespace NORBEVIA.CAD.Entities
 
         public override void Draw()
         {
-            PlineObj.flag = VdConstPlineFlag.VD_PLF_CLOSED;
+            PlineObj.flag = VdConstPlineFlag.PlFlagCLOSE;
             PlineObj.PenWidth = ePenWidth;
             PlineObj.LineWeight = DrawArea.ActiveLineWeight;
             PlineObj.Update();
@@ -701,7 +701,7 @@ namespace NORBEVIA.CAD.Entities
         {
             if (inputOpt == 1)
             {                
-                e.render.Select_Pen(VdConstPen.VD_PEN_STYLE_WITH_REF_RGB, 7, 0.0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
             }
         }
 
@@ -711,7 +711,7 @@ namespace NORBEVIA.CAD.Entities
             if (cursor == -1)
             {
                 cursor++;
-                vertexList = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_VXYZ_LIST);
+                vertexList = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 
                 double[] sPt = DrawArea.GetObjectToPt(sPnt);
 

@@ -3,13 +3,11 @@ using System.Text;
 using System.Windows.Forms;
 
 using PE = MiviTro.Professional.vdFigures;
-using JUtil = MiviTro.Professional.Utilities;
 using VDrawI5;
 using AxVDrawLib5;
 using DrawLib;
-using NORBEVIA.UIDialog.Cad;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS;
+using DBMS;
 using NORBEVIA.Display;
 
 namespace NORBEVIA.CAD.Entities
@@ -402,7 +400,7 @@ namespace NORBEVIA.CAD.Entities
 
             vdxyzlist bulgeRectangAL = GetRectangleAL();
             RectangleObj = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(bulgeRectangAL.Value);
-            RectangleObj.flag = VdConstPlineFlag.vdPLINE_FLAG_CLOSE;
+            RectangleObj.flag = VdConstPlineFlag.PlFlagCLOSE;
             RectangleObj.PenWidth = PenWidth;
 
             if (filletRadius > 0)
@@ -436,14 +434,14 @@ namespace NORBEVIA.CAD.Entities
             double[] firstConner = DrawArea.ObjectToPt(firstConnerPnt);    
             double[] secondConner = DrawArea.ObjectToPt(secondConnerPnt);  
 
-            vdxyz vFirstConner = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdThreeDPoint);
+            vdxyz vFirstConner = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZ);
             vFirstConner.Value = firstConnerPnt;
 
-            vdxyz vSecondConner = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdThreeDPoint);
+            vdxyz vSecondConner = (vdxyz)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZ);
             vSecondConner.Value = secondConnerPnt;
             
             _DVdrawEvents_CommandActionDrawEvent CADE = 
-                new _DVdrawEvents_CommandActionDrawEvent(DrawArea.VirtualVdraw.Render,"CMDGETPOINT", vFirstConner, vSecondConner, 0);
+                new _DVdrawEvents_CommandActionDrawEvent(DrawArea.VirtualVdraw.Render, VdConstCmdActions.CMDGETPOINT, vFirstConner, vSecondConner, 0);
             
             if (filletRadius > 0)
             {
@@ -484,7 +482,7 @@ namespace NORBEVIA.CAD.Entities
             if (inputOpt == 1)
             {
                 drawEventObj = e;
-                e.render.Select_Pen(VdConstPen.vdByColor, 7, PenWidth); 
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, PenWidth); 
 
                 double[] tempFirstCorner = DrawArea.ObjectToPt(firstConnerPnt);
                 if (filletRadius > 0)
@@ -521,7 +519,7 @@ namespace NORBEVIA.CAD.Entities
 
         public vdxyzlist GetVertexList(_DVdrawEvents_CommandActionDrawEvent e)
         {
-            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdList);
+            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
             double[] tempFirstCorner = DrawArea.ObjectToPt(firstConnerPnt);
 
             tRectangAL.Add(tempFirstCorner[0], tempFirstCorner[1], 0);
@@ -538,7 +536,7 @@ namespace NORBEVIA.CAD.Entities
 
         public vdxyzlist GetVertexList(_DVdrawEvents_CommandActionDrawEvent e, double r)
         {
-            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdList);
+            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
             double[] tempFirstCorner = DrawArea.ObjectToPt(firstConnerPnt);
 
             int Sign = getSign(tempFirstCorner[0], e.currentPoint.x, 1);
@@ -576,7 +574,7 @@ namespace NORBEVIA.CAD.Entities
 
         public vdxyzlist GetVertexList(_DVdrawEvents_CommandActionDrawEvent e, double c1, double c2)
         {
-            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdList);
+            vdxyzlist tRectangAL = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
             double[] tempFirstCorner = DrawArea.ObjectToPt(firstConnerPnt);
 
             int Sign = getSign(tempFirstCorner[0], e.currentPoint.x, 1);

@@ -232,7 +232,7 @@ namespace NORBEVIA.CAD.Entities
             VDrawI5.vdPolyline pLs = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(pline.VertexList);
 
             pLs.BulgeList = pline.BulgeList;
-            pLs.flag = VdConstPlineFlag.VdPlineFlagCLOSE;
+            pLs.flag = VdConstPlineFlag.PlFlagCLOSE;
             pLs.Update();
 
             DrawArea.VirtualVdraw.DrawEntity(pLs, 1);
@@ -289,7 +289,7 @@ namespace NORBEVIA.CAD.Entities
 
                 if(isLoop == false)
                 {
-                    pline.flag = VdConstPlineFlag.VdPlineFlagCLOSE;
+                    pline.flag = VdConstPlineFlag.PlFlagCLOSE;
                     pline.SetBulge(pline.GetNumVerticies() - 1, bulge);
                 }
                 else

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using NORBEVIA.DBMS;
+using DBMS;
 using NORBEVIA.Resource;
-using NORBEVIA.MathTool;
 using DrawLib;
 using VDrawI5;
 namespace NORBEVIA.CAD.Entities
@@ -77,7 +76,7 @@ namespace NORBEVIA.CAD.Entities
 				cmdLine.Text = "";
 			
 				DrawArea.SetPointCursor();
-				curSel.HighLight = VdConstHighLight.vdhlNormal;
+				curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
 				//Get from point
 				fromPnt = GetCheckedPoint();
@@ -214,7 +213,7 @@ rotateEnd:
 			double[] Start = DrawArea.GetObjectToPt(fromPnt);
 			double[] End = DrawArea.GetObjectToPt(toPnt);
 			
-			vdmatrix tranMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_MATRIX);
+			vdmatrix tranMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
 
 			tranMat.Translate(-1 * Start[0], -1 * Start[1], 0);
 			double angle = DrawArea.VirtualVdraw.Utility.geomAngle(fromPnt, toPnt);
@@ -231,7 +230,7 @@ rotateEnd:
 		{
 			double[] Start = DrawArea.GetObjectToPt(fromPnt);
 			
-			vdmatrix tranMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_MATRIX);
+			vdmatrix tranMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
 
 			tranMat.Translate(-1 * Start[0], -1 * Start[1], 0);
 			tranMat.RotateZ(-1 * referAngle);

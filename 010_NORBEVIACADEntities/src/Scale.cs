@@ -114,7 +114,7 @@ namespace NORBEVIA.CAD.Entities
                 label.Text = Ask("");
                 cmdLine.Text = "";
                 DrawArea.SetPointCursor();
-                curSel.HighLight = VdConstHighLight.vdHighlightFalse;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 basePnt = base.GetCheckedPoint();
                 if (basePnt != null)
                 {
@@ -201,7 +201,7 @@ namespace NORBEVIA.CAD.Entities
             double[] fromPntXYZ = DrawArea.GetObjectToPt(fromPnt);
             double[] toPntXYZ = DrawArea.GetObjectToPt(toPnt);
 
-            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_MATRIX);
+            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             // Shift the base point to the origin, scale there, then shift back, so the base point
             // stays fixed and only the distances from it change.
             tMat.Translate(-fromPntXYZ[0], -fromPntXYZ[1], 0);
@@ -227,7 +227,7 @@ namespace NORBEVIA.CAD.Entities
         {
             double[] fromPntXYZ = DrawArea.GetObjectToPt(fromPnt);
 
-            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_MATRIX);
+            vdmatrix tMat = (vdmatrix)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_MATRIX);
             tMat.Translate(-fromPntXYZ[0], -fromPntXYZ[1], 0);
             tMat.ScaleMatrix(scale, scale, 1);
             tMat.Translate(fromPntXYZ[0], fromPntXYZ[1], 0);
@@ -369,9 +369,9 @@ namespace NORBEVIA.CAD.Entities
                         if (cmdStr == "R")
                         {
                             cmdEdit.AppendText("\n" + label.Text + cmdStr);
-                            this.label.Text = Ask("");
-                            this.cmdLine.Text = "";
-                            this.cmdLine.Focus();
+                            label.Text = Ask("");
+                            cmdLine.Text = "";
+                            cmdLine.Focus();
                             break;
                         }
 
@@ -403,18 +403,18 @@ namespace NORBEVIA.CAD.Entities
                         if (cmdStr == "")
                         {
                             cmdEdit.AppendText("\n" + label.Text + cmdStr);
-                            this.label.Text = Ask("");
-                            this.cmdLine.Text = "";
-                            this.cmdLine.Focus();
+                            label.Text = Ask("");
+                            cmdLine.Text = "";
+                            cmdLine.Focus();
                             break;
                         }
                         // Store referLength before Ask, because the prompt echo shows the value
                         // just accepted.
                         referLength = Convert.ToDouble(cmdStr);
                         cmdEdit.AppendText("\n" + label.Text + Convert.ToString(referLength));
-                        this.label.Text = Ask("");
-                        this.cmdLine.Text = "";
-                        this.cmdLine.Focus();
+                        label.Text = Ask("");
+                        cmdLine.Text = "";
+                        cmdLine.Focus();
                         break;
                     }
                     ErrorCommandOut(error);
@@ -533,9 +533,9 @@ namespace NORBEVIA.CAD.Entities
         {
             if (askLevel == 2)
             {
-                this.label.Text = Ask("");
-                this.cmdLine.Text = "";
-                this.cmdLine.Focus();
+                label.Text = Ask("");
+                cmdLine.Text = "";
+                cmdLine.Focus();
                 DrawArea.SelectionHighLightSetting(curSel, true);
             }
             else if (askLevel == 3)
@@ -543,16 +543,16 @@ namespace NORBEVIA.CAD.Entities
                 // The level is set back to 3 before Ask, because Ask raises it to 4. Calling the
                 // prompt again keeps the same step.
                 askLevel = 3;
-                this.label.Text = Ask("");
-                this.cmdLine.Text = "";
-                this.cmdLine.Focus();
+                label.Text = Ask("");
+                cmdLine.Text = "";
+                cmdLine.Focus();
                 DrawArea.SelectionHighLightSetting(curSel, false);
             }
             else if (askLevel == 5)
             {
-                this.label.Text = Ask("");
-                this.cmdLine.Text = "";
-                this.cmdLine.Focus();
+                label.Text = Ask("");
+                cmdLine.Text = "";
+                cmdLine.Focus();
             }
         }
 

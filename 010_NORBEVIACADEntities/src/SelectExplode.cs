@@ -6,8 +6,7 @@ using AxVDrawLib5;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS;
-using NORBEVIA.Resource.UILib;
+using DBMS;
 
 namespace NORBEVIA.CAD.Entities
 {
@@ -164,7 +163,7 @@ namespace NORBEVIA.CAD.Entities
 						{
 							if(curSel != null)
 							{
-								curSel.HighLight = VdConstHighLight.vdhlNone;
+								curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 								curSel.RemoveAll();
 								DrawArea.Redraw();
 							}
@@ -232,7 +231,7 @@ namespace NORBEVIA.CAD.Entities
 					{
 						if(curSel != null)
 						{
-							curSel.HighLight = VdConstHighLight.vdhlNone;
+							curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 							curSel.RemoveAll();
 							DrawArea.Redraw();
 						}
@@ -359,7 +358,7 @@ namespace NORBEVIA.CAD.Entities
 
           if (removeMode)
           {
-            selWindow.HighLight = VdConstHighLight.vdhlNone;
+            selWindow.HighLight = VdConstHighLight.VdHightLightShowNormal;
             selWindow.Invalidate();
             foreach (vdFigure fig in selWindow)
             {
@@ -368,7 +367,7 @@ namespace NORBEVIA.CAD.Entities
 
             curSel.Update();
             
-            curSel.HighLight = VdConstHighLight.vdhlObject;
+            curSel.HighLight = VdConstHighLight.VdHightLightDot;
           }
           else
           {
@@ -388,7 +387,7 @@ namespace NORBEVIA.CAD.Entities
                 unExCnt++;
               }
             }
-            curSel.HighLight = VdConstHighLight.vdhlObject;
+            curSel.HighLight = VdConstHighLight.VdHightLightDot;
           }
 
           // The running total is shown only when every hit could be exploded; otherwise the outer
@@ -422,7 +421,7 @@ namespace NORBEVIA.CAD.Entities
 			if(removeMode)
 			{
 				curSel.RemoveItem(fig);
-				curSel.HighLight = VdConstHighLight.vdhlObject;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 			}
 			else
 			{
@@ -435,7 +434,7 @@ namespace NORBEVIA.CAD.Entities
 				{
 					unExCnt++;
 				}
-				curSel.HighLight = VdConstHighLight.vdhlObject;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 			}
 
 			DrawArea.Redraw();
@@ -453,14 +452,14 @@ namespace NORBEVIA.CAD.Entities
 
 			if(removeMode)
 			{
-				curSel.HighLight = VdConstHighLight.vdhlNone;
+				curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
 				foreach (vdFigure fig in sel)
 				{
 					curSel.RemoveItem(fig);
 				}
 
-				curSel.HighLight = VdConstHighLight.vdhlObject;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 			}
 			else
@@ -478,7 +477,7 @@ namespace NORBEVIA.CAD.Entities
 					}
 				}
 
-				curSel.HighLight = VdConstHighLight.vdhlObject;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 			}
 
 			DrawArea.Redraw();
@@ -493,12 +492,12 @@ namespace NORBEVIA.CAD.Entities
 			// REMOVE with ALL empties the whole set instead of removing only what is found.
 			if(removeMode)
 			{
-				curSel.HighLight = VdConstHighLight.vdhlNone;
+				curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 				curSel.RemoveAll();
 			}
 			else
 			{
-				curSel.HighLight = VdConstHighLight.vdhlObject;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 				// The two corners are screen offsets of -1,-1 and 1,1; with the "ALL" mode they
 				// only fill the required arguments.
@@ -542,7 +541,7 @@ namespace NORBEVIA.CAD.Entities
 						removeMode = true ;
 					}
 
-					figure.HighLight = VdConstHighLight.vdhlNone;
+					figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
 					curSel.RemoveItem(figure);
 
 					if(removeMode == false && JobKeyShift == true)
@@ -559,7 +558,7 @@ namespace NORBEVIA.CAD.Entities
 						figure.Type == "VDELLIPSE" || figure.Type == "VDBLOCK" || figure.Type == "VDINSERT" || figure.Type == "VDDIMENSION")
 					{
 						curSel.AddItem(figure);
-						curSel.HighLight = VdConstHighLight.vdhlObject;
+						curSel.HighLight = VdConstHighLight.VdHightLightDot;
 					}
 					else
 					{
@@ -611,8 +610,8 @@ namespace NORBEVIA.CAD.Entities
 							{
 								// Turning the highlight off and on again forces the remaining
 								// items to redraw in the selected state.
-								curSel.HighLight = VdConstHighLight.vdhlNone;
-								curSel.HighLight = VdConstHighLight.vdhlObject;
+								curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
+								curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 								DrawArea.Redraw();
 							}
@@ -651,7 +650,7 @@ namespace NORBEVIA.CAD.Entities
 					else
 					{
 						cnt1 = curSel.Count;
-						curSel.HighLight = VdConstHighLight.vdhlObject;
+						curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 						DrawArea.VirtualVdraw.FreezeEntityEvents(1);
 						if(sel.StartSelectAtWindow(pt, removeMode))
@@ -672,8 +671,8 @@ namespace NORBEVIA.CAD.Entities
 								}
 							}
 
-							curSel.HighLight = VdConstHighLight.vdhlNone;
-							curSel.HighLight = VdConstHighLight.vdhlObject;
+							curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
+							curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 							if(unExCnt == 0)
 							{
@@ -719,8 +718,8 @@ namespace NORBEVIA.CAD.Entities
 			// window.
 			if(isSelecting == false) return;
 
-			vdPolyline pLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VDPOLYLINE);
-			vdxyzlist pts = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VDXYZLIST);
+			vdPolyline pLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
+			vdxyzlist pts = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 
 			double[] firstP = DrawArea.ObjectToPt(firstSelPnt);
 
@@ -732,11 +731,11 @@ namespace NORBEVIA.CAD.Entities
 					
 			if(sMode == "C")
 			{
-				e.render.Select_Pen(VdConstPen.vdpsDot, 7, 0.0);
+				e.render.Select_Pen(VdConstPen.VdPenDot, 7, 0.0);
 			}
 			else if(sMode == "W")
 			{
-				e.render.Select_Pen(VdConstPen.vdpsSolid, 7, 0.0);
+				e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
 			}
 
 			e.render.Drawpolyline(pts, 0.1);

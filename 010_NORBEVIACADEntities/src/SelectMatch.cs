@@ -212,7 +212,7 @@ namespace NORBEVIA.CAD.Entities
 					// A click that hits nothing starts a drag window from that point instead.
 					if (SelectWindowRegion(ptObject, ref inFigure, ref curSel, removeMode) == false)
 					{
-						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VdMousePointer;
+						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VDIDC_ARROW;
 						if (curSel != null)
 						{
 							curSel.RemoveAll();
@@ -257,7 +257,7 @@ namespace NORBEVIA.CAD.Entities
 			cmdEdit.AppendText("\n"+label.Text + cmdLine.Text);
 			vdSelection tempSel = DrawArea.GetNowSelection();
 
-			DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VdMouseSelect;
+			DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_CROSS;
 			DrawArea.SetPointCursor();
 			bool isLoop = false;
 			askLev = 2;
@@ -272,7 +272,7 @@ namespace NORBEVIA.CAD.Entities
 				if (firstSelPnt == null)
 					if (exCmd == "CANCEL")
 					{
-						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VdMousePointer;
+						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VDIDC_ARROW;
 						return false;
 					}
 					else if (exCmd == "ENTER" )
@@ -312,7 +312,7 @@ namespace NORBEVIA.CAD.Entities
 				{
 					if (exCmd == "CANCEL")
 					{
-						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VdMousePointer;
+						DrawArea.VirtualVdraw.MousePointer  =VdConstMouse.VDIDC_ARROW;
 						return false;
 					}
 					else if (exCmd == "ENTER" && ismouseRight == false)
@@ -341,7 +341,7 @@ namespace NORBEVIA.CAD.Entities
 			
 			if (removeMode) 
 			{
-				tempSel.HighLight = VdConstHighLight.VdHighlightOff;
+				tempSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 				tempSel.Invalidate();
 				foreach (vdFigure o in tempSel)
 					curSel.RemoveItem(o);
@@ -384,7 +384,7 @@ namespace NORBEVIA.CAD.Entities
             vdSelection perSel = DrawArea.VirtualVdraw.ActiveDocument.Selections.FindName("VDRAW_PREVIOUS_SELSET");
             if (removeMode)
             {
-                curSel.HighLight = VdConstHighLight.VdHighlightOff;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
                 foreach (vdFigure ent in perSel)
                     curSel.RemoveItem(ent);
@@ -401,7 +401,7 @@ namespace NORBEVIA.CAD.Entities
 		{
             if (removeMode)
             {
-                curSel.HighLight = VdConstHighLight.VdHighlightOff;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 curSel.RemoveAll();
             }
             else
@@ -435,7 +435,7 @@ namespace NORBEVIA.CAD.Entities
 				{
 					if (removeMode == false && JobKeyShift == true)
 						removeMode = true;
-					figure.HighLight = VdConstHighLight.VdHighlightOff;
+					figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
 					curSel.RemoveItem(figure);
 					if (removeMode == false && JobKeyShift == true)
 					{
@@ -446,7 +446,7 @@ namespace NORBEVIA.CAD.Entities
 				else
 				{
 					curSel.AddItem(figure);
-					figure.HighLight = VdConstHighLight.VdHighlightOff;
+					figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
 					
 				}
 				figure.Invalidate();
@@ -455,7 +455,7 @@ namespace NORBEVIA.CAD.Entities
 			{
 				cmdEdit.AppendText("\n"+label.Text + cmdLine.Text);
 				label.Text = STR_OTHERCORNER;
-				DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VdMouseSelect;
+				DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_CROSS;
 				DrawArea.SetNullCursor();
 				isSelecting = true;
 				vdSelection tempSel = DrawArea.GetNowSelection();
@@ -479,7 +479,7 @@ namespace NORBEVIA.CAD.Entities
 							addLength = preCount - nowCount;
 							if (addLength != 0)
 							{
-								curSel.HighLight = VdConstHighLight.VdHighlightOff;
+								curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 								curSel.Invalidate();
 							}
 							isLoop = false;
@@ -509,7 +509,7 @@ namespace NORBEVIA.CAD.Entities
                         if (curSel.StartSelectAtWindow(pt, removeMode))
                         {
 							nowCount = curSel.Count;
-							curSel.HighLight = VdConstHighLight.VdHighlightOff;
+							curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 							curSel.Invalidate();
 							addLength = nowCount - preCount;
 							isLoop = false;
@@ -525,7 +525,7 @@ namespace NORBEVIA.CAD.Entities
 						}
 					}
 				}
-				DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VdMousePointer;
+				DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_ARROW;
 				isSelecting = false;
 			}
 			return true;
@@ -539,8 +539,8 @@ namespace NORBEVIA.CAD.Entities
 		{
 			if (isSelecting == false) 
 				return;
-			vdPolyline vo = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdPolyline);
-			vdxyzlist vxyz = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdxyzList);
+			vdPolyline vo = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
+			vdxyzlist vxyz = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
 
 			double []firstPt = DrawArea.ObjectToPt(firstSelPnt);
 			
@@ -552,9 +552,9 @@ namespace NORBEVIA.CAD.Entities
 			vxyz.Add(firstPt[0], firstPt[1],0);
 
 			if (sMode == "C")
-				e.render.Select_Pen(VdConstPen.VdDash, 7, 0);
+				e.render.Select_Pen(VdConstPen.VdPenDash, 7, 0);
 			else if (sMode == "W")
-				e.render.Select_Pen(VdConstPen.VdSolid, 7, 0);
+				e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 
 			e.render.Drawpolyline(vxyz, 0.1);
 		}

@@ -149,7 +149,7 @@ namespace NORBEVIA.CAD.Entities
                         DrawArea.SetOsnapMode(oldOsnapvalue);
                         curView.OsnapValue = oldOsnapvalue;
 
-                        curSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                        curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         // Under 300 objects each figure is redrawn one by one to drop its
                         // highlight; at 300 or more, events are frozen and the whole view is
                         // redrawn once.
@@ -184,7 +184,7 @@ namespace NORBEVIA.CAD.Entities
                         {
                             if (curSel != null)
                             {
-                                curSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                                 curSel.RemoveAll();
                                 this.DrawArea.Redraw();
                             }
@@ -248,7 +248,7 @@ namespace NORBEVIA.CAD.Entities
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         if (curSel != null)
                         {
-                            curSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                            curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                             curSel.RemoveAll();
                         }
                         sMode = "";
@@ -366,24 +366,24 @@ namespace NORBEVIA.CAD.Entities
             {
                 curSel.Select(sMode, firstSelPnt, firstSel2);
                 if (removeMode == true)
-                    curSel.HighLight = VdConstHighLight.vdNotHighlighted;
-                else curSel.HighLight = VdConstHighLight.vdHighlighted;
+                    curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
+                else curSel.HighLight = VdConstHighLight.VdHightLightDot;
             }
             else
             {
                 nowSel.Select(sMode, firstSelPnt, firstSel2);
                 if (removeMode == true)
                 {
-                    nowSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                    nowSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                     foreach (vdFigure f in nowSel)
                     {
                         curSel.RemoveItem(f);
                     }
-                    curSel.HighLight = VdConstHighLight.vdHighlighted;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                 }
                 else
                 {
-                    curSel.HighLight = VdConstHighLight.vdHighlighted;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                     foreach (vdFigure f in nowSel)
                     {
                         curSel.AddItem(f);
@@ -421,7 +421,7 @@ namespace NORBEVIA.CAD.Entities
                 curSel.RemoveItem(tmpFigure);
             else
                 curSel.AddItem(tmpFigure);
-            curSel.HighLight = VdConstHighLight.vdHighlighted;
+            curSel.HighLight = VdConstHighLight.VdHightLightDot;
             this.DrawArea.Redraw();
         }
 
@@ -431,7 +431,7 @@ namespace NORBEVIA.CAD.Entities
             vdSelection lastSel = DrawArea.VirtualVdraw.ActiveDocument.Selections.FindName("VDRAW_PREVIOUS_SELSET");
             if (removeMode == true)
             {
-                curSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 foreach (vdFigure f in lastSel)
                 {
                     curSel.RemoveItem(f);
@@ -444,7 +444,7 @@ namespace NORBEVIA.CAD.Entities
                     curSel.AddItem(f);
                 }
             }
-            curSel.HighLight = VdConstHighLight.vdHighlighted;
+            curSel.HighLight = VdConstHighLight.VdHightLightDot;
             this.DrawArea.Redraw();
         }
 
@@ -453,12 +453,12 @@ namespace NORBEVIA.CAD.Entities
         {
             if (removeMode == true)
             {
-                curSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 curSel.RemoveAll();
             }
             else
             {
-                curSel.HighLight = VdConstHighLight.vdHighlighted;
+                curSel.HighLight = VdConstHighLight.VdHightLightDot;
                 // The corners are given only because Select takes two points; with "ALL" they do
                 // not limit the result.
                 curSel.Select("ALL", DrawArea.GetPtToObject(-1.0, -1.0), DrawArea.GetPtToObject(1.0, 1.0));
@@ -519,7 +519,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    curSel.HighLight = VdConstHighLight.vdHighlighted;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                     firstSelPnt = pt;
                     pt1 = null;
                     isSelecting = true;
@@ -570,7 +570,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         foreach (vdFigure fig in curSel)
                         {
-                            fig.HighLight = VdConstHighLight.vdHighlighted;
+                            fig.HighLight = VdConstHighLight.VdHightLightDot;
                             DrawArea.VirtualVdraw.DrawEntity(fig, 0);
                         }
                     }
@@ -613,12 +613,12 @@ namespace NORBEVIA.CAD.Entities
                         sMode = nMode;
                         tmpSel.Select(sMode, firstSelPnt, pt1);
 
-                        tmpSel.HighLight = VdConstHighLight.vdNotHighlighted;
+                        tmpSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         foreach (vdFigure f in tmpSel)
                         {
                             curSel.RemoveItem(f);
                         }
-                        curSel.HighLight = VdConstHighLight.vdHighlighted;
+                        curSel.HighLight = VdConstHighLight.VdHightLightDot;
                         total = curSel.Count;
                         // Count removed = before - after, e.g. oldTotal 12 and total 9 gives 3
                         // found.
@@ -653,7 +653,7 @@ namespace NORBEVIA.CAD.Entities
                     // The count is taken just before the box so the add count covers only this
                     // box, e.g. 5 before and 8 after gives 3 found.
                     oldTotal = curSel.Count;
-                    curSel.HighLight = VdConstHighLight.vdHighlighted;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                     firstSelPnt = pt;
                     pt1 = null;
                     isSelecting = true;
@@ -664,7 +664,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         sMode = nMode;
                         tmpSel.Select(sMode, firstSelPnt, pt1);
-                        curSel.HighLight = VdConstHighLight.vdHighlighted;
+                        curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
                         curSel.Invalidate();
 
@@ -715,7 +715,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         foreach (vdFigure fig in curSel)
                         {
-                            fig.HighLight = VdConstHighLight.vdHighlighted;
+                            fig.HighLight = VdConstHighLight.VdHightLightDot;
                             DrawArea.VirtualVdraw.DrawEntity(fig, 0);
                         }
                     }
@@ -749,13 +749,13 @@ namespace NORBEVIA.CAD.Entities
                     {
                         removeMode = true;
                     }
-                    figure.HighLight = VdConstHighLight.vdNotHighlighted;
+                    figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
                     curSel.RemoveItem(figure);
                 }
                 else
                 {
                     curSel.AddItem(figure); //커서 선택 시
-                    figure.HighLight = VdConstHighLight.vdHighlighted;
+                    figure.HighLight = VdConstHighLight.VdHightLightDot;
                 }
                 figure.Invalidate();
                 cmdEdit.AppendText("\n" + label.Text + " 1 " + TC._K("FOUND") + "  " + TC._K("TOTALNUM") + " " + curSel.Count);
@@ -786,8 +786,8 @@ namespace NORBEVIA.CAD.Entities
             if (isSelecting == false) return;
             // Draws the rubber band for the older drawing control; a new polyline is built on each
             // mouse move.
-            vdPolyline tmpLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdPOLYLINE);
-            vdxyzlist listXY = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdXYZLIST);
+            vdPolyline tmpLine = (vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
+            vdxyzlist listXY = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);
             double[] firstSelPntArr = DrawArea.ObjectToPt(firstSelPnt);
 
             listXY.Add(firstSelPntArr[0], firstSelPntArr[1], 0);
@@ -797,9 +797,9 @@ namespace NORBEVIA.CAD.Entities
             listXY.Add(firstSelPntArr[0], firstSelPntArr[1], 0);
 
             if (sMode == "C")
-                e.render.Select_Pen(VdConstPen.vdDashed, 7, 0.0);
+                e.render.Select_Pen(VdConstPen.VdPenDash, 7, 0.0);
             else if (sMode == "W")
-                e.render.Select_Pen(VdConstPen.vdSingleLine, 7, 0.0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
             else
             {
                 // With no fixed mode, dragging right gives a window (solid pen) and dragging left
@@ -808,9 +808,9 @@ namespace NORBEVIA.CAD.Entities
                 else nMode = "C";
 
                 if (nMode == "C")
-                    e.render.Select_Pen(VdConstPen.vdDashed, 7, 0.0);
+                    e.render.Select_Pen(VdConstPen.VdPenDash, 7, 0.0);
                 else if (nMode == "W")
-                    e.render.Select_Pen(VdConstPen.vdSingleLine, 7, 0.0);
+                    e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
             }
 
             e.render.Drawpolyline(listXY, 0.1);

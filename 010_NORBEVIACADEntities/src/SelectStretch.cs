@@ -5,12 +5,8 @@ using DrawLib;
 using VDrawI5;
 using MiviTro;
 using MiviTro.Actions;
-using MiviTro.Professional.ActionUtilities;
-using NORBEVIA.UIProcess.Manager;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
-using NORBEVIA.CAD.IView;
-using NORBEVIA.CAD.Util;
 
 namespace NORBEVIA.CAD.Entities
 {
@@ -138,7 +134,7 @@ namespace NORBEVIA.CAD.Entities
                     if (this.exCmd == "CANCEL") {
                         DrawArea.SetOsnapMode(osnapvalue);
                         curView.OsnapValue = osnapvalue;
-                        curSel.HighLight = VdConstHighLight.hlHIDDEN;
+                        curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         return false;
                     }else if (this.exCmd == "ENTER" && this.sMode == "") {
@@ -154,7 +150,7 @@ namespace NORBEVIA.CAD.Entities
                         // from this window.
                         if (!SelectWindow(curSel, isRemoveMode)) {
                             if (curSel != null) {
-                                curSel.HighLight = VdConstHighLight.hlHIDDEN;
+                                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                                 curSel.RemoveAll();
                                 DrawArea.Redraw();
                             }
@@ -200,7 +196,7 @@ namespace NORBEVIA.CAD.Entities
                     if (!SelectWindowRegion(pt, ref singleselected, ref curSel, isRemoveMode)) {
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         if (curSel != null) {
-                            curSel.HighLight = VdConstHighLight.hlHIDDEN;
+                            curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                             curSel.RemoveAll();
                             DrawArea.Redraw();
                         }
@@ -301,7 +297,7 @@ namespace NORBEVIA.CAD.Entities
 			newSel.Select(sMode, firstSelPnt, pt);
 			if (removeMode)
 			{
-				newSel.HighLight = VdConstHighLight.hlHIDDEN ;
+				newSel.HighLight = VdConstHighLight.VdHightLightShowNormal ;
 				newSel.Invalidate();
 				
 				foreach(vdFigure fig in newSel)
@@ -309,14 +305,14 @@ namespace NORBEVIA.CAD.Entities
 					curSel.RemoveItem(fig);
 				}			
 				curSel.Update();
-				curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 			}else {
 				foreach(vdFigure fig in newSel)
 				{					
 					curSel.AddItem(fig);						
 					
 				}
-				curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;
 			}
             label.Text = label.Text + " " + curSel.Count + " " + TC._K("FOUND");
 			DrawArea.VirtualVdraw.FreezeEntityEvents(0);
@@ -338,10 +334,10 @@ namespace NORBEVIA.CAD.Entities
             }
             if (removeMode) {
 				curSel.RemoveItem(fig);
-				curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;					
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;					
 			}else {
 				curSel.AddItem(fig);     
-				curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;					
+				curSel.HighLight = VdConstHighLight.VdHightLightDot;					
 			}
             DrawArea.Redraw();
         }
@@ -349,7 +345,7 @@ namespace NORBEVIA.CAD.Entities
         {
             vdSelection senm = DrawArea.VirtualVdraw.ActiveDocument.Selections.FindName("VDRAW_PREVIOUS_SELSET");            
             if (removeMode) {
-                curSel.HighLight = VdConstHighLight.hlHIDDEN;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 foreach (vdFigure fig in senm) {
 				    curSel.RemoveItem(fig);
 			    }			
@@ -358,17 +354,17 @@ namespace NORBEVIA.CAD.Entities
                     curSel.AddItem(fig);
 			    }
 			}
-            curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;
+            curSel.HighLight = VdConstHighLight.VdHightLightDot;
             DrawArea.Redraw();
         }
 
         private void SelectAll(vdSelection curSel, bool removeMode)
         {
 			if (removeMode) {
-                curSel.HighLight = VdConstHighLight.hlHIDDEN;
+                curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 curSel.RemoveAll();				
 			}else {				
-                curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;					
+                curSel.HighLight = VdConstHighLight.VdHightLightDot;					
                 // With "ALL" the corner points have no effect on which objects are selected; they
                 // are passed only to fill the call.
                 curSel.Select("ALL", DrawArea.GetPtToObject(-1, -1), DrawArea.GetPtToObject(1, 1));     
@@ -388,7 +384,7 @@ namespace NORBEVIA.CAD.Entities
                     if (!removeMode && JobKeyShift) {
                         removeMode = true;
                     }
-                    figure.HighLight = VdConstHighLight.hlHIDDEN;
+                    figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
                     curSel.RemoveItem(figure);
                     if (!removeMode && JobKeyShift) {
                         removeMode = false;
@@ -396,7 +392,7 @@ namespace NORBEVIA.CAD.Entities
                     }
                 }else {
 					curSel.AddItem(figure);
-					figure.HighLight = VdConstHighLight.hlOBJECTSONLY;
+					figure.HighLight = VdConstHighLight.VdHightLightDot;
 				}
                 figure.Invalidate();
                 label.Text = label.Text + " 1 " + TC._K("FOUND") + "  "
@@ -426,8 +422,8 @@ namespace NORBEVIA.CAD.Entities
 						    if (perCount != 0) {
 							    // The highlight is set hidden and then back again so the new set
 							    // is redrawn after the removal.
-							    curSel.HighLight = VdConstHighLight.hlHIDDEN;
-							    curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;
+							    curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
+							    curSel.HighLight = VdConstHighLight.VdHightLightDot;
 							    curSel.Invalidate();
 						    }
 						    label.Text =  label.Text + " " + perCount + " " + TC._K("REMOVED")
@@ -453,7 +449,7 @@ namespace NORBEVIA.CAD.Entities
                         // The count is read again on each pass so a retry after a right click
                         // reports only the objects it added.
                         beforeCount = curSel.Count;
-					    curSel.HighLight = VdConstHighLight.hlOBJECTSONLY;
+					    curSel.HighLight = VdConstHighLight.VdHightLightDot;
 					    DrawArea.VirtualVdraw.FreezeEntityEvents(1);
 					    if (curSel.StartSelectAtWindow(pt, removeMode)) {
                             win2 =DrawArea.VirtualVdraw.CursorPos ;
@@ -489,9 +485,9 @@ namespace NORBEVIA.CAD.Entities
 			if (!isSelecting) {
 				return;
 			}							
-			vdPolyline tmpEnt =(vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vEntLwPolyline);
+			vdPolyline tmpEnt =(vdPolyline)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_POLYLINE);
 			
-			vdxyzlist pts = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vCOM_CPOINT);						
+			vdxyzlist pts = (vdxyzlist)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_XYZLIST);						
 			// Five points close the box: the fifth repeats the first corner.
 			double[] curPts = DrawArea.ObjectToPt(firstSelPnt);			
 											
@@ -502,9 +498,9 @@ namespace NORBEVIA.CAD.Entities
 			pts.Add(curPts[0], curPts[1], 0);
 			
             if (sMode == "C") {
-                e.render.Select_Pen(VdConstPen.psDOT, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenDot, 7, 0);
 			}else if (sMode=="W"){
-                e.render.Select_Pen(VdConstPen.psSOLID, 7, 0);
+                e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 				
 			}
 			e.render.Drawpolyline(pts, 0.1); 

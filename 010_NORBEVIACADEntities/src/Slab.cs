@@ -5,7 +5,6 @@ using System.Collections;
 using AxVDrawLib5;
 using DrawLib;
 using VDrawI5;
-using DBMS.AppDB.DataClass.Shape;
 using DBMS.AppDB.DataClass.Parameters;
 using MiviTro.Actions;
 using MiviTro.Geometry;
@@ -169,7 +168,7 @@ namespace NORBEVIA.CAD.Entities
 			// 화면 클리어
 			if(!dlg.IsExistManager && cmd.Length==0)
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOff);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				
 				//수정 명령 취소 - 부재리스트는 수정된 데이터를 원래 데이터로 되돌려준다
 				if(ParaManager.Instance.SlabListStyleInCad.DrawType==DBDrawingType.SlabList)
@@ -204,11 +203,11 @@ namespace NORBEVIA.CAD.Entities
 			// given. Otherwise modify mode ends here.
 			if(dlg.IsExistManager || cmd.Length > 0)
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOn);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightDot);
 			}
 			else
 			{
-				SetHighLightOfModifyEntities(VdConstHighLight.VdnHighLightOff);
+				SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				ParaManager.Instance.SlabListStyleInCad.CurrentModifyMode = false;
 			}
 
@@ -433,11 +432,11 @@ namespace NORBEVIA.CAD.Entities
 		#region Draw Dynamic Data
 		public override void CommandActionDraw(Object sender, _DVdrawEvents_CommandActionDrawEvent e)
 		{
-			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECTANGLE);
+			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 			rect.InsertionPoint = e.currentPoint.Value;
 			rect.Width = _width;
 			rect.Height = _height;
-			e.render.Select_Pen(VdConstPen.VdPenNone, 7, 0);
+			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
 			rect.Update();
 			e.render.DrawEntity(rect);
 		}
@@ -447,7 +446,7 @@ namespace NORBEVIA.CAD.Entities
 			if (!(action is BaseAction))
 				return;
 
-			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_RECTANGLE);
+			vdRect rect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 			BaseAction Action = action as BaseAction;
 			double[] pt = { Action.MouseLocation.x, Action.MouseLocation.y, 0.0 }; 
 			rect.InsertionPoint = pt;

@@ -5,8 +5,6 @@ using DrawLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.MathLib;
-using NORBEVIA.CAD.Util;
-using NORBEVIA.CAD.Interface;
 using NORBEVIA.Resource;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Parameters;
@@ -181,7 +179,7 @@ namespace NORBEVIA.CAD.Entities
             // Highlighting and modify mode are switched off and 0 ends the command.
             if (!dlg.IsExistManager && returnCommand.Length == 0)
             {
-                SetHighLightOfModifyEntities(VdConstHighLight.Off);
+                SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
                 ParaManager.Instance.StairStyleInCad.CurrentModifyMode = false;
                 DrawArea.SetDefaultCursor();
                 return 0;
@@ -208,7 +206,7 @@ namespace NORBEVIA.CAD.Entities
             DrawArea.SetDefaultCursor();
             // Highlighting of the entities being modified is turned back on after every handled
             // action, including redraws.
-            SetHighLightOfModifyEntities(VdConstHighLight.On);
+            SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightDot);
             return retValue;
         }
 
@@ -314,7 +312,7 @@ namespace NORBEVIA.CAD.Entities
                                             ParaManager.Instance.StairStyleInCad.InsertPosY = ip1[1];
 
                                             // Draw Stair
-                                            if (Constants.Greaterthan(BaseWidth_B, 0.0))
+                                            if (NORBEVIA.MathLib.Constants.Greaterthan(BaseWidth_B, 0.0))
                                             {
                                                 ParaManager.Instance.StairStyleInCad.BaseWidth_B = BaseWidth_B;
                                                 dlg.GenStairPlanDrawing();
@@ -485,7 +483,7 @@ namespace NORBEVIA.CAD.Entities
                 // dialog puts in Command.
                 case "REDERAW":
                     {
-                        SetHighLightOfModifyEntities(VdConstHighLight.Redraw);
+                        SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightInvisible);
                         dlg.GenStairPlanDrawing();
                         returnValue = 0;
                         break;
@@ -586,7 +584,7 @@ namespace NORBEVIA.CAD.Entities
                                             ParaManager.Instance.StairStyleInCad.InsertPosY = ip1[1];
 
                                             // Draw Stair
-                                            if (Constants.EqualGreaterthan(BaseWidth_B, 0.0))
+                                            if (NORBEVIA.MathLib.Constants.EqualGreaterthan(BaseWidth_B, 0.0))
                                             {
                                                 dlg.GenStairPlanDrawing();
                                                 dlg.LoadDataFromView(false);
@@ -739,7 +737,7 @@ namespace NORBEVIA.CAD.Entities
                 #region UserReGenerateMode
                 case "REDERAW":
                     {
-                        SetHighLightOfModifyEntities(VdConstHighLight.Redraw);
+                        SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightInvisible);
                         dlg.GenStairPlanDrawing();
                         returnValue = 0;
                         break;
@@ -910,7 +908,7 @@ namespace NORBEVIA.CAD.Entities
                 #region UserReGenerateMode
                 case "REDERAW":
                     {
-                        SetHighLightOfModifyEntities(VdConstHighLight.Redraw);
+                        SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightInvisible);
                         dlg.GenStairSectionDrawing();
                         returnValue = 0;
                         break;

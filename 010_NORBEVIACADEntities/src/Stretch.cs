@@ -2,9 +2,8 @@ using System;
 using System.Windows.Forms;
 using VDrawI5;
 using AxVDrawLib5;
+using DrawLib;
 
-using NORBEVIA.CAD.Base;
-using NORBEVIA.CAD.Behavior;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.CAD.Entities {
@@ -91,7 +90,7 @@ namespace NORBEVIA.CAD.Entities {
 			return 0;
 		 }
 
-		 curSel.HighLight = VdConstHighLight.vdhlNormal;
+		 curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 		 DrawArea.SetCurDimSel();
 		 // xxx and yyy receive the crossing-window corners that CmdStretch uses to decide which
 		 // vertices move.
@@ -176,7 +175,7 @@ namespace NORBEVIA.CAD.Entities {
 			}
 		 }
 		 if (curSel != null) {
-			curSel.HighLight = VDrawI5.VdConstHighLight.vdhlNormal;
+			curSel.HighLight = VDrawI5.VdConstHighLight.VdHightLightShowNormal;
 			DrawArea.InvalidateDimension();
 			DrawArea.RegenDimension(curSel);
 			curSel.Invalidate();
@@ -193,7 +192,7 @@ namespace NORBEVIA.CAD.Entities {
 	  private void RemoveEllOrArc(ref vdSelection curSel) {
 		 foreach (vdFigure figure in curSel) {
 			if (figure.Type == "VDELLIPSE" || figure.Type == "VDARC") {
-			   figure.HighLight = VDrawI5.VdConstHighLight.vdhlNormal;
+			   figure.HighLight = VDrawI5.VdConstHighLight.VdHightLightShowNormal;
 			   figure.Invalidate();
 			   curSel.RemoveItem(figure);
 			}
@@ -257,7 +256,7 @@ namespace NORBEVIA.CAD.Entities {
 			   TC._K("POINTOROPTIONKEYWORDREQUIRED");
 		 }
 		 // At other levels a blank entry or ENTER returns the command prompt instead of OK.
-		 if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ") return CADCommand.STR_COMMAND;
+		 if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ") return STR_COMMAND;
 		 return "OK";
 	  }
 

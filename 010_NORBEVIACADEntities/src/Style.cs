@@ -9,6 +9,7 @@ namespace NORBEVIA.CAD.Entities
 	/// </summary>
 	/// 
 	using NORBEVIA.UIProcess.Dialog;
+	using NORBEVIA.Resource;
 
 
 	public class Style : CADCommand
@@ -80,7 +81,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else
 				{
-					this.ErrorCommandOut(rtnStr);
+					ErrorCommandOut(rtnStr);
 				}
 			}
 		}

@@ -116,7 +116,7 @@ namespace NORBEVIA.CAD.Entities
 			// DIALOG OK BUTTON CLICK
 			if (dlg.IsExistManager == false && command.Length == 0)
 			{
-				this.SetHighLightOfModifyEntities(VdConstHighLight.vdnNone);
+				this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 
 				if (dlg is SymbolTitleDrawingDlg)
 				{
@@ -258,7 +258,7 @@ namespace NORBEVIA.CAD.Entities
 			// The redraw command regenerates the symbol at the stored insert position, not at the
 			// anchor.
 			case "REDERAW":
-				this.SetHighLightOfModifyEntities(VdConstHighLight.vdiResetHighlight);
+				this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				this.GenSymbolDrawing(dlg, true);
 
 				if (dlg is SymbolTitleDrawingDlg)
@@ -272,10 +272,10 @@ namespace NORBEVIA.CAD.Entities
 			this.DrawArea.Redraw();
 
 			if (dlg.IsExistManager || command.Length != 0)
-				this.SetHighLightOfModifyEntities(VdConstHighLight.vdnHighLight);
+				this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightDot);
 			else
 			{
-				this.SetHighLightOfModifyEntities(VdConstHighLight.vdnNone);
+				this.SetHighLightOfModifyEntities(VdConstHighLight.VdHightLightShowNormal);
 				ParaManager.Instance.SymbolStyleInCad.CurrentModifyMode = false;
 			}
 
@@ -437,7 +437,7 @@ namespace NORBEVIA.CAD.Entities
 		private string GetSubscriptIncreasing(string str, int increment)
 		{
 			string returnStr = string.Empty;
-			if (Constants.RegexUInt.IsMatch(str))
+			if (NORBEVIA.MathLib.Constants.RegexUInt.IsMatch(str))
 			{
 				int number = System.Convert.ToInt32(str);
 				returnStr = (number+increment).ToString();
@@ -628,12 +628,12 @@ namespace NORBEVIA.CAD.Entities
 			if (this._vdSelSymbol == null)
 				return;
 
-			e.render.Select_Pen(VdConstPen.vdColorIndexByLayer, 7, 0.0);
+			e.render.Select_Pen(VdConstPen.VdPenByLayer, 7, 0.0);
 			for (int cnt=0; cnt<this._vdSelSymbol.Count; cnt++)
 			{
 				vdFigure fig = (vdFigure)this._vdSelSymbol[cnt].Copy();
 				fig.Move(this._insertPnt, e.currentPoint.Value);
-				fig.HighLight = VdConstHighLight.vdnNone;
+				fig.HighLight = VdConstHighLight.VdHightLightShowNormal;
 				e.render.DrawEntity(fig);
 			}
 		}
@@ -652,7 +652,7 @@ namespace NORBEVIA.CAD.Entities
 				vdFigure fig = (vdFigure)this._vdSelSymbol[cnt].Copy();
 				double[] c_Pnt = { buffer.MouseLocation.x, buffer.MouseLocation.y, 0.0 };
 				fig.Move(this._insertPnt, c_Pnt);
-				fig.HighLight = VdConstHighLight.vdnNone;
+				fig.HighLight = VdConstHighLight.VdHightLightShowNormal;
 				MiviTro.Professional.vdPrimaries.vdFigure wrapFig = fig.WrapperObject as MiviTro.Professional.vdPrimaries.vdFigure;
 				wrapFig.Draw(buffer.Render);
 			}

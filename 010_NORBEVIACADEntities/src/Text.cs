@@ -6,12 +6,10 @@ using MiviTro.Render;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdPrimaries;
 using MiviTro.Professional.vdObjects;
-using MiviTro.Professional.ConstObjects;
 using System.Data;
 using DrawLib;
 using VDrawI5;
 using AxVDrawLib5;
-using NORBEVIA.CAD.Node;
 
 namespace NORBEVIA.CAD.Entities
 {
@@ -447,78 +445,78 @@ namespace NORBEVIA.CAD.Entities
 		{			
 			if (textJust == "A")
 			{
-				textVerJustify= VDrawI5.VdConstVerJust.vdTextVerBase;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorAlign;
+				textVerJustify= VDrawI5.VdConstVerJust.VdTextVerBaseLine;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorAligned;
 			}
 			else if(textJust == "L")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBase;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorLeft;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBaseLine;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorLeft;
 			}
 			else if(textJust == "F")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBase;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorFit;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBaseLine;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorFit;
 			}
 			else if(textJust == "C")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBase;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorCenter;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBaseLine;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorCenter;
 			}
 			else if(textJust == "M")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerMiddle;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorCenter;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerCen;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorCenter;
 			}
 			else if(textJust == "R")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBase;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorRight;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBaseLine;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorRight;
 			}
 			else if(textJust == "TL")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerTop;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorLeft;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerTop;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorLeft;
 			}
 			else if(textJust == "TC")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerTop;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorCenter;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerTop;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorCenter;
 			}
 			else if(textJust == "TR")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerTop;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorRight;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerTop;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorRight;
 			}
 			else if(textJust == "ML")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerMiddle;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorLeft;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerCen;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorLeft;
 			}
 			else if(textJust == "MC")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerMiddle;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorCenter;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerCen;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorCenter;
 			}
 			else if(textJust == "MR")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerMiddle;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorRight;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerCen;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorRight;
 			}
 			else if(textJust == "BL")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBottom;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorLeft;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBottom;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorLeft;
 			}
 			else if(textJust == "BC")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBottom;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorCenter;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBottom;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorCenter;
 			}
 			else if(textJust == "BR")
 			{
-				textVerJustify = VDrawI5.VdConstVerJust.vdTextVerBottom;
-				textHorJustify= VDrawI5.VdConstHorJust.vdTextHorRight;
+				textVerJustify = VDrawI5.VdConstVerJust.VdTextVerBottom;
+				textHorJustify= VDrawI5.VdConstHorJust.VdTextHorRight;
 			}
 		}
 
@@ -824,7 +822,7 @@ namespace NORBEVIA.CAD.Entities
 			{
 				return;
 			}
-			e.render.Select_Pen(VDrawI5.VdConstPen.vdPenSolid, 7,0);
+			e.render.Select_Pen(VDrawI5.VdConstPen.VdPenSolid, 7,0);
 			//1. Text 드로우
 			double [] pnt1 = DrawArea.GetObjectToPt(AlignPnt ); 
 			VDrawI5.vdTextstyle textStyleA = DrawArea.VirtualVdraw.ActiveDocument.TextStyles.FindName(textStyle);

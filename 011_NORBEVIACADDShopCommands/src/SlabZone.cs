@@ -3,53 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using MiviTro;
 using MiviTro.Geometry;
-using MiviTro.Professional.ActionUtilities;
-using MiviTro.Professional.Actions;
 using MiviTro.Professional.Constants;
-using MiviTro.Professional.dDoubleDialogs;
-using MiviTro.Professional.Dialogs;
-using MiviTro.Professional.Dialogs.fontPropertyEditor;
-using MiviTro.Professional.dInputDevices;
-using MiviTro.Professional.ExControls;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;
 using MiviTro.Professional.vdPrimaries;
-using MiviTro.Professional.vdTables;
-using MiviTro.Professional.vdValues;
-using MiviTro.Professional.vdCommandLine;
-using MiviTro.Professional.vdCore;
-using MiviTro.Professional.vdComplexFigures;
 using MiviTro.Serialize;
 using MiviTro.Actions;
 
 using NORBEVIA.CAD.Entities;
-using NORBEVIA.CAD.Resource;
-using NORBEVIA.DBMS.FileIO;
+using NORBEVIA.Resource;
 using NORBEVIA.CAD.Utilities;
-using DBMS.AppDB.Resource;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.FileIO.MODEL;
 
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Edit;
-using DBMS.AppDB.DataClass.Load;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Mass;
-using DBMS.AppDB.DataClass.Composite;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Combinations;
-using DBMS.AppDB.DataClass.WallLib;
-using DBMS.AppDB.DataClass.OutputData;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.BaseInterface;
-using DBMS.AppDB.DataClass.Analysis;
-using DBMS.AppDB.DataClass.UnitFormat;
-using DBMS.AppDB.DataClass.Design;
-using DBMS.AppDB.DataClass.Design.Concrete;
-using DBMS.AppDB.DataClass.Tendon;
-using NORBEVIA.Utils;
-using NORBEVIA.DBMS.FileIO.SPEC;
 using System.Drawing;
 
 namespace NORBEVIA.CAD.DShop.Commands
@@ -393,7 +363,7 @@ namespace NORBEVIA.CAD.DShop.Commands
                 SlabContour contour = null;
                 if (DBManager.Instance.GetSlabContour(key, ref contour))
                 {
-                    if (Const.GetFloorFromUniqueID(contour.SlabKey) == floorKey &&
+                    if (DBMS.AppDB.DataClass.Const.GetFloorFromUniqueID(contour.SlabKey) == floorKey &&
                         contour.IsMainDirection == isMainDir &&
                         contour.RebarLocation == loc)
                     {
@@ -447,10 +417,10 @@ namespace NORBEVIA.CAD.DShop.Commands
 
             foreach (int key in keyList)
             {
-                if (Const.GetFloorFromUniqueID(key) != floorKey)
+                if (DBMS.AppDB.DataClass.Const.GetFloorFromUniqueID(key) != floorKey)
                     continue;
 
-                Slab slab = null;
+                DBMS.AppDB.DataClass.Model.Slab slab = null;
                 if (DBManager.Instance.GetSlab(key, ref slab))
                 {
                     foreach (Point3DList boundary in slab.BoundaryList)
@@ -565,7 +535,7 @@ namespace NORBEVIA.CAD.DShop.Commands
                     if (DBManager.Instance.GetSlabRebar(contour.SlabRebarKey, ref rebar) &&
                         rebar.SpaceAdd1 != 0.0 && string.IsNullOrEmpty(rebar.DiaAdd1) == false)
                     {
-                        if (Const.GetFloorFromUniqueID(contour.SlabKey) == floorKey &&
+                        if (DBMS.AppDB.DataClass.Const.GetFloorFromUniqueID(contour.SlabKey) == floorKey &&
                             contour.RebarLocation == loc &&
                             contour.IsMainDirection == isMainDir)
                         {

@@ -4,14 +4,14 @@ using System.Collections.Generic;
 using NORBEVIA.MathLib;
 using DrawLib;
 using VDrawI5;
-using DBM = NORBEVIA.DBMS.AppDB.DataClass.DBManager;
-using PARA = NORBEVIA.DBMS.AppDB.DataClass.ParaManager;
-using CONST = NORBEVIA.DBMS.AppDB.DataClass.Const;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBM = DBMS.AppDB.DataClass.DBManager;
+using PARA = DBMS.AppDB.DataClass.ParaManager;
+using CONST = DBMS.AppDB.DataClass.Const;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Settings;
 
 namespace NORBEVIA.Display
 {
@@ -124,7 +124,7 @@ namespace NORBEVIA.Display
             // 0. The label then sits at the start corner.
             if (EntityKindFinder.IsGirder(_abstractEntity.Kind))
             {
-                if (PARA.Instance.PlanStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.LEFT)
+                if (PARA.Instance.PlanStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.UP_LEFT)
                     symLoc = 1;
 
                 locPercent = PARA.Instance.PlanStyle.GirderNameLocation.LocPercent / 100.0;
@@ -132,7 +132,7 @@ namespace NORBEVIA.Display
             }
             else if (EntityKindFinder.IsBeam(_abstractEntity.Kind))
             {
-                if (PARA.Instance.PlanStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.LEFT)
+                if (PARA.Instance.PlanStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.UP_LEFT)
                     symLoc = 1;
 
                 locPercent = PARA.Instance.PlanStyle.BeamNameLocation.LocPercent / 100.0;
@@ -140,7 +140,7 @@ namespace NORBEVIA.Display
             }
             else if (EntityKindFinder.IsBrace(_abstractEntity.Kind))
             {
-                if (PARA.Instance.PlanStyle.BraceNameLocation.NameLocation == HzEntityNameLocation.LEFT)
+                if (PARA.Instance.PlanStyle.BraceNameLocation.NameLocation == HzEntityNameLocation.UP_LEFT)
                     symLoc = 1;
 
                 locPercent = PARA.Instance.PlanStyle.BraceNameLocation.LocPercent / 100.0;
@@ -148,7 +148,7 @@ namespace NORBEVIA.Display
             }
             else if (EntityKindFinder.IsWall(_abstractEntity.Kind))
             {
-                if (PARA.Instance.PlanStyle.WallNameLocation.NameLocation == HzEntityNameLocation.LEFT)
+                if (PARA.Instance.PlanStyle.WallNameLocation.NameLocation == HzEntityNameLocation.UP_LEFT)
                     symLoc = 1;
 
                 locPercent = PARA.Instance.PlanStyle.WallNameLocation.LocPercent / 100.0;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using NORBEVIA.DBMS.AppDB.DataClass.ModelData;
-using NORBEVIA.DBMS.AppDB.DataClass.ModelData.Load;
 
 namespace NORBEVIA.Display
 {

@@ -4,13 +4,11 @@ using NORBEVIA.MathLib;
 using DrawLib;
 using MiviTro.Geometry;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.DBM;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DataStore.Hash;
 
 namespace NORBEVIA.Display
 {
@@ -129,7 +127,7 @@ namespace NORBEVIA.Display
         {
             BarSection pBarSect = null;
             DBManager.Instance.GetBarSection(member.AbstractEntity.SecID, ref pBarSect);
-            T_ANGLE_TYPE angType = member.AbstractEntity.Kind;
+            var angType = member.AbstractEntity.Kind;
             // The member angle is negated and turned into radians before any flip is added.
             double radian = -member.AbstractEntity.Angle * Math.PI / 180.0;
 
@@ -137,11 +135,11 @@ namespace NORBEVIA.Display
             // If the plan is drawn looking from the bottom, the direction is turned by half a
             // turn. Floors above and below ground each use their own setting, and floor 0 matches
             // neither.
-            if (floor > 0 && ParaManager.Instance.PlanStyle.DirectionEtc.Direction_Floor == PlanViewDirection.BOTTOM_DIRECTION)
+            if (floor > 0 && ParaManager.Instance.PlanStyle.DirectionEtc.Direction_Floor == PlanViewDirection.UP)
             {
                 radian += Math.PI;
             }
-            else if (floor < 0 && ParaManager.Instance.PlanStyle.DirectionEtc.Direction_BelowFloor == PlanViewDirection.BOTTOM_DIRECTION)
+            else if (floor < 0 && ParaManager.Instance.PlanStyle.DirectionEtc.Direction_BelowFloor == PlanViewDirection.UP)
             {
                 radian += Math.PI;
             }

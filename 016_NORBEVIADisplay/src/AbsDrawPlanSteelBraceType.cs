@@ -2,11 +2,11 @@ namespace NORBEVIA.Display
 {
 	using System;
 	using DrawLib;
-	using NORBEVIA.DBMS.AppDB.DataClass;
-	using NORBEVIA.DBMS.AppDB.DataClass.Model;
-	using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-	using NORBEVIA.DBMS.AppDB.DataClass.Section;
-	using NORBEVIA.DBMS.AppDB.DataClass.Types;
+	using DBMS.AppDB.DataClass;
+	using DBMS.AppDB.DataClass.Model;
+	using DBMS.AppDB.DataClass.Parameters.Enums;
+	using DBMS.AppDB.DataClass.Section;
+	using DBMS.AppDB.DataClass.Types;
 	using NORBEVIA.MathLib;
 
 	public class AbsDrawPlanSteelBraceType
@@ -111,12 +111,12 @@ namespace NORBEVIA.Display
 			// direction; floor order 0 gets no extra turn.
 			int floorOrder = Const.GetFloorFromUniqueID(member.MemberKey);
 			if (floorOrder > 0 &&
-				ParaManager.Instance.PlanStyle.DirectionEtc.Direction_Floor == PlanViewDirection.WestToEast)
+				ParaManager.Instance.PlanStyle.DirectionEtc.Direction_Floor == PlanViewDirection.UP)
 			{
 				angle += Math.PI;
 			}
 			else if (floorOrder < 0 &&
-				ParaManager.Instance.PlanStyle.DirectionEtc.Direction_BelowFloor == PlanViewDirection.WestToEast)
+				ParaManager.Instance.PlanStyle.DirectionEtc.Direction_BelowFloor == PlanViewDirection.UP)
 			{
 				angle += Math.PI;
 			}

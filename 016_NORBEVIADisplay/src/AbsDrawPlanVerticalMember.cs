@@ -12,9 +12,6 @@ using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Section;
 
-using DBMS.AppDB.DataClass.Parameters.Options;
-using DBMS.AppDB.DataClass.Parameters.Sections;
-using DBMS.AppDB.DataClass.Parameters.Materials;
 
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Parameters;
@@ -757,22 +754,22 @@ namespace NORBEVIA.Display
                 //                *
                 //              bd[1]  
                 //
-                case VtEntityNameLocation.RIGHTUP:
+                case VtEntityNameLocation.RIGHT_TOP:
                     x = TransCoord(bd[2], myP[0], scale[0], addVal[0]) + distX;
                     y = TransCoord(bd[3], myP[1], scale[1], addVal[1]) + distY;
                     symLoc = 11;
                     break;
-                case VtEntityNameLocation.LEFTUP:
+                case VtEntityNameLocation.LEFT_TOP:
                     x = TransCoord(bd[0], myP[0], scale[0], addVal[0]) - distX;
                     y = TransCoord(bd[3], myP[1], scale[1], addVal[1]) + distY;
                     symLoc = 31;
                     break;
-                case VtEntityNameLocation.LEFTDOWN:
+                case VtEntityNameLocation.LEFT_BOTTOM:
                     x = TransCoord(bd[0], myP[0], scale[0], addVal[0]) - distX;
                     y = TransCoord(bd[1], myP[1], scale[1], addVal[1]) - distY;
                     symLoc = 34;
                     break;
-                case VtEntityNameLocation.RIGHTDOWN:
+                case VtEntityNameLocation.RIGHT_BOTTOM:
                     x = TransCoord(bd[2], myP[0], scale[0], addVal[0]) + distX;
                     y = TransCoord(bd[1], myP[1], scale[1], addVal[1]) - distY;
                     symLoc = 14;

@@ -6,14 +6,12 @@ using VDrawI5;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using NORBEVIA.MathLib;
-using DBMS.Security.DataClass;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 using NORBEVIA.Resource;
 using NORBEVIA.Resource.Constant;
 using DBMS.AppDB.DataClass.Types;
 using DrawLib;
 using DBMS.AppDB.DataClass.Settings;
-using DBMS.AppDB.DataClass.Parameters.Entity;
 using DBMS.AppDB.DataClass.Model.Enums;
 
 namespace NORBEVIA.Display
@@ -200,12 +198,12 @@ namespace NORBEVIA.Display
             double locRatio = 0; // 1/n (0 <= n <= 1 : 0%~100%)
             double distFromSectpt = 0;
             double symbolHeightPlusMargin = 0.0;
-            NameLocInSectionViw dirLoc = NameLocInSectionViw.HIDDEN;
+            NameLocInSectionViw dirLoc = NameLocInSectionViw.NONE;
 
             // 속성
             if (EntityKindFinder.IsColumn(_abstractEntity.Kind) == true)
             {
-                if (ParaManager.Instance.SectionStyle.ColumnNameLocation.NameLocation == VtEntityNameLocation.Hidden)
+                if (ParaManager.Instance.SectionStyle.ColumnNameLocation.NameLocation == VtEntityNameLocation.RIGHT_BOTTOM)
                 {
                     // When a column name is hidden, CAD output still reserves the symbol height so
                     // CAD labels keep the same offset. Preview output reserves nothing.
@@ -222,7 +220,7 @@ namespace NORBEVIA.Display
             }
             else if (EntityKindFinder.IsGirder(_abstractEntity.Kind) == true)
             {
-                if (ParaManager.Instance.SectionStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.Visible)
+                if (ParaManager.Instance.SectionStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.DOWN_RIGHT)
                 {
                     count = 1;
                     symbolHeightPlusMargin = (textStyle.Height * textStyle.Ratio);
@@ -233,7 +231,7 @@ namespace NORBEVIA.Display
             }
             else if (EntityKindFinder.IsBeam(_abstractEntity.Kind) == true)
             {
-                if (ParaManager.Instance.SectionStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.Visible)
+                if (ParaManager.Instance.SectionStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.DOWN_RIGHT)
                 {
                     count = 1;
                     symbolHeightPlusMargin = (textStyle.Height * textStyle.Ratio);
@@ -249,7 +247,7 @@ namespace NORBEVIA.Display
                 // The column check tests for Hidden, the girder and beam checks test for Visible,
                 // and this brace check tests for not Hidden. The brace's visibility flag then
                 // fixes its side to LT.
-                if (ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation != VtEntityNameLocation.Hidden)
+                if (ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation != VtEntityNameLocation.RIGHT_BOTTOM)
                 {
                     count = 1;
                     symbolHeightPlusMargin = (textStyle.Height * textStyle.Ratio);
@@ -257,17 +255,17 @@ namespace NORBEVIA.Display
 
                 if (ParaManager.Instance.SectionStyle.DirectionEtc.BraceNameVisable)
                 {
-                    dirLoc = NameLocInSectionViw.LT;
+                    dirLoc = NameLocInSectionViw.ALL_FLR;
                 }
                 else
                 {
-                    dirLoc = NameLocInSectionViw.HIDDEN;
+                    dirLoc = NameLocInSectionViw.NONE;
                 }
                 locRatio = ParaManager.Instance.SectionStyle.BraceNameLocation.LocPercent / 100f;
                 distFromSectpt = ParaManager.Instance.SectionStyle.BraceNameLocation.Distance;
             }
             // 표시를 하지 않는다.
-            if (dirLoc == NameLocInSectionViw.HIDDEN)
+            if (dirLoc == NameLocInSectionViw.NONE)
             {
                 return;
             }
@@ -444,12 +442,12 @@ namespace NORBEVIA.Display
             }
             switch (symbolLoc)
             {
-                case NameLocInSectionViw.HIDDEN:
+                case NameLocInSectionViw.NONE:
                     break;
-                case NameLocInSectionViw.LT:
+                case NameLocInSectionViw.ALL_FLR:
                     DA.DrawText(strName, x, y, textStyle.Name, textRotationAngle, (int)graph_text_just.just_MIDDLERIGHT, textStyle.Ratio);
                     break;
-                case NameLocInSectionViw.LD:
+                case NameLocInSectionViw.LOWEST_FLR:
                     floor = Const.GetFloorFromUniqueID(MemberKey);
                     // LD draws the name only when the floor below does not exist. There is no
                     // floor 0: floor 1 steps down to -1.
@@ -459,7 +457,7 @@ namespace NORBEVIA.Display
                         DA.DrawText(strName, x, y, textStyle.Name, textRotationAngle, justify, textStyle.Ratio);
                     }
                     break;
-                case NameLocInSectionViw.RT:
+                case NameLocInSectionViw.TOPEST_FLR:
                     if (EntityKindFinder.IsColumn(this.AbstractEntity.Kind))
                     {
                         floor = Const.GetFloorFromUniqueID(MemberKey);

@@ -3,63 +3,13 @@ using MiviTro.Professional.vdFigures;
 
 using DBMS;
 using NORBEVIA.MathLib;
-using NORBEVIA.Code.SectionHelper;
-using NORBEVIA.Resource.Geometry;
 using DrawLib;
-using ShapeLoadHelper = Code.SectionHelper.SectionLoadHelper;
-using NORBEVIA.Code.SectionVariationHelper;
-using NORBEVIA.Resource.Geometry.Draw;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.DataBase;
-using DBMS.AppDB.DataClass.DataSet;
-using DBMS.AppDB.DataClass.DataTable;
-using DBMS.AppDB.DataClass.Document;
-using DBMS.AppDB.DataClass.FormTag;
-using DBMS.AppDB.DataClass.HistoryObj;
-using DBMS.AppDB.DataClass.HistoryObj.Entity;
-using DBMS.AppDB.DataClass.HistoryObj.Section;
-using DBMS.AppDB.DataClass.HistoryObj.Style;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
-using DBMS.AppDB.DataClass.ModelData;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
-using DBMS.AppDB.DataClass.Resources;
 using DBMS.AppDB.DataClass.Section;
-using DBMS.AppDB.DataClass.Section.Enums;
-using DBMS.AppDB.DataClass.Section.Section_Shape;
-using DBMS.AppDB.DataClass.Section.Stress;
-using DBMS.AppDB.DataClass.SectionData;
-using DBMS.AppDB.DataClass.SectionData.CalcHelpers;
-using DBMS.AppDB.DataClass.SectionData.Section_Shape;
-using DBMS.AppDB.DataClass.SectionData.Section_Shape.Steel;
-using DBMS.AppDB.DataClass.Style;
-using DBMS.AppDB.DataClass.Style.Enums;
-using DBMS.AppDB.UI.UIFormTag;
-using DBMS.AppDB.UI.UIModel;
-using DBMS.AppDB.UI.UIModelTable;
-using DBMS.AppDB.UI.UISection;
-using DBMS.AppDB.UI.UIStyle;
-using DBMS.AppDB.UI.UIStyle.UICreatePart;
-using DBMS.Display.Draw;
-using DBMS.Display.UI.EventHandler;
-using DBMS.Display.UI.HotKeyHandler;
-using DBMS.Display.UI.KeyLog;
-using DBMS.Display.UI.MouseHandler;
-using DBMS.Display.UI.MousePicker;
-using DBMS.Display.UI.UIForm;
-using DBMS.Display.UI.UIForm.UIFormTag;
-using DBMS.Display.UI.UIForm.UIFormTag.UISection;
-using DBMS.Display.UI.UIForm.UIFormTag.UIStyle;
-using DBMS.Display.UI.UIForm.UIFormTag.UIStyle.UICreatePart;
-using DBMS.Display.UI.UIForm.UIStyle.UICreatePart;
-using DBMS.Display.UI.UILib;
-using DBMS.Display.UndoRedo;
-using DBMS.Display.UndoRedo.Undo;
-using DBMS.Display.UndoRedo.Undo.UICreatePart;
-using DBMS.MathTool;
-using DBMS.MathTool.MathTool;
-using DBMS.Properties;
 
 
 
@@ -259,7 +209,7 @@ namespace NORBEVIA.Display
             bool isRevY = true;
 
             bool isLOddSec = ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection ==
-                HzEntityNameLocation.Left;
+                HzEntityNameLocation.UP_LEFT;
 
             var eKind = member.AbstractEntity.Kind;
 

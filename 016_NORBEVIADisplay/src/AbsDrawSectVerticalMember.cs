@@ -6,14 +6,12 @@ using VDrawI5;
 using MiviTro.Geometry;
 
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Domains;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 
 using DrawLib;
-using NORBEVIA.MathTool;
 
 namespace NORBEVIA.Display
 {
@@ -585,13 +583,13 @@ namespace NORBEVIA.Display
             int offsetUsingMode = 0;
 
             double locPercent = 0, locDist = 0, locOffset = 0;
-            NameLocInSectionViw locType = NameLocInSectionViw.Off;
+            NameLocInSectionViw locType = NameLocInSectionViw.NONE;
 
             // Offset mode 1 switches the label to the opposite side of the diagonal. The offset is
             // one text height times width factor; a middle column name gets it only in CAD output.
             if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsColumn(_abstractEntity.Kind))
             {
-                if (ParaManager.Instance.SectionStyle.ColumnNameLocation.NameLocation != VtEntityNameLocation.Middle)
+                if (ParaManager.Instance.SectionStyle.ColumnNameLocation.NameLocation != VtEntityNameLocation.RIGHT_BOTTOM)
                 {
                     offsetUsingMode = 1;
                     locOffset = style.Height * style.WidthFactor;
@@ -607,7 +605,7 @@ namespace NORBEVIA.Display
             }
             else if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsGirder(_abstractEntity.Kind))
             {
-                if (ParaManager.Instance.SectionStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.Bottom)
+                if (ParaManager.Instance.SectionStyle.GirderNameLocation.NameLocation == HzEntityNameLocation.DOWN_RIGHT)
                 {
                     offsetUsingMode = 1;
                     locOffset = style.Height * style.WidthFactor;
@@ -618,7 +616,7 @@ namespace NORBEVIA.Display
             }
             else if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsBeam(_abstractEntity.Kind))
             {
-                if (ParaManager.Instance.SectionStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.Bottom)
+                if (ParaManager.Instance.SectionStyle.BeamNameLocation.NameLocation == HzEntityNameLocation.DOWN_RIGHT)
                 {
                     offsetUsingMode = 1;
                     locOffset = style.Height * style.WidthFactor;
@@ -630,7 +628,7 @@ namespace NORBEVIA.Display
             }
             else if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsBrace(_abstractEntity.Kind))
             {
-                if (ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation != VtEntityNameLocation.Middle)
+                if (ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation != VtEntityNameLocation.RIGHT_BOTTOM)
                 {
                     offsetUsingMode = 1;
                     locOffset = style.Height * style.WidthFactor;
@@ -639,7 +637,7 @@ namespace NORBEVIA.Display
                 // locType stays Off and nothing is drawn.
                 if (ParaManager.Instance.SectionStyle.DirectionEtc.BraceNameVisable)
                 {
-                    locType = NameLocInSectionViw.Left;
+                    locType = NameLocInSectionViw.ALL_FLR;
                 }
 
                 locPercent = ParaManager.Instance.SectionStyle.BraceNameLocation.LocPercent / 100;
@@ -648,7 +646,7 @@ namespace NORBEVIA.Display
 
             // Nothing is drawn when the location is Off, including for member kinds none of the
             // branches above handle.
-            if (locType == NameLocInSectionViw.Off)
+            if (locType == NameLocInSectionViw.NONE)
                 return;
 
             // Text위치 계산
@@ -812,13 +810,13 @@ namespace NORBEVIA.Display
 
             switch (symbolLoc)
             {
-                case NameLocInSectionViw.Off:
+                case NameLocInSectionViw.NONE:
                 default:
                     return;
-                case NameLocInSectionViw.Left:
+                case NameLocInSectionViw.ALL_FLR:
                     da.DrawText(entityName, x, y, textStyle, angleT, (int)EN_JUSTIFYPOINT.CENTER_TOP, 1);
                     break;
-                case NameLocInSectionViw.Bottom:
+                case NameLocInSectionViw.LOWEST_FLR:
                     nFloor = Const.GetFloorFromUniqueID(this.MemberKey);
                     // A bottom label is drawn only when the floor below does not exist. The floor
                     // number skips 0, so the floor below 1 is -1.
@@ -828,7 +826,7 @@ namespace NORBEVIA.Display
                         da.DrawText(entityName, x, y, textStyle, angleT, justify, 1);
                     }
                     break;
-                case NameLocInSectionViw.Middle:
+                case NameLocInSectionViw.TOPEST_FLR:
                     if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsColumn(_abstractEntity.Kind))
                     {
                         nFloor = Const.GetFloorFromUniqueID(this.MemberKey);

@@ -1,13 +1,12 @@
 using NORBEVIA.MathLib;
-using Model=NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using Model=DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Settings;
 
 namespace NORBEVIA.Display
 {

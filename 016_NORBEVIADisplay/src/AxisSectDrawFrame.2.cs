@@ -3,26 +3,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using MiviTro.Geometry;
-using MiviTro.Serialize;
 using DrawLib;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Axial;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Beam;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Plate;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Solid;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Spring;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Truss;
-using NORBEVIA.DBMS.AppDB.DataClass.Result.Ele.Warping;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings.Style;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMSView.LPRMCreate;
-using NORBEVIA.DRFcad.Mesh;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
-using NORBEVIA.VDLibrary.CadLibrary;
 
 namespace NORBEVIA.Display
 {
@@ -664,7 +651,7 @@ namespace NORBEVIA.Display
 		/// </summary>
 		void SwapNodeKeys(ref int nodeKey1, ref int nodeKey2)
 		{
-			if (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == LayoutViewDirection.FRONT)
+			if (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.DOWN_RIGHT)
 			{
 				int tempNodeKey = nodeKey1;
 				nodeKey1 = nodeKey2;
@@ -782,7 +769,7 @@ namespace NORBEVIA.Display
 			double vertAngle = MathTool.Degree(nodeP1.X, nodeP1.Y, nodeP2.X, nodeP2.Y);
 			double diffAngle = vertAngle - axisAngle;
 
-			bool isPositiveDirect = ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == LayoutViewDirection.POSITIVE;
+			bool isPositiveDirect = ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.UP_LEFT;
 
 			if ( isPositiveDirect && diffAngle > 0.0 || !isPositiveDirect && diffAngle < 0.0 )
 			{

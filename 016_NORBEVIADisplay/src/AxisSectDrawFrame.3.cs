@@ -1,8 +1,8 @@
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using Settings = NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using Parameters = NORBEVIA.DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Section;
+using Settings = DBMS.AppDB.DataClass.Settings;
+using Parameters = DBMS.AppDB.DataClass.Parameters;
 
 namespace NORBEVIA.Display
 {
@@ -153,16 +153,16 @@ namespace NORBEVIA.Display
 
                     // The wall name is drawn on every storey, only on the top storey, or only on
                     // the bottom storey, depending on the section style setting.
-                    if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.NReservation)
+                    if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.ALL_FLR)
                     {
                         bDrawWallName = true;
                     }
-                    else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.NTopStory &&
+                    else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.TOPEST_FLR &&
                              nKey == DBMS.AppDB.DataClass.DBManager.Instance.GetToppestFloorID())
                     {
                         bDrawWallName = true;
                     }
-                    else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.NBottomStory &&
+                    else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == Parameters.Enums.NameLocInSectionViw.LOWEST_FLR &&
                              nKey == DBMS.AppDB.DataClass.DBManager.Instance.GetLowestFloorID())
                     {
                         bDrawWallName = true;
@@ -418,7 +418,7 @@ namespace NORBEVIA.Display
 
                             // When NameLocation is neither NTop nor NBottom, the text goes at (0,
                             // 0) with no rotation.
-                            if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == Parameters.Enums.VtEntityNameLocation.NTop)
+                            if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == Parameters.Enums.VtEntityNameLocation.LEFT_TOP)
                             {
                                 dDist = MathTool.Dist2P(BraceX1, BraceY1, BraceX2, BraceY2);
                                 // LocPercent sets how far along the trimmed brace the label sits.
@@ -435,7 +435,7 @@ namespace NORBEVIA.Display
                                 MathTool.MovePointByVLine(TranslateCoordinateX(dLocX1), TranslateCoordinateY(dLocY1), BraceX1, BraceY1, BraceX2, BraceY2, TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.PlanStyle.BraceNameLocation.Distance), out dLocX1, out dLocY1);
                                 nJust = 21;
                             }
-                            else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == Parameters.Enums.VtEntityNameLocation.NBottom)
+                            else if (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == Parameters.Enums.VtEntityNameLocation.LEFT_BOTTOM)
                             {
                                 dDist = MathTool.Dist2P(dBraceX1, dBraceY1, dBraceX2, dBraceY2);
                                 dLenBrace = dDist * DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.LocPercent / 100.0;

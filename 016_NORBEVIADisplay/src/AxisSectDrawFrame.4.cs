@@ -1,9 +1,8 @@
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
 using System.Windows.Forms;
 
@@ -27,131 +26,131 @@ namespace NORBEVIA.Display
 #region [ Possible Wall ]
             // Wall section kinds share the PossibleWall layer rather than the Wall layer used
             // further down.
-            case EntityKindEnum.T_SECTION:
-            case EntityKindEnum.N_SECTION:
-            case EntityKindEnum.EdgeWallBtmSect:
-            case EntityKindEnum.EdgeWallTopSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.PossibleWall];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.PossibleWall];
+            case EntityKindEnum.TYPE_SHEARWALL_PIER:
+            case EntityKindEnum.TYPE_SHEARWALL_SPANDREL:
+            case EntityKindEnum.BR:
+            case EntityKindEnum.RBR:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.RetainingWall];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.RetainingWallText];
                result = true;
                break;
 
             // Brace kinds are drawn on the PossibleFoundation layer, not a brace layer of their
             // own.
-            case EntityKindEnum.BracePlan:
-            case EntityKindEnum.BracePlanSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.PossibleFoundation];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.PossibleFoundation];
+            case EntityKindEnum.F:
+            case EntityKindEnum.P:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Footing];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.FootingText];
                result = true;
                break;
 #endregion
 
 #region [ Plank ]
-            case EntityKindEnum.EdgePlankL:
-            case EntityKindEnum.EdgePlankR:
+            case EntityKindEnum.S:
+            case EntityKindEnum.CS:
             // The misspelled Plnak kinds are real enum members and must be kept as written for
             // these cases to match.
-            case EntityKindEnum.EdgePlnakBtmSect:
-            case EntityKindEnum.EdgePlnakTopSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Plank];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Plank];
+            case EntityKindEnum.FS:
+            case EntityKindEnum.CFS:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Slab];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SlabText];
                result = true;
                break;
 #endregion
 
 #region [ Girder ]
-            case EntityKindEnum.Girder:
-            case EntityKindEnum.GirderSect:
-            case EntityKindEnum.GirderED:
-            case EntityKindEnum.GirderED2:
-            case EntityKindEnum.GirderD:
-            case EntityKindEnum.GirderI:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Girder];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Girder];
+            case EntityKindEnum.GX:
+            case EntityKindEnum.GY:
+            case EntityKindEnum.CGX:
+            case EntityKindEnum.CGY:
+            case EntityKindEnum.RGX:
+            case EntityKindEnum.RGY:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Girder];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.GirderText];
                result = true;
                break;
 #endregion
 
 #region [ FloorGirder ]
-            case EntityKindEnum.FloorGirder:
-            case EntityKindEnum.FloorGirderSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.FloorGirder];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.FloorGirder];
+            case EntityKindEnum.SGX:
+            case EntityKindEnum.SGY:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelGirder];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelGirderText];
                result = true;
                break;
 #endregion
 
 #region [ Beam ]
-            case EntityKindEnum.Beam:
-            case EntityKindEnum.BeamSect:
-            case EntityKindEnum.BeamED:
-            case EntityKindEnum.BeamED2:
-            case EntityKindEnum.BeamD:
-            case EntityKindEnum.BeamI:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Beam];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Beam];
+            case EntityKindEnum.BX:
+            case EntityKindEnum.BY:
+            case EntityKindEnum.CBX:
+            case EntityKindEnum.CBY:
+            case EntityKindEnum.RBX:
+            case EntityKindEnum.RBY:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Beam];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.BeamText];
                result = true;
                break;
 #endregion
 
 #region [ FloorBeam ]
-            case EntityKindEnum.FloorBeam:
-            case EntityKindEnum.FloorBeamSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.FloorBeam];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.FloorBeam];
+            case EntityKindEnum.SBX:
+            case EntityKindEnum.SBY:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelBeam];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelBeamText];
                result = true;
                break;
 #endregion
 
 #region [ Column ]
-            case EntityKindEnum.Column:
-            case EntityKindEnum.ColumnSect:
-            case EntityKindEnum.ColumnED:
-            case EntityKindEnum.ColumnED2:
-            case EntityKindEnum.ColumnD:
-            case EntityKindEnum.ColumnI:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Column];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Column];
+            case EntityKindEnum.C:
+            case EntityKindEnum.BC:
+            case EntityKindEnum.RC:
+            case EntityKindEnum.RBC:
+            case EntityKindEnum.COL:
+            case EntityKindEnum.CW:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Column];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.ColumnText];
                result = true;
                break;
 #endregion
 
 #region [ FloorColumn ]
-            case EntityKindEnum.FloorColumn:
-            case EntityKindEnum.FloorColumnSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.FloorColumn];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.FloorColumn];
+            case EntityKindEnum.SC:
+            case EntityKindEnum.SBC:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelColumn];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelColumnText];
                result = true;
                break;
 #endregion
 
 #region [ Wall ]
-            case EntityKindEnum.SideWallL:
-            case EntityKindEnum.SideWallR:
-            case EntityKindEnum.Wall:
-            case EntityKindEnum.WallSect:
-            case EntityKindEnum.WallD:
-            case EntityKindEnum.WallI:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Wall];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Wall];
+            case EntityKindEnum.EWX:
+            case EntityKindEnum.EWY:
+            case EntityKindEnum.WX:
+            case EntityKindEnum.WY:
+            case EntityKindEnum.WW:
+            case EntityKindEnum.WL:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Wall];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.WallText];
                result = true;
                break;
 #endregion
 
 #region [ WallBtm ]
-            case EntityKindEnum.WallBtm:
-            case EntityKindEnum.WallBtmSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.WallBtm];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.WallBtm];
+            case EntityKindEnum.FGX:
+            case EntityKindEnum.FGY:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Footing];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.FootingText];
                result = true;
                break;
 #endregion
 
 #region [ Axis ]
-            case EntityKindEnum.Axis:
-            case EntityKindEnum.AxisSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.Axis];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.Axis];
+            case EntityKindEnum.SBR:
+            case EntityKindEnum.CWL:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.CenterLine];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.BalloonMarkText];
                result = true;
                break;
 #endregion
@@ -159,9 +158,9 @@ namespace NORBEVIA.Display
 #region [ FloorLevel ]
             // Only the section kind of floor level has a style here; any other floor level kind
             // falls through to false.
-            case EntityKindEnum.FloorLevelSect:
-               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)LineLayerEnum.FloorLevel];
-               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)TextLayerEnum.FloorLevel];
+            case EntityKindEnum.DWL:
+               lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.DimensionLine];
+               textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.DimensionLineText];
                result = true;
                break;
 #endregion

@@ -3,18 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DrawLib;
 using NORBEVIA.MathLib;
-using NORBEVIA.ConstDef;
-using NORBEVIA.DBAdapter;
-using NORBEVIA.Def;
-using NORBEVIA.MgrFactory;
-using NORBEVIA.FormDataIO;
-using NORBEVIA.Command;
-using NORBEVIA.DocProcess;
 using MiviTro.Geometry;
-using MiviTro.Serialize;
 using MiviTro.Render;
 using MiviTro.Actions;
-using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdPrimaries;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;
@@ -196,25 +187,25 @@ namespace NORBEVIA.Display
           
             // Each preview layer is frozen when its display switch is off. Axis, beam, column,
             // wall and brace layers each follow their own switch.
-            SetLayerFrozen(DrawArea, SectionLayerEnum.AXIS_Preview_LINE, ParaManager.Instance.DisplaySwitch.Axis);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.AXIS_Preview_SYMBOL, ParaManager.Instance.DisplaySwitch.Axis);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.AXIS_Preview_SYMBOL_TEXT, ParaManager.Instance.DisplaySwitch.Axis);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.AXIS_Preview_DIM, ParaManager.Instance.DisplaySwitch.Axis);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.AXIS_Preview_DIM_TEXT, ParaManager.Instance.DisplaySwitch.Axis);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.CenterLine, ParaManager.Instance.DisplaySwitch.Axis);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.BalloonMark, ParaManager.Instance.DisplaySwitch.Axis);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.BalloonMarkText, ParaManager.Instance.DisplaySwitch.Axis);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.DimensionLine, ParaManager.Instance.DisplaySwitch.Axis);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.DimensionLineText, ParaManager.Instance.DisplaySwitch.Axis);
 
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BEM_Preview_LINE, ParaManager.Instance.DisplaySwitch.Beam);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BEM_Preview_HATCH, ParaManager.Instance.DisplaySwitch.Beam);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BEM_Preview_REBAR, ParaManager.Instance.DisplaySwitch.Beam);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BEM_Preview_TEXT, ParaManager.Instance.DisplaySwitch.Beam);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.Girder, ParaManager.Instance.DisplaySwitch.Beam);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.CantGirder, ParaManager.Instance.DisplaySwitch.Beam);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.Beam, ParaManager.Instance.DisplaySwitch.Beam);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.GirderText, ParaManager.Instance.DisplaySwitch.Beam);
 
-            SetLayerFrozen(DrawArea, SectionLayerEnum.COL_Preview_LINE, ParaManager.Instance.DisplaySwitch.Column);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.COL_Preview_HATCH, ParaManager.Instance.DisplaySwitch.Column);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.Column, ParaManager.Instance.DisplaySwitch.Column);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.SteelColumn, ParaManager.Instance.DisplaySwitch.Column);
 
-            SetLayerFrozen(DrawArea, SectionLayerEnum.WAL_Preview_LINE, ParaManager.Instance.DisplaySwitch.Wall);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.WAL_Preview_HATCH, ParaManager.Instance.DisplaySwitch.Wall);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.Wall, ParaManager.Instance.DisplaySwitch.Wall);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.RetainingWall, ParaManager.Instance.DisplaySwitch.Wall);
 
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BRC_Preview_LINE, ParaManager.Instance.DisplaySwitch.Brace);
-            SetLayerFrozen(DrawArea, SectionLayerEnum.BRC_Preview_HATCH, ParaManager.Instance.DisplaySwitch.Brace);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.Brace, ParaManager.Instance.DisplaySwitch.Brace);
+            SetLayerFrozen(DrawArea, SectionLayerEnum.SteelBrace, ParaManager.Instance.DisplaySwitch.Brace);
         }
 
         private void TestMakeContRebarBeamDB(ref T_KeyList_Map axisContRebarBeamMap)
@@ -224,7 +215,7 @@ namespace NORBEVIA.Display
                 (ref conRebarBeamMap, ref axisContRebarBeamMap, true);
 
             // 생성된 DB의 Display
-            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.MODIFY);
+            DBManager.Instance.BeginTransaction("Test Data", TRTYPE.D_TR_TYPE_UNDOREDO);
             T_Key_List conRebarBeamKeys = new T_Key_List();
             DBManager.Instance.GetContRebarBeamAllKeys(ref conRebarBeamKeys);
             DBManager.Instance.DelContRebarBeam(conRebarBeamKeys);

@@ -1,6 +1,7 @@
 using System;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using Enums = DBMS.AppDB.DataClass.Model.Enums;
 
 namespace NORBEVIA.Display
 {

@@ -2,9 +2,9 @@ namespace NORBEVIA.Display
 {
     using System;
 
-    using NORBEVIA.DBMS.AppDB.DataClass.Model;
-    using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-    using NORBEVIA.DBMS.AppDB.DataClass;
+    using DBMS.AppDB.DataClass.Model;
+    using DBMS.AppDB.DataClass.Model.Enums;
+    using DBMS.AppDB.DataClass;
     using NORBEVIA.MathLib;
 
     /// <summary>

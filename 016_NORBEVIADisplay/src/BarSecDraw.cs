@@ -1,7 +1,6 @@
 using DrawLib;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Section;
-using DBMS.AppDB.DataClass.BridgeAPI;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
 

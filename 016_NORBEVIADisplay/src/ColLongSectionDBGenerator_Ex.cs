@@ -1,11 +1,9 @@
 namespace NORBEVIA.Display
 {
-    using NORBEVIA.DBMS.AppDB.DataClass;
-    using NORBEVIA.DBMS.AppDB.DataClass.Model;
-    using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-    using NORBEVIA.DBMS.AppDB.DataClass.Physical;
-    using NORBEVIA.DBMS.AppDB.DataClass.Types;
-    using NORBEVIA.DBMS.AppDB.Util;
+    using DBMS.AppDB.DataClass;
+    using DBMS.AppDB.DataClass.Model;
+    using DBMS.AppDB.DataClass.Model.Enums;
+    using DBMS.AppDB.DataClass.Types;
     using NORBEVIA.MathLib;
     using NORBEVIA.UIProcess.Base;
     using System;

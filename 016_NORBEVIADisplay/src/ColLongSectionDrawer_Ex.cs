@@ -340,7 +340,7 @@ namespace NORBEVIA.Display
             foreach (int key in drHzMembMap.Keys)
             {
                 AbsDrawSectHorizontalMember drHzMemb = drHzMembMap[key];
-                AbstractEntity entityMemb = drHzMemb.AbstractEntity;
+                var entityMemb = drHzMemb.AbstractEntity;
 
                 TextLayerStyle textlayerstyle;
                 LineLayerStyle linelayerstyle;
@@ -1858,7 +1858,7 @@ namespace NORBEVIA.Display
                         ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * InnerDetailScaleFactor,
                         bTopSide,
                         dimText);
-                var vertical = dimStyle.TextVerJust == VDrawI5.VdConstDimTextVerJust.vdAlignMiddle ? 23 : 22;
+                var vertical = dimStyle.TextVerJust == VDrawI5.VdConstDimTextVerJust.DIMTEXT_CENTER ? 23 : 22;
                 var dimArrDou = (double[])vdDim.TextPosition;
                 string fileName = Application.StartupPath + "\\TOR2.dwg";
                 var blEmpty = _DrawArea.GetBlockFromFile(fileName, false);

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NORBEVIA.DrawTool;
-using NORBEVIA.CADTool.EntityClass;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Enumerate;
-using NORBEVIA.DrawControl.Common;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Types;
+using DrawLib;
 namespace NORBEVIA.Display
 {
     /// <summary>

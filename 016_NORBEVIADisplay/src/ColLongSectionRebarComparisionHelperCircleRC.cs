@@ -1,6 +1,3 @@
-using NORBEVIA.Tool;
-using Point2D = MiviTro.Geometry.Point2d;
-using Point3D = MiviTro.Geometry.Point3d;
 
 namespace NORBEVIA.Display
 {

@@ -1,14 +1,11 @@
 #define SYNCHRONOUS
 
 
-using NORBEVIA.Code.ACI;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Resource.Language;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.Enums;
 
 namespace NORBEVIA.Display
 {

@@ -2,14 +2,11 @@
 
 using System.Collections.Generic;
 
-using NORBEVIA.Code.ACI;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Resource.Language;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.Enums;
 
 namespace NORBEVIA.Display
 {

@@ -1,5 +1,5 @@
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
 using System;
 
 namespace NORBEVIA.Display

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.MathLib;
 
 namespace NORBEVIA.Display

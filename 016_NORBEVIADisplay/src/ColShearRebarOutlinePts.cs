@@ -4,10 +4,10 @@ using System.Linq;
 using System;
 using System.Text;
 using NORBEVIA.Code;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
 using NORBEVIA.UIProcess.Base;
 
 namespace NORBEVIA.Display

@@ -1,7 +1,6 @@
 namespace NORBEVIA.Display
 {
     using NORBEVIA.MathLib;
-    using Resource.Language;
     using MiviTro.Geometry;
 
     /// <summary>
@@ -179,7 +178,7 @@ namespace NORBEVIA.Display
             // branch.
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -198,7 +197,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -217,7 +216,7 @@ namespace NORBEVIA.Display
         /// </summary>
         private bool DrawSection_RPO(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionPipe(part, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -236,7 +235,7 @@ namespace NORBEVIA.Display
         #region DrawSection_RPC
         private bool DrawSection_RPC(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale,bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionPipe(part, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -256,7 +255,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -274,7 +273,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -291,7 +290,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -306,7 +305,7 @@ namespace NORBEVIA.Display
         #region DrawSection_CBO
         private bool DrawSection_CBO(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionRound(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -324,7 +323,7 @@ namespace NORBEVIA.Display
         #region DrawSection_CBC
         private bool DrawSection_CBC(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionRound(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -341,7 +340,7 @@ namespace NORBEVIA.Display
         #region DrawSection_CPO
         private bool DrawSection_CPO(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionPipe(part, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -360,7 +359,7 @@ namespace NORBEVIA.Display
         #region DrawSection_CPC
         private bool DrawSection_CPC(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale,bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionPipe(part, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -378,7 +377,7 @@ namespace NORBEVIA.Display
         #region DrawSection_CIB
         private bool DrawSection_CIB(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionRound(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -397,7 +396,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -414,7 +413,7 @@ namespace NORBEVIA.Display
         {
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
-                ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+                ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
                 DrawColSectionRect(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
             }
             else // 梁钢筋
@@ -429,7 +428,7 @@ namespace NORBEVIA.Display
         #region DrawSection_EPC
         private bool DrawSection_EPC(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionRound(part, false, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);
@@ -447,7 +446,7 @@ namespace NORBEVIA.Display
         #region DrawSection_PSTF
         private bool DrawSection_PSTF(bool isEndPart, DrawLib.VCadDrawTool DA, DBMS.AppDB.DataClass.Section.BarSection barSec, DBMS.AppDB.DataClass.Rebar.SecRebar secBar, double xCenter, double yTop, double dSecScale, bool bCol)
         {
-            ColSectPart part = isEndPart ? ColSectPart.sectJ : ColSectPart.sectI;
+            ColSectPart part = isEndPart ? ColSectPart.EndJ : ColSectPart.EndI;
             if (secBar is DBMS.AppDB.DataClass.Rebar.ColSecRebar || bCol) // 柱钢筋
             {
                 DrawColSectionPipe(part, DA, barSec, secBar as DBMS.AppDB.DataClass.Rebar.ColSecRebar, xCenter, yTop, dSecScale);

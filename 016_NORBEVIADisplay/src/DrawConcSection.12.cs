@@ -4,13 +4,12 @@ using System.Diagnostics;
 using DrawLib;
 using MiviTro.Geometry;
 using NORBEVIA.MathLib;
-using NORBEVIA.MathTool;
-using DBManager = NORBEVIA.DBMS.AppDB.DataClass.DBManager;
-using ParaManager = NORBEVIA.DBMS.AppDB.DataClass.ParaManager;
+using DBManager = DBMS.AppDB.DataClass.DBManager;
+using ParaManager = DBMS.AppDB.DataClass.ParaManager;
 
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
 
 namespace NORBEVIA.Display
 {

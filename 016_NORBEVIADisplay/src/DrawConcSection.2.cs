@@ -1,12 +1,11 @@
 using DrawLib;
 using NORBEVIA.Code;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
-using NORBEVIA.MathTool;
 using System;
 namespace NORBEVIA.Display{ public partial class DrawConcSection { 
 protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSecRebarRec rbRec, double xCenter, double yTop, double dScale)
@@ -38,7 +37,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     // each side.
     double num11 = Math.Max(num9, num10);
     LineLayerStyle lineLayerStyle = ParaManager.Instance.LineLayerStyle_List[1];
-    short color = ((!_isModifyMode) ? lineLayerStyle.LineColor : 7);
+    short color = ((!_isModifyMode) ? lineLayerStyle.LineColor : (short)7);
     DA.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, color, lineLayerStyle.LineWeight);
     double num12 = ParaManager.Instance.BeamListStyle.SlabThickness;
     // Slab flanges are drawn only for RC beams deeper than the slab thickness. Otherwise the slab
@@ -91,8 +90,8 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
         LineLayerStyle lineLayerStyle2 = ParaManager.Instance.LineLayerStyle_List[6];
         TextLayerStyle textLayerStyle = ParaManager.Instance.TextLayerStyle_List[9];
         TextStyle textStyle = ParaManager.Instance.TextStyle_List[15];
-        short color2 = ((!_isModifyMode) ? lineLayerStyle2.LineColor : 7);
-        short color3 = ((!_isModifyMode) ? textLayerStyle.Color : 7);
+        short color2 = ((!_isModifyMode) ? lineLayerStyle2.LineColor : (short)7);
+        short color3 = ((!_isModifyMode) ? textLayerStyle.Color : (short)7);
         // In modify mode the dimension sizes use a fixed factor of 180 instead of the drawing
         // scale. This keeps them readable on screen.
         double num18 = (_isModifyMode ? 180.0 : num3);
@@ -118,11 +117,11 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
         // whatever the list settings say.
         if (ParaManager.Instance.ListDimStyle.Bottom || _isModifyMode)
         {
-            DA.DrawDimension(x, num17, x + num * dScale, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, isDown: true);
+            DA.DrawDimension(x, num17, x + num * dScale, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, bRight: true);
         }
         if (ParaManager.Instance.ListDimStyle.Up && !_isModifyMode)
         {
-            DA.DrawDimension(x, num6, x + num * dScale, num6, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, isDown: false);
+            DA.DrawDimension(x, num6, x + num * dScale, num6, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, bRight: false);
         }
         if (ParaManager.Instance.ListDimStyle.Right || _isModifyMode)
         {
@@ -133,7 +132,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
                 // does not cross the flange line.
                 num20 += num11;
             }
-            DA.DrawDimension(num20, num6, num20, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, isDown: false);
+            DA.DrawDimension(num20, num6, num20, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, bRight: false);
         }
         if (ParaManager.Instance.ListDimStyle.Left && !_isModifyMode)
         {
@@ -142,7 +141,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
             {
                 num21 -= num11;
             }
-            DA.DrawDimension(num21, num6, num21, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, isDown: true);
+            DA.DrawDimension(num21, num6, num21, num17, text, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * num18, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * num18, bRight: true);
         }
     }
     // With no rebar, the outline and dimensions stay drawn and false tells the caller no bars were
@@ -154,9 +153,9 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     LineLayerStyle lineLayerStyle3 = ParaManager.Instance.LineLayerStyle_List[3];
     LineLayerStyle lineLayerStyle4 = ParaManager.Instance.LineLayerStyle_List[2];
     LineLayerStyle lineLayerStyle5 = ParaManager.Instance.LineLayerStyle_List[4];
-    short color4 = ((!_isModifyMode) ? lineLayerStyle3.LineColor : 7);
-    short color5 = ((!_isModifyMode) ? lineLayerStyle4.LineColor : 7);
-    short color6 = ((!_isModifyMode) ? lineLayerStyle5.LineColor : 7);
+    short color4 = ((!_isModifyMode) ? lineLayerStyle3.LineColor : (short)7);
+    short color5 = ((!_isModifyMode) ? lineLayerStyle4.LineColor : (short)7);
+    short color6 = ((!_isModifyMode) ? lineLayerStyle5.LineColor : (short)7);
     int num22 = rbRec.SideBar.Num;
     // Side bar spacing is the height between the top and bottom corner bar centres split into Num
     // + 1 gaps. For example, height 600, dScale 1 and both offsets 52.5 give (600 - 105) / 3 = 165

@@ -1,14 +1,11 @@
-using NORBEVIA.MathTool;
 
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
-using NORBEVIA.Resource.Draw;
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Types;
 using DrawLib;
 using VDrawI5;
 using MiviTro.Geometry;
-using NORBEVIA.UIProcessBase.UIForm;
 using NORBEVIA.Display.TwnBeamListDraw;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass;

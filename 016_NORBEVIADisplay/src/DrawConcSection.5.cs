@@ -1,13 +1,12 @@
 using System;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Section;
 using MiviTro.Geometry;
 using DrawLib;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Code;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Types;
 using System.Windows.Forms;
 namespace NORBEVIA.Display
 {

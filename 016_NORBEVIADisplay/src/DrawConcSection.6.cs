@@ -1,17 +1,13 @@
 using System;
 using NORBEVIA.Display;
 
-using NORBEVIA.UI.Resource;
 using DrawLib;
 
-using DBMS.AppDB.DataAccess;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Con;
 
 using NORBEVIA.MathLib;
-using NORBEVIA.Display.StrucSectionDrawing;
 using NORBEVIA.Display.TwnBeamListDraw;
 
 namespace NORBEVIA.Display

@@ -1,40 +1,28 @@
 #region Using Directives
-using Norbevia;
 using System;
 using System.IO.Compression;
 using MiviTro.Geometry;
-using MiviTro.Professional.Vectors;
-using MiviTro.Serialize;
 using MiviTro.Professional.vdObjects;
 using MiviTro.Render;
 
 
 using mNode = System.UInt32;
 using mElement = System.UInt32;
-using MiviTro.Professional.vdCollections;
-using NorbeviaAPI;
 using MiviTro.Professional.vdPrimaries;
 using MiviTro.Professional.vdFigures;
 using System.Windows.Forms;
 using MiviTro.Professional.Constants;
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Result;
 
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Loads;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Section;
-using DBMS.AppDB.DataClass.Service;
-using DBMS.AppDB.DataClass.Mass;
 #endregion Using Directives
 
 using NORBEVIA.Code;
 using NORBEVIA.Resource;
-using NORBEVIA.Display.Dialogs;
-using NORBEVIA.MathLib.MathUtils;
-using Size = NORBEVIA.MathLib.Size;
 
 
 namespace NORBEVIA.Display

@@ -1,12 +1,10 @@
 using System;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Spec;
-using NORBEVIA.DBMS.AppDB.DataClass.Comp;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DrawLib;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Types;
+using DrawLib;
 
 namespace NORBEVIA.Display
 {

@@ -1,6 +1,5 @@
 using System;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.External;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Settings;
@@ -42,7 +41,7 @@ namespace NORBEVIA.Display
             {
                 dsMaxY = barSec.SectJ.Stiffness.Cyp + barSec.SectJ.Stiffness.Cym; //BEM의 경우 가로폭은 강재의 폭이므로 제외
             }
-            var rotateAngle = GetRotateAngle();
+            var rotateAngle = GetRotateAngle(true);
             var bIsRotate90 = IsRotate90(rotateAngle);
 
             // After a 90° rotation the X and Z extents swap, so the circle centre still falls in
@@ -233,7 +232,7 @@ namespace NORBEVIA.Display
                 dshThick = barSec.SectI.Size[1];
             }
 
-            var rotateAngle = GetRotateAngle(); 
+            var rotateAngle = GetRotateAngle(true); 
 
             var bIsRotate90 = IsRotate90(rotateAngle);
 

@@ -1,4 +1,4 @@
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model;
 
 namespace NORBEVIA.Display
 {

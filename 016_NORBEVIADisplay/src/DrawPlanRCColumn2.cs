@@ -6,7 +6,6 @@ namespace NORBEVIA.Display
     using DBMS.AppDB.DataClass.Types;
     using DrawLib;
     using MathLib;
-    using MathTool;
 
     public class DrawPlanRCColumn2 : AbsDrawPlanVerticalMember
     {

@@ -3,17 +3,13 @@ using System.Windows.Forms;
 
 using DrawLib;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.Enum;
-using NORBEVIA.DBMS.AppDB;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.CommClass;
-using Res = NORBEVIA.Resource.Properties.Resources;
-using NORBEVIA.MathLib.IO;
 
 namespace NORBEVIA.Display
 {
@@ -1128,7 +1124,7 @@ namespace NORBEVIA.Display
             maxPt.NULL = true;
             #endregion
 
-            Point2D ptV;
+            Point2D ptV = new Point2D();
             bool arrange = false;
 
             #region isNotZeroAngle
@@ -1145,7 +1141,7 @@ namespace NORBEVIA.Display
 
             // Corner case: both edges are extended to their crossing point ptV. When the sections
             // are equal height (compare == 0), both members simply meet there.
-            if (!isNotZeroAngle && Geo2D.GetIntersectPointByExtendedBothLine(mp1, mp2, np1, np2, out ptV))
+            if (!isNotZeroAngle && Geo2D.GetIntersectPointByExtendedBothLine(mp1, mp2, np1, np2, ref ptV))
             {
                 // 좌우에서 만나는 경우 - 교차점 찾기
                 if (compare == 0)
@@ -1169,7 +1165,7 @@ namespace NORBEVIA.Display
                         // 현재부재의 끝터치점을 기준부재에 닿게 연장시킨다.
                         if (Geo2D.Is_OnLine2D(mp1, mp2, ptV))
                         {
-                            Geo2D.GetIntersectPointByExtendedBothLine(mp1, mp2, npD1, npD2, out pt);
+                            Geo2D.GetIntersectPointByExtendedBothLine(mp1, mp2, npD1, npD2, ref pt);
                             mp2 = pt;
                         }
                         else
@@ -1199,7 +1195,7 @@ namespace NORBEVIA.Display
                         // 현재부재의 끝터치점을 기준부재에 닿게 연장시킨다.
                         if (Geo2D.Is_OnLine2D(np1, np2, ptV))
                         {
-                            Geo2D.GetIntersectPointByExtendedBothLine(np1, np2, mpD1, mpD2, out pt);
+                            Geo2D.GetIntersectPointByExtendedBothLine(np1, np2, mpD1, mpD2, ref pt);
                             np2 = pt;
                         }
                         else
@@ -1698,7 +1694,7 @@ namespace NORBEVIA.Display
                 // example, with 4 vertices, j = 3 pairs upCol[3] with upCol[0].
                 Point2D p4 = upCol[j + 1 <= upCol.Count - 1 ? j + 1 : 0];
 
-                bool ret = Geo2D.GetLineIntersectPoint2D(p1, p2, p3, p4, out crossPoint);
+                bool ret = Geo2D.GetLineIntersectPoint2D(p1, p2, p3, p4, ref crossPoint);
                 if (ret)
                 {
                     bool inserted = this.InsertPoint(crossPoint, ref crossPos, ref ptList, ref dispList);

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
 using DrawLib;
 
 namespace NORBEVIA.Display

@@ -1,6 +1,5 @@
 using DBMS.AppDB.DataClass;
 using MiviTro.Geometry;
-using NORBEVIA.DataStore.Hash;
 using DBMS.AppDB.DataClass.Model;
 using NORBEVIA.MathLib;
 using DBMS.AppDB.DataClass.Section;

@@ -162,36 +162,36 @@ namespace NORBEVIA.Display
             EntityKindEnum entKindSteel = this.AbstractEntity.Kind;
             switch (entKindSteel)
             {
-                case EntityKindEnum.ConcBeam:
-                    entKindSteel = EntityKindEnum.SteelBeam;
+                case EntityKindEnum.RBX:
+                    entKindSteel = EntityKindEnum.SBX;
                     break;
-                case EntityKindEnum.ConcBeamL:
-                    entKindSteel = EntityKindEnum.SteelBeamL;
+                case EntityKindEnum.RBY:
+                    entKindSteel = EntityKindEnum.SBY;
                     break;
-                case EntityKindEnum.ConcBeamR:
-                    entKindSteel = EntityKindEnum.SteelBeamR;
+                case EntityKindEnum.RCBX:
+                    entKindSteel = EntityKindEnum.SCBX;
                     break;
-                case EntityKindEnum.ConcBeamTHL:
-                    entKindSteel = EntityKindEnum.SteelBeamTHL;
+                case EntityKindEnum.RCBY:
+                    entKindSteel = EntityKindEnum.SCBY;
                     break;
-                case EntityKindEnum.ConcBeamTHR:
-                    entKindSteel = EntityKindEnum.SteelBeamTHR;
+                case EntityKindEnum.RCGY:
+                    entKindSteel = EntityKindEnum.SCGY;
                     break;
-                case EntityKindEnum.ConcGirder:
-                    entKindSteel = EntityKindEnum.SteelGirder;
+                case EntityKindEnum.RGX:
+                    entKindSteel = EntityKindEnum.SGX;
                     break;
-                case EntityKindEnum.ConcGirderL:
-                    entKindSteel = EntityKindEnum.SteelGirderL;
+                case EntityKindEnum.RGY:
+                    entKindSteel = EntityKindEnum.SGY;
                     break;
-                case EntityKindEnum.ConcGirderR:
-                    entKindSteel = EntityKindEnum.SteelGirderR;
+                case EntityKindEnum.RCGX:
+                    entKindSteel = EntityKindEnum.SCGX;
                     break;
                 default:
                     break;
             }
             LineLayerStyle lineLayer;
             TextLayerStyle textLayer;
-            if (!this.PlanDrawFrame.GetLayerStyleByKind(entKindSteel, out lineLayer, out textLayer))
+            if (!PlanDrawFrame.GetLayerStyleByKind(entKindSteel, out lineLayer, out textLayer))
             {
                 return;
             }

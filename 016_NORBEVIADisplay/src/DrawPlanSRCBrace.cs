@@ -1,11 +1,11 @@
 using System;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Model;
 using MiviTro.Geometry;
 using DrawLib;
 using NORBEVIA.UIProcess.Base.Control;
-using Types = NORBEVIA.DBMS.AppDB.DataClass.Types;
+using Types = DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.Display
 {

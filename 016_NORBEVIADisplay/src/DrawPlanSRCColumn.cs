@@ -2,16 +2,10 @@ using System;
 using System.Linq;
 using NORBEVIA.MathLib;
 using DrawLib;
-using NORBEVIA.UIProcess.Base.CodeUI;
 using NORBEVIA.UIProcess.Base.Control;
-using NORBEVIA.UIProcess.Base.DesignRef;
-using DBMS.AppDB.Func;
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass.Model;
-using DBMS.AppDB.DataClass.Model.Structure2D;
 using DBMS.AppDB.DataClass.Model.Enums;
-using DBMS.AppDB.DataClass.Result.ResultData;
-using DBMS.AppDB.DataClass.DesignRef;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Settings;
 
@@ -177,7 +171,7 @@ namespace NORBEVIA.Display
             {
                 LineLayerStyle lstyle;
                 TextLayerStyle tstyle;
-                EntityKindEnum elKind = AbstractEntity.Kind == EntityKindEnum.Pier ? EntityKindEnum.Pier : EntityKindEnum.Column;
+                EntityKindEnum elKind = AbstractEntity.Kind == EntityKindEnum.SBC ? EntityKindEnum.SBC : EntityKindEnum.SC;
                 
 
                 // If no layer style exists for the kind, the steel is skipped, but the concrete

@@ -538,8 +538,8 @@ namespace NORBEVIA.Display
                     CalcLeftEndCapByAngle(ref sPt, ref crossPt2);
 
                     // master type 갱신
-                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftToMaster) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Continuous;
-                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftRightToWindow) _memb.ConnectTypeEndL = SteelConnectTypeEnum.HingedLeftToWindow;
+                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix1;
+                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Pin1;
                 }
                 else if (curNodeKey == _memb.AbstractEntity.NodeIDR)
                 {
@@ -547,8 +547,8 @@ namespace NORBEVIA.Display
                     CalcRightEndCapByAngle(ref sPt, ref crossPt2);
 
                     // master type 갱신
-                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftToMaster) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Continuous;
-                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftRightToWindow) _memb.ConnectTypeEndR = SteelConnectTypeEnum.HingedLeftToWindow;
+                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix1;
+                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Pin1;
                 }
             }
         }
@@ -564,13 +564,13 @@ namespace NORBEVIA.Display
                 // master type 갱신
                 if (curNodeKey == _memb.AbstractEntity.NodeIDL)
                 {
-                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftToMaster) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Continuous;
-                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftRightToWindow) _memb.ConnectTypeEndL = SteelConnectTypeEnum.HingedLeftToWindow;
+                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix1;
+                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2) _memb.ConnectTypeEndL = SteelConnectTypeEnum.Pin1;
                 }
                 else if (curNodeKey == _memb.AbstractEntity.NodeIDR)
                 {
-                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftToMaster) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Continuous;
-                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftRightToWindow) _memb.ConnectTypeEndR = SteelConnectTypeEnum.HingedLeftToWindow;
+                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix1;
+                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2) _memb.ConnectTypeEndR = SteelConnectTypeEnum.Pin1;
                 }
             }
         }
@@ -1259,11 +1259,11 @@ namespace NORBEVIA.Display
         {
             if (_memb.AbstractEntity.NodeIDL == curNodeKey)
             {
-                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftToWindow || _memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftRightToWindow;
+                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2;
             }
             else
             {
-                return _memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftToWindow || _memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftRightToWindow;
+                return _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2;
             }
         }
 
@@ -1425,18 +1425,18 @@ namespace NORBEVIA.Display
             // Each active inner splice takes twice its segment distance. If the beam is not longer
             // than the total, the splice marks are skipped, so they cannot overlap or pass the far
             // end.
-            if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.NotDefined && _memb.ConnectTypeInnL != SteelConnectTypeEnum.Hole) dInnerLength += _memb.LeftSegDistance * 2;
-            if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.NotDefined && _memb.ConnectTypeInnR != SteelConnectTypeEnum.Hole) dInnerLength += _memb.RightSegDistance * 2;
+            if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.None && _memb.ConnectTypeInnL != SteelConnectTypeEnum.ContMemb) dInnerLength += _memb.LeftSegDistance * 2;
+            if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.None && _memb.ConnectTypeInnR != SteelConnectTypeEnum.ContMemb) dInnerLength += _memb.RightSegDistance * 2;
             // For example, a length of 6000 with both splices at 1500 gives 6000 > 6000, which is
             // false, so no splice marks are drawn.
             bool bConnect = dLength > dInnerLength;
             
             switch (_memb.ConnectTypeEndL)
             {
-                case SteelConnectTypeEnum.NotDefined:
-                case SteelConnectTypeEnum.Continuous:
-                case SteelConnectTypeEnum.ContinuousToMaster:
-                case SteelConnectTypeEnum.ContinuousToMaster_RH:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.BasePlate:
+                case SteelConnectTypeEnum.Fix_Hide:
                     if (!_isIntersectWithCol_L)
                     {
                         if (LCap)
@@ -1450,7 +1450,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerLeft(LU, LD, bConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToMaster:
+                case SteelConnectTypeEnum.Fix2:
                     if (!_isIntersectWithCol_L)
                     {
                         if (_existLeftCol)
@@ -1477,13 +1477,13 @@ namespace NORBEVIA.Display
 
                     DrawInnerLeft(LU, LD, bConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToWindow:
+                case SteelConnectTypeEnum.Pin1:
                     middlePoints = this.CalcBothPointsFromLeftPin(leftPin);
                     DrawLineAsTranslatedCoord(da, middlePoints[0], middlePoints[1], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
 
                     DrawInnerLeft(middlePoints[0], middlePoints[1], bConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftRightToWindow:
+                case SteelConnectTypeEnum.Pin2:
                     middlePoints = this.CalcBothPointsFromLeftPin(leftPin * 2);
                     DrawLineAsTranslatedCoord(da, middlePoints[0], middlePoints[1], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     middlePoints = this.CalcBothPointsFromLeftPin(leftPin);
@@ -1495,12 +1495,12 @@ namespace NORBEVIA.Display
             }
 
             // 캡 그리기
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Continuous || _memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftToMaster)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
             {
                 if (!LUM.NULL) DrawLineAsTranslatedCoord(da, LUM, LU, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                 if (!LDM.NULL) DrawLineAsTranslatedCoord(da, LDM, LD, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
             }
-            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Continuous || _memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftToMaster)
+            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
             {
                 if (!RUM.NULL) DrawLineAsTranslatedCoord(da, RUM, RU, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                 if (!RDM.NULL) DrawLineAsTranslatedCoord(da, RDM, RD, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
@@ -1519,7 +1519,7 @@ namespace NORBEVIA.Display
             Point2D[] middlePoints = null;
             switch (_memb.ConnectTypeInnL)
             {
-                case SteelConnectTypeEnum.Continuous:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         middlePoints = this.CalcBothPointsFromLeftFix(innerLeft);
@@ -1528,7 +1528,7 @@ namespace NORBEVIA.Display
 
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToMaster:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         // A hinge splice is drawn as two lines half a pin distance on either side
@@ -1542,7 +1542,7 @@ namespace NORBEVIA.Display
 
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToWindow:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
 
@@ -1564,7 +1564,7 @@ namespace NORBEVIA.Display
 
                     DrawInnerRight(middlePoints[0], middlePoints[1], isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftRightToWindow:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         // A double window hinge draws four lines at ±0.5 and ±1.5 pin distances.
@@ -1593,13 +1593,13 @@ namespace NORBEVIA.Display
 
                     DrawInnerRight(middlePoints[0], middlePoints[1], isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.NotDefined:
-                case SteelConnectTypeEnum.ContinuousToMaster:
-                case SteelConnectTypeEnum.ContinuousToMaster_RH:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.BasePlate:
+                case SteelConnectTypeEnum.Fix_Hide:
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Hole:
-                case SteelConnectTypeEnum.Hole_RH:
+                case SteelConnectTypeEnum.ContMemb:
+                case SteelConnectTypeEnum.Pin_Hide:
                 default:
                     break;
             }
@@ -1618,7 +1618,7 @@ namespace NORBEVIA.Display
 
             switch (_memb.ConnectTypeInnR)
             {
-                case SteelConnectTypeEnum.Continuous:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         middlePoints = this.CalcBothPointsFromRightFix(innerRight);
@@ -1627,7 +1627,7 @@ namespace NORBEVIA.Display
 
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToMaster:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         middlePoints = this.CalcBothPointsFromRightFix(innerRight - rightPin * 0.5);
@@ -1637,7 +1637,7 @@ namespace NORBEVIA.Display
                     }
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.HingedLeftToWindow:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         middlePoints = this.CalcBothPointsFromRightFix(innerRight + rightPin * 0.5);
@@ -1654,7 +1654,7 @@ namespace NORBEVIA.Display
                         DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     }
                     break;
-                case SteelConnectTypeEnum.HingedLeftRightToWindow:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         middlePoints = this.CalcBothPointsFromRightFix(innerRight + rightPin * 0.5);
@@ -1677,13 +1677,13 @@ namespace NORBEVIA.Display
                         DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     }
                     break;
-                case SteelConnectTypeEnum.NotDefined:
-                case SteelConnectTypeEnum.ContinuousToMaster:
-                case SteelConnectTypeEnum.ContinuousToMaster_RH:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.BasePlate:
+                case SteelConnectTypeEnum.Fix_Hide:
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Hole:
-                case SteelConnectTypeEnum.Hole_RH:
+                case SteelConnectTypeEnum.ContMemb:
+                case SteelConnectTypeEnum.Pin_Hide:
                 default:
                     break;
             }
@@ -1700,10 +1700,10 @@ namespace NORBEVIA.Display
 
             switch (_memb.ConnectTypeEndR)
             {
-                case SteelConnectTypeEnum.NotDefined:
-                case SteelConnectTypeEnum.Continuous:
-                case SteelConnectTypeEnum.ContinuousToMaster:
-                case SteelConnectTypeEnum.ContinuousToMaster_RH:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.BasePlate:
+                case SteelConnectTypeEnum.Fix_Hide:
                     if (!_isIntersectWithCol_R)
                     {
                         if (RCap)
@@ -1721,7 +1721,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
 
                     break;
-                case SteelConnectTypeEnum.HingedLeftToMaster:
+                case SteelConnectTypeEnum.Fix2:
                     if (!_isIntersectWithCol_R)
                     {
                         if (this._existRightCol)
@@ -1747,7 +1747,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
 
                     break;
-                case SteelConnectTypeEnum.HingedLeftToWindow:
+                case SteelConnectTypeEnum.Pin1:
                     middlePoints = this.CalcBothPointsFromRightPin(rightPin);
                     DrawLineAsTranslatedCoord(da, middlePoints[0], middlePoints[1], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftUpPt, middlePoints[0], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
@@ -1755,7 +1755,7 @@ namespace NORBEVIA.Display
 
 
                     break;
-                case SteelConnectTypeEnum.HingedLeftRightToWindow:
+                case SteelConnectTypeEnum.Pin2:
                     middlePoints = this.CalcBothPointsFromRightPin(rightPin);
                     DrawLineAsTranslatedCoord(da, middlePoints[0], middlePoints[1], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     middlePoints = this.CalcBothPointsFromRightPin(rightPin * 2);
@@ -1765,11 +1765,11 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftDnPt, middlePoints[1], myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
 
                     break;
-                case SteelConnectTypeEnum.Hole:
+                case SteelConnectTypeEnum.ContMemb:
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.Hole_RH:
+                case SteelConnectTypeEnum.Pin_Hide:
                 default:
                     break;
             }
@@ -1790,7 +1790,7 @@ namespace NORBEVIA.Display
             if (curNodeKey == _memb.AbstractEntity.NodeIDL)
             {
                 _existLeftCol = true;
-                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftToWindow || _memb.ConnectTypeEndL == SteelConnectTypeEnum.HingedLeftRightToWindow)
+                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                 {
                     col.GetOutLinePointsOnlySteel(false, ref columnPointList);
                     isPin = true;
@@ -1820,7 +1820,7 @@ namespace NORBEVIA.Display
             else
             {
                 _existRightCol = true;
-                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftToWindow || _memb.ConnectTypeEndR == SteelConnectTypeEnum.HingedLeftRightToWindow)
+                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                 {
                     col.GetOutLinePointsOnlySteel(false, ref columnPointList);
                     isPin = true;

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using DrawLib;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base.Control;
-using NORBEVIA.UIProcessBase;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Types;
+using Types = DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.Display
 {
@@ -294,7 +294,7 @@ namespace NORBEVIA.Display
 
                 Point2D pt1;
                 Point2D pt2;
-                Line2D line = null;
+                Line2D line = new Line2D();
 
                 #region 상면
                 // A positive offset lies on the outline-0 side and is clipped by the arcs at 2 and
@@ -480,8 +480,8 @@ namespace NORBEVIA.Display
                 }
 
                 //-----------Symbol이 있으면 보중심에서 일정거리 떨어진 곳까지만 Line 생성
-                if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                    this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_BOTH)
+                if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+                    this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                 {
                     // A move of 0 leaves the point where it is, unlike the right end, which is
                     // pulled back by PinDistanceR.
@@ -506,8 +506,8 @@ namespace NORBEVIA.Display
                 }
 
                 //-----------Symbol이 있으면 보중심에서 일정거리 떨어진 곳까지만 Line 생성
-                if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                    this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_BOTH)
+                if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+                    this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                 {
                     this._pointList.Last = Geo2D.GetMovePointInLine(this._pointList.Last, this._lpt, _memb.PinDistanceR);
                 }
@@ -737,16 +737,16 @@ namespace NORBEVIA.Display
             double dist_LR = Geo2D.GetDistance(_rpt, _lpt);
             double symbolSize = 0;
 
-            if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_HEAD ||
-                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_HEAD ||
-                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_BOTH))
+            if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 ||
+                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2 ||
+                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+                this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2))
                 symbolSize += _memb.LeftSegDistance;
 
-            if ((this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_HEAD ||
-                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_HEAD ||
-                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_BOTH))
+            if ((this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 ||
+                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2 ||
+                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+                this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2))
                 symbolSize += _memb.RightSegDistance;
 
             // Inner joint marks are drawn only when the beam is longer than the end distances
@@ -754,18 +754,18 @@ namespace NORBEVIA.Display
             bool isDrawConnect = (dist_LR > symbolSize);
             switch (this._memb.ConnectTypeEndL)
             {
-                case SteelConnectTypeEnum.FIX_PIN_HEAD:
-                case SteelConnectTypeEnum.PIN_PIN_HEAD:
-                case SteelConnectTypeEnum.FIX_PIN_BOTH:
-                case SteelConnectTypeEnum.PIN_PIN_BOTH:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.Fix2:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin2:
                     // The point returned after the symbol becomes the start of the beam line for
                     // the inner joints.
                     sPt = DrawSymbolLeftEnd(da, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawInnerLeft(sPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.NONE_SYMBOL_NONE:
-                case SteelConnectTypeEnum.FIX_PIN_SALVE:
-                case SteelConnectTypeEnum.PIN_PIN_SALVE:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawInnerLeft(this.LPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
                 default:
@@ -805,8 +805,8 @@ namespace NORBEVIA.Display
 
             Point2D[] arPts;
             // HEAD types use the moment symbol style and size. BOTH types use the shear ones.
-            uint fixPinNum = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_HEAD) ? _fixSymbolNum : _pinSymbolNum;
-            double symbolSize = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_HEAD) ? _fixSymbolSize : _pinSymbolSize;
+            uint fixPinNum = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) ? _fixSymbolNum : _pinSymbolNum;
+            double symbolSize = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) ? _fixSymbolSize : _pinSymbolSize;
 
             switch (fixPinNum)
             {
@@ -877,7 +877,7 @@ namespace NORBEVIA.Display
                     break;
                 case 3:
                     {
-                        if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_BOTH)
+                        if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
                             arPts = Geo2D.GetBothPointsOfCrossDirection(this.LPt, this.RPt, symbolSize * 0.5, 0);   //#지점 고정
                         else
                         {
@@ -922,7 +922,7 @@ namespace NORBEVIA.Display
                     break;
                 case 7:
                     {
-                        if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_BOTH)
+                        if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
                         {
                             arPts = Geo2D.GetBothPointsOfCrossDirection(this.LPt, this.RPt, symbolSize * 0.5, this._memb.PinDistanceL);
                             DrawLineAsTranslatedCoord(da, arPts[0], arPts[1], myP, scale, addVal, false, lineType, lineTypeScale);
@@ -970,7 +970,7 @@ namespace NORBEVIA.Display
 
             switch (this._memb.ConnectTypeInnL)
             {
-                case SteelConnectTypeEnum.FIX_FIX_BOTH:
+                case SteelConnectTypeEnum.Fix1:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._fixSymbolSize * 0.5, dist);
@@ -981,7 +981,7 @@ namespace NORBEVIA.Display
 
                     break;
 
-                case SteelConnectTypeEnum.FIX_PIN1_BOTH:
+                case SteelConnectTypeEnum.Fix2:
                     if ( isDrawConnect )
                     {
                         // Two ticks sit one pin distance apart, centred on the joint.
@@ -993,7 +993,7 @@ namespace NORBEVIA.Display
                     DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.PIN_FIX1_BOTH:
+                case SteelConnectTypeEnum.Pin1:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._pinSymbolSize * 0.5, dist - pinDist * 0.5);
@@ -1009,7 +1009,7 @@ namespace NORBEVIA.Display
                     DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.PIN_FIX2_BOTH:
+                case SteelConnectTypeEnum.Pin2:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._pinSymbolSize * 0.5, dist - pinDist * 1.5);
@@ -1027,9 +1027,9 @@ namespace NORBEVIA.Display
                     DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.NONE_SYMBOL_NONE:
-                case SteelConnectTypeEnum.FIX_PIN_SALVE:
-                case SteelConnectTypeEnum.PIN_PIN_SALVE:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
@@ -1049,7 +1049,7 @@ namespace NORBEVIA.Display
             Point2D sPt = Point2D.NullPoint();
             switch (this._memb.ConnectTypeInnR)
             {
-                case SteelConnectTypeEnum.FIX_FIX_BOTH:
+                case SteelConnectTypeEnum.Fix1:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._fixSymbolSize * 0.5, dist);
@@ -1058,7 +1058,7 @@ namespace NORBEVIA.Display
                     DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.FIX_PIN1_BOTH:
+                case SteelConnectTypeEnum.Fix2:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._fixSymbolSize * 0.5, dist - pinDist * 0.5);
@@ -1069,7 +1069,7 @@ namespace NORBEVIA.Display
                     DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.PIN_FIX1_BOTH:
+                case SteelConnectTypeEnum.Pin1:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._pinSymbolSize * 0.5, dist + pinDist * 0.5);
@@ -1089,7 +1089,7 @@ namespace NORBEVIA.Display
                     DrawEndRight(sPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.PIN_FIX2_BOTH:
+                case SteelConnectTypeEnum.Pin2:
                     if ( isDrawConnect )
                     {
                         arPts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._pinSymbolSize * 0.5, dist + pinDist * 1.5);
@@ -1112,9 +1112,9 @@ namespace NORBEVIA.Display
                     DrawEndRight(sPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
-                case SteelConnectTypeEnum.NONE_SYMBOL_NONE:
-                case SteelConnectTypeEnum.FIX_PIN_SALVE:
-                case SteelConnectTypeEnum.PIN_PIN_SALVE:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
@@ -1133,15 +1133,15 @@ namespace NORBEVIA.Display
 
             switch (this._memb.ConnectTypeEndR)
             {
-                case SteelConnectTypeEnum.FIX_PIN_HEAD:
-                case SteelConnectTypeEnum.PIN_PIN_HEAD:
-                case SteelConnectTypeEnum.FIX_PIN_BOTH:
-                case SteelConnectTypeEnum.PIN_PIN_BOTH:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.Fix2:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin2:
                     DrawSymbolRightEnd(leftPt, da, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.NONE_SYMBOL_NONE:
-                case SteelConnectTypeEnum.FIX_PIN_SALVE:
-                case SteelConnectTypeEnum.PIN_PIN_SALVE:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawLineAsTranslatedCoord(da, leftPt, this.RPt, myP, scale, addVal, isDownward, lineType[0], lineTypeScale[0]);
                     break;
                 default:
@@ -1155,8 +1155,8 @@ namespace NORBEVIA.Display
             Point2D sPt = Point2D.NullPoint();
             Point2D[] arPts;
 
-            uint fixPinNum = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_HEAD) ? _fixSymbolNum : _pinSymbolNum;
-            double symbolSize = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_HEAD) ? _fixSymbolSize : _pinSymbolSize;
+            uint fixPinNum = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) ? _fixSymbolNum : _pinSymbolNum;
+            double symbolSize = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) ? _fixSymbolSize : _pinSymbolSize;
 
             switch (fixPinNum)
             {
@@ -1223,7 +1223,7 @@ namespace NORBEVIA.Display
                     break;
                 case 3:
                     {
-                        if(this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_BOTH)
+                        if(this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
                             arPts = Geo2D.GetBothPointsOfCrossDirection(this.RPt, this.LPt, _fixSymbolSize * 0.5, 0);  //#지점 고정
                         else
                         {
@@ -1269,7 +1269,7 @@ namespace NORBEVIA.Display
                     break;
                 case 7:
                     {
-                        if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_HEAD || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_BOTH)
+                        if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
                         {
                             arPts = Geo2D.GetBothPointsOfCrossDirection(this.RPt, this.LPt, _fixSymbolSize * 0.5, this._memb.PinDistanceR);
                             DrawLineAsTranslatedCoord(da, arPts[0], arPts[1], myP, scale, addVal, false, lineType, lineTypeScale);
@@ -1452,8 +1452,8 @@ namespace NORBEVIA.Display
                         this._pointList.First = pt1;
 
                     //-----------Symbol이 있으면 보중심에서 일정거리 떨어진 곳까지만 Line 생성
-                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                        this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN_PIN_BOTH)
+                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+                        this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                     {
                         this._pointList.First = Geo2D.GetMovePointInLine(this._pointList.First, this._rpt, 0);
                     }
@@ -1470,8 +1470,8 @@ namespace NORBEVIA.Display
                         this._pointList.Last = pt1;
 
                     //-----------Symbol이 있으면 보중심에서 일정거리 떨어진 곳까지만 Line 생성
-                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN_BOTH ||
-                        this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN_PIN_BOTH)
+                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+                        this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                     {
                         this._pointList.Last = Geo2D.GetMovePointInLine(this._pointList.Last, this._lpt, _memb.PinDistanceR);
                     }

@@ -578,7 +578,7 @@ namespace NORBEVIA.Display
                 // For FIX_FIX or FIX_PIN at the left end, square the end off. The corner lying
                 // nearer the member mid-width is projected across onto the opposite edge, so both
                 // edges stop at the same section.
-                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN)
+                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                 {
                     Point2D midPt = Geo2D.GetProjectedPoint(LD, RD, RU);
                     midPt = (midPt + RU) / 2.0;
@@ -665,7 +665,7 @@ namespace NORBEVIA.Display
 
                 // Right-end counterpart of the squaring step. It measures against the left corners
                 // so that the corner farther into the member wins.
-                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN)
+                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                 {
                     Point2D midPt = Geo2D.GetProjectedPoint(RD, LD, LU);
                     midPt = (midPt + LU) / 2.0;
@@ -739,7 +739,7 @@ namespace NORBEVIA.Display
             }
 
             // Only the left end type is checked here, whichever node was processed above.
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
             {
                 Point2D midPt = Geo2D.GetProjectedPoint(LD, RD, RU);
                 midPt = (midPt + RU) / 2.0;
@@ -824,20 +824,20 @@ namespace NORBEVIA.Display
                     // A master end that takes part in a non-parallel joint is drawn as fixed. PIN
                     // becomes FIX and FIX_PIN becomes FIX_FIX, and other types stay as they are.
                     // This changes the member data itself, not only the drawing.
-                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN)
-                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.FIX;
-                    else if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN)
-                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.FIX_FIX;
+                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
+                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix1;
+                    else if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
+                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.Pin1;
                 }
                 else if (curNodeKey == this._memb.AbstractEntity.NodeIDR)
                 {
                     Point2D crossPt2 = CalcNewRightPoints(thisMemb, ref disturbPt1, ref disturbPt2);
                     CalcRightEndCapByAngle(ref disturbJointPt, ref crossPt2);
 
-                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN)
-                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.FIX;
-                    else if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN)
-                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.FIX_FIX;
+                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
+                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix1;
+                    else if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
+                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.Pin1;
                 }
             }
         }
@@ -853,17 +853,17 @@ namespace NORBEVIA.Display
             {
                 if (curNodeKey == this._memb.AbstractEntity.NodeIDL)
                 {
-                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN)
-                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.FIX;
-                    else if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN)
-                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.FIX_FIX;
+                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
+                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix1;
+                    else if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
+                        this._memb.ConnectTypeEndL = SteelConnectTypeEnum.Pin1;
                 }
                 else if (curNodeKey == this._memb.AbstractEntity.NodeIDR)
                 {
-                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN)
-                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.FIX;
-                    else if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN)
-                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.FIX_FIX;
+                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
+                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix1;
+                    else if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
+                        this._memb.ConnectTypeEndR = SteelConnectTypeEnum.Pin1;
                 }
             }
         }
@@ -1292,9 +1292,9 @@ namespace NORBEVIA.Display
             // Reports true for the FIX_FIX and FIX_PIN end types. Callers use this to choose which
             // member trims the other.
             if (_memb.AbstractEntity.NodeIDL == curNodeKey)
-                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN;
+                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2;
             else
-                return _memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN;
+                return _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2;
         }
 
         public override bool IsMasterConnectShape(int curNodeKey)
@@ -1428,9 +1428,9 @@ namespace NORBEVIA.Display
 
             double totalLeftRightDist = _l;
             double totalSegDist = 0;
-            if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.NULL && _memb.ConnectTypeInnL != SteelConnectTypeEnum.NONE_PINEND)
+            if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.None && _memb.ConnectTypeInnL != SteelConnectTypeEnum.ContMemb)
                 totalSegDist += _memb.LeftSegDistance * 2.0;
-            if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.NULL && _memb.ConnectTypeInnR != SteelConnectTypeEnum.NONE_PINEND)
+            if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.None && _memb.ConnectTypeInnR != SteelConnectTypeEnum.ContMemb)
                 totalSegDist += _memb.RightSegDistance * 2.0;
             // Each active inner splice takes its segment distance twice. If the splices together
             // are at least as long as the member, the splice lines are not drawn. For example, _l
@@ -1442,10 +1442,10 @@ namespace NORBEVIA.Display
             switch (_memb.ConnectTypeEndL)
             {
                 #region ConnectTypeEndL 
-                case SteelConnectTypeEnum.NULL:
-                case SteelConnectTypeEnum.FIX:
-                case SteelConnectTypeEnum.RIGID:
-                case SteelConnectTypeEnum.SEMI_RIGID:
+                case SteelConnectTypeEnum.None:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.BasePlate:
+                case SteelConnectTypeEnum.Fix_Hide:
                     endPts[0] = LU;
                     endPts[1] = LD;
                     // No end line is drawn when the end already crosses the column outline,
@@ -1465,7 +1465,7 @@ namespace NORBEVIA.Display
                     // 왼쪽 가새용 Inner 그리기
                     DrawInnerLeft(LU, LD, isDrawLineEnd, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PIN:
+                case SteelConnectTypeEnum.Fix2:
                     endPts[0] = LU;
                     endPts[1] = LD;
                     if (!_isIntersectWithCol_L)
@@ -1491,7 +1491,7 @@ namespace NORBEVIA.Display
                     // 왼쪽 가새용 Inner 그리기
                     DrawInnerLeft(LU, LD, isDrawLineEnd, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FIX_FIX:
+                case SteelConnectTypeEnum.Pin1:
                     // For FIX_FIX the member outline starts at the connection line one pin
                     // distance in, not at LU and LD.
                     pts = CalcBothPointsFromLeftPin(pinLeftDist);
@@ -1501,7 +1501,7 @@ namespace NORBEVIA.Display
 
                     DrawInnerLeft(pts[0], pts[1], isDrawLineEnd, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FIX_PIN:
+                case SteelConnectTypeEnum.Pin2:
                     // For FIX_PIN two lines are drawn, at twice and once the pin distance, and the
                     // outline starts at the inner one.
                     pts = CalcBothPointsFromLeftPin(pinLeftDist * 2.0);
@@ -1522,7 +1522,7 @@ namespace NORBEVIA.Display
 
             Point2D tempPt;
 
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PIN)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
             {
                 // The extension segments are only drawn for FIX or PIN ends, and only when an
                 // extension point was set.
@@ -1534,7 +1534,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, LDM, LD, myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
             }
 
-            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PIN)
+            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
             {
                 tempPt = RUM;
                 if (!tempPt.NULL)
@@ -1571,7 +1571,7 @@ namespace NORBEVIA.Display
             // nothing and do not call the next step.
             switch (_memb.ConnectTypeInnL)
             {
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX:               // 원픽스 가고정(FIX)
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix1:               // 원픽스 가고정(FIX)
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerDistL);
@@ -1579,7 +1579,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.PIN:               // 원픽스 핀(PIN)
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix2:               // 원픽스 핀(PIN)
                     if (isDrawConnect)
                     {
                         // A pin splice is two lines half a pin distance either side of the splice
@@ -1591,7 +1591,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_FIX:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerDistL - pinLeftDist * 0.5);
@@ -1613,7 +1613,7 @@ namespace NORBEVIA.Display
                     DrawInnerRight(pts[0], pts[1], isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
 
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_PIN:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         // FIX_PIN splice lines are at 0.5 and 1.5 pin distances either side, four
@@ -1638,13 +1638,13 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(pts[0], pts[1], isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NULL:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.RIGID:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.SEMI_RIGID:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.None:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.BasePlate:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix_Hide:
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NONE_PINEND:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NONE:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.ContMemb:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin_Hide:
                 default:
                     break;
             }
@@ -1660,7 +1660,7 @@ namespace NORBEVIA.Display
 
             switch (_memb.ConnectTypeInnR)
             {
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX:               // 원픽스 가고정
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix1:               // 원픽스 가고정
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerDistR);
@@ -1668,7 +1668,7 @@ namespace NORBEVIA.Display
                     }
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.PIN:               // 원픽스 핀
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix2:               // 원픽스 핀
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerDistR - pinRightDist * 0.5);
@@ -1678,7 +1678,7 @@ namespace NORBEVIA.Display
                     }
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_FIX:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         // The nearer-left splice line is at +0.5, since distance is measured from
@@ -1699,7 +1699,7 @@ namespace NORBEVIA.Display
                     }
                     break;
 
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_PIN:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerDistR + pinRightDist * 0.5);
@@ -1721,13 +1721,13 @@ namespace NORBEVIA.Display
                         DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     }
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NULL:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.RIGID:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.SEMI_RIGID:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.None:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.BasePlate:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix_Hide:
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal,  isDownward, lineType, lineTypeScale);
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NONE_PINEND:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NONE:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.ContMemb:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin_Hide:
                 default:
                     break;
             }
@@ -1740,10 +1740,10 @@ namespace NORBEVIA.Display
             Point2D[] rpts = new Point2D[2];
             switch (_memb.ConnectTypeEndR)
             {
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NULL:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.RIGID:
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.SEMI_RIGID:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.None:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix1:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.BasePlate:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix_Hide:
                     if (!_isIntersectWithCol_R)
                     {
                         if (RCap)
@@ -1761,7 +1761,7 @@ namespace NORBEVIA.Display
                     rpts[0] = RU;
                     rpts[1] = RD;
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.PIN:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix2:
                     if (!_isIntersectWithCol_R)
                     {
                         if (_existRightCol)
@@ -1786,7 +1786,7 @@ namespace NORBEVIA.Display
                     rpts[0] = RU;
                     rpts[1] = RD;
                     break;    
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_FIX:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin1:
                     pts = CalcBothPointsFromRightPin(pinRightDist);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
@@ -1794,7 +1794,7 @@ namespace NORBEVIA.Display
                     rpts[0] = pts[0];
                     rpts[1] = pts[1];
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.FIX_PIN:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromRightPin(pinRightDist);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
 
@@ -1806,7 +1806,7 @@ namespace NORBEVIA.Display
                     rpts[0] = pts[0];
                     rpts[1] = pts[1];
                     break;
-                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.NONE_PINEND:
+                case DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.ContMemb:
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal,  isDownward, lineType[0], lineTypeScale[0]);
                     break;
@@ -1835,7 +1835,7 @@ namespace NORBEVIA.Display
             {
                 _existLeftCol = true;
 
-                isPin = ((_memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FIX_PIN));
+                isPin = ((_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2));
 
                 if (isPin)
                 {
@@ -1871,7 +1871,7 @@ namespace NORBEVIA.Display
             {
                 _existRightCol = true;
 
-                isPin = ((_memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_FIX || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FIX_PIN));
+                isPin = ((_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2));
 
                 if (isPin)
                 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using NORBEVIA.MathLib;
-using MiviTro.Professional.vdCollections;
 using DrawLib;
 using MiviTro.Geometry;
-using DBMS.AppDB.DataClass.DBOperation;
 using DBMS.AppDB.DataClass.Model.Enums;
 using Color = System.Drawing.Color;
 using NORBEVIA.UIProcess.Base.Control;
@@ -516,8 +514,8 @@ namespace NORBEVIA.Display
                     if (isIntersect) this.LPt = pt;
                 }
 
-                if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear
-                    || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.ShearWithMemo)
+                if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1
+                    || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                 {
                     // The step is measured toward the untrimmed _rpt, not the trimmed RPt.
                     this._pointList.First = Geo2D.GetMovePointInLine(this._pointList.First, this._rpt, this._memb.PinDistanceL);
@@ -539,8 +537,8 @@ namespace NORBEVIA.Display
                     if (isIntersect) this.RPt = pt;
                 }
 
-                if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Shear
-                    || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.ShearWithMemo)
+                if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1
+                    || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                 {
                     this._pointList.Last = Geo2D.GetMovePointInLine(this._pointList.Last, this._lpt, this._memb.PinDistanceR);
                 }
@@ -632,19 +630,19 @@ namespace NORBEVIA.Display
             // distances. Inner joint ticks are only drawn when the member is longer than that sum.
             double lengthOfUnitssuration = Geo2D.GetDistance(this._rpt, this._lpt);
             double widthOfSymbols = 0;
-            if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix
-                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FixWithMemo
-                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear
-                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.ShearWithMemo)
+            if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1
+                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2
+                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1
+                || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
             {
                 // widthOfSymbols sums the segment distances only for Fix or Shear type ends.
                 widthOfSymbols += this._memb.LeftSegDistance;
             }
 
-            if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix
-                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FixWithMemo
-                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Shear
-                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.ShearWithMemo)
+            if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1
+                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2
+                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1
+                || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
             {
                 widthOfSymbols += this._memb.RightSegDistance;
             }
@@ -653,19 +651,19 @@ namespace NORBEVIA.Display
 
             switch (this._memb.ConnectTypeEndL)
             {
-                case SteelConnectTypeEnum.Fix:
-                case SteelConnectTypeEnum.FixWithMemo:
-                case SteelConnectTypeEnum.Shear:
-                case SteelConnectTypeEnum.ShearWithMemo:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.Fix2:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin2:
                     tmpPt = this.DrawSymbolLeftEnd(da, myP, scale, addVal,
                                     lineType[0], lineTypeScale[0]);
 
                     this.DrawInnerLeft(tmpPt, areSymbolsEnoughless,
                                     da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.RigidBody:
-                case SteelConnectTypeEnum.Release:
-                case SteelConnectTypeEnum.Symmetry:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
+                case SteelConnectTypeEnum.None:
                 default:
                     // With no end symbol, the connecting line starts directly at the trimmed left
                     // end.
@@ -743,10 +741,10 @@ namespace NORBEVIA.Display
             pt = default(Point2D);
 
             Point2D[] pts;
-            uint symbolNum = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix)
-                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FixWithMemo) ? this._fixSymbolNum : this._pinSymbolNum;
-            double symbolSize = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix)
-                || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.FixWithMemo) ? this._fixSymbolSize : this._pinSymbolSize;
+            uint symbolNum = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1)
+                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) ? this._fixSymbolNum : this._pinSymbolNum;
+            double symbolSize = (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1)
+                || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) ? this._fixSymbolSize : this._pinSymbolSize;
             double x, y;
             DrawPlanSteelBeam2 dirMemb;
             Vector2D dirVecCol;
@@ -826,7 +824,7 @@ namespace NORBEVIA.Display
                 case 3:
                     #region Pin
 
-                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix) || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear))
+                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1) || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1))
                     {
                         // u is always 0, so this tick sits at LPt itself.
                         pts = Geo2D.GetBothPointsOfCrossDirection(this.LPt, this.RPt, symbolSize, u);
@@ -889,8 +887,8 @@ namespace NORBEVIA.Display
                 case 7:
                     #region One More Line
 
-                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix)
-                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear))
+                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1)
+                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1))
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this.LPt, this.RPt, symbolSize * 0.5, (this._memb.PinDistanceL));
                         this.DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale,
@@ -986,7 +984,7 @@ namespace NORBEVIA.Display
             mp = default(Point2D);
             switch (this._memb.ConnectTypeInnL)
             {
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._fixSymbolSize * 0.5, dist);
@@ -996,7 +994,7 @@ namespace NORBEVIA.Display
                     this.DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixWithMemo:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._fixSymbolSize * 0.5, (dist - pinDist * 0.5));
@@ -1010,7 +1008,7 @@ namespace NORBEVIA.Display
                     this.DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Shear:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._pinSymbolSize * 0.5, (dist - pinDist * 0.5));
@@ -1029,7 +1027,7 @@ namespace NORBEVIA.Display
                     this.DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.ShearWithMemo:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._lpt, this._rpt, this._pinSymbolSize * 0.5, (dist - pinDist * 1.5));
@@ -1056,9 +1054,9 @@ namespace NORBEVIA.Display
                     this.DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.RigidBody:
-                case SteelConnectTypeEnum.Release:
-                case SteelConnectTypeEnum.Symmetry:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
+                case SteelConnectTypeEnum.None:
                 default:
                     this.DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
@@ -1080,7 +1078,7 @@ namespace NORBEVIA.Display
             rightPt = default(Point2D);
             switch (this._memb.ConnectTypeInnR)
             {
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._fixSymbolSize * 0.5, dist);
@@ -1090,7 +1088,7 @@ namespace NORBEVIA.Display
                     this.DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixWithMemo:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._fixSymbolSize * 0.5, (dist - pinDist * 0.5));
@@ -1104,7 +1102,7 @@ namespace NORBEVIA.Display
                     this.DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Shear:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._pinSymbolSize * 0.5, (dist + pinDist * 0.5));
@@ -1127,7 +1125,7 @@ namespace NORBEVIA.Display
                     this.DrawEndRight(rightPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.ShearWithMemo:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this._rpt, this._lpt, this._pinSymbolSize * 0.5, (dist + pinDist * 1.5));
@@ -1158,9 +1156,9 @@ namespace NORBEVIA.Display
                     this.DrawEndRight(rightPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.RigidBody:
-                case SteelConnectTypeEnum.Release:
-                case SteelConnectTypeEnum.Symmetry:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
+                case SteelConnectTypeEnum.None:
                 default:
                     this.DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal,
                                         isDownward, lineType, lineTypeScale);
@@ -1178,16 +1176,16 @@ namespace NORBEVIA.Display
 
             switch (this._memb.ConnectTypeEndR)
             {
-                case SteelConnectTypeEnum.Fix:
-                case SteelConnectTypeEnum.FixWithMemo:
-                case SteelConnectTypeEnum.Shear:
-                case SteelConnectTypeEnum.ShearWithMemo:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.Fix2:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin2:
                     this.DrawSymbolRightEnd(leftPt, da, myP, scale, addVal,
                                                 lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.RigidBody:
-                case SteelConnectTypeEnum.Release:
-                case SteelConnectTypeEnum.Symmetry:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
+                case SteelConnectTypeEnum.None:
                 default:
                     this.DrawLineAsTranslatedCoord(da, leftPt, this.RPt, myP, scale,
                                         addVal, isDownward, lineType[0], lineTypeScale[0]);
@@ -1206,10 +1204,10 @@ namespace NORBEVIA.Display
             pt = default(Point2D);
 
             Point2D[] pts;
-            uint symbolNum = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix)
-                        || (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FixWithMemo) ? this._fixSymbolNum : this._pinSymbolNum;
-            double symbolSize = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix)
-                || (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.FixWithMemo) ? this._fixSymbolSize : this._pinSymbolSize;
+            uint symbolNum = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1)
+                        || (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) ? this._fixSymbolNum : this._pinSymbolNum;
+            double symbolSize = (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1)
+                || (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) ? this._fixSymbolSize : this._pinSymbolSize;
             double x, y;
             DrawPlanSteelBeam2 dirMemb;
             Vector2D dirVecCol;
@@ -1284,7 +1282,7 @@ namespace NORBEVIA.Display
                 #endregion
                 case 3:
                     #region Pin
-                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix) || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear))
+                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1) || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1))
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this.RPt, this.LPt, this._fixSymbolSize * 0.5, u);
                         this.DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale,
@@ -1351,8 +1349,8 @@ namespace NORBEVIA.Display
                 case 7:
                     #region One More Line
 
-                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix)
-                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear))
+                    if ((this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1)
+                        || (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1))
                     {
                         pts = Geo2D.GetBothPointsOfCrossDirection(this.RPt, this.LPt, this._fixSymbolSize * 0.5, (this._memb.PinDistanceR));
                         this.DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale,
@@ -1746,8 +1744,8 @@ namespace NORBEVIA.Display
                         this._pointList.First = ptAdj2;
                     }
 
-                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Shear
-                        || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.ShearWithMemo)
+                    if (this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1
+                        || this._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                     {
                         this._pointList.First = Geo2D.GetMovePointInLine(this._pointList.First, this._rpt, this._memb.PinDistanceL);
                     }
@@ -1765,8 +1763,8 @@ namespace NORBEVIA.Display
                     {
                         this._pointList.Last = ptAdj2;
                     }
-                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Shear
-                        || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.ShearWithMemo)
+                    if (this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1
+                        || this._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                     {
                         this._pointList.Last = Geo2D.GetMovePointInLine(this._pointList.Last, this._lpt, this._memb.PinDistanceR);
                     }
@@ -1856,9 +1854,9 @@ namespace NORBEVIA.Display
 
             if (curNodeKey == steelBeamType.AbstractEntity.NodeIDL)
             {
-                if (steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.RigidBody
-                    || steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.Fix
-                    || steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.FixWithMemo)
+                if (steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.Fix_Hide
+                    || steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.Fix1
+                    || steelBeamType.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
                 {
                     Geo2D.GetIntersectPointByExtendedFirstLine(this.LPt, this.RPt, steelBeamType.LD, steelBeamType.RD, ref ptAdj);
 
@@ -1896,9 +1894,9 @@ namespace NORBEVIA.Display
             }
             else if (curNodeKey == steelBeamType.AbstractEntity.NodeIDR)
             {
-                if (steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.RigidBody
-                    || steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.Fix
-                    || steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.FixWithMemo)
+                if (steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.Fix_Hide
+                    || steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.Fix1
+                    || steelBeamType.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
                 {
                     Geo2D.GetIntersectPointByExtendedFirstLine(this.LPt, this.RPt,
                             steelBeamType.LD, steelBeamType.RD, ref ptAdj);

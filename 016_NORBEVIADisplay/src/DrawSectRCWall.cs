@@ -16,6 +16,7 @@ using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.Constants;
+using VdConstFill = MiviTro.Professional.Constants.VdConstFill;
 
 namespace NORBEVIA.Display
 {
@@ -72,17 +73,17 @@ namespace NORBEVIA.Display
 
             // Both ends of every edge are added left to right or bottom to top; later trimming
             // relies on index 0 being the left or bottom end.
-            AddPoint(new Point2D(leftBot.X, leftBot.Y), DISP_ENUM.DISP, ref _list_bottom, ref _disp_bottom);
-            AddPoint(new Point2D(rightBot.X, rightBot.Y), DISP_ENUM.DISP, ref _list_bottom, ref _disp_bottom);
+            AddPoint(new Point2D(leftBot.X, leftBot.Y), DISP_ENUM.SOLIDE, ref _list_bottom, ref _disp_bottom);
+            AddPoint(new Point2D(rightBot.X, rightBot.Y), DISP_ENUM.SOLIDE, ref _list_bottom, ref _disp_bottom);
 
-            AddPoint(new Point2D(rightBot.X, rightBot.Y), DISP_ENUM.DISP, ref _list_right, ref _disp_right);
-            AddPoint(new Point2D(rightTop.X, rightTop.Y), DISP_ENUM.DISP, ref _list_right, ref _disp_right);
+            AddPoint(new Point2D(rightBot.X, rightBot.Y), DISP_ENUM.SOLIDE, ref _list_right, ref _disp_right);
+            AddPoint(new Point2D(rightTop.X, rightTop.Y), DISP_ENUM.SOLIDE, ref _list_right, ref _disp_right);
 
-            AddPoint(new Point2D(leftTop.X, leftTop.Y), DISP_ENUM.DISP, ref _list_top, ref _disp_top);
-            AddPoint(new Point2D(rightTop.X, rightTop.Y), DISP_ENUM.DISP, ref _list_top, ref _disp_top);
+            AddPoint(new Point2D(leftTop.X, leftTop.Y), DISP_ENUM.SOLIDE, ref _list_top, ref _disp_top);
+            AddPoint(new Point2D(rightTop.X, rightTop.Y), DISP_ENUM.SOLIDE, ref _list_top, ref _disp_top);
 
-            AddPoint(new Point2D(leftBot.X, leftBot.Y), DISP_ENUM.DISP, ref _list_left, ref _disp_left);
-            AddPoint(new Point2D(leftTop.X, leftTop.Y), DISP_ENUM.DISP, ref _list_left, ref _disp_left);
+            AddPoint(new Point2D(leftBot.X, leftBot.Y), DISP_ENUM.SOLIDE, ref _list_left, ref _disp_left);
+            AddPoint(new Point2D(leftTop.X, leftTop.Y), DISP_ENUM.SOLIDE, ref _list_left, ref _disp_left);
         }
 
         private void Initialzie()
@@ -159,7 +160,7 @@ namespace NORBEVIA.Display
                 DBManager.Instance.GetBemEle(uniqueKey, ref refMemb);
                 Point2DList pList = GetHorzPointsFromBemEle(axis, leftPnt, rightPnt, refMemb, true);
                 foreach (Point2D pt in pList)
-                    this.InsertPoint(pt, DISP_ENUM.DISP_OBSCURD, ref _list_bottom, ref _disp_bottom);
+                    this.InsertPoint(pt, DISP_ENUM.HIDDEN, ref _list_bottom, ref _disp_bottom);
             }
 
             // The same bottom node pair is looked up on the upper floor, and the member's lower
@@ -170,7 +171,7 @@ namespace NORBEVIA.Display
                 DBManager.Instance.GetBemEle(uniqueKey, ref refMemb);
                 Point2DList pList = GetHorzPointsFromBemEle(axis, topLeftPnt, topRightPnt, refMemb, false);
                 foreach (Point2D pt in pList)
-                    this.InsertPoint(pt, DISP_ENUM.DISP_OBSCURD, ref _list_top, ref _disp_top);
+                    this.InsertPoint(pt, DISP_ENUM.HIDDEN, ref _list_top, ref _disp_top);
             }
 
             #region Horizontal : 천장, 바닥을 구성하는 점과 벽을 구성하는 30::70으로 나눈 점 중에 일치하지 않는 점이 존재하는 경우 보정.
@@ -394,10 +395,10 @@ namespace NORBEVIA.Display
                         for (int j = 0; j < i + 1; j++)
                             _disp_top.RemoveAt(0);
                         _list_top.Insert(0, inter);
-                        _disp_top.Insert(0, DISP_ENUM.DISP_OBSCURD);
+                        _disp_top.Insert(0, DISP_ENUM.HIDDEN);
 
                         _list_left[_list_left.Count - 1] = inter;
-                        _disp_left[_disp_left.Count - 1] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_left[_disp_left.Count - 1] = DISP_ENUM.HIDDEN;
                         break;
                     }
                 }
@@ -413,10 +414,10 @@ namespace NORBEVIA.Display
                         for (int j = 0; j < i + 1; j++)
                             _disp_bottom.RemoveAt(0);
                         _list_bottom.Insert(0, inter);
-                        _disp_bottom.Insert(0, DISP_ENUM.DISP_OBSCURD);
+                        _disp_bottom.Insert(0, DISP_ENUM.HIDDEN);
 
                         _list_left[0] = inter;
-                        _disp_left[0] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_left[0] = DISP_ENUM.HIDDEN;
                         break;
                     }
                 }
@@ -437,11 +438,11 @@ namespace NORBEVIA.Display
                         for (int j = _disp_top.Count - 1; j >= i; j--)
                             _disp_top.RemoveAt(j);
                         _list_top.Add(inter);
-                        _disp_top.Add(DISP_ENUM.DISP_OBSCURD);
-                        _disp_top[_disp_top.Count - 1] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_top.Add(DISP_ENUM.HIDDEN);
+                        _disp_top[_disp_top.Count - 1] = DISP_ENUM.HIDDEN;
 
                         _list_right[_list_right.Count - 1] = inter;
-                        _disp_right[_disp_right.Count - 1] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_right[_disp_right.Count - 1] = DISP_ENUM.HIDDEN;
                         break;
                     }
                 }
@@ -457,11 +458,11 @@ namespace NORBEVIA.Display
                         for (int j = _disp_bottom.Count - 1; j >= i; j--)
                             _disp_bottom.RemoveAt(j);
                         _list_bottom.Add(inter);
-                        _disp_bottom.Add(DISP_ENUM.DISP_OBSCURD);
-                        _disp_bottom[_disp_bottom.Count - 1] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_bottom.Add(DISP_ENUM.HIDDEN);
+                        _disp_bottom[_disp_bottom.Count - 1] = DISP_ENUM.HIDDEN;
 
                         _list_right[0] = inter;
-                        _disp_right[0] = DISP_ENUM.DISP_OBSCURD;
+                        _disp_right[0] = DISP_ENUM.HIDDEN;
                         break;
                      }
                 }
@@ -531,9 +532,9 @@ namespace NORBEVIA.Display
             {
                 // NEVR segments are hidden overlaps and are skipped. DISP uses line type 0, and
                 // anything else, such as obscured, uses line type 1.
-                if (disp[i] != DISP_ENUM.NEVR)
+                if (disp[i] != DISP_ENUM.NONE)
                 {
-                    short lType = (disp[i] == DISP_ENUM.DISP ? lineType[0] : lineType[1]);
+                    short lType = (disp[i] == DISP_ENUM.SOLIDE ? lineType[0] : lineType[1]);
                     {
                         Point2D p1 = list[i];
                         Point2D p2 = list[i + 1];
@@ -548,7 +549,7 @@ namespace NORBEVIA.Display
         {
             double locX = 0.0;
             double locY = 0.0;
-            NameLocInSectionViw symbolLoc = NameLocInSectionViw.None;
+            NameLocInSectionViw symbolLoc = NameLocInSectionViw.NONE;
 
             // The label position is a percentage of the bottom edge length along the wall and of
             // the left edge length across it.
@@ -560,7 +561,7 @@ namespace NORBEVIA.Display
             locY = yLength * ParaManager.Instance.SectionStyle.WallNameLocation.LocPercent_Y / 100.0;
             // Distances are computed before this check, but nothing is drawn when the location is
             // None.
-            if (symbolLoc.Equals(NameLocInSectionViw.None))
+            if (symbolLoc.Equals(NameLocInSectionViw.NONE))
                 return;
 
             Point2D[] crossPts = Geo2D.GetBothPointsOfCrossDirection(_list_bottom[0], _list_bottom[1], locY, locX);
@@ -626,15 +627,15 @@ namespace NORBEVIA.Display
             double angle = 0;
             switch (symbolLoc)
             {
-                case NameLocInSectionViw.None:
+                case NameLocInSectionViw.NONE:
                     return;
-                case NameLocInSectionViw.Inside:
+                case NameLocInSectionViw.ALL_FLR:
                     da.DrawText(text, x, y, textStyle.Name, angle, 23, textStyle.Ratio);
                     return;
                 // Below and Above draw only when the neighbouring floor does not exist, so the
                 // label appears once at the end of a stack of walls. Floor numbering skips 0, so
                 // story 1 steps down to -1 and -1 steps up to 1.
-                case NameLocInSectionViw.Below:
+                case NameLocInSectionViw.LOWEST_FLR:
                     {
                         int currStory = Const.GetFloorFromUniqueID(MemberKey);
                         int belowStory = (currStory == 1 ? -1 : currStory - 1);
@@ -642,7 +643,7 @@ namespace NORBEVIA.Display
                             da.DrawText(text, x, y, textStyle.Name, angle, 23, textStyle.Ratio);
                     }
                     return;
-                case NameLocInSectionViw.Above:
+                case NameLocInSectionViw.TOPEST_FLR:
                     {
                         int currStory = Const.GetFloorFromUniqueID(MemberKey);
                         int upperStory = (currStory == -1 ? 1 : currStory + 1);
@@ -686,7 +687,7 @@ namespace NORBEVIA.Display
                 // cnt advances only on a match, so the flags are written from index 0 in order of
                 // matches, not at each matched point's own index.
                 if (Geo2D.Is_OnLine2D(leftPnt, rightPnt, pt))
-                    curSelfDisp[cnt++] = DISP_ENUM.NEVR;
+                    curSelfDisp[cnt++] = DISP_ENUM.NONE;
             }
         }
 

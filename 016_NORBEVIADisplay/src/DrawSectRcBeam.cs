@@ -1,8 +1,8 @@
 using DrawLib;
 using MiviTro.Geometry;
 using NORBEVIA.MathLib;
-using DBManager = NORBEVIA.DBMS.AppDB.DataClass.DBManager;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBManager = DBMS.AppDB.DataClass.DBManager;
+using DBMS.AppDB.DataClass.Section;
 
 
 namespace NORBEVIA.Display

@@ -1,12 +1,12 @@
 using System;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model.Enums;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Settings;
+using Types = DBMS.AppDB.DataClass.Types;
 
-using NORBEVIA.UIProcess.Base.I3DC;
 
 namespace NORBEVIA.Display
 {
@@ -246,38 +246,38 @@ namespace NORBEVIA.Display
 				EntityKindEnum kind = AbstractEntity.Kind;
 				switch (kind)
 				{
-					case EntityKindEnum.steelCircle:
-						kind = EntityKindEnum.Circle;
+					case EntityKindEnum.SBC:
+						kind = EntityKindEnum.BC;
 						break;
-					case EntityKindEnum.steelCBeam:
-						kind = EntityKindEnum.CBeam;
+					case EntityKindEnum.SCBX:
+						kind = EntityKindEnum.CBX;
 						break;
-					case EntityKindEnum.steelCGirder:
-						kind = EntityKindEnum.CGirder;
+					case EntityKindEnum.SCGX:
+						kind = EntityKindEnum.CGX;
 						break;
-					case EntityKindEnum.SteelRect:
-						kind = EntityKindEnum.Rect;
+					case EntityKindEnum.SGY:
+						kind = EntityKindEnum.GY;
 						break;
-					case EntityKindEnum.SteelHBeam:
-						kind = EntityKindEnum.HBeam;
+					case EntityKindEnum.SBX:
+						kind = EntityKindEnum.BX;
 						break;
-					case EntityKindEnum.steelColumn:
-						kind = EntityKindEnum.Column;
+					case EntityKindEnum.SC:
+						kind = EntityKindEnum.C;
 						break;
-					case EntityKindEnum.steelBox:
-						kind = EntityKindEnum.Box;
+					case EntityKindEnum.SCGY:
+						kind = EntityKindEnum.CGY;
 						break;
-					case EntityKindEnum.SteelLBeam:
-						kind = EntityKindEnum.LBeam;
+					case EntityKindEnum.SBY:
+						kind = EntityKindEnum.BY;
 						break;
-					case EntityKindEnum.steelGirder:
-						kind = EntityKindEnum.Girder;
+					case EntityKindEnum.SGX:
+						kind = EntityKindEnum.GX;
 						break;
-					case EntityKindEnum.steelBrace:
-						kind = EntityKindEnum.Brace;
+					case EntityKindEnum.SBR:
+						kind = EntityKindEnum.BR;
 						break;
-					case EntityKindEnum.steelTBeam:
-						kind = EntityKindEnum.TBeam;
+					case EntityKindEnum.SCBY:
+						kind = EntityKindEnum.CBY;
 						break;
 				}
 
@@ -322,38 +322,38 @@ namespace NORBEVIA.Display
 				EntityKindEnum kind = AbstractEntity.Kind;
 				switch (kind)
 				{
-					case EntityKindEnum.steelCircle:
-						kind = EntityKindEnum.Circle;
+					case EntityKindEnum.SBC:
+						kind = EntityKindEnum.BC;
 						break;
-					case EntityKindEnum.steelCBeam:
-						kind = EntityKindEnum.CBeam;
+					case EntityKindEnum.SCBX:
+						kind = EntityKindEnum.CBX;
 						break;
-					case EntityKindEnum.steelCGirder:
-						kind = EntityKindEnum.CGirder;
+					case EntityKindEnum.SCGX:
+						kind = EntityKindEnum.CGX;
 						break;
-					case EntityKindEnum.SteelRect:
-						kind = EntityKindEnum.Rect;
+					case EntityKindEnum.SGY:
+						kind = EntityKindEnum.GY;
 						break;
-					case EntityKindEnum.SteelHBeam:
-						kind = EntityKindEnum.HBeam;
+					case EntityKindEnum.SBX:
+						kind = EntityKindEnum.BX;
 						break;
-					case EntityKindEnum.steelColumn:
-						kind = EntityKindEnum.Column;
+					case EntityKindEnum.SC:
+						kind = EntityKindEnum.C;
 						break;
-					case EntityKindEnum.steelBox:
-						kind = EntityKindEnum.Box;
+					case EntityKindEnum.SCGY:
+						kind = EntityKindEnum.CGY;
 						break;
-					case EntityKindEnum.SteelLBeam:
-						kind = EntityKindEnum.LBeam;
+					case EntityKindEnum.SBY:
+						kind = EntityKindEnum.BY;
 						break;
-					case EntityKindEnum.steelGirder:
-						kind = EntityKindEnum.Girder;
+					case EntityKindEnum.SGX:
+						kind = EntityKindEnum.GX;
 						break;
-					case EntityKindEnum.steelBrace:
-						kind = EntityKindEnum.Brace;
+					case EntityKindEnum.SBR:
+						kind = EntityKindEnum.BR;
 						break;
-					case EntityKindEnum.steelTBeam:
-						kind = EntityKindEnum.TBeam;
+					case EntityKindEnum.SCBY:
+						kind = EntityKindEnum.CBY;
 						break;
 				}
 
@@ -918,11 +918,11 @@ namespace NORBEVIA.Display
 		/// </summary>
 		private bool IsFixedConnectType(SteelConnectTypeEnum connType)
 		{
-			if (connType == SteelConnectTypeEnum.Clamp)
+			if (connType == SteelConnectTypeEnum.Pin_Hide)
 				return false;
-			if (connType == SteelConnectTypeEnum.Slip_FX)
+			if (connType == SteelConnectTypeEnum.Pin1)
 				return false;
-			if (connType == SteelConnectTypeEnum.Slip_FY)
+			if (connType == SteelConnectTypeEnum.Pin2)
 				return false;
 
 			return true;

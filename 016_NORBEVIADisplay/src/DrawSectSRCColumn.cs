@@ -4,8 +4,8 @@ namespace NORBEVIA.Display {
     using DBMS.AppDB.DataClass.Settings;
     using DBMS.AppDB.DataClass.Types;
     using DBMS.AppDB.DataClass.Model.Enums;
-    using MathLib;
     using DrawLib;
+    using MathLib;
 
     /// <summary>
     /// 단면 입면도의 SRC 기둥 객체를 추상화한 클래스.
@@ -338,17 +338,17 @@ namespace NORBEVIA.Display {
 
             // A MAT entity is styled as a steel column; any other kind that is not SRC_COL falls
             // back to the steel column style too.
-            if (this.AbstractEntity.Kind == EntityKindEnum.MAT)
+            if (this.AbstractEntity.Kind == EntityKindEnum.RC)
             {
-                kindEnum = EntityKindEnum.STEEL_COL;
+                kindEnum = EntityKindEnum.SC;
             }
-            else if (this.AbstractEntity.Kind == EntityKindEnum.SRC_COL)
+            else if (this.AbstractEntity.Kind == EntityKindEnum.RBC)
             {
-                kindEnum = EntityKindEnum.SRC_COL;
+                kindEnum = EntityKindEnum.RBC;
             }
             else //예외처리 - 현재는 기둥, 보로만 사용
             {
-                kindEnum = EntityKindEnum.STEEL_COL;
+                kindEnum = EntityKindEnum.SC;
             }
 
             // If no layer style is found, the steel part is not drawn at all, while the concrete

@@ -94,7 +94,7 @@ namespace NORBEVIA.Display
 
             // if Column and Web Direction is X-Axis then exchange rank
             if (EntityKindFinder.IsColumn(_memb.AbstractEntity.Kind)
-                && ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.XAxis)
+                && ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.DOWN_RIGHT)
             {
                 endLOffset = -endROffset;
                 endROffset = -endROffset;
@@ -300,14 +300,14 @@ namespace NORBEVIA.Display
         {
             if (_memb.AbstractEntity.NodeIDL == curNodeKey)
             {
-                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR
-                    || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH;
+                return _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2
+                    || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1;
             }
             else
             {
                 return _memb.AbstractEntity.NodeIDR == curNodeKey
-                    && (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR
-                    || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH);
+                    && (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2
+                    || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1);
             }
         }
 
@@ -447,16 +447,16 @@ namespace NORBEVIA.Display
                     if (Const.IsBrace(_memb.MemberKey) && Const.IsBrace(m2._memb.MemberKey))
                     {
                         if (curNodeKey == _memb.AbstractEntity.NodeIDL
-                            && (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR)
+                            && (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                             || curNodeKey == _memb.AbstractEntity.NodeIDR
-                            && (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR))
+                            && (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2))
                         {
                             CalcInsideJointForSteel_Slave_Brace(curNodeKey, m2);
                         }
                         if (curNodeKey == m2._memb.AbstractEntity.NodeIDL
-                            && (m2._memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH || m2._memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR)
+                            && (m2._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || m2._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                             || curNodeKey == m2._memb.AbstractEntity.NodeIDR
-                            && (m2._memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH || m2._memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR))
+                            && (m2._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || m2._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2))
                         {
                             m2.CalcInsideJointForSteel_Slave_Brace(curNodeKey, this);
                         }
@@ -556,8 +556,8 @@ namespace NORBEVIA.Display
         /// </summary>
         private void CalcInsideJointForSteel_Equal(int curNodeKey, DrawSectSteelBeamType2 m2)
         {
-            int kind1 = _memb.AbstractEntity.Kind;
-            int kind2 = m2.Member.AbstractEntity.Kind;
+            var kind1 = _memb.AbstractEntity.Kind;
+            var kind2 = m2.Member.AbstractEntity.Kind;
             bool isParallel = IsParallel(m2);
             double m1SectDepth = GetSectionDepth(_memb.AbstractEntity.SecID);
             double m2SectDepth = GetSectionDepth(m2.Member.AbstractEntity.SecID);
@@ -657,13 +657,13 @@ namespace NORBEVIA.Display
 
                     // At the master end, a haunched fix is drawn as a plain fix and a PinR as
                     // PinH.
-                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.FixH)
+                    if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
                     {
-                        _memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix;
+                        _memb.ConnectTypeEndL = SteelConnectTypeEnum.Fix1;
                     }
-                    else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR)
+                    else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                     {
-                        _memb.ConnectTypeEndL = SteelConnectTypeEnum.PinH;
+                        _memb.ConnectTypeEndL = SteelConnectTypeEnum.Pin1;
                     }
 
                     // A girder with no fixed steel column at the node is squared off. The corner
@@ -689,13 +689,13 @@ namespace NORBEVIA.Display
                     CalcRightEndCapByAngle(IsUp, ref otherCLPt, ref otherPt2);
 
 
-                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.FixH)
+                    if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
                     {
-                        _memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix;
+                        _memb.ConnectTypeEndR = SteelConnectTypeEnum.Fix1;
                     }
-                    else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR)
+                    else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                     {
-                        _memb.ConnectTypeEndR = SteelConnectTypeEnum.PinH;
+                        _memb.ConnectTypeEndR = SteelConnectTypeEnum.Pin1;
                     }
 
                     if (_memb.IsGirderMember() && ExistFixedConnectedColumn(curNodeKey) == false)
@@ -1600,16 +1600,16 @@ namespace NORBEVIA.Display
                     // the edge corner. Pinned ends are squared.
                     if (_memb.AbstractEntity.NodeIDL == curNodeKey)
                     {
-                        if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix
-                            || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FixH)
+                        if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1
+                            || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
                         {
                             if (Geo2D.GetIntersectPointByExtendedBothLine(slavePts[0], slavePts[1], LU, LD, ref crossPoint))
                             {
                                 LDM = myColPts[1];
                             }
                         }
-                        else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR
-                            || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH)
+                        else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2
+                            || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
                         {
                             // Midpoint between RU and its projection on the lower edge. The left
                             // corner nearer that midpoint decides which edge is projected square
@@ -1628,16 +1628,16 @@ namespace NORBEVIA.Display
                     }
                     else if (_memb.AbstractEntity.NodeIDR == curNodeKey)
                     {
-                        if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix
-                            || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FixH)
+                        if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1
+                            || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
                         {
                             if (Geo2D.GetIntersectPointByExtendedBothLine(slavePts[0], slavePts[1], RU, RD, ref crossPoint))
                             {
                                 RDM = myColPts[0];
                             }
                         }
-                        else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR
-                            || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH)
+                        else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2
+                            || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
                         {
                             Point2D nldPt = Geo2D.GetProjectedPoint(LU, RU, LD);
                             nldPt = (nldPt + LU) / 2;
@@ -1685,16 +1685,16 @@ namespace NORBEVIA.Display
 
                         if (_memb.AbstractEntity.NodeIDL == curNodeKey)
                         {
-                            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix
-                                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FixH)
+                            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1
+                                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
                             {
                                 if (Geo2D.GetIntersectPointByExtendedBothLine(slavePts[0], slavePts[1], LU, LD, ref crossPoint))
                                 {
                                     LDM = myColPts[0];
                                 }
                             }
-                            else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR
-                                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH)
+                            else if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2
+                                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
                             {
                                 Point2D pPt = Geo2D.GetProjectedPoint(LD, RD, RU);
                                 pPt = (pPt + RU) / 2;
@@ -1710,16 +1710,16 @@ namespace NORBEVIA.Display
                         }
                         else if (_memb.AbstractEntity.NodeIDR == curNodeKey)
                         {
-                            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix
-                                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FixH)
+                            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1
+                                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
                             {
                                 if (Geo2D.GetIntersectPointByExtendedBothLine(slavePts[0], slavePts[1], LU, LD, ref crossPoint))
                                 {
                                     RDM = myColPts[1];
                                 }
                             }
-                            else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR
-                                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH)
+                            else if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2
+                                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
                             {
                                 Point2D nldPt = Geo2D.GetProjectedPoint(LU, RU, LD);
                                 nldPt = (nldPt + LU) / 2;
@@ -1739,8 +1739,8 @@ namespace NORBEVIA.Display
 
             // Applies to any pinned end, even when the earlier steps already touched it. A pinned
             // end therefore always finishes square to the edges.
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR
-                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2
+                || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
             {
                 Point2D pPt = Geo2D.GetProjectedPoint(LD, RD, RU);
                 pPt = (pPt + RU) / 2;
@@ -1754,8 +1754,8 @@ namespace NORBEVIA.Display
                 }
             }
 
-            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR
-                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH)
+            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2
+                || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
             {
                 Point2D nldPt = Geo2D.GetProjectedPoint(LU, RU, LD);
                 nldPt = (nldPt + LU) / 2;
@@ -2233,7 +2233,7 @@ namespace NORBEVIA.Display
             double sumInnerL = 0.0;
 
             if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.None
-                && _memb.ConnectTypeInnL != SteelConnectTypeEnum.Free)
+                && _memb.ConnectTypeInnL != SteelConnectTypeEnum.ContMemb)
             {
                 // Each active inner joint reserves twice its segment distance. Example: a length
                 // of 6000 with left 1000 and right 2000 gives a sum of 6000, which is not greater,
@@ -2241,7 +2241,7 @@ namespace NORBEVIA.Display
                 sumInnerL += (_memb.LeftSegDistance * 2);
             }
             if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.None
-                && _memb.ConnectTypeInnR != SteelConnectTypeEnum.Free)
+                && _memb.ConnectTypeInnR != SteelConnectTypeEnum.ContMemb)
             {
                 sumInnerL += (_memb.RightSegDistance * 2);
             }
@@ -2255,13 +2255,13 @@ namespace NORBEVIA.Display
             if (_memb.IsColumnMember() && ExistConnectedLowerGirder(true) == false
                     && ExistConnectedLowerColumn(true) == false)
             {
-                connectEndL = SteelConnectTypeEnum.MortarH;
+                connectEndL = SteelConnectTypeEnum.BasePlate;
             }
 
             switch (connectEndL)
             {
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (IsBrace())
                     {
                         if (_existLeftCap)
@@ -2278,14 +2278,14 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.EndCap:
+                case SteelConnectTypeEnum.Fix_Hide:
                     if (isSameOutLineLeft == false && _memb.ExceptLeftEndCap == false)
                     {
                         DrawLineAsTranslatedCoord(da, LU, LD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (isSameOutLineLeft && isDirectConnectLeft)
                     {
                         pts = CalcBothPointsFromLeftFix(myPinLength * 0.5);
@@ -2299,15 +2299,15 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinH:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin_Hide:
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawInnerLeft(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
                 // PinR draws two lines at one and two pin lengths in. The outline then continues
                 // from the first.
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     pts = CalcBothPointsFromLeftPin(myPinLength * 2);
@@ -2315,10 +2315,10 @@ namespace NORBEVIA.Display
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawInnerLeft(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Free:
+                case SteelConnectTypeEnum.ContMemb:
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.BasePlate:
                     pts = CalcBothPointsFromLeftFix(ParaManager.Instance.SteelCode.MortarThick);
                     if (_memb.ExceptLeftEndCap == false)
                     {
@@ -2331,7 +2331,7 @@ namespace NORBEVIA.Display
             }
             // Uses the stored end type, not the mortar substitute, so a fixed column base still
             // joins its middle points.
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FixH)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
             {
                 if (LUM.NULL == false)
                 {
@@ -2343,7 +2343,7 @@ namespace NORBEVIA.Display
                 }
             }
 
-            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FixH)
+            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
             {
                 if (RUM.NULL == false)
                 {
@@ -2381,12 +2381,12 @@ namespace NORBEVIA.Display
             double sumInnerL = 0.0;
 
             if (_memb.ConnectTypeInnL != SteelConnectTypeEnum.None
-                && _memb.ConnectTypeInnL != SteelConnectTypeEnum.Free)
+                && _memb.ConnectTypeInnL != SteelConnectTypeEnum.ContMemb)
             {
                 sumInnerL += (_memb.LeftSegDistance * 2);
             }
             if (_memb.ConnectTypeInnR != SteelConnectTypeEnum.None
-                && _memb.ConnectTypeInnR != SteelConnectTypeEnum.Free)
+                && _memb.ConnectTypeInnR != SteelConnectTypeEnum.ContMemb)
             {
                 sumInnerL += (_memb.RightSegDistance * 2);
             }
@@ -2398,13 +2398,13 @@ namespace NORBEVIA.Display
             if (_memb.IsColumnMember() && ExistConnectedLowerGirder(true) == false
                     && ExistConnectedLowerColumn(true) == false)
             {
-                connectEndL = SteelConnectTypeEnum.MortarH;
+                connectEndL = SteelConnectTypeEnum.BasePlate;
             }
 
             switch (connectEndL)
             {
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (IsBrace())
                     {
                         if (_existLeftCap)
@@ -2421,14 +2421,14 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.EndCap:
+                case SteelConnectTypeEnum.Fix_Hide:
                     if (isSameOutLineLeft == false && _memb.ExceptLeftEndCap == false)
                     {
                         DrawLineAsTranslatedCoord(da, LU, LD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (isSameOutLineLeft && isDirectConnectLeft)
                     {
                         pts = CalcBothPointsFromLeftFix(myPinLength * 0.5);
@@ -2442,13 +2442,13 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinH:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin_Hide:
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawInnerLeft(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     pts = CalcBothPointsFromLeftPin(myPinLength * 2);
@@ -2456,10 +2456,10 @@ namespace NORBEVIA.Display
                     pts = CalcBothPointsFromLeftPin(myPinLength);
                     DrawInnerLeft(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Free:
+                case SteelConnectTypeEnum.ContMemb:
                     DrawInnerLeft(LU, LD, isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.BasePlate:
                     pts = CalcBothPointsFromLeftFix(ParaManager.Instance.SteelCode.MortarThick);
                     if (_memb.ExceptLeftEndCap == false)
                     {
@@ -2470,7 +2470,7 @@ namespace NORBEVIA.Display
                 default:
                     break;
             }
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix || _memb.ConnectTypeEndL == SteelConnectTypeEnum.FixH)
+            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2)
             {
                 if (LUM.NULL == false)
                 {
@@ -2482,7 +2482,7 @@ namespace NORBEVIA.Display
                 }
             }
 
-            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix || _memb.ConnectTypeEndR == SteelConnectTypeEnum.FixH)
+            if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2)
             {
                 if (RUM.NULL == false)
                 {
@@ -2511,7 +2511,7 @@ namespace NORBEVIA.Display
                 double shearDimLoc = dimLoc + ColLongSectionDrawer_Ex.SeprateDist
                     + ColLongSectionDrawer_Ex.StructDrawTextPointsAndOptions.m_dShearDimOffsetFromMember * scaleFactor;
 
-                if (memberType == MemberType.SingleGirder)
+                if (memberType == MemberType.Column)
                 {
                     var dimPt1 = LD;
                     var dimPt2 = RD;
@@ -2567,12 +2567,12 @@ namespace NORBEVIA.Display
                     pts = CalcBothPointsFromLeftFix(myTierLength);
                     DrawInnerRight(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Fix:
-                case SteelConnectTypeEnum.EndCap:
+                case SteelConnectTypeEnum.Fix1:
+                case SteelConnectTypeEnum.Fix_Hide:
                     pts = CalcBothPointsFromLeftFix(myTierLength);
                     DrawInnerRight(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (_memb.IsSameOutLine(true))
                     {
                         pts = CalcBothPointsFromLeftFix(myTierLength + myPinLength * 0.5);
@@ -2585,21 +2585,21 @@ namespace NORBEVIA.Display
                     pts = CalcBothPointsFromLeftFix(myTierLength);
                     DrawInnerRight(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinH:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin_Hide:
                     pts = CalcBothPointsFromLeftFix(myTierLength + myPinLength * 0.5);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawInnerRight(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromLeftFix(myTierLength + myPinLength * 1.5);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     pts = CalcBothPointsFromLeftFix(myTierLength + myPinLength * 0.5);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawInnerRight(pts[0], pts[1], isDrawLeftConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Free:
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.ContMemb:
+                case SteelConnectTypeEnum.BasePlate:
                     break;
                 default:
                     break;
@@ -2619,7 +2619,7 @@ namespace NORBEVIA.Display
 
             switch (_memb.ConnectTypeInnL)
             {
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerLeftLength);
@@ -2627,7 +2627,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerLeftLength - myPinLength * 0.5);
@@ -2637,7 +2637,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinH:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerLeftLength - myPinLength * 0.5);
@@ -2655,7 +2655,7 @@ namespace NORBEVIA.Display
                     }
                     DrawInnerRight(pts[0], pts[1], isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromLeftFix(innerLeftLength - myPinLength * 1.5);
@@ -2676,12 +2676,12 @@ namespace NORBEVIA.Display
                     DrawInnerRight(pts[0], pts[1], isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.EndCap:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawInnerRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Free:
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.ContMemb:
+                case SteelConnectTypeEnum.BasePlate:
                     break;
                 default:
                     break;
@@ -2701,7 +2701,7 @@ namespace NORBEVIA.Display
 
             switch (_memb.ConnectTypeInnR)
             {
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerRightLength);
@@ -2709,7 +2709,7 @@ namespace NORBEVIA.Display
                     }
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerRightLength - myPinLength * 0.5);
@@ -2719,7 +2719,7 @@ namespace NORBEVIA.Display
                     }
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.PinH:
+                case SteelConnectTypeEnum.Pin1:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerRightLength + myPinLength * 0.5);
@@ -2737,7 +2737,7 @@ namespace NORBEVIA.Display
                         DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     }
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     if (isDrawConnect)
                     {
                         pts = CalcBothPointsFromRightFix(innerRightLength + myPinLength * 0.5);
@@ -2758,12 +2758,12 @@ namespace NORBEVIA.Display
                     }
                     break;
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.EndCap:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Fix_Hide:
+                case SteelConnectTypeEnum.Pin_Hide:
                     DrawEndRight(leftUpPt, leftDnPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
                     break;
-                case SteelConnectTypeEnum.Free:
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.ContMemb:
+                case SteelConnectTypeEnum.BasePlate:
                     break;
                 default:
                     break;
@@ -2801,13 +2801,13 @@ namespace NORBEVIA.Display
             if (_memb.IsColumnMember() && ExistConnectedLowerGirder(false) == false
                     && ExistConnectedLowerColumn(false) == false)
             {
-                connectEndR = SteelConnectTypeEnum.MortarH;
+                connectEndR = SteelConnectTypeEnum.BasePlate;
             }
 
             switch (connectEndR)
             {
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     if (IsBrace())
                     {
                         if (_existRightCap)
@@ -2825,7 +2825,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.EndCap:
+                case SteelConnectTypeEnum.Fix_Hide:
                     if (isSameOutLineRight == false && _memb.ExceptRightEndCap == false)
                     {
                         DrawLineAsTranslatedCoord(da, RU, RD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -2833,7 +2833,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (isSameOutLineRight && isDirectConnectRight)
                     {
                         pts = CalcBothPointsFromRightPin(myPinLength * 0.5);
@@ -2848,15 +2848,15 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.PinH:
-                case SteelConnectTypeEnum.FreeH:
+                case SteelConnectTypeEnum.Pin1:
+                case SteelConnectTypeEnum.Pin_Hide:
                     pts = CalcBothPointsFromRightPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
 
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromRightPin(myPinLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     pts = CalcBothPointsFromRightPin(myPinLength * 2);
@@ -2865,11 +2865,11 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.Free:
+                case SteelConnectTypeEnum.ContMemb:
                     DrawLineAsTranslatedCoord(da, leftUpPt, RU, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, RD, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.BasePlate:
                     pts = CalcBothPointsFromRightFix(ParaManager.Instance.SteelCode.MortarThick);
                     if (_memb.ExceptRightEndCap == false)
                     {
@@ -2953,13 +2953,13 @@ namespace NORBEVIA.Display
             switch (_memb.ConnectTypeTier)
             {
                 case SteelConnectTypeEnum.None:
-                case SteelConnectTypeEnum.Fix:
+                case SteelConnectTypeEnum.Fix1:
                     pts = CalcBothPointsFromRightEnd(myTierLength);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.FixH:
+                case SteelConnectTypeEnum.Fix2:
                     if (_memb.IsSameOutLine(false))
                     {
                         pts = CalcBothPointsFromRightEnd(myTierLength - myPinLength * 0.5);
@@ -2976,13 +2976,13 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.PinH:
+                case SteelConnectTypeEnum.Pin1:
                     pts = CalcBothPointsFromRightEnd(myTierLength - myPinLength * 0.5);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.PinR:
+                case SteelConnectTypeEnum.Pin2:
                     pts = CalcBothPointsFromRightEnd(myTierLength - myPinLength * 0.5);
                     DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     pts = CalcBothPointsFromRightEnd(myTierLength - myPinLength * 1.5);
@@ -2992,7 +2992,7 @@ namespace NORBEVIA.Display
                     DrawLineAsTranslatedCoord(da, leftUpPt, pts[0], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     DrawLineAsTranslatedCoord(da, leftDnPt, pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     break;
-                case SteelConnectTypeEnum.MortarH:
+                case SteelConnectTypeEnum.BasePlate:
                     break;
                 default:
                     break;
@@ -3019,7 +3019,7 @@ namespace NORBEVIA.Display
 
             // if Column and Web Direction is X-Axis then exchange rank
             if (EntityKindFinder.IsColumn(_memb.AbstractEntity.Kind)
-                && ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.XAxis)
+                && ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.DOWN_RIGHT)
             {
                 endLOffset = -endROffset;
                 endROffset = -endROffset;
@@ -3178,7 +3178,7 @@ namespace NORBEVIA.Display
 
             if (curNodeKey == _memb.AbstractEntity.NodeIDL)
             {
-                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.PinH || _memb.ConnectTypeEndL == SteelConnectTypeEnum.PinR)
+                if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
                 {
                     col.GetOutLinePointsOnlySteel(false, ref conPts);
                     isPin = true;
@@ -3204,7 +3204,7 @@ namespace NORBEVIA.Display
             }
             else
             {
-                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.PinH || _memb.ConnectTypeEndR == SteelConnectTypeEnum.PinR)
+                if (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
                 {
                     col.GetOutLinePointsOnlySteel(false, ref conPts);
                     isPin = true;

@@ -1,9 +1,9 @@
 using System;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Section;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base.Control;
 
@@ -173,7 +173,7 @@ namespace NORBEVIA.Display
 			int rightID = Const.GetEntityNumFromUniqueID(_memb.AbstractEntity.NodeIDR);
 			if(EntityKindFinder.IsColumn(_memb.AbstractEntity.Kind) &&			// 텍스트를 기둥중심선 오른쪽에 표현하는지 확인
 				leftID == rightID &&
-				ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.Right)
+				ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.DOWN_RIGHT)
 			{
 				// A column whose two node IDs share one entity number, with text placed to the
 				// right, uses the negated right release at both ends, so both ends move by the
@@ -381,17 +381,17 @@ namespace NORBEVIA.Display
 
 			double memberLenth = Geo2D.GetDistance(_rpt, _lpt);				// 부재길이
 			double sumOfSegLenth = 0.0;
-			if((_memb.ConnectTypeEndL == SteelConnectTypeEnum.Moment) ||		// 기호의 길이 계산
-				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fixed) ||
-				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin) ||
-				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionShear))
+			if((_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1) ||		// 기호의 길이 계산
+				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2) ||
+				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1) ||
+				(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2))
 			{
 				sumOfSegLenth += _memb.LeftSegDistance;
 			}
-			if((_memb.ConnectTypeEndR == SteelConnectTypeEnum.Moment) ||		// 기호의 길이 계산
-				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fixed) ||
-				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin) ||
-				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionShear))
+			if((_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1) ||		// 기호의 길이 계산
+				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2) ||
+				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1) ||
+				(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2))
 			{
 				sumOfSegLenth += _memb.RightSegDistance;
 			}
@@ -405,16 +405,16 @@ namespace NORBEVIA.Display
 
 			switch(_memb.ConnectTypeEndL)
 			{
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 				{
 					leftPt = DrawSymbolLeftEnd(da, myP, scale, addVal, lineType[0], lineTypeScale[0]);
 					DrawInnerLeft(leftPt, bDrawInner, da, myP, scale, addVal, lineType, lineTypeScale);
 				}
 				break;
-				case SteelConnectTypeEnum.None_Inneratedcol:
+				case SteelConnectTypeEnum.Pin_Hide:
 				case SteelConnectTypeEnum.None:
 				default:
 				{
@@ -455,13 +455,13 @@ namespace NORBEVIA.Display
 			Point2D connPt = new Point2D();
 			Point2D[] pts;
 
-			uint symbolNum = (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Moment ||
-				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fixed ||
-				_memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolNum : _pinSymbolNum;
+			uint symbolNum = (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 ||
+				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2 ||
+				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolNum : _pinSymbolNum;
 
-			double symbolSize = (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Moment ||
-				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fixed ||
-				_memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolSize : _pinSymbolSize;
+			double symbolSize = (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 ||
+				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix2 ||
+				_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolSize : _pinSymbolSize;
 
 			switch(symbolNum)
 			{
@@ -549,7 +549,7 @@ namespace NORBEVIA.Display
 				#region symbol3 - 사선
 				case 3:
 				{
-					if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Moment || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin)
+					if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(LPt, RPt, symbolSize * 0.5, 0);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType, lineTypeScale);
@@ -605,7 +605,7 @@ namespace NORBEVIA.Display
 				#region symbol7 - 동경사선
 				case 7:
 				{
-					if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Moment || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin)
+					if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(LPt, RPt, symbolSize * 0.5, _memb.PinDistanceL);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType, lineTypeScale);
@@ -1143,8 +1143,8 @@ namespace NORBEVIA.Display
 
 			switch(eType)
 			{
-				case SteelConnectTypeEnum.None_Inneratedcol:
-				case SteelConnectTypeEnum.InteractionMoment:
+				case SteelConnectTypeEnum.Pin_Hide:
+				case SteelConnectTypeEnum.Fix_Hide:
 				case SteelConnectTypeEnum.None:
 				{
 					// An inner connection of None type draws only a cross line at the segment
@@ -1155,10 +1155,10 @@ namespace NORBEVIA.Display
 					DrawInnerRight(pt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
 				}
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 					break;
 				default:
 					return;
@@ -1166,13 +1166,13 @@ namespace NORBEVIA.Display
 
 			pt = new Point2D();
 
-			uint symbolNum = (eType == SteelConnectTypeEnum.Moment ||
-				eType == SteelConnectTypeEnum.Fixed ||
-				eType == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolNum : _pinSymbolNum;
+			uint symbolNum = (eType == SteelConnectTypeEnum.Fix1 ||
+				eType == SteelConnectTypeEnum.Fix2 ||
+				eType == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolNum : _pinSymbolNum;
 
-			double symbolSize = (eType == SteelConnectTypeEnum.Moment ||
-				eType == SteelConnectTypeEnum.Fixed ||
-				eType == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolSize : _pinSymbolSize;
+			double symbolSize = (eType == SteelConnectTypeEnum.Fix1 ||
+				eType == SteelConnectTypeEnum.Fix2 ||
+				eType == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolSize : _pinSymbolSize;
 
 			switch(symbolNum)
 			{
@@ -1188,7 +1188,7 @@ namespace NORBEVIA.Display
 
 						DrawFillTriangleAsTranslatedCoord(da, pts[0], pts[1], pt, myP, scale, addVal, lineType[0], lineTypeScale[0]);
 					}
-					else if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Fixed)
+					else if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Fix2)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(_lpt, _rpt, _symbolSize, leftSegDist + pinDist * 0.5);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1217,7 +1217,7 @@ namespace NORBEVIA.Display
 				#region symbol3 - 사선
 				case 3:
 				{
-					if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Pin)
+					if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(LPt, RPt, symbolSize * 0.5, leftSegDist);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1266,7 +1266,7 @@ namespace NORBEVIA.Display
 				#region symbol7 - 동경사선
 				case 7:
 				{
-					if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Pin)
+					if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(LPt, RPt, symbolSize * 0.5, leftSegDist);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1316,8 +1316,8 @@ namespace NORBEVIA.Display
 
 			switch(_memb.ConnectTypeInnL)
 			{
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
 				{
 					if(isDrawConnect)
 					{
@@ -1330,8 +1330,8 @@ namespace NORBEVIA.Display
 					DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
 				}
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 				{
 					if(isDrawConnect)
 					{
@@ -1353,8 +1353,8 @@ namespace NORBEVIA.Display
 					DrawInnerRight(innerPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
 				}
-				case SteelConnectTypeEnum.None_Inneratedcol:
-				case SteelConnectTypeEnum.InteractionMoment:
+				case SteelConnectTypeEnum.Pin_Hide:
+				case SteelConnectTypeEnum.Fix_Hide:
 				case SteelConnectTypeEnum.None:
 				{
 					DrawInnerRight(leftPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
@@ -1384,8 +1384,8 @@ namespace NORBEVIA.Display
 
 			switch(_memb.ConnectTypeInnR)
 			{
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
 				{
 					if(isDrawConnect)
 					{
@@ -1398,8 +1398,8 @@ namespace NORBEVIA.Display
 					DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
 				}
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 				{
 					if(isDrawConnect)
 					{
@@ -1420,8 +1420,8 @@ namespace NORBEVIA.Display
 					DrawEndRight(innerPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
 				}
-				case SteelConnectTypeEnum.None_Inneratedcol:
-				case SteelConnectTypeEnum.InteractionMoment:
+				case SteelConnectTypeEnum.Pin_Hide:
+				case SteelConnectTypeEnum.Fix_Hide:
 				case SteelConnectTypeEnum.None:
 				{
 					DrawEndRight(leftPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
@@ -1454,15 +1454,15 @@ namespace NORBEVIA.Display
 			double pinDistR = _memb.PinDistanceR;
 			switch(_memb.ConnectTypeEndR)
 			{
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 				{
 					DrawSymbolRightEnd(leftPt, da, myP, scale, addVal, lineType[0], lineTypeScale[0]);
 					break;
 				}
-				case SteelConnectTypeEnum.None_Inneratedcol:
+				case SteelConnectTypeEnum.Pin_Hide:
 				case SteelConnectTypeEnum.None:
 				default:
 				{
@@ -1486,13 +1486,13 @@ namespace NORBEVIA.Display
 		{
 			Point2D connPt = new Point2D();
 			Point2D[] pts;
-			uint symbolNum = (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Moment ||
-				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fixed ||
-				_memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolNum : _pinSymbolNum;
+			uint symbolNum = (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 ||
+				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2 ||
+				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolNum : _pinSymbolNum;
 
-			double symbolSize = (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Moment ||
-				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fixed ||
-				_memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolSize : _pinSymbolSize;
+			double symbolSize = (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 ||
+				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix2 ||
+				_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolSize : _pinSymbolSize;
 
 			switch(symbolNum)
 			{
@@ -1562,7 +1562,7 @@ namespace NORBEVIA.Display
 				}
 				case 3:	// 사선															
 				{
-					if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Moment || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin)
+					if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
 					{
 						// This symbol is sized from the fixed-symbol size even for pin ends,
 						// unlike the left end.
@@ -1611,7 +1611,7 @@ namespace NORBEVIA.Display
 				}
 				case 7:	// 동양사선		
 				{
-					if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Moment || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin)
+					if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Fix1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(RPt, LPt, _fixSymbolSize * 0.5, _memb.PinDistanceR);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType, lineTypeScale);
@@ -1665,23 +1665,23 @@ namespace NORBEVIA.Display
 
 			switch(eType)
 			{
-				case SteelConnectTypeEnum.None_Inneratedcol:
-				case SteelConnectTypeEnum.Moment:
-				case SteelConnectTypeEnum.Fixed:
-				case SteelConnectTypeEnum.Pin:
-				case SteelConnectTypeEnum.InteractionShear:
+				case SteelConnectTypeEnum.Pin_Hide:
+				case SteelConnectTypeEnum.Fix1:
+				case SteelConnectTypeEnum.Fix2:
+				case SteelConnectTypeEnum.Pin1:
+				case SteelConnectTypeEnum.Pin2:
 					break;
 				default:
 					return;
 			}
 
-			uint symbolNum = (eType == SteelConnectTypeEnum.Moment ||
-				eType == SteelConnectTypeEnum.Fixed ||
-				eType == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolNum : _pinSymbolNum;
+			uint symbolNum = (eType == SteelConnectTypeEnum.Fix1 ||
+				eType == SteelConnectTypeEnum.Fix2 ||
+				eType == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolNum : _pinSymbolNum;
 
-			double symbolSize = (eType == SteelConnectTypeEnum.Moment ||
-				eType == SteelConnectTypeEnum.Fixed ||
-				eType == SteelConnectTypeEnum.InteractionMoment) ? _fixSymbolSize : _pinSymbolSize;
+			double symbolSize = (eType == SteelConnectTypeEnum.Fix1 ||
+				eType == SteelConnectTypeEnum.Fix2 ||
+				eType == SteelConnectTypeEnum.Fix_Hide) ? _fixSymbolSize : _pinSymbolSize;
 
 			switch(symbolNum)
 			{
@@ -1703,7 +1703,7 @@ namespace NORBEVIA.Display
 
 						return;
 					}
-					else if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Fixed)
+					else if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Fix2)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(_rpt, _lpt, _symbolSize, -rightSegDist + pinDist * 0.5);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1735,7 +1735,7 @@ namespace NORBEVIA.Display
 				#region symbol3 - 사선
 				case 3:
 				{
-					if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Pin)
+					if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(RPt, LPt, _fixSymbolSize * 0.5, -tierDist);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1792,7 +1792,7 @@ namespace NORBEVIA.Display
 				#region symbol7 - 동경사선
 				case 7:
 				{
-					if(eType == SteelConnectTypeEnum.Moment || eType == SteelConnectTypeEnum.Pin)
+					if(eType == SteelConnectTypeEnum.Fix1 || eType == SteelConnectTypeEnum.Pin1)
 					{
 						pts = Geo2D.GetBothPointsOfCrossDirection(RPt, LPt, _fixSymbolSize * 0.5, -tierDist + _memb.PinDistanceR);
 						DrawLineAsTranslatedCoord(da, pts[0], pts[1], myP, scale, addVal, lineType[0], lineTypeScale[0]);
@@ -1961,14 +1961,14 @@ namespace NORBEVIA.Display
 			if(_memb.AbstractEntity.NodeIDL == curNodeKey)
 			{
 				return
-					(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin ||
-					_memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionShear);
+					(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+					_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2);
 			}
 			else if(_memb.AbstractEntity.NodeIDR == curNodeKey)
 			{
 				return
-					(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin ||
-					_memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionShear);
+					(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+					_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2);
 			}
 			return false;
 		}
@@ -2070,15 +2070,15 @@ namespace NORBEVIA.Display
 			bool bResult = false;
 			if(curNodeKey == memb._memb.AbstractEntity.NodeIDL)
 			{
-				if(memb._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin ||
-					memb._memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionShear ||
+				if(memb._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+					memb._memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2 ||
 					memb._memb.ConnectTypeEndL == SteelConnectTypeEnum.None)	// 브레이스 등받이 현상 추가
 					bResult = true;
 			}
 			else if(curNodeKey == memb._memb.AbstractEntity.NodeIDR)
 			{
-				if(memb._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin ||
-					memb._memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionShear ||
+				if(memb._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+					memb._memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2 ||
 					memb._memb.ConnectTypeEndR == SteelConnectTypeEnum.None)	// 브레이스 등받이 현상 추가
 					bResult = true;
 			}
@@ -2213,8 +2213,8 @@ namespace NORBEVIA.Display
 			{
 				// Pin ends use the other outline set (false), rigid ends use true; the member is
 				// then cut at the nearest crossing measured from its opposite end.
-				if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin ||
-					_memb.ConnectTypeEndL == SteelConnectTypeEnum.InteractionShear)
+				if(_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 ||
+					_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
 					col.GetOutLinePoints(false, ref ps);
 				else
 					col.GetOutLinePoints(true, ref ps);
@@ -2225,8 +2225,8 @@ namespace NORBEVIA.Display
 			}
 			else
 			{
-				if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin ||
-					_memb.ConnectTypeEndR == SteelConnectTypeEnum.InteractionShear)
+				if(_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 ||
+					_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2)
 					col.GetOutLinePoints(false, ref ps);
 				else
 					col.GetOutLinePoints(true, ref ps);

@@ -4,8 +4,8 @@ namespace NORBEVIA.Display {
     using DBMS.AppDB.DataClass.Settings;
     using DBMS.AppDB.DataClass.Types;
     using DBMS.AppDB.DataClass.Model.Enums;
-    using MathLib;
     using DrawLib;
+    using MathLib;
 
     /// <summary>
     /// 단면 입면도의 강재기둥 객체를 추상화한 클래스.

@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.UIProcessBase;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
 using NORBEVIA.Resource;
 using NORBEVIA.MathLib;
 using NORBEVIA.Code;
 
 using NORBEVIA.Display.TwnBeamListDraw;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.Display
 {

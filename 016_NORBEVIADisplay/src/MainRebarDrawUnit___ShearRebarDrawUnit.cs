@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MiviTro.Serialize;
 using MiviTro.Geometry;
 using NORBEVIA.MathLib;
 

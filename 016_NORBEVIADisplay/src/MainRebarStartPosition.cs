@@ -16,6 +16,8 @@ namespace NORBEVIA.Display
       /// <summary>
       /// 다음 층에서 이어지는 배근이면,
       /// </summary>
-      ContinuedFromMidLevel
+      ContinuedFromMidLevel,
+      TopEndOfColumn,
+      BottomEndOfColumn
    }
 }

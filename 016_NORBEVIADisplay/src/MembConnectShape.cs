@@ -43,6 +43,11 @@ namespace NORBEVIA.Display
       /// <summary>
       /// 앞, 뒤대면 모두 연결될때
       /// </summary>
-      X_Slave
+      X_Slave,
+      /// <summary>
+      /// No connection shape decided (yet).
+      /// </summary>
+      NotDefined,
+      None = NotDefined
    }
 }

@@ -1,14 +1,15 @@
 using System;
 using System.Collections;
 using VDrawI5;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;
 using DrawLib;
+using Constants = NORBEVIA.MathLib.Constants;
 
 namespace NORBEVIA.Display
 {
@@ -896,7 +897,7 @@ namespace NORBEVIA.Display
 		private int GetCurrentFloorKey(bool bColumnType)
 		{
 			int key = iCurrentFloorID;
-			if( bColumnType && (myViewDirec == PlanViewDirection.MEMBER_TOP) )
+			if( bColumnType && (myViewDirec == PlanViewDirection.UP) )
 			{
 				int gap = key == 1 ? 2 : 1;
 				if ( DBManager.Instance.ExistFloor(key-gap))
@@ -1008,7 +1009,7 @@ namespace NORBEVIA.Display
 					pntList[i,1] = TransCoordY(pnts[i].y);
 				}
 				vdPolyline pline = DA.DrawPolyLine(pntList);
-				pline.flag=VdConstPlineFlag.VD_CLOSED;
+				pline.flag=VdConstPlineFlag.PlFlagCLOSE;
 			}
 			else DA.DrawCircle(TransCoordX(pnts[0].x), TransCoordY(pnts[0].y), ScaleSize(pnts[0].GetDistance(pnts[1])));
 		}

@@ -24,5 +24,9 @@ namespace NORBEVIA.Display
       EndColURebar,
       SplicedAtNextColFloorLevelWithOffset,
       SpliceRebar,
+      SplicedAtNextColFloorLevelWithHook_Upper,
+      SplicedAtNextColFloorLevelWithHook_Lower,
+      SplicedAtFirstColFloorLevelWithHook_Upper,
+      SplicedAtFirstColFloorLevelWithHook_Lower,
    }
 }

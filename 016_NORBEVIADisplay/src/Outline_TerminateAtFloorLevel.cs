@@ -1,17 +1,10 @@
 using System;
 using NORBEVIA.Display;
-using NORBEVIA.DBManager;
-using NORBEVIA.DrawInterface;
 using MiviTro.Geometry;
-using NORBEVIA.AppForm;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DataClass;
 using DBMS.AppDB.DataClass;
-using NORBEVIA.DataClass.CadInfo;
-using DrawLib.Util;
 using DrawLib;
-using MiviTro.Generics;
 using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.MathLib;

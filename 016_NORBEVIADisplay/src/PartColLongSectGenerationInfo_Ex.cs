@@ -1,7 +1,7 @@
 namespace NORBEVIA.Display
 {
-    using NORBEVIA.DBMS.AppDB.DataClass;
-    using NORBEVIA.DBMS.AppDB.DataClass.Model;
+    using DBMS.AppDB.DataClass;
+    using DBMS.AppDB.DataClass.Model;
 
     /// <summary>
     /// Holds the read-only choices for one column section drawing: column line, start and end

@@ -1,14 +1,12 @@
 using System;
 using System.Drawing;
 using DrawLib;
-using NORBEVIA.Interface;
 using NORBEVIA.MathLib;
 using System.Collections;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Settings;
 using DBMS.AppDB.DataClass.Types;
-using NORBEVIA.Base;
 using VDrawI5;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 
@@ -510,7 +508,7 @@ namespace NORBEVIA.Display
 
             // An Upward plan direction is treated as the lower view. Every step below branches on
             // this flag.
-            bool bIsPlan4LowerView = myViewDirec == PlanViewDirection.Upward ? true : false;
+            bool bIsPlan4LowerView = myViewDirec == PlanViewDirection.UP ? true : false;
 
             DBManager.Instance.GetFloor(iFloorKey, ref floor);		// 도면항목의 층 Floor
 
@@ -618,7 +616,7 @@ namespace NORBEVIA.Display
             {
                 return;
             }
-            bool bIsDownward = myViewDirec == PlanViewDirection.Upward ? true : false;
+            bool bIsDownward = myViewDirec == PlanViewDirection.UP ? true : false;
 
             int iDelta = 1;
             if (iFloorKey == 1)

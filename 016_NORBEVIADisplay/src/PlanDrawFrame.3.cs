@@ -7,9 +7,7 @@ using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
-using DBMS.AppDB.DataClass.Settings.DisplayOption;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.Report;
 using NORBEVIA.MathLib;
 
 #endregion
@@ -168,7 +166,7 @@ namespace NORBEVIA.Display
                 return;
             // The roof view has no floor above to look up from, so it takes the downward branch
             // and does not need upFloor.
-            bool flag = this.myViewDirec == PlanViewDirection.ROOF;
+            bool flag = this.myViewDirec == PlanViewDirection.DOWN;
             int flrDif = 1;
             // For floor 1 the offset is 2. When the keyed floor is missing, the current floor is
             // used in its place.

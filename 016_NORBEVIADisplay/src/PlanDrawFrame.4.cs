@@ -7,15 +7,12 @@ using NORBEVIA.MathLib;
 using DrawLib;
 using MiviTro.Professional.vdObjects;
 using MiviTro.Actions;
-using MiviTro.Advanced.Objects;
-using MiviTro.Professional.vdAttributes;
 
 using NORBEVIA.Resource;
 
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Errors;
 using DBMS.AppDB.DataClass.Settings;
 
 using DBMS.AppDB.DataClass.Model.Enums;
@@ -727,7 +724,7 @@ namespace NORBEVIA.Display
             TextLayerStyle tyStyle;
             TextStyle textStyle = ParaManager.Instance.TextStyle_Plan[17];
 
-            bool isForm = (myViewDirec == PlanViewDirection.STRUCTURAL_ARRANGEMENT)
+            bool isForm = (myViewDirec == PlanViewDirection.DOWN)
                 ? true : false;
 
             int floorKey = iCurrentFloorID;
@@ -755,7 +752,7 @@ namespace NORBEVIA.Display
             int spanKey = 0;
 
             // For Mark Draw
-            foreach (DictionaryEntry beamItem in drawRcBeamTable)
+            foreach (var beamItem in drawRcBeamTable)
             {
                 int beamKey = (int)beamItem.Key;
                 AbsDrawPlanHorizontalMember drawBeam = (AbsDrawPlanHorizontalMember)beamItem.Value;
@@ -804,7 +801,7 @@ namespace NORBEVIA.Display
                 lnenues[1] = lyStyle.LineType_Invisable;
 
                 DrawArea.BeginGroup(spanKey);
-                long oKey = drawBeam.Draw(DrawArea, oriPos, scale, dltPos, isForm, lnenues, lnSizes);
+                drawBeam.Draw(DrawArea, oriPos, scale, dltPos, isForm, lnenues, lnSizes);
 
                 // 철골보 또는 한번의 그룹 생성
                 if (DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(spanKey)
@@ -839,9 +836,9 @@ namespace NORBEVIA.Display
             }
 
             // Draw Columns
-            if (myViewDirec == PlanViewDirection.STRUCTURAL_ARRANGEMENT)
+            if (myViewDirec == PlanViewDirection.DOWN)
             {
-                foreach (DictionaryEntry colItem in drawRcColumnTable)
+                foreach (var colItem in drawRcColumnTable)
                 {
                     AbsDrawPlanVerticalMember drawColumn = (AbsDrawPlanVerticalMember)colItem.Value;
 

@@ -6,21 +6,16 @@ using DBMS.AppDB.DataClass;
 using DrawLib;
 using NORBEVIA.MathLib;
 using DBMS.AppDB.DataClass.Types;
-using DBMS.AppDB.DataClass.Result.Loads;
-using DBMS.AppDB.DataClass.Result;
-using DBMS.AppDB.DataClass.Result.Displacements;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Model.Enums;
 using DBMS.AppDB.DataClass.Parameters.Enums;
 using DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.UIProcessBase;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.Constants;
 using MiviTro.Geometry;
 using VDrawI5;
-using NORBEVIA.Code.CodeUtil;
-using DBMS.AppDB.DataClass.Result.Forces;
 using NORBEVIA.Resource;
+using VdConstFill = MiviTro.Professional.Constants.VdConstFill;
 
 namespace NORBEVIA.Display
 {
@@ -595,7 +590,7 @@ namespace NORBEVIA.Display
 
             // In the automatic view direction braces go on the hidden linetype, otherwise on the
             // visible one.
-            bool isAuto = (myViewDirec == PlanViewDirection.Auto);
+            bool isAuto = (myViewDirec == PlanViewDirection.NONE);
 
             double[] point2 = new double[] { myX0, myY0 };
             double[] Scale_Form = new double[] { myScale_Detail / myScale_Form, myScale_Detail / myScale_Form };

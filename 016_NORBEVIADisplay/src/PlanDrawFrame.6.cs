@@ -10,7 +10,7 @@ namespace NORBEVIA.Display
 			DBMS.AppDB.DataClass.Settings.LineLayerStyle lineLayerStyle;
 			DBMS.AppDB.DataClass.Settings.TextLayerStyle textLayerStyle;
 			DBMS.AppDB.DataClass.Settings.TextStyle textStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Plan[17];
-			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.UpperRightPlane;
+			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.DOWN;
 			int currentFloorId = this.iCurrentFloorID;
 			DBMS.AppDB.DataClass.Model.Floor floor = null;
 			DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(currentFloorId, ref floor);
@@ -86,7 +86,7 @@ namespace NORBEVIA.Display
 						string memberKind = this.GetMemberKind(memKey);
 						DrawArea.BeginXProp_MembKind(memberKind);
 						DBMS.AppDB.DataClass.DBManager.Instance.GetBemSpan(num2, ref span);
-						string beamName = PlanDrawFrame.GetBeamName(span, this._isCadDrawing);
+						string beamName = this.GetBeamName(span, this._isCadDrawing);
 						// Beam labels are sized by the inverse of the unit length factor, while
 						// column labels use a size of 1.0.
 						absDrawPlanHorizontalMember.DrawText(beamName, this._isCadDrawing, DrawArea, textPnt, insert, scale, origin, this.TranslateSize(1.0 / DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor), textStyle, textLayerStyle);
@@ -101,7 +101,7 @@ namespace NORBEVIA.Display
 			DBMS.AppDB.DataClass.Model.Column column = null;
 			// Columns are drawn over the beams only in the downward view. In the other direction
 			// this method draws no columns.
-			if (this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.UpperRightPlane)
+			if (this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.DOWN)
 			{
 				foreach (int memKey2 in membKeyList)
 				{
@@ -126,7 +126,7 @@ namespace NORBEVIA.Display
 							string memberKind2 = this.GetMemberKind(absDrawPlanVerticalMember.MemberKey);
 							DrawArea.BeginXProp_MembKind(memberKind2);
 							DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(absDrawPlanVerticalMember.MemberKey, ref column);
-							string columnName = PlanDrawFrame.GetColumnName(column, this._isCadDrawing);
+							string columnName = this.GetColumnName(column, this._isCadDrawing);
 							absDrawPlanVerticalMember.DrawText(columnName, this._isCadDrawing, DrawArea, insert, scale, origin, this.TranslateSize(1.0), textStyle, textLayerStyle);
 							DrawArea.EndXProp_MembKind(memberKind2);
 						}
@@ -219,13 +219,13 @@ namespace NORBEVIA.Display
 			DBMS.AppDB.DataClass.Settings.LineLayerStyle lineLayerStyle;
 			DBMS.AppDB.DataClass.Settings.TextLayerStyle textLayerStyle;
 			// Without a wall layer style nothing is drawn, columns included.
-			if (!PlanDrawFrame.GetLayerStyleByKind(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALL, out lineLayerStyle, out textLayerStyle))
+			if (!PlanDrawFrame.GetLayerStyleByKind(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WX, out lineLayerStyle, out textLayerStyle))
 			{
 				return;
 			}
 			DrawArea.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, lineLayerStyle.LineColor, lineLayerStyle.LineWeight);
 			DBMS.AppDB.DataClass.Settings.TextStyle textStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Plan[17];
-			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.UpperRightPlane;
+			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.DOWN;
 			int currentFloorId = this.iCurrentFloorID;
 			// Collects the wall element keys already covered by a label, so that only the first
 			// element of each wall writes the wall name.
@@ -259,7 +259,7 @@ namespace NORBEVIA.Display
 						// key still match.
 						absDrawPlanHorizontalMember.MemberKey = num2;
 						DBMS.AppDB.DataClass.DBManager.Instance.GetWall(num2, ref wall);
-						string wallName = PlanDrawFrame.GetWallName(wall, this._isCadDrawing);
+						string wallName = this.GetWallName(wall, this._isCadDrawing);
 						absDrawPlanHorizontalMember.DrawText(wallName, this._isCadDrawing, DrawArea, textPnt, insert, scale, origin, this.TranslateSize(1.0 / DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor), textStyle, textLayerStyle);
 						absDrawPlanHorizontalMember.MemberKey = memKey;
 						this.DrawWallHatch(DrawArea, absDrawPlanHorizontalMember);
@@ -274,7 +274,7 @@ namespace NORBEVIA.Display
 			}
 			// Sets progress to an absolute 70 rather than adding steps, so the wall pass always
 			// ends at the same point.
-			this.Progress(70.0);
+			this.Progress(70);
 			short[] lintTypes = new short[2];
 			double[] lineScale = new double[]
 			{
@@ -305,7 +305,7 @@ namespace NORBEVIA.Display
 					string memberKind2 = this.GetMemberKind(absDrawPlanVerticalMember.MemberKey);
 					DrawArea.BeginXProp_MembKind(memberKind2);
 					DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(absDrawPlanVerticalMember.MemberKey, ref column);
-					string columnName = PlanDrawFrame.GetColumnName(column, this._isCadDrawing);
+					string columnName = this.GetColumnName(column, this._isCadDrawing);
 					absDrawPlanVerticalMember.DrawText(columnName, this._isCadDrawing, DrawArea, insert, scale, origin, this.TranslateSize(1.0), textStyle, textLayerStyle);
 					this.DrawColumnHatch(DrawArea, absDrawPlanVerticalMember);
 					DrawArea.EndXProp_MembKind(memberKind2);
@@ -321,12 +321,12 @@ namespace NORBEVIA.Display
 		{
 			DBMS.AppDB.DataClass.Settings.LineLayerStyle lineLayerStyle;
 			DBMS.AppDB.DataClass.Settings.TextLayerStyle textLayerStyle;
-			if (!PlanDrawFrame.GetLayerStyleByKind(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BRACE, out lineLayerStyle, out textLayerStyle))
+			if (!PlanDrawFrame.GetLayerStyleByKind(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BR, out lineLayerStyle, out textLayerStyle))
 			{
 				return;
 			}
 			DBMS.AppDB.DataClass.Settings.TextStyle textStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Plan[17];
-			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.UpperRightPlane;
+			bool isViewDown = this.myViewDirec == DBMS.AppDB.DataClass.Parameters.Enums.PlanViewDirection.DOWN;
 			int currentFloorId = this.iCurrentFloorID;
 			DBMS.AppDB.DataClass.Model.Floor floor = null;
 			DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(currentFloorId, ref floor);
@@ -387,7 +387,7 @@ namespace NORBEVIA.Display
 					string memberKind = this.GetMemberKind(memberKey);
 					DrawArea.BeginXProp_MembKind(memberKind);
 					DBMS.AppDB.DataClass.DBManager.Instance.GetBrace(memberKey, ref brace);
-					string braceName = PlanDrawFrame.GetBraceName(brace, this._isCadDrawing);
+					string braceName = this.GetBraceName(brace, this._isCadDrawing);
 					absDrawPlanHorizontalMember.DrawText(braceName, this._isCadDrawing, DrawArea, insert, scale, origin, this.TranslateSize(1.0 / DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor), textStyle, textLayerStyle);
 					DrawArea.EndXProp_MembKind(memberKind);
 					DrawArea.EndGroup();
@@ -414,10 +414,10 @@ namespace NORBEVIA.Display
 			textLayerStyle = null;
 			switch (Kind)
 			{
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LCOLUMN:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UCOLUMN:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LCOLUMN_GROUND:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UCOLUMN_GROUND:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.C:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BC:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RC:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RBC:
 				// The line and text style indexes are fixed slots in the plan style tables. Each
 				// pair here is one line style and one text style for the same group of entity
 				// kinds.
@@ -425,90 +425,90 @@ namespace NORBEVIA.Display
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[28];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LGIRDER:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UGIRDER:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SC:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SBC:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[17];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[40];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LGIRDER_ELE:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UGIRDER_ELE:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LGIRDER_RIGID:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UGIRDER_RIGID:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LGIRDER_NS:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UGIRDER_NS:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FBY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RBY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[12];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[35];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LBEAM:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UBEAM:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SBY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[20];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[43];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LSPANJOIST:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.USPANJOIST:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LELEJOIST:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UELEJOIST:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LSPANJOIST_NS:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.USPANJOIST_NS:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[9];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[32];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LBEAM_JOIST:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UBEAM_JOIST:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[18];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[41];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LSLAB:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.USLAB:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LELESLAB:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UELESLAB:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LSLAB_RIGID:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.USLAB_RIGID:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CBY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFBY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCBY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[14];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[37];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LBEAM_SLAB:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UBEAM_SLAB:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCBX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCBY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[21];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[44];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LHAUNCHING:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UHAUNCHING:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LHAUNCHING_ELE:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UHAUNCHING_ELE:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LHAUNCHING_RIGID:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UHAUNCHING_RIGID:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[11];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[34];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.LBEAM_HAU:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.UBEAM_HAU:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[19];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[42];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALLEND:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALL:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALLOUT:
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALLOPEN:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.EWX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WX:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.EWY:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WY:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[6];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[29];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BRACE:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BR:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[8];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[31];
 				result = true;
 				break;
-			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BRACEINGBEAM:
+			case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SBR:
 				lineLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Plan[22];
 				textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Plan[45];
 				result = true;

@@ -6,12 +6,12 @@ using VDrawI5;
 using DrawLib;
 using NORBEVIA.MathLib;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Settings;
 
 namespace NORBEVIA.Display
 {
@@ -261,10 +261,10 @@ namespace NORBEVIA.Display
             double h = max / 20.0;
             double f = max / 10.0;
 
-            DrawLegend(DrawArea, minX, minY - f * 1, m, h, ListHatchStyleEnum.TOP_REBAR_OF_MAIN_DIRECT, "Top / Dir.1");
-            DrawLegend(DrawArea, minX, minY - f * 2, m, h, ListHatchStyleEnum.BOT_REBAR_OF_MAIN_DIRECT, "Bottom / Dir.1");
-            DrawLegend(DrawArea, minX, minY - f * 3, m, h, ListHatchStyleEnum.TOP_REBAR_OF_SUB_DIRECT, "Top / Dir.2");
-            DrawLegend(DrawArea, minX, minY - f * 4, m, h, ListHatchStyleEnum.BOT_REBAR_OF_SUB_DIRECT, "Bottom / Dir.2");
+            DrawLegend(DrawArea, minX, minY - f * 1, m, h, ListHatchStyleEnum.SlabMainTop, "Top / Dir.1");
+            DrawLegend(DrawArea, minX, minY - f * 2, m, h, ListHatchStyleEnum.SlabMainBot, "Bottom / Dir.1");
+            DrawLegend(DrawArea, minX, minY - f * 3, m, h, ListHatchStyleEnum.SlabSubTop, "Top / Dir.2");
+            DrawLegend(DrawArea, minX, minY - f * 4, m, h, ListHatchStyleEnum.SlabSubBot, "Bottom / Dir.2");
         }
 
         /// <summary>
@@ -317,16 +317,16 @@ namespace NORBEVIA.Display
                 {
                     if (zone.IsMainDir && !main
                         || !zone.IsMainDir && !sub
-                        || zone.RebarLocation == SlabRebarLocation.TOP && !top
-                        || zone.RebarLocation == SlabRebarLocation.BOTTOM && !bot)
+                        || zone.RebarLocation == SlabRebarLocation.Top && !top
+                        || zone.RebarLocation == SlabRebarLocation.Bot && !bot)
                         continue;
                 }
                 else
                 {
-                    if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.TOP && !ShowSlabZoneTopMain
-                        || !zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.TOP && !ShowSlabZoneTopSub
-                        || zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.BOTTOM && !ShowSlabZoneBotMain
-                        || !zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.BOTTOM && !ShowSlabZoneBotSub)
+                    if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top && !ShowSlabZoneTopMain
+                        || !zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top && !ShowSlabZoneTopSub
+                        || zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bot && !ShowSlabZoneBotMain
+                        || !zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bot && !ShowSlabZoneBotSub)
                         continue;
                 }
 
@@ -364,14 +364,14 @@ namespace NORBEVIA.Display
                 Point2D centroid = GeometryEngine.GetCentroid(list);
 
                 ListHatchStyleEnum hatchStyleEnum;
-                if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.TOP)
-                    hatchStyleEnum = ListHatchStyleEnum.TOP_REBAR_OF_MAIN_DIRECT;
-                else if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.BOTTOM)
-                    hatchStyleEnum = ListHatchStyleEnum.BOT_REBAR_OF_MAIN_DIRECT;
-                else if (!zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.TOP)
-                    hatchStyleEnum = ListHatchStyleEnum.TOP_REBAR_OF_SUB_DIRECT;
+                if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top)
+                    hatchStyleEnum = ListHatchStyleEnum.SlabMainTop;
+                else if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bot)
+                    hatchStyleEnum = ListHatchStyleEnum.SlabMainBot;
+                else if (!zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top)
+                    hatchStyleEnum = ListHatchStyleEnum.SlabSubTop;
                 else
-                    hatchStyleEnum = ListHatchStyleEnum.BOT_REBAR_OF_SUB_DIRECT;
+                    hatchStyleEnum = ListHatchStyleEnum.SlabSubBot;
                 
                 HatchStyle style2 = ParaManager.Instance.HatchStyles[(int)hatchStyleEnum];
                 string prevLayer = DrawArea.GetActiveLayer();
@@ -412,7 +412,7 @@ namespace NORBEVIA.Display
 
         void DrawSlab(VCadDrawTool DrawArea)
         {
-            LineLayerStyle llStyle = ParaManager.Instance.LineLayerStyle_Slab[(int)LineLayerEnum.Slab];
+            LineLayerStyle llStyle = ParaManager.Instance.LineLayerStyle_Slab[(int)SlabLayerEnum.SlabOuntline];
             // Slabs are drawn with the layer's invisible line type.
             DrawArea.AddLayer(llStyle.Name, llStyle.LineType_Invisable, llStyle.LineColor, llStyle.LineWeight);
 
@@ -444,7 +444,7 @@ namespace NORBEVIA.Display
                     }
 
                     vdPolyline polyline = DrawArea.DrawPolyLine(m_Alist);
-                    polyline.flag = VdConstPlineFlag.Polyline;
+                    polyline.flag = VdConstPlineFlag.PlFlagCLOSE;
                 }
 
                 if (!myForDrawing)
@@ -521,7 +521,7 @@ namespace NORBEVIA.Display
             #region 출력관련 부재속성 선계산
 
             // Only Floor_UpView counts as upward. Every other direction follows the downward path.
-            bool isUpward = (myViewDirec == PlanViewDirection.Floor_UpView);
+            bool isUpward = (myViewDirec == PlanViewDirection.UP);
             // Floor Beam 계산 및 Line Array
             T_Key_List temp = new T_Key_List();
 

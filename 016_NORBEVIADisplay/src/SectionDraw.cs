@@ -1,19 +1,18 @@
 using System;
 using System.Collections;
 using DrawLib;
-using NORBEVIA.MathTool;
 using NORBEVIA.Display.SectionDisplayTool;
 
-using class_axis = NORBEVIA.DBMS.AppDB.DataClass.Model.Axis;
-using class_floor = NORBEVIA.DBMS.AppDB.DataClass.Model.Floor;
-using class_node = NORBEVIA.DBMS.AppDB.DataClass.Model.Node;
-using class_cl = NORBEVIA.DBMS.AppDB.DataClass.Model.ColumnLine;
-using class_wall = NORBEVIA.DBMS.AppDB.DataClass.Model.Wall;
-using class_column = NORBEVIA.DBMS.AppDB.DataClass.Model.Column;
-using class_brace = NORBEVIA.DBMS.AppDB.DataClass.Model.Brace;
-using class_bem_span = NORBEVIA.DBMS.AppDB.DataClass.Model.BemSpan;
-using class_isoft = NORBEVIA.DBMS.AppDB.DataClass.Model.IsoFooting;
-using class_Size = NORBEVIA.DBMS.AppDB.DataClass.Section.BarSection ;
+using class_axis = DBMS.AppDB.DataClass.Model.Axis;
+using class_floor = DBMS.AppDB.DataClass.Model.Floor;
+using class_node = DBMS.AppDB.DataClass.Model.Node;
+using class_cl = DBMS.AppDB.DataClass.Model.ColumnLine;
+using class_wall = DBMS.AppDB.DataClass.Model.Wall;
+using class_column = DBMS.AppDB.DataClass.Model.Column;
+using class_brace = DBMS.AppDB.DataClass.Model.Brace;
+using class_bem_span = DBMS.AppDB.DataClass.Model.BemSpan;
+using class_isoft = DBMS.AppDB.DataClass.Model.IsoFooting;
+using class_Size = DBMS.AppDB.DataClass.Section.BarSection ;
 
 
 namespace NORBEVIA.Display
@@ -117,17 +116,17 @@ namespace NORBEVIA.Display
 
 			// Layers are created while drawing, so they are frozen or thawed afterwards. A switch
 			// that is false freezes the layer, and a layer that does not exist yet is skipped.
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Long, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_DIM, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.VsAxis_Long, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.VsAxis_DIM, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.DimensionLine, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.DimensionLine, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Axis);
 
 			// The beam switch hides only beam text layers. Beam outline layers are not frozen
 			// here.
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BemText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Beam);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirComposite, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Beam);
-			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Column);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.GirderText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Beam);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirderText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Beam);
+			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColumnText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Column);
 			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Wall);
 			SetLayerFrozen(DrawArea, DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BraceText, DBMS.AppDB.DataClass.ParaManager.Instance.DisplaySwitch.Brace);
 		}
@@ -291,7 +290,7 @@ namespace NORBEVIA.Display
 				// The right edge is the straight distance between the axis end nodes. Intermediate
 				// nodes are measured from the first node, so this assumes they lie along that
 				// line.
-				myX_BR = TranslateCoordinateXForCalulateBounds(MathTool.MathTool.Dist2P(axis.EndNode().X, axis.EndNode().Y, 
+				myX_BR = TranslateCoordinateXForCalulateBounds(MathTool.Dist2P(axis.EndNode().X, axis.EndNode().Y, 
 					axis.StartNode().X, axis.StartNode().Y));
 				myY_BR = TranslateCoordinateYForCalulateBounds(dBFLelevation * 1000);
 
@@ -342,7 +341,7 @@ namespace NORBEVIA.Display
 			double symY = TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.AxisSymbleDim.OffDistance_Sect);
 			class_node node2 = null;		
 			class_cl colLine = null;
-			double angleOfAxis = MathTool.MathTool.Degree(axis.StartNode().X, axis.StartNode().Y, 
+			double angleOfAxis = MathTool.Degree(axis.StartNode().X, axis.StartNode().Y, 
 				axis.EndNode().X, axis.EndNode().Y);
 		
 			ArrayList alBottomX = new ArrayList();
@@ -366,9 +365,9 @@ namespace NORBEVIA.Display
 			double EL_Y_U =   ScaleSize(dRFLelevation*1000);  
 
 			//text
-			DBMS.AppDB.DataClass.Settings.TextStyle titleStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.BeamNameText];
-			DBMS.AppDB.DataClass.Settings.LineLayerStyle titleLaLineStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Long];
-			DBMS.AppDB.DataClass.Settings.TextLayerStyle titleLaTextStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColText];
+			DBMS.AppDB.DataClass.Settings.TextStyle titleStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.MemberName];
+			DBMS.AppDB.DataClass.Settings.LineLayerStyle titleLaLineStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine];
+			DBMS.AppDB.DataClass.Settings.TextLayerStyle titleLaTextStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColumnText];
 
 			DrawArea.AddLayer(titleLaLineStyle.Name, titleLaLineStyle.LineType_Visable, titleLaLineStyle.LineColor, titleLaLineStyle.LineWeight);
 			DrawArea.AddLayer(titleLaTextStyle.Name , titleLaTextStyle.Color);
@@ -383,9 +382,9 @@ namespace NORBEVIA.Display
 
 
 			//vertical axis
-			DBMS.AppDB.DataClass.Settings.TextStyle titleStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.AxisDimText];
-			DBMS.AppDB.DataClass.Settings.LineLayerStyle titleLaLineStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.VsAxis_Long];
-			DBMS.AppDB.DataClass.Settings.TextLayerStyle titleLaTextStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.VsAxis_DIM];
+			DBMS.AppDB.DataClass.Settings.TextStyle titleStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.AxisDim];
+			DBMS.AppDB.DataClass.Settings.LineLayerStyle titleLaLineStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine];
+			DBMS.AppDB.DataClass.Settings.TextLayerStyle titleLaTextStyle_ver = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.DimensionLine];
 
 			DrawArea.AddLayer(titleLaLineStyle_ver.Name, titleLaLineStyle_ver.LineType_Visable, titleLaLineStyle_ver.LineColor, titleLaLineStyle_ver.LineWeight);
 			DrawArea.AddLayer(titleLaTextStyle_ver.Name , titleLaTextStyle_ver.Color);
@@ -395,8 +394,8 @@ namespace NORBEVIA.Display
 				titleStyle_ver.Bold, titleStyle_ver.Italic);
 
 			//dimension
-			DBMS.AppDB.DataClass.Settings.TextStyle dimTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.FloorDimText];
-			DBMS.AppDB.DataClass.Settings.LineLayerStyle dimLaLineStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text];
+			DBMS.AppDB.DataClass.Settings.TextStyle dimTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.Dim];
+			DBMS.AppDB.DataClass.Settings.LineLayerStyle dimLaLineStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark];
 
 			dHeight = TranslateSize(dimTxStyle.Height)*DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor;
 			string dimTxStyleName = dimTxStyle.Name;
@@ -437,20 +436,20 @@ namespace NORBEVIA.Display
 					DBMS.AppDB.DataClass.DBManager.Instance.GetColumnLine(iNodeId, ref colLine);
 					DBMS.AppDB.DataClass.DBManager.Instance.GetNode(iNodeId, ref node2);
 
-					double newdist = MathTool.MathTool.Dist2P(node2.X , node2.Y , nodeX1 , nodeY1);
+					double newdist = MathTool.Dist2P(node2.X , node2.Y , nodeX1 , nodeY1);
 					tmpX1 = TranslateCoordinateX(newdist);
 					tmpY1 = TranslateCoordinateY(0.0);
 
 					// This moves the base point straight down by the bottom elevation plus the
 					// offset to find the bottom end of the line. The direction point 1000 below
 					// only sets the direction.
-					MathTool.MathTool.MovePointByLine(tmpX1, tmpY1, 
+					MathTool.MovePointByLine(tmpX1, tmpY1, 
 						tmpX1, tmpY1, tmpX1, tmpY1-1000,
 						EL_Y_B+symY, out tmpX0, out tmpY0);
 
 					// The same move upward gives the top end. tmpX1/tmpY1 are overwritten and
 					// become the top end used for the upper bubble.
-					MathTool.MathTool.MovePointByLine(tmpX1, tmpY1, 
+					MathTool.MovePointByLine(tmpX1, tmpY1, 
 						tmpX1, tmpY1, tmpX1, tmpY1+1000,
 						EL_Y_U+symY, out tmpX1, out tmpY1);
 
@@ -478,9 +477,9 @@ namespace NORBEVIA.Display
 							{
 								if(axisVer.NodeIDs.Contains(iNodeId))
 								{
-									double angleOfAxisVer = MathTool.MathTool.Degree(axisVer.StartNode().X, axisVer.StartNode().Y,
+									double angleOfAxisVer = MathTool.Degree(axisVer.StartNode().X, axisVer.StartNode().Y,
 										axisVer.EndNode().X, axisVer.EndNode().Y);
-									double dAngTol = MathTool.MathTool.AbsMinDeg(angleOfAxisVer, angleOfAxis);
+									double dAngTol = MathTool.AbsMinDeg(angleOfAxisVer, angleOfAxis);
 
 									if(axisAngle > Math.Abs(dAngTol-90))
 									{
@@ -584,7 +583,7 @@ namespace NORBEVIA.Display
 				{                  
 					DBMS.AppDB.DataClass.DBManager.Instance.GetColumnLine(iNodeId, ref colLine);
 					DBMS.AppDB.DataClass.DBManager.Instance.GetNode(iNodeId, ref node);
-					camuseoyaHan_Dist  = MathTool.MathTool.Dist2P(node.X, node.Y, nodeX1, nodeY1);
+					camuseoyaHan_Dist  = MathTool.Dist2P(node.X, node.Y, nodeX1, nodeY1);
 					alHor.Add(TranslateCoordinateX(camuseoyaHan_Dist));
 				}
 			}
@@ -593,14 +592,14 @@ namespace NORBEVIA.Display
 			if(alHor.Count<2) return ;
 
 			
-			double var_minx = (double)( MathTool.MathTool.Min(alHor));
-			double var_maxx = (double)(MathTool.MathTool.Max(alHor));
+			double var_minx = (double)( MathTool.Min(alHor));
+			double var_maxx = (double)(MathTool.Max(alHor));
 
 			// The level lines run one bubble offset past the outer grid lines on both sides.
 			var_minx -=  symY;
 			var_maxx += symY;
 
-			txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.FloorText]; 
+			txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.FloorName]; 
 			double dHeight = TranslateSize(txStyle.Height)*DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor;
             DrawArea.AddTextStyle(txStyle.Name, txStyle.Font,dHeight, txStyle.Underline, txStyle.Bold, txStyle.Italic);
 
@@ -631,7 +630,7 @@ namespace NORBEVIA.Display
 
 					X1.Add(x12); Y1.Add(dimLineY);
 
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Long];
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine];
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 					DrawArea.DrawLine(x12, dimLineY, dist, dimLineY);
 
@@ -639,7 +638,7 @@ namespace NORBEVIA.Display
 					// clears the dimension line.
 					x12 -= TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Axis.LengthC / 2 + DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Axis.DistanceD);
 					
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text];
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark];
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 
 					// The triangle's height is three quarters of its base.
@@ -661,13 +660,13 @@ namespace NORBEVIA.Display
 
 					XR.Add(x12); YR.Add(dimLineY);
 
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Long];
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.CenterLine];
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 					DrawArea.DrawLine(x12, dimLineY, dist, dimLineY);
 
 					x12 += TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Axis.LengthC / 2 + DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Axis.DistanceD) ;
 
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text];
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark];
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 					// The right triangle is drawn at x11, the half step, not at the shifted x12 as
 					// on the left side.
@@ -681,8 +680,8 @@ namespace NORBEVIA.Display
 			}
 
 			//text
-			txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.FloorDimText];
-			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_DIM];
+			txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.Dim];
+			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.DimensionLine];
 
             dHeight = TranslateSize(txStyle.Height)*DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor;
 			string txStyleName = txStyle.Name;
@@ -714,7 +713,7 @@ namespace NORBEVIA.Display
 			
 			if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Elev.Left)
 			{
-				laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text];
+				laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark];
 				DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 				// The left chain passes false and the right chain passes true for the same flag,
 				// so the dimension text faces outward on each side.
@@ -726,7 +725,7 @@ namespace NORBEVIA.Display
 			}
 			if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Elev.Right)
 			{
-				laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.HzAxis_Text];
+				laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BalloonMark];
 				DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable, laLnStyle.LineColor, laLnStyle.LineWeight);
 				DrawArea.DrawDimension(XR, YR ,param,
 					TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionDimStyle.Dim_Axis.LengthB),
@@ -746,7 +745,7 @@ namespace NORBEVIA.Display
 			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = null;		
 	
 			//text
-			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.BeamNameText];
+			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.MemberName];
 
 			class_floor floor = null;
 			class_node node = null;
@@ -791,7 +790,7 @@ namespace NORBEVIA.Display
 					iNodeId = axis.NodeIDs[iNodeIndex] ;
 					DBMS.AppDB.DataClass.DBManager.Instance.GetNode(iNodeId, ref node);
 
-					double dist =  MathTool.MathTool.Dist2P(node.X,node.Y, dist0X,dist0Y);
+					double dist =  MathTool.Dist2P(node.X,node.Y, dist0X,dist0Y);
 
 					if(floor.NodeIsoFooting.Contains(iNodeId))
 					{
@@ -838,7 +837,7 @@ namespace NORBEVIA.Display
 							if(cs.GetPoly(out polyCounts, out polyX, out polyY) > 0)
 							{
 								int point_num = polyCounts[0];
-								MathTool.MathTool.PolyRotate(point_num, ref polyX, ref polyY, col.Angle);
+								MathTool.PolyRotate(point_num, ref polyX, ref polyY, col.Angle);
 								if(point_num == 0) 
 								{
 									hei = 0;
@@ -850,7 +849,7 @@ namespace NORBEVIA.Display
 										polyX[i] = polyX[i] + x0;
 										polyY[i] = polyY[i] + y0;
 									}
-									hei = NORBEVIA.MathTool.MathTool.MaxLengthOfPoly2Line(point_num, polyX, polyY, 
+									hei = MathTool.MaxLengthOfPoly2Line(point_num, polyX, polyY, 
 										axis.StartNode().X , axis.StartNode().Y, axis.EndNode().X , axis.EndNode().Y);
 								}
 							}
@@ -858,25 +857,25 @@ namespace NORBEVIA.Display
 							// A column whose section has no outline, or an empty one, gets zero
 							// width and is skipped completely.
 							if(hei==0) continue;
-							NORBEVIA.MathTool.MathTool.Point2Line(axis.StartNode().X, axis.StartNode().Y, 
+							MathTool.Point2Line(axis.StartNode().X, axis.StartNode().Y, 
 								axis.EndNode().X, axis.EndNode().Y, 
 								node.X, node.Y, 
 								0,
 								out var_B_X, out var_B_Y, out var_TempX, out iTempSide);
-							NORBEVIA.MathTool.MathTool.Point2Line(axis.StartNode().X, axis.StartNode().Y, 
+							MathTool.Point2Line(axis.StartNode().X, axis.StartNode().Y, 
 								axis.EndNode().X, axis.EndNode().Y, 
 								node.X+col.Ex, node.Y+col.Ey,
 								0,
 								out var_U_X, out var_U_Y, out var_TempX, out iTempSide);
-							double angle = NORBEVIA.MathTool.MathTool.Degree(var_B_X, var_B_Y, var_U_X, var_U_Y);
+							double angle = MathTool.Degree(var_B_X, var_B_Y, var_U_X, var_U_Y);
 							double dist1;
 							// The eccentricity is negative when the offset points exactly along
 							// the axis direction and positive otherwise. The comparison is an
 							// exact floating-point match.
 							if( angle == angle_Deg_of_Axis)
-								dist1 = -NORBEVIA.MathTool.MathTool.Dist2P(var_B_X, var_B_Y, var_U_X, var_U_Y);
+								dist1 = -MathTool.Dist2P(var_B_X, var_B_Y, var_U_X, var_U_Y);
 							else
-								dist1 = NORBEVIA.MathTool.MathTool.Dist2P(var_B_X, var_B_Y, var_U_X, var_U_Y);
+								dist1 = MathTool.Dist2P(var_B_X, var_B_Y, var_U_X, var_U_Y);
 
 							int iWallIDLU = 0 ;
 							int iWallIDRD = 0 ;
@@ -908,7 +907,7 @@ namespace NORBEVIA.Display
 							// On screen, names are always set. On a sheet, column names appear
 							// only when the style says All, and otherwise the name is left empty
 							// so nothing is drawn.
-							if(!myForDrawing || DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.ColumnNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.All)
+							if(!myForDrawing || DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.ColumnNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ALL_FLR)
 							{
 								newEntity.Name = col.Name;
 
@@ -991,9 +990,9 @@ namespace NORBEVIA.Display
 								// On a sheet, girder names follow GirderNameLoc. ExceptTop names
 								// only the top floor, and ExceptBottom names only the lowest one.
 								// On screen, names are always set.
-								if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.All
-									||(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ExceptTop && DBMS.AppDB.DataClass.DBManager.Instance.GetToppestFloorID() == fId)
-									|| (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ExceptBottom && DBMS.AppDB.DataClass.DBManager.Instance.GetLowestFloorID() == fId)
+								if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ALL_FLR
+									||(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.TOPEST_FLR && DBMS.AppDB.DataClass.DBManager.Instance.GetToppestFloorID() == fId)
+									|| (DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.GirderNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.LOWEST_FLR && DBMS.AppDB.DataClass.DBManager.Instance.GetLowestFloorID() == fId)
 									|| !myForDrawing)
 								{
 									newEntity.Name = bemS.Name;
@@ -1080,74 +1079,74 @@ namespace NORBEVIA.Display
 
 						switch(item.Kind)
 						{
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.COL :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRC :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.C :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RC :
 								// The name sits at LocPercent of the bottom edge length, then is
 								// moved sideways by Distance. The sideways move takes translated
 								// coordinates while the edge is still in model units.
-								indentL  = NORBEVIA.MathTool.MathTool.Dist2P(LBX, LBY, RBX, RBY) * DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.ColumnNameLocation.LocPercent / 100.0;
+								indentL  = MathTool.Dist2P(LBX, LBY, RBX, RBY) * DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.ColumnNameLocation.LocPercent / 100.0;
 								switch(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.ColumnNameLocation.NameLocation)
 								{
-									case DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.AboveColumn :
-										angle = MathTool.MathTool.Degree(LBX, LBY, RBX, RBY);
-										MathTool.MathTool.MovePointByLine(LBX, LBY,
+									case DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.LEFT_TOP :
+										angle = MathTool.Degree(LBX, LBY, RBX, RBY);
+										MathTool.MovePointByLine(LBX, LBY,
 											LBX, LBY, RBX, RBY,
 											indentL, out indentX, out indentY);
-										MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+										MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											LBX, LBY, RBX, RBY,
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.ColumnNameLocation.Distance),
 											out textX, out textY);									
 										break;
-									case DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.BelowColumn :
+									case DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.LEFT_BOTTOM :
 										// Below names start from the upper edge point and are
 										// moved perpendicular to the reversed edge, so the offset
 										// falls on the opposite side.
-										angle = MathTool.MathTool.Degree(LUX, LUY, RUX, RUY);
-										MathTool.MathTool.MovePointByLine(LUX, LUY,
+										angle = MathTool.Degree(LUX, LUY, RUX, RUY);
+										MathTool.MovePointByLine(LUX, LUY,
 											LBX, LBY, RBX, RBY,
 											indentL, out indentX, out indentY);
-										MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+										MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											RUX, RUY, LUX, LUY,
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.ColumnNameLocation.Distance),
 											out textX, out textY);									
 										break;
 								}
 								break;
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BEAM :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.cBEAM :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.PCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dPCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SRCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dSRCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.PSCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dPSCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRCSLAB :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FILBOX :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dFILBOX :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.STLGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dSTLGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.ETCGIR :
-							case NORBEVIA.DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dETCGIR :
-								indentL  = NORBEVIA.MathTool.MathTool.Dist2P(LBX, LBY, RBX, RBY) * DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.GirderNameLocation.LocPercent / 100.0;
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGY :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGX :
+							case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGY :
+								indentL  = MathTool.Dist2P(LBX, LBY, RBX, RBY) * DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.GirderNameLocation.LocPercent / 100.0;
 								switch(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.GirderNameLocation.NameLocation)
 								{
-									case DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.AboveBeam :
-										angle = MathTool.MathTool.Degree(LBX, LBY, RBX, RBY);
-										MathTool.MathTool.MovePointByLine(LBX, LBY,
+									case DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.UP_LEFT :
+										angle = MathTool.Degree(LBX, LBY, RBX, RBY);
+										MathTool.MovePointByLine(LBX, LBY,
 											LBX, LBY, RBX, RBY,
 											indentL, out indentX, out indentY);
-										MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+										MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											LBX, LBY, RBX, RBY,
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.GirderNameLocation.Distance),
 											out textX, out textY);									
 										break;
-									case DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.BelowBeam :
-										angle = MathTool.MathTool.Degree(LUX, LUY, RUX, RUY);
-										MathTool.MathTool.MovePointByLine(LUX, LUY,
+									case DBMS.AppDB.DataClass.Parameters.Enums.HzEntityNameLocation.DOWN_RIGHT :
+										angle = MathTool.Degree(LUX, LUY, RUX, RUY);
+										MathTool.MovePointByLine(LUX, LUY,
 											LBX, LBY, RBX, RBY,
 											indentL, out indentX, out indentY);
-										MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+										MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											RUX, RUY, LUX, LUY,
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.GirderNameLocation.Distance),
 											out textX, out textY);									
@@ -1175,7 +1174,7 @@ namespace NORBEVIA.Display
 			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = null;		
 
 			//text
-			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.BeamNameText];
+			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.MemberName];
 
 			class_floor floor = null;
 			class_node node = null;
@@ -1261,7 +1260,7 @@ namespace NORBEVIA.Display
 					{
 						DBMS.AppDB.DataClass.DBManager.Instance.GetNode(wall.NodeIDL, ref node);
 
-						temp =  MathTool.MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
+						temp =  MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
 						var_LxPos = temp; 
 						var_LyPos = floor.Elevation * 1000;
 						var_LNode_x = temp;
@@ -1285,14 +1284,14 @@ namespace NORBEVIA.Display
 					else
 					{
 						DBMS.AppDB.DataClass.DBManager.Instance.GetNode(wall.NodeIDR, ref node);
-						temp =  MathTool.MathTool.Dist2P( node.X, node.Y, dist0X, dist0Y);
+						temp =  MathTool.Dist2P( node.X, node.Y, dist0X, dist0Y);
 						xText = temp;
 						yText = floor.Elevation * 1000;
 						var_RNode_X = temp;
 						var_RNode_Y = yText + (floor.Height * 1000);
 					}
       
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallLine] ;
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Wall] ;
 					// Wall outlines use the hidden line type of the WallLine layer.
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Invisable , laLnStyle.LineColor, laLnStyle.LineWeight);
 
@@ -1310,9 +1309,9 @@ namespace NORBEVIA.Display
 					laTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallText];
 					
 					// This is the same Except rule as for girders, but it applies even on screen.
-					if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.All
-						||( DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc ==DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ExceptTop &&fId ==DBMS.AppDB.DataClass.DBManager.Instance.GetToppestFloorID()) 
-						|| ( DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc ==DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ExceptBottom && fId ==DBMS.AppDB.DataClass.DBManager.Instance.GetLowestFloorID())
+					if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc == DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.ALL_FLR
+						||( DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc ==DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.TOPEST_FLR &&fId ==DBMS.AppDB.DataClass.DBManager.Instance.GetToppestFloorID()) 
+						|| ( DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.DirectionEtc.WallNameLoc ==DBMS.AppDB.DataClass.Parameters.Enums.NameLocInSectionViw.LOWEST_FLR && fId ==DBMS.AppDB.DataClass.DBManager.Instance.GetLowestFloorID())
 						)
 					{
 
@@ -1405,7 +1404,7 @@ namespace NORBEVIA.Display
 					else
 					{
 						DBMS.AppDB.DataClass.DBManager.Instance.GetNode(iNodeId, ref node);
-						temp = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X, dist0Y);
+						temp = MathTool.Dist2P(node.X, node.Y, dist0X, dist0Y);
 						var_LxPos = temp;  
 						var_LyPos = floor.Elevation * 1000;  
 
@@ -1448,7 +1447,7 @@ namespace NORBEVIA.Display
 					else
 					{
 						DBMS.AppDB.DataClass.DBManager.Instance.GetNode(iNodeId, ref node);
-						temp = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
+						temp = MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
 						xText = temp;  
 						yText = floor.Elevation * 1000;
 						var_RNode_X = temp; 
@@ -1459,11 +1458,11 @@ namespace NORBEVIA.Display
 					DBMS.AppDB.DataClass.DBManager.Instance.GetNode(brace.NodeIDL, ref node);
 					// The brace centre line runs between its node positions, at the floor
 					// elevation plus ElvL/ElvR.
-					dLeftTopMove = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
+					dLeftTopMove = MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
 					dLeftBottomMove = floor.Elevation*1000 + brace.ElvL*1000;
 					
 					DBMS.AppDB.DataClass.DBManager.Instance.GetNode(brace.NodeIDR, ref node);
-					dRightTopMove = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
+					dRightTopMove = MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
 					dRightBottomMove = floor.Elevation*1000 + brace.ElvR*1000;
 
 					//LINE OFFSET
@@ -1474,7 +1473,7 @@ namespace NORBEVIA.Display
 
 					// A second line is offset by the negative section depth to show the brace
 					// width.
-					MathTool.MathTool.LineOffset(ref dLeftTopMove2, ref dLeftBottomMove2, 
+					MathTool.LineOffset(ref dLeftTopMove2, ref dLeftBottomMove2, 
 						ref dRightTopMove2, ref dRightBottomMove2,-barSec.GetMaxHeight());
 
 					int numOfResult;
@@ -1490,7 +1489,7 @@ namespace NORBEVIA.Display
 					X1[4] = X1[0]; Y1[4] = Y1[0];
 
 					double[]outIntX; double[]outIntY;
-					numOfResult  = MathTool.MathTool.LineAndPoly(5, X1, Y1, 
+					numOfResult  = MathTool.LineAndPoly(5, X1, Y1, 
 						dLeftTopMove,								dLeftBottomMove,
 						dRightTopMove,							dRightBottomMove,
 						out outIntX, out outIntY);
@@ -1503,7 +1502,7 @@ namespace NORBEVIA.Display
 						dRightTopMove				= outIntX[1];	dRightBottomMove		= outIntY[1];
 					}
 
-					 numOfResult  = MathTool.MathTool.LineAndPoly(5, X1, Y1, 
+					 numOfResult  = MathTool.LineAndPoly(5, X1, Y1, 
 						dLeftTopMove2, dLeftBottomMove2,
 						dRightTopMove2, dRightBottomMove2,
 						out outIntX, out outIntY);
@@ -1514,7 +1513,7 @@ namespace NORBEVIA.Display
 					}
 
 
-					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BraceLoc];
+					laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Brace];
 					DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable , laLnStyle.LineColor, laLnStyle.LineWeight);
 
 					DrawArea.BeginGroup(bId);
@@ -1535,36 +1534,36 @@ namespace NORBEVIA.Display
 							// Above and Below use different alignment codes (21 and 24), and the
 							// offset Distance is read from PlanStyle instead of SectionStyle.
 							int nLocIndex = 21;
-							if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.AboveColumn)
+							if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.LEFT_TOP)
 							{
-								indentL  = MathTool.MathTool.Dist2P(dLeftTopMove, dLeftBottomMove, 
+								indentL  = MathTool.Dist2P(dLeftTopMove, dLeftBottomMove, 
 									dRightTopMove, dRightBottomMove) 
 									* DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.LocPercent / 100.0;
-								angle = MathTool.MathTool.Degree(dLeftTopMove, dLeftBottomMove, dRightTopMove, dRightBottomMove);
+								angle = MathTool.Degree(dLeftTopMove, dLeftBottomMove, dRightTopMove, dRightBottomMove);
 
-								MathTool.MathTool.MovePointByLine(dLeftTopMove, dLeftBottomMove,
+								MathTool.MovePointByLine(dLeftTopMove, dLeftBottomMove,
 											dLeftTopMove, dLeftBottomMove, dRightTopMove, dRightBottomMove, 
 											indentL, out indentX, out indentY);
-								MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+								MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											dLeftTopMove, dLeftBottomMove, dRightTopMove, dRightBottomMove, 
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.PlanStyle.BraceNameLocation.Distance),
 											out textX, out textY);
 
 								nLocIndex = 21;
 							}
-							else if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.BelowColumn)
+							else if(DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.NameLocation == DBMS.AppDB.DataClass.Parameters.Enums.VtEntityNameLocation.LEFT_BOTTOM)
 							{
-								indentL  = MathTool.MathTool.Dist2P(dLeftTopMove2,  dLeftBottomMove2, 
+								indentL  = MathTool.Dist2P(dLeftTopMove2,  dLeftBottomMove2, 
 										dRightTopMove2, dRightBottomMove2) 
 										* DBMS.AppDB.DataClass.ParaManager.Instance.SectionStyle.BraceNameLocation.LocPercent / 100.0;
                 
-								angle = MathTool.MathTool.Degree(dLeftTopMove2, dLeftBottomMove2, 
+								angle = MathTool.Degree(dLeftTopMove2, dLeftBottomMove2, 
 										dRightTopMove2, dRightBottomMove2);
 
-								MathTool.MathTool.MovePointByLine(dLeftTopMove2, dLeftBottomMove2,
+								MathTool.MovePointByLine(dLeftTopMove2, dLeftBottomMove2,
 											dLeftTopMove2, dLeftBottomMove2, dRightTopMove2, dRightBottomMove2, 
 											indentL, out indentX, out indentY);
-								MathTool.MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
+								MathTool.MovePointByVLine(TranslateCoordinateX(indentX), TranslateCoordinateY(indentY),
 											dLeftTopMove2, dLeftBottomMove2, dRightTopMove2, dRightBottomMove2,
 											TranslateSize(DBMS.AppDB.DataClass.ParaManager.Instance.PlanStyle.BraceNameLocation.Distance),
 											out textX, out textY);
@@ -1645,7 +1644,7 @@ namespace NORBEVIA.Display
 						{
 							DBMS.AppDB.DataClass.DBManager.Instance.GetNode(lineXItem.NodeIDL, ref node);
 
-							temp = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X, dist0Y);
+							temp = MathTool.Dist2P(node.X, node.Y, dist0X, dist0Y);
 							var_LxPos = temp;
 							var_LyPos = floor.Elevation * 1000;
 							var_LNode_x = temp;
@@ -1668,14 +1667,14 @@ namespace NORBEVIA.Display
 						{
 							DBMS.AppDB.DataClass.DBManager.Instance.GetNode(lineXItem.NodeIDR, ref node);
 
-							temp = MathTool.MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
+							temp = MathTool.Dist2P(node.X, node.Y, dist0X , dist0Y);
 							xText = temp;
 							yText = floor.Elevation * 1000;
 							var_RNode_X = temp;
 							var_RNode_Y = yText + floor.Height *1000;
 						}
 
-						laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallOpeningLoc];
+						laLnStyle = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallOpening];
 						DrawArea.AddLayer(laLnStyle.Name, laLnStyle.LineType_Visable , laLnStyle.LineColor, laLnStyle.LineWeight);
 
 						// The two diagonals cross from each bottom corner to the opposite top
@@ -1729,8 +1728,8 @@ namespace NORBEVIA.Display
 		{
 			if(strTitle.Length < 1) return ;
 
-			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.TitleText];
-			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Title];
+			DBMS.AppDB.DataClass.Settings.TextStyle txStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextStyle_Section[(int)DBMS.AppDB.DataClass.Settings.TextStyleEnum.DrawingName];
+			DBMS.AppDB.DataClass.Settings.TextLayerStyle laTxStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.DrawingTitle];
 
 			double dHeight = TranslateSize(txStyle.Height)*DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor;
 			DrawArea.AddTextStyle(txStyle.Name, txStyle.Font ,dHeight,
@@ -1779,60 +1778,60 @@ namespace NORBEVIA.Display
 			textLayerStyle = null;
 			switch (Kind)
 			{
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SRCGIR :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dSRCGIR :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.STLGIR :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dSTLGIR:
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirderLine];
-					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirComposite];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SCGY :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.SGY:
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirder];
+					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.SteelGirderText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BEAM :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.cBEAM :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRCSLAB:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRCGIR:
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.dRC_Girder];
-					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BemText];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GY :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGY:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CGX:
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Girder];
+					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.GirderText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.PSCGIR:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dPSCGIR:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.ETCGIR:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dETCGIR:
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.PSCGirder];
-					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.PSCGirderText];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGX:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FGY:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGX:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.CFGY:
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Footing];
+					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.FootingText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.PCGIR:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dPCGIR:
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.FILBOX :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dFILBOX : 
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Composite_Girder];
-					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Composite_GirderText];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGX:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RGY:
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCGY : 
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Girder];
+					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.GirderText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.COL :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRC :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.C :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RC :
 					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Column];
-					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColText];
+					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.ColumnText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WALL :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dWALL :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RCWALL :
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.dRCWALL :
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallLine];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.WY :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.EWX :
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.EWY :
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Wall];
 					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.WallText];
 					isExactColoringForMembKind = true;
 					break;
 
-				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BRACEC :
-					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BraceLoc];
+				case DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.BR :
+					lineLayerStyle =DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.Brace];
 					textLayerStyle = DBMS.AppDB.DataClass.ParaManager.Instance.TextLayerStyle_Section[(int)DBMS.AppDB.DataClass.Settings.SectionLayerEnum.BraceText];
 					isExactColoringForMembKind = true;
 					break;

@@ -1,11 +1,10 @@
 namespace NORBEVIA.Display
 {
-	using NORBEVIA.DBMS.AppDB.DataClass;
-	using NORBEVIA.DBMS.AppDB.DataClass.Model;
-	using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
+	using DBMS.AppDB.DataClass;
+	using DBMS.AppDB.DataClass.Model;
+	using DBMS.AppDB.DataClass.Parameters;
 	using DrawLib;
 	using VDrawI5;
-	using NorbeviaInterface;
 
 	/// <summary>
 	/// Holds the insert point and sheet scale for one slab detail output; a single shared instance

@@ -10,17 +10,11 @@ using DBMS.AppDB.DataClass.Types;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.Const;
 
 using DrawLib;
-using NORBEVIA.Dimension;
-using NORBEVIA.MathTool;
-using NORBEVIA.Code.Contents;
 using NORBEVIA.MathLib;
 using MiviTro.Professional.vdPrimaries;
-using NORBEVIA.Preference;
 using NORBEVIA.Code;
-using VDrawI5.Const;
 using MiviTro.Professional.Constants;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;
@@ -301,7 +295,7 @@ namespace NORBEVIA.Display
 
             for (int i = 0; i < textArray.Length; i++)
             {
-                VDrawI5.vdText txt = DrawArea.DrawText(textArray[i], textX, textY + offset, normalTextStyle.Name, (int)VdConstJustification.vdAlignMiddleCenter);
+                VDrawI5.vdText txt = DrawArea.DrawText(textArray[i], textX, textY + offset, normalTextStyle.Name, 23);
                
                 MiviTro.Professional.vdFigures.vdText figure = txt.WrapperObject as MiviTro.Professional.vdFigures.vdText;
                 // Each following line is raised by 1.5 times the height of the line just drawn, so
@@ -391,13 +385,13 @@ namespace NORBEVIA.Display
             if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top && !mainTop)
                 return false;
 
-            if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bottom && !mainBot)
+            if (zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bot && !mainBot)
                 return false;
 
             if (!zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Top && !subTop)
                 return false;
 
-            if (!zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bottom && !subBot)
+            if (!zone.IsMainDir && zone.RebarLocation == SlabRebarLocation.Bot && !subBot)
                 return false;
 
             return true;
@@ -419,14 +413,14 @@ namespace NORBEVIA.Display
 
             // User mode defers to the zone's own stored draw type; if that is None or User,
             // nothing is drawn.
-            if (drawType == SlabZoneDrawType.User)
+            if (drawType == SlabZoneDrawType.ByZoneOption)
                 drawType = zone.DrawType;
 
             if (drawType == SlabZoneDrawType.DrawAllRebar)
             {
                 DrawAllRebar(DrawArea, zone);
             }
-            else if (drawType == SlabZoneDrawType.DrawRepresentativeRebar)
+            else if (drawType == SlabZoneDrawType.DrawRepresentative)
             {
                 DrawRepresentativeRebar(DrawArea, zone);
             }
@@ -644,17 +638,17 @@ namespace NORBEVIA.Display
                     textPt = rebarLine[0] + lineVec * drawingRatio * offset;
                     break;
 
-                case SlabRebarTextPosition.LeftBottom:
+                case SlabRebarTextPosition.LeftBot:
                     justify = 14;
                     textPt = rebarLine[0] - lineVec * drawingRatio * offset;
                     break;
 
-                case SlabRebarTextPosition.MiddleTop:
+                case SlabRebarTextPosition.CenterTop:
                     justify = 22;
                     textPt = (rebarLine[0] + rebarLine[1]) / 2 + lineVec * drawingRatio * offset;
                     break;
 
-                case SlabRebarTextPosition.MiddleBottom:
+                case SlabRebarTextPosition.CenterBot:
                     justify = 24;
                     textPt = (rebarLine[0] + rebarLine[1]) / 2 - lineVec * drawingRatio * offset;
                     break;
@@ -664,7 +658,7 @@ namespace NORBEVIA.Display
                     textPt = rebarLine[1] + lineVec * drawingRatio * offset;
                     break;
 
-                case SlabRebarTextPosition.RightBottom:
+                case SlabRebarTextPosition.RightBot:
                     justify = 34;
                     textPt = rebarLine[1] - lineVec * drawingRatio * offset;
                     break;
@@ -964,21 +958,21 @@ namespace NORBEVIA.Display
 
                     break;
 
-                case SlabRebarTextDisplayType.TextAtTheRight:
+                case SlabRebarTextDisplayType.Top:
                     // An empty list would add index -1 here and below; DrawAllRebar returns
                     // earlier when there are no lines, so these cases are not reached from it.
                     ret.Add(rebarLineList.Count - 1);
                     break;
 
-                case SlabRebarTextDisplayType.TextAtTheMiddle:
+                case SlabRebarTextDisplayType.Center:
                     ret.Add(rebarLineList.Count / 2);
                     break;
 
-                case SlabRebarTextDisplayType.TextAtTheLeft:
+                case SlabRebarTextDisplayType.Bottom:
                     ret.Add(0);
                     break;
 
-                case SlabRebarTextDisplayType.Maximum:
+                case SlabRebarTextDisplayType.Longest:
                     double maxLength = 0;
                     int maxIdx = -1;
                     for (int i = 0; i < rebarLineList.Count; i++)
@@ -997,7 +991,7 @@ namespace NORBEVIA.Display
                     ret.Add(maxIdx);
                     break;
 
-                case SlabRebarTextDisplayType.ScaleDifferenceIsOver:
+                case SlabRebarTextDisplayType.Range:
                     // Scanning starts from the last bar with the previous value at MinValue, so
                     // the last bar is always chosen. Each later pick must differ in length by more
                     // than RangeLength from the last bar picked.
@@ -1027,7 +1021,7 @@ namespace NORBEVIA.Display
 
                     break;
                     
-                case SlabRebarTextDisplayType.EachBoundaryIndex:
+                case SlabRebarTextDisplayType.OnBounary:
                     string preKey = boundaryIndexKeyList[0];
                     ret.Add(0);
                     // Each bar on either side of a change in boundary-edge pair is chosen, along

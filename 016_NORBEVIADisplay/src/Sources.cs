@@ -5,26 +5,15 @@ using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Types;
 using MiviTro.Actions;
-using MiviTro.Professional.PrdComponents.DefualtShapes;
-using MiviTro.Professional.PrdComponents;
 using MiviTro.Geometry;
-using MiviTro.Professional.vdFiguresEvents;
 using MiviTro.Professional.vdPrimaries;
 using NORBEVIA.Code;
 using NORBEVIA.Resource;
 using MiviTro.Professional.vdFigures;
-using MiviTro.Professional.vdCollections;
 using MiviTro.Render;
 using MiviTro.Professional.vdObjects;
-using MiviTro.Professional.vdFilters;
-using static MiviTro.Professional.vdObjects.vdMText;
 using AxVDrawLib5;
-using MiviTro.Professional.DeviceInterface;
-using MiviTro.Serialize;
 using MiviTro.Professional.Constants;
-using static NORBEVIA.ResourceDrawingString;
-using static NORBEVIA.ResourceDrawingResource;
-using static NORBEVIA.Resources.Resource;
 
 namespace NORBEVIA.Display
 {

@@ -3,14 +3,11 @@ using System.Collections;
 
 using VDrawI5;
 using DrawLib;
-using NORBEVIA.Code.Forms;
 using NORBEVIA.Resource;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.ModelData;
-using NORBEVIA.DBMS.AppDB.DataClass.ModelData.Load;
-using NORBEVIA.ProcessBase.ViewUI;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Settings;
+using Constants = NORBEVIA.MathLib.Constants;
 
 namespace NORBEVIA.Display
 {

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using NORBEVIA.Display.GDI;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Model.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Model.Enums;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Parameters.Enums;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
 
@@ -213,24 +211,24 @@ namespace NORBEVIA.Display
 			int kindFromUniqueID = Const.GetMemberKindFromUniqueID(memberKey);
 			switch(kindFromUniqueID)
 			{
-				case (int)EntityKindEnum.Girder:
-				case (int)EntityKindEnum.CurvedBeam:
+				case Const.K_SPABEM:
+				case Const.K_SBEAM:
 					strMemberKind = "K_SPABEM";
 					break;
-				case (int)EntityKindEnum.Column:
+				case Const.K_COLN:
 					strMemberKind = "K_COLN";
 					break;
-				case (int)EntityKindEnum.Brace:
+				case Const.K_BRACE:
 					strMemberKind = "K_BRACE";
 					break;
-				case (int)EntityKindEnum.Wall:
-				case (int)EntityKindEnum.OffsetWall:
+				case Const.K_WALL:
+				case Const.K_WALLELE:
 					strMemberKind = "K_WALL";
 					break;
-				case (int)EntityKindEnum.IsolatedFooting:
+				case Const.K_ISOFOOTING:
 					strMemberKind = "K_ISOFOOTING";
 					break;
-				case (int)EntityKindEnum.Opening:
+				case Const.K_OPENING:
 					strMemberKind = "K_OPENING";
 					break;
 				default:
@@ -276,108 +274,108 @@ namespace NORBEVIA.Display
 			textLayerStyle = null;
 			switch(Kind)
 			{
-				case EntityKindEnum.Girder:
-				case EntityKindEnum.AxisGirder:
-				case EntityKindEnum.PseudoGirder:
-				case EntityKindEnum.GirderUploadbyBeam:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Girder];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Girder];
+				case EntityKindEnum.GX:
+				case EntityKindEnum.GY:
+				case EntityKindEnum.SGX:
+				case EntityKindEnum.SGY:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Girder];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.GirderText];
 					Found = true;
 					break;
-				case EntityKindEnum.CurvedBeam:
-				case EntityKindEnum.AxisCurvedBeam:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.CurvedBeam];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.CurvedBeam];
-					Found = true;
-					break;
-
-				case EntityKindEnum.Beam:
-				case EntityKindEnum.AxisBeam:
-				case EntityKindEnum.BeamUploadbyGirder:
-				case EntityKindEnum.PseudoBeam:
-				case EntityKindEnum.OffSetBeam:
-				case EntityKindEnum.AxisOffSetBeam:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Beam];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Beam];
-					Found = true;
-					break;
-				case EntityKindEnum.SRCBeam:
-				case EntityKindEnum.AxisSRCBeam:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.SRCBeam];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.SRCBeam];
+				case EntityKindEnum.CGX:
+				case EntityKindEnum.CGY:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.CantGirder];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.CantGirderText];
 					Found = true;
 					break;
 
-				case EntityKindEnum.Column:
-				case EntityKindEnum.AxisColumn:
-				case EntityKindEnum.StructColumn:
-				case EntityKindEnum.PseudoColumn:
-				case EntityKindEnum.OffSetColumn:
-				case EntityKindEnum.AxisOffSetColumn:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Column];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Column];
+				case EntityKindEnum.BX:
+				case EntityKindEnum.BY:
+				case EntityKindEnum.SBX:
+				case EntityKindEnum.SBY:
+				case EntityKindEnum.CBX:
+				case EntityKindEnum.CBY:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Beam];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.BeamText];
 					Found = true;
 					break;
-				case EntityKindEnum.SRCColumn:
-				case EntityKindEnum.AxisSRCColumn:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.SRCColumn];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.SRCColumn];
-					Found = true;
-					break;
-
-				case EntityKindEnum.Brace:
-				case EntityKindEnum.AxisBrace:
-				case EntityKindEnum.StructBrace:
-				case EntityKindEnum.PseudoBrace:
-				case EntityKindEnum.OffSetBrace:
-				case EntityKindEnum.AxisOffSetBrace:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Brace];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Brace];
-					Found = true;
-					break;
-				case EntityKindEnum.SRCBrace:
-				case EntityKindEnum.AxisSRCBrace:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.SRCBrace];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.SRCBrace];
+				case EntityKindEnum.RBX:
+				case EntityKindEnum.RBY:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelBeam];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelBeamText];
 					Found = true;
 					break;
 
-				case EntityKindEnum.Wall:
-				case EntityKindEnum.AxisWall:
-				case EntityKindEnum.StructWall:
-				case EntityKindEnum.PseudoWall:
-				case EntityKindEnum.OffsetWall:
-				case EntityKindEnum.AxisOffsetWall:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Wall];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Wall];
+				case EntityKindEnum.C:
+				case EntityKindEnum.SC:
+				case EntityKindEnum.COL:
+				case EntityKindEnum.CW:
+				case EntityKindEnum.StairCol1:
+				case EntityKindEnum.StairCol2:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Column];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.ColumnText];
 					Found = true;
 					break;
-				case EntityKindEnum.SRCWall:
-				case EntityKindEnum.AxisSRCWall:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.SRCWall];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.SRCWall];
-					Found = true;
-					break;
-
-				case EntityKindEnum.IsolatedFooting:
-				case EntityKindEnum.StripFooting:
-				case EntityKindEnum.Pile:
-				case EntityKindEnum.Pile_Center:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Footing];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Footing];
+				case EntityKindEnum.RC:
+				case EntityKindEnum.RBC:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelColumn];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelColumnText];
 					Found = true;
 					break;
 
-				case EntityKindEnum.Slab:
-				case EntityKindEnum.Truss_Slab:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Slab];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Slab];
+				case EntityKindEnum.BR:
+				case EntityKindEnum.SBR:
+				case EntityKindEnum.BC:
+				case EntityKindEnum.SBC:
+				case EntityKindEnum.StairBeam1:
+				case EntityKindEnum.StairBeam2:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Brace];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.BraceText];
+					Found = true;
+					break;
+				case EntityKindEnum.RBR:
+				case EntityKindEnum.StairFlight1:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.SteelBrace];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SteelBraceText];
 					Found = true;
 					break;
 
-				case EntityKindEnum.Assemblage:
-					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)Section_Layer.Assemblage];
-					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)Section_TextLayer.Assemblage];
+				case EntityKindEnum.WX:
+				case EntityKindEnum.WY:
+				case EntityKindEnum.EWX:
+				case EntityKindEnum.EWY:
+				case EntityKindEnum.WW:
+				case EntityKindEnum.WL:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Wall];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.WallText];
+					Found = true;
+					break;
+				case EntityKindEnum.TYPE_SHEARWALL_PIER:
+				case EntityKindEnum.TYPE_SHEARWALL_SPANDREL:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.RetainingWall];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.RetainingWallText];
+					Found = true;
+					break;
+
+				case EntityKindEnum.F:
+				case EntityKindEnum.FS:
+				case EntityKindEnum.P:
+				case EntityKindEnum.CFS:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Footing];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.FootingText];
+					Found = true;
+					break;
+
+				case EntityKindEnum.S:
+				case EntityKindEnum.CS:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Slab];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SlabText];
+					Found = true;
+					break;
+
+				case EntityKindEnum.StairLanding1:
+					lineLayerStyle = ParaManager.Instance.LineLayerStyle_Section[(int)SectionLayerEnum.Slab];
+					textLayerStyle = ParaManager.Instance.TextLayerStyle_Section[(int)SectionLayerEnum.SlabText];
 					Found = true;
 					break;
 				default:
@@ -501,12 +499,12 @@ namespace NORBEVIA.Display
 
 		public static bool IsSectionViewUpLeft()
 		{
-			return (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.UpLeft);
+			return (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.UP_LEFT);
 		}
 
 		public static bool IsSectionViewDownRight()
 		{
-			return (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.DownRight);
+			return (ParaManager.Instance.SectionStyle.DirectionEtc.SectionDirection == HzEntityNameLocation.DOWN_RIGHT);
 		}
 
 		/// <summary>

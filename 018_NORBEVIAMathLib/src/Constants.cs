@@ -20,6 +20,12 @@ namespace NORBEVIA.MathLib
     public const double LowTolerance   = 0.001;
     #endregion
 
+    #region Numbers
+    public const double NINETY_RADIAN  = Math.PI / 2.0;
+    public const int    ONE_THOUSAND   = 1000;
+    public const int    ONE_MILLION    = 1000000;
+    #endregion
+
     #region Regex variables
     /// <summary>
     /// 알파벳/숫자 문자 1글자에 대한 Regex 변수

@@ -8,6 +8,7 @@ namespace NORBEVIA.MathLib
 	public class Geo2DOperations
 	{
 		public const double tolerance = 0.000001;
+		public const double HALF_PI = Math.PI / 2.0;
 		public Geo2DOperations()
 		{
 		}

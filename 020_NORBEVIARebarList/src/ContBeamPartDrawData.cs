@@ -1,4 +1,4 @@
-using DBMSModel = NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMSModel = DBMS.AppDB.DataClass.Model;
 
 namespace NORBEVIA.RebarList
 {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-using DBManager = NORBEVIA.DBMS.AppDB.DataClass.DBManager;
-using DBMSModel = NORBEVIA.DBMS.AppDB.DataClass.Model;
-using DBMSRebar = NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using DBManager = DBMS.AppDB.DataClass.DBManager;
+using DBMSModel = DBMS.AppDB.DataClass.Model;
+using DBMSRebar = DBMS.AppDB.DataClass.Rebar;
 
 namespace NORBEVIA.RebarList
 {

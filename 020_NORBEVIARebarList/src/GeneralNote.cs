@@ -591,7 +591,7 @@ namespace NORBEVIA.RebarList
 		// -------------------------------------------------------------------------------------
 		protected void DrawLine(DrawLib.VCadDrawTool DA, double x1, double y1, double x2, double y2)
 		{
-			AddLineLayer(DA, GenNoteLayerEnum.Standard);
+			AddLineLayer(DA, GenNoteLayerEnum.Line);
 			DA.DrawLine(x1, y1, x2, y2);
 			DA.RestorePreviousLayerToActiveLayer();
 		}
@@ -599,7 +599,7 @@ namespace NORBEVIA.RebarList
 		// -------------------------------------------------------------------------------------
 		protected void DrawRebarSection(DrawLib.VCadDrawTool DA, string strDia, double x, double y, double dDiaScale, double dScale)
 		{
-			AddLineLayer(DA, GenNoteLayerEnum.Standard);
+			AddLineLayer(DA, GenNoteLayerEnum.Line);
 	        NORBEVIA.Display.DrawConcSection.Instance.DrawRebarSection(DA, strDia, x, y, dDiaScale, dScale);
 			DA.RestorePreviousLayerToActiveLayer();
 		}

@@ -5,17 +5,15 @@ using DrawLib;
 using NORBEVIA.Display;
 using NORBEVIA.Display.TwnBeamListDraw;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.UtilData;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters.Enums;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Parts;
-using NORBEVIA.DBMS.AppDB.DataClass.Drawing;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Drawing;
 using NORBEVIA.MathLib;
 
 namespace NORBEVIA.RebarList
@@ -113,7 +111,7 @@ namespace NORBEVIA.RebarList
             ListUnit.AddLineLayer(DA, ListLayerEnum.REBAR);
 
             // CAD 양식선 삽입
-            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption.CAD)
+            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption.AUTOCAD)
             {
                 // For CAD output, lateral lists insert the drawing form here, before any members
                 // are drawn.
@@ -1398,7 +1396,7 @@ namespace NORBEVIA.RebarList
                 = this.SetLineLayer(DA, layerStyle);
 
             TextStyle txtDimStyle = ParaManager.Instance.TextStyle_List[
-               (int)TextStyleEnum.STYLE_CONT_DIM];
+               (int)TextStyleEnum.SectionDim];
 
             PartialContBeamRebarDrawManager.TextStyleName_Dim
                 = this.SetTextStyle(DA, txtDimStyle);
@@ -1416,7 +1414,7 @@ namespace NORBEVIA.RebarList
                 = this.SetTextLayer(DA, txtDrawingTitleLayerStyle);
 
             TextStyle txtDrawingTitleStyle = ParaManager.Instance.TextStyle_List[
-              (int)TextStyleEnum.STYLE_DETAIL_FORM_BEAM_CONTINUOUS_TITLE];
+              (int)TextStyleEnum.DrawingName];
 
             // A second title style, one unit taller, is created with a "_GRP" suffix for group
             // titles.
@@ -1773,7 +1771,7 @@ namespace NORBEVIA.RebarList
 
                     if (ParaManager.Instance.ListDimStyle.Up)
                     {
-                        TextStyle textStyle = ParaManager.Instance.TextStyle_List[(int)TextStyleEnum.STYLE_CONT_DIM];
+                        TextStyle textStyle = ParaManager.Instance.TextStyle_List[(int)TextStyleEnum.SectionDim];
                         double text_size = textStyle.Height * dZoomScale;
                         double _L1A_converted = ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceE * dZoomScale;
                         dDimSize += _L3A_converted + _L1A_converted + text_size;
@@ -1903,7 +1901,7 @@ namespace NORBEVIA.RebarList
 
                     if (ParaManager.Instance.ListDimStyle.Left)
                     {
-                        TextStyle textStyle = ParaManager.Instance.TextStyle_List[(int)TextStyleEnum.STYLE_CONT_DIM];
+                        TextStyle textStyle = ParaManager.Instance.TextStyle_List[(int)TextStyleEnum.SectionDim];
                         double text_size = textStyle.Height * dZoomScale;
                         double _L1A_converted = ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceE * dZoomScale;
                         dDimSize += _L3A_converted + _L1A_converted + text_size;
@@ -2051,15 +2049,15 @@ namespace NORBEVIA.RebarList
         private void DrawTextUnit(VCadDrawTool DA, double x0, double y0)
         {
             string strUnit = string.Format("{0}: ", TC._K("RL_UNIT"));
-            if (UnitLengthEnum.MilliMeter == ParaManager.Instance.PreferenceDrawing.UnitLength)
+            if (UnitLengthEnum.MM == ParaManager.Instance.PreferenceDrawing.UnitLength)
             {
                 strUnit += "mm";
             }
-            else if (UnitLengthEnum.CentiMeter == ParaManager.Instance.PreferenceDrawing.UnitLength)
+            else if (UnitLengthEnum.CM == ParaManager.Instance.PreferenceDrawing.UnitLength)
             {
                 strUnit += "cm";
             }
-            else if (UnitLengthEnum.Meter == ParaManager.Instance.PreferenceDrawing.UnitLength)
+            else if (UnitLengthEnum.M == ParaManager.Instance.PreferenceDrawing.UnitLength)
             {
                 strUnit += "m";
             }
@@ -2400,7 +2398,7 @@ namespace NORBEVIA.RebarList
             // Preview and lateral lists use a copy of the edited form data, with its scale
             // multiplied by the unit factor. If the file is missing, the viewer is asked to locate
             // it, and the shared data is then read again without copying.
-            if (OutCADOption.PREVIEW == ParaManager.Instance.OutputOption.CADOption
+            if (OutCADOption.MIDASCAD == ParaManager.Instance.OutputOption.CADOption
                 || isLateralList)
             {
                 data = ParaManager.Instance.FormEditStyleInCad.NewDrawingData.Clone();
@@ -2424,7 +2422,7 @@ namespace NORBEVIA.RebarList
             // CAD output always falls back to the default A1 form and form scale, even if edited
             // form data was found above.
             if (null == data
-                || OutCADOption.CAD == ParaManager.Instance.OutputOption.CADOption)
+                || OutCADOption.AUTOCAD == ParaManager.Instance.OutputOption.CADOption)
             {
                 data = new NewDrawingData();
                 data.DrawingFile = RetrieveData.Instance.FormPath;

@@ -52,7 +52,7 @@ namespace NORBEVIA.RebarList
 
             //--------------------------
             if(MembType == 0){ // Rect
-                DrawConcSection.Instance.DrawRectHoop(DA, x3, y3, dWidth, dHeight, edH);
+                DrawConcSection.Instance.DrawRectHoop(DA, x3, y3, dWidth, dHeight, edH, 0);
             }
             else{  // HV
                 DrawConcSection.Instance.DrawRectHoop(DA, x3, y3, dWidth, dHeight, edH, 1);
@@ -519,7 +519,7 @@ namespace NORBEVIA.RebarList
             array[3, 1] = y2;
             AddLineLayer(DA, lineLayerType);
             vdPolyline ply = DA.DrawPolyLine(array);
-            ply.flag = (VdConstPlineFlag.GmPLINE_Closed);
+            ply.flag = (VdConstPlineFlag.PlFlagCLOSE);
             DA.RestorePreviousLayerToActiveLayer();
         }
         

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using NORBEVIA.Resource;
 
-using VDrawI5 = DrawLib;
+using DrawLib;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Settings;
 
-using Rebar = NORBEVIA.DBMS.AppDB.DataClass.Model.RebarColumn;
+using Rebar = NORBEVIA.RebarList.RebarColumn;
 
 namespace NORBEVIA.RebarList
 {
@@ -348,7 +348,7 @@ namespace NORBEVIA.RebarList
 		/// registered before the row heights are computed, since the heights use the unscaled text
 		/// heights read there.
 		/// </summary>
-		public bool XferColumnParams(VDrawI5.VCadDrawTool DA, double dScale, double dSecScale)
+		public bool XferColumnParams(VCadDrawTool DA, double dScale, double dSecScale)
 		{
 			type = (int)Rebar.TYPE.COL;
 
@@ -399,7 +399,7 @@ namespace NORBEVIA.RebarList
 		/// Text style heights are registered multiplied by the drawing scale, while the stored
 		/// heights remain unscaled so SetScale can apply the scale once to each.
 		/// </summary>
-		private void SetTextStyles(VDrawI5.VCadDrawTool DA, double dScale)
+		private void SetTextStyles(VCadDrawTool DA, double dScale)
 		{
 			TextStyle gapDraw = ParaManager.Instance.TextStyle_List[(int)TextStyle_List.DXF_INDEX.RL_FUNCTION];
 			TextStyle gapMemb = ParaManager.Instance.TextStyle_List[(int)TextStyle_List.DXF_INDEX.RL_SIZE];
@@ -429,7 +429,7 @@ namespace NORBEVIA.RebarList
 		/// The girder layout is the beam layout with a different type; the type must be set after
 		/// the beam setup because that setup sets the beam type.
 		/// </summary>
-		public bool XferGirderParams(VDrawI5.VCadDrawTool DA, double dScale, double dSecScale)
+		public bool XferGirderParams(VCadDrawTool DA, double dScale, double dSecScale)
 		{
 			if (!XferBeamParams(DA, dScale, dSecScale))
 				return false;
@@ -440,7 +440,7 @@ namespace NORBEVIA.RebarList
 			return true;
 		}
 
-		public bool XferBeamParams(VDrawI5.VCadDrawTool DA, double dScale, double dSecScale)
+		public bool XferBeamParams(VCadDrawTool DA, double dScale, double dSecScale)
 		{
 			type = (int)Rebar.TYPE.BEAM;
 			// 형상부 치수 읽어 오기
@@ -486,7 +486,7 @@ namespace NORBEVIA.RebarList
 			return true;
 		}
 
-		public bool XferWallParams(VDrawI5.VCadDrawTool DA, double dScale)
+		public bool XferWallParams(VCadDrawTool DA, double dScale)
 		{
 			type = (int)Rebar.TYPE.WALL;
 
@@ -557,7 +557,7 @@ namespace NORBEVIA.RebarList
 			return true;
 		}
 		
-		public bool XferFootingParams(VDrawI5.VCadDrawTool DA, double dScale)
+		public bool XferFootingParams(VCadDrawTool DA, double dScale)
 		{
 			type = (int)Rebar.TYPE.ISO_FOOTING;
 
@@ -595,7 +595,7 @@ namespace NORBEVIA.RebarList
 			return true;
 		}
 
-		public bool XferBraceParams(VDrawI5.VCadDrawTool DA, double dScale, double dSecScale)
+		public bool XferBraceParams(VCadDrawTool DA, double dScale, double dSecScale)
 		{
 			type = (int)Rebar.TYPE.BRC;
 
@@ -635,7 +635,7 @@ namespace NORBEVIA.RebarList
 			return true;
 		}
 
-		public bool XferSlabListParams(VDrawI5.VCadDrawTool DA, double dScale)
+		public bool XferSlabListParams(VCadDrawTool DA, double dScale)
 		{
 			type = (int)Rebar.TYPE.SLAB;
 
@@ -670,7 +670,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h, string str,
+			(VCadDrawTool DA, double x0, double y0, double w, double h, string str,
 			string textStyleName, double hTxt, ListLayerEnum textLayerType)
 		{
 			DrawHeadingCellFrame(DA, x0, y0, w, h);
@@ -678,7 +678,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h, string[] str,
+			(VCadDrawTool DA, double x0, double y0, double w, double h, string[] str,
 			string textStyleName, double hTxt, ListLayerEnum textLayerType)
 		{
 			DrawHeadingCellFrame(DA, x0, y0, w, h);
@@ -686,7 +686,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h, string str)
+			(VCadDrawTool DA, double x0, double y0, double w, double h, string str)
 		{
 			// A comma in a heading splits it into separate lines drawn as multi-line text; a
 			// heading without a comma becomes a single text line.
@@ -706,7 +706,7 @@ namespace NORBEVIA.RebarList
 		/// rows from the top downwards.
 		/// </summary>
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, ref double y0, double w, string str, int iRow)
+			(VCadDrawTool DA, double x0, ref double y0, double w, string str, int iRow)
 		{
 			double h = this.GetHeight(iRow);
 			y0 = y0 - h;
@@ -715,7 +715,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, ref double y0, double w, string[] str, int iRow)
+			(VCadDrawTool DA, double x0, ref double y0, double w, string[] str, int iRow)
 		{
 			double h = this.GetHeight(iRow);
 			y0 = y0 - h;
@@ -728,13 +728,13 @@ namespace NORBEVIA.RebarList
 		/// array must match the row enum of the current type.
 		/// </summary>
 		protected void DrawHeadingCell
-			(VDrawI5.VCadDrawTool DA, double x0, ref double y0, double w, int iRow)
+			(VCadDrawTool DA, double x0, ref double y0, double w, int iRow)
 		{
 			DrawHeadingCell(DA, x0, ref y0, w, headings[iRow], iRow);
 		}
 
 		protected void DrawHeadingCellFrame
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h)
+			(VCadDrawTool DA, double x0, double y0, double w, double h)
 		{
 			// A zero-height cell (hidden or out-of-range row) draws nothing.
 			if (h <= 0.0)
@@ -743,7 +743,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCellText
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h, string str, 
+			(VCadDrawTool DA, double x0, double y0, double w, double h, string str, 
 			string textStyleName, double hTxt, ListLayerEnum textLayerType)
 		{
 			if (h <= 0.0)
@@ -754,7 +754,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		protected void DrawHeadingCellText
-			(VDrawI5.VCadDrawTool DA, double x0, double y0, double w, double h, string[] str, 
+			(VCadDrawTool DA, double x0, double y0, double w, double h, string[] str, 
 			string textStyleName, double hTxt, ListLayerEnum textLayerType)
 		{
 			if (h <= 0.0)
@@ -769,7 +769,7 @@ namespace NORBEVIA.RebarList
 		/// (x0, y0) and returns the total width. The height comes from GetUnitTotalHeight, so it
 		/// includes the second section when one section is not selected.
 		/// </summary>
-		public double DrawColHeading(VDrawI5.VCadDrawTool DA, double x0, double y0, int iFlrStart, int iFlrEnd)
+		public double DrawColHeading(VCadDrawTool DA, double x0, double y0, int iFlrStart, int iFlrEnd)
 		{
 			// 단위 높이
 			double hUnit = GetUnitTotalHeight();
@@ -1014,7 +1014,7 @@ namespace NORBEVIA.RebarList
 		/// Same layout as the column heading without the second section; the height comes from
 		/// GetUnitHeight.
 		/// </summary>
-		public double DrawGirderHeading(VDrawI5.VCadDrawTool DA, double x0, double y0, int iFlrStart, int iFlrEnd)
+		public double DrawGirderHeading(VCadDrawTool DA, double x0, double y0, int iFlrStart, int iFlrEnd)
 		{
 			// 단위 높이
 			double hUnit = GetUnitHeight();
@@ -1185,7 +1185,7 @@ namespace NORBEVIA.RebarList
 		/// <summary>
 		/// Only the right heading column is drawn for beams; there is no floor column.
 		/// </summary>
-		public double DrawBeamHeading(VDrawI5.VCadDrawTool DA, double x0, double y0)
+		public double DrawBeamHeading(VCadDrawTool DA, double x0, double y0)
 		{
 			// 단위 높이
 			double hUnit = GetUnitHeight();
@@ -1224,7 +1224,7 @@ namespace NORBEVIA.RebarList
 		/// The wall heading is two rows high; single cells span both rows and the rebar groups put
 		/// a title over the upper row with sub-headings below. Returns the height, not the width.
 		/// </summary>
-		public double DrawWallHeading(VDrawI5.VCadDrawTool DA, double x0, double y0)
+		public double DrawWallHeading(VCadDrawTool DA, double x0, double y0)
 		{
 			// x 와 y 는 좌측 하단을 말한다.
 			double x_start = x0;
@@ -1303,7 +1303,7 @@ namespace NORBEVIA.RebarList
 			return hUnit;
 		}
 		
-		public double DrawFootingHeading(VDrawI5.VCadDrawTool DA, double x0, double y0)
+		public double DrawFootingHeading(VCadDrawTool DA, double x0, double y0)
 		{
 			// x 와 y 는 좌측 하단을 말한다.
 			double x_start = x0;
@@ -1354,7 +1354,7 @@ namespace NORBEVIA.RebarList
 			return hUnit;
 		}
 		
-		public double DrawBraceHeading(VDrawI5.VCadDrawTool DA, double x0, double y0)
+		public double DrawBraceHeading(VCadDrawTool DA, double x0, double y0)
 		{
 			// 단위 높이
 			double hUnit = GetUnitTotalHeight();
@@ -1422,7 +1422,7 @@ namespace NORBEVIA.RebarList
 			return wLeft;
 		}
 
-		public double DrawSlabListHeading(VDrawI5.VCadDrawTool DA, double x0, double y0)
+		public double DrawSlabListHeading(VCadDrawTool DA, double x0, double y0)
 		{
 			// x 와 y 는 좌측 하단을 말한다.
 			double x_start = x0;

@@ -74,12 +74,12 @@ namespace NORBEVIA.RebarList
         /// inside one transaction. Deleting and adding go together, so the stored set matches the
         /// new map.
         /// </summary>
-        private void MakeDBContRebarBeamByFrame(ref T_KeyList_Map axisContRebarBeamMap)
+        internal void MakeDBContRebarBeamByFrame(ref T_KeyList_Map axisContRebarBeamMap)
         {
             T_ContRebarBeam_Map newContMap = new T_ContRebarBeam_Map();
             GenerateContRebarBeamByFrame.Execute(ref newContMap, ref axisContRebarBeamMap, true);
 
-            DBManager.Instance.BeginTransaction("ChangeContRebarBeamDBForFrame", TRTYPE.PUB);
+            DBManager.Instance.BeginTransaction("ChangeContRebarBeamDBForFrame", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
             T_Key_List keys = new T_Key_List();
             DBManager.Instance.GetContRebarBeamAllKeys(ref keys);
             DBManager.Instance.DelContRebarBeam(keys);
@@ -507,7 +507,7 @@ namespace NORBEVIA.RebarList
             CalcPartDimPositionByPage(ref dimKeyListMap, partDrawDimList, maxPartCount, pageWidth, height,
                                       prevPageCount, maxPageIndex);
 
-            PartialContRebarBeamDrawPage_SortedMap pageMap = new PartialContRebarBeamDrawPage_SortedMap();
+            T_PartialContRebarBeamDrawPage_SortedMap pageMap = new T_PartialContRebarBeamDrawPage_SortedMap();
 
             AssignPartInfoTo(ref pageMap, infoKeyListMap, dimKeyListMap, pageWidth2, partDrawInfoList, partDrawDimList, height);
 
@@ -518,7 +518,7 @@ namespace NORBEVIA.RebarList
         /// Each page stores the index range of its parts and dimensions in the global managers. The
         /// ranges are inclusive, so an empty range shows up as end = start - 1.
         /// </summary>
-        private void AssignPartInfoTo(ref PartialContRebarBeamDrawPage_SortedMap pageMap,
+        private void AssignPartInfoTo(ref T_PartialContRebarBeamDrawPage_SortedMap pageMap,
                                       T_KeyList_Map infoKeyListMap, T_KeyList_Map dimKeyListMap,
                                       double pageWidth2,
                                       T_PartialContRebarBeamDrawInfo_List partDrawInfoList,
@@ -630,7 +630,7 @@ namespace NORBEVIA.RebarList
         /// pages. The form is walked as blocks of colCount × rowCount pages over the row-major page
         /// grid, and the loop stops once every real page has been emitted.
         /// </summary>
-        private static T_Key_List RearrangeDrawPage(ref T_Key_List pageIndexList, PartialContRebarBeamDrawPage_SortedMap pageMap, int rowCount, int colCount, int maxPartCount, int prevPageCount)
+        private static T_Key_List RearrangeDrawPage(ref T_Key_List pageIndexList, T_PartialContRebarBeamDrawPage_SortedMap pageMap, int rowCount, int colCount, int maxPartCount, int prevPageCount)
         {
             // A 1×1 form needs no block walk, so pages go out in plain number order.
             if (rowCount == 1 && colCount == 1)
@@ -733,7 +733,7 @@ namespace NORBEVIA.RebarList
         /// Emits pages in order starting at prevPageCount, with a blank page for each missing
         /// number, until all pages in pageMap are out.
         /// </summary>
-        private static T_Key_List RearrangeDrawPage1(ref T_Key_List pageIndexList, PartialContRebarBeamDrawPage_SortedMap pageMap, int rowCount, int colCount, int maxPartCount, int prevPageCount)
+        private static T_Key_List RearrangeDrawPage1(ref T_Key_List pageIndexList, T_PartialContRebarBeamDrawPage_SortedMap pageMap, int rowCount, int colCount, int maxPartCount, int prevPageCount)
         {
             T_Key_List redrawList = new T_Key_List();
             int k = 0;

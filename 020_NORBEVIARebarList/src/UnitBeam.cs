@@ -1,9 +1,7 @@
-using NORBEVIA.DBMS.AppDB.DataClass.DataApp;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.Display.Draw;
+using DBMS.AppDB.DataClass.Settings;
 using RL = NORBEVIA.RebarList.ListDrawer;
 using L = NORBEVIA.RebarList.ListUnit;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
 
 namespace NORBEVIA.RebarList
 {
@@ -349,7 +347,7 @@ namespace NORBEVIA.RebarList
             if (formatter.bDrawRebar)
             {
                 ListLayerEnum layerForName = ListLayerEnum.Text02;
-                listStyleEachElement layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
+                LineLayerStyle layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
                 string additionalTitle = string.Empty;
 
                 for (grpCode = BmList.CUTTING; grpCode <= BmList.ORDERMARK; grpCode++)
@@ -541,7 +539,7 @@ namespace NORBEVIA.RebarList
             if (formatter.bDrawRebar)
             {
                 ListLayerEnum layerForName = ListLayerEnum.Text02;
-                listStyleEachElement layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
+                LineLayerStyle layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
                 string additionalTitle = string.Empty;
 
                 for (grpCode = BmList.CUTTING; grpCode <= BmList.ORDERMARK; grpCode++)
@@ -766,7 +764,7 @@ namespace NORBEVIA.RebarList
             if (formatter.bDrawRebar)
             {
                 ListLayerEnum layerForName = ListLayerEnum.Text02;
-                listStyleEachElement layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
+                LineLayerStyle layerStyle = ParaManager.Instance.LineLayerStyle_List[(int)ListLayerEnum.Text02];
                 string additionalTitle = string.Empty;
 
                 for (grpCode = BmList.CUTTING; grpCode <= BmList.ORDERMARK; grpCode++)

@@ -2,8 +2,8 @@ using DrawLib;
 
 using NORBEVIA.Display;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Settings;
 
 
 namespace NORBEVIA.RebarList {
@@ -259,7 +259,7 @@ namespace NORBEVIA.RebarList {
             
             // Section drawing is centred in the cell and hung HF below the cell top, scaled by
             // both the drawing and section scales.
-            ListDrawer.Instance.DrawColSection(DA, ElemID, ColSectPart.UPPER, X + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF, formatter.Scale * formatter.SecScale);
+            ListDrawer.Instance.DrawColSection(DA, ElemID, ColSectPart.EndI, X + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF, formatter.Scale * formatter.SecScale);
             
             if (formatter.bDrawSize) {
                 y -= formatter.GetHeight((int)(eBraceListPosition.PS_BS));
@@ -310,7 +310,7 @@ namespace NORBEVIA.RebarList {
                 y -= formatter.GetHeight(2);
                 DrawCellText(DA, X, y, w, formatter.GetHeight(2), string.Empty, formatter.TextStyleNameItem, formatter.HeightTxtItem, ListLayerEnum.TEXT_COLNAME);
                 
-                ListDrawer.Instance.DrawColSection(DA, ElemID, ColSectPart.LOWER, X + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF, formatter.Scale * formatter.SecScale);
+                ListDrawer.Instance.DrawColSection(DA, ElemID, ColSectPart.Middle, X + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF, formatter.Scale * formatter.SecScale);
 
                 if (formatter.bDrawSize) {
                     y -= formatter.GetHeight((int)(eBraceListPosition.PS_BS));

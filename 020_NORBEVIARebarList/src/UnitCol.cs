@@ -348,7 +348,7 @@ namespace NORBEVIA.RebarList
 
             if (!this.IsSType)
             {
-                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.BothSides,
+                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.EndI,
                     x + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF,
                     formatter.Scale * formatter.SecScale);
 
@@ -390,7 +390,7 @@ namespace NORBEVIA.RebarList
                     }
                 }
 
-                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.BothSides,
+                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.EndI,
                     x + 0.5 * w, y + formatter.GetHeight(2) - s - formatter.HF,
                     formatter.Scale * formatter.SecScale);
 
@@ -459,19 +459,19 @@ namespace NORBEVIA.RebarList
                         ColSecRebarRec rec = rebarInfo.SecBar as ColSecRebarRec;
                         if (rec.MiddleBar_B.Num > 2 && rec.MiddleBar_H.Num > 2)
                         {
-                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.BothSides,
+                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.EndI,
                                 x + 0.5 * w - dis2, y + formatter.GetHeight(2) * 0.5 - formatter.HF,
                                 formatter.Scale * formatter.SecScale);
                         }
                         else if (rec.MiddleBar_B.Num > 2 && rec.MiddleBar_H.Num > 2)
                         {
-                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.BothSides,
+                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.EndI,
                                 x + 0.5 * w - dis2 / 2, y + formatter.GetHeight(2) * 0.5 - formatter.HF,
                                 formatter.Scale * formatter.SecScale);
                         }
                         else
                         {
-                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.BothSides,
+                            DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.EndI,
                                 x + 0.5 * w, y + formatter.GetHeight(2) * 0.5 - formatter.HF,
                                 formatter.Scale * formatter.SecScale);
                         }
@@ -479,7 +479,7 @@ namespace NORBEVIA.RebarList
                     else
                     {
                         // 후프철근
-                        DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.BothSides,
+                        DrawConcSection.Instance.DrawColSectionHoop(DA, this.ElemID, ColSectPart.EndI,
                             x + 0.5 * w, y + formatter.GetHeight(2) * 0.5 - formatter.HF,
                             formatter.Scale * formatter.SecScale);
                     }
@@ -572,7 +572,7 @@ namespace NORBEVIA.RebarList
                     formatter.TextStyleNameItem,
                     formatter.HeightTxtItem, ListLayerEnum.Title);
 
-                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.TopSide,
+                ListDrawer.Instance.DrawColSection(DA, this.ElemID, ColSectPart.Middle,
                     x + 0.5 * w, y + formatter.GetHeight(2) - formatter.HF,
                     formatter.Scale * formatter.SecScale);
 

@@ -1,8 +1,8 @@
 using DrawLib;
 
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Settings;
 
 
 namespace NORBEVIA.RebarList {

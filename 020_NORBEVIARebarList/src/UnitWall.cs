@@ -1,7 +1,7 @@
 using DrawLib;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Settings;
 
 
 namespace NORBEVIA.RebarList {

@@ -70,10 +70,10 @@ namespace NORBEVIA.UIProcess.Dialog
             }
             foreach (VDraw.vdFigure fig in SelSet)
             {
-                fig.HighLight = VDraw.VdConstHighLight.vdhlAction;
+                fig.HighLight = VDraw.VdConstHighLight.VdHightLightDot;
                 curSelSet.AddItem(fig);
             }
-            curSelSet.HighLight = VDraw.VdConstHighLight.vdhlAction;
+            curSelSet.HighLight = VDraw.VdConstHighLight.VdHightLightDot;
             curSelSet.Invalidate();
         }
 
@@ -559,17 +559,17 @@ namespace NORBEVIA.UIProcess.Dialog
             // temporary selection, never in the document's Entities. The selection is freed at the
             // end.
             VDraw.vdSelection selection = DrawArea.VirtualVdraw.ActiveDocument.Selections.Add("vdpreview");
-            VDraw.vdPolyhatch plh = (VDraw.vdPolyhatch)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.vdPolyHatch);
-            VDraw.vdLine line1 = (VDraw.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.vdLine);
-            VDraw.vdLine line2 = (VDraw.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.vdLine);
+            VDraw.vdPolyhatch plh = (VDraw.vdPolyhatch)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.OBJ_POLYHATCH);
+            VDraw.vdLine line1 = (VDraw.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.OBJ_LINE);
+            VDraw.vdLine line2 = (VDraw.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDraw.VdConstObjectType.OBJ_LINE);
 
             plh.hatchBlock = patternName;
             plh.AddPolyPath(0, new object[] { new double[] { 0, 0, 0 }, new double[] { 114, 0, 0 }, new double[] { 114, 20, 0 }, new double[] { 0, 20, 0 }, new double[] { 0, 0, 0 } });
 
             // A solid preview is not rendered. The picture is cleared below, and the black back
             // colour shows instead.
-            if (patternName == "SOLID") plh.FillMode = VDraw.VdConstFill.vdFillModeBoth | VDraw.VdConstFill.vdFillModeHatch;
-            else                        plh.FillMode = VDraw.VdConstFill.vdFillModeGradient;
+            if (patternName == "SOLID") plh.FillMode = VDraw.VdConstFill.VdFillModeSolid;
+            else                        plh.FillMode = VDraw.VdConstFill.VdFillModeHatchBlock;
             plh.Update();
 
             selection.RemoveAll();
@@ -666,7 +666,7 @@ namespace NORBEVIA.UIProcess.Dialog
                 foreach (VDraw.vdFigure fig in curSelSet)
                 {
                     SetHatch(fig);
-                    fig.HighLight = VDraw.VdConstHighLight.vdhlNormal;
+                    fig.HighLight = VDraw.VdConstHighLight.VdHightLightShowNormal;
                 }
 
                 // Lines are not handled by SetHatch. They are taken from the selection here and
@@ -907,11 +907,11 @@ namespace NORBEVIA.UIProcess.Dialog
                 }
                 else if (fig.Type == "VDPOLYLINE" || fig.Type == "VDCIRCLE")
                 {
-                    samplePnt = fig.GetSamplePoints(8.0, DrawArea.VirtualVdraw.ActiveDocument.PixelSize);
+                    samplePnt = fig.GetSamplePoints(8, DrawArea.VirtualVdraw.ActiveDocument.PixelSize);
                 }
                 else
                 {
-                    samplePnt = fig.GetSamplePoints(8.0, DrawArea.VirtualVdraw.ActiveDocument.PixelSize);
+                    samplePnt = fig.GetSamplePoints(8, DrawArea.VirtualVdraw.ActiveDocument.PixelSize);
                 }
 
                 if (samplePnt != null && CheckSamplePoint(pl, samplePnt))
@@ -991,10 +991,10 @@ namespace NORBEVIA.UIProcess.Dialog
             polyhatch.hatchBlock = cboPattern.Text;
             polyhatch.hatchAngle = M.RAD(Convert.ToDouble(cboAngle.Text));
             polyhatch.hatchScale = Convert.ToDouble(cboScale.Text);
-            if (cboPattern.Text == "SOLID") polyhatch.FillMode = VDraw.VdConstFill.vdFillModeBoth | VDraw.VdConstFill.vdFillModeHatch;
-            else polyhatch.FillMode = VDraw.VdConstFill.vdFillModeGradient | VDraw.VdConstFill.vdFillModeHatch;
-            polyhatch.PenStyle = VDraw.VdConstPen.vdPsCHANGED | VDraw.VdConstPen.vdPsFORCE | VDraw.VdConstPen.vdPsSINGLESEL;
-            polyhatch.HighLight = VDraw.VdConstHighLight.vdhlNormal;
+            if (cboPattern.Text == "SOLID") polyhatch.FillMode = VDraw.VdConstFill.VdFillModeSolid;
+            else polyhatch.FillMode = VDraw.VdConstFill.VdFillModeHatchBlock;
+            polyhatch.PenStyle = VDraw.VdConstPen.VdPenByLayer;
+            polyhatch.HighLight = VDraw.VdConstHighLight.VdHightLightShowNormal;
             polyhatch.LineWeight = DrawArea.ActiveLineWeight;
 
             // Moves the hatch to the back of the draw order, so the boundary and existing entities
@@ -1158,7 +1158,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
             public System.Drawing.Image IPictureToImage(object picture)
             {
-                return GetPictureFromIPicture(picture);
+                return picture as System.Drawing.Image ?? GetPictureFromIPicture(picture);
             }
         }
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using NORBEVIA.UIProcess.Base;
 namespace NORBEVIA.UIProcess.Dialog
 {
 	/// <summary>
@@ -823,7 +824,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		{
 			switch(args._updateStatus)
 			{
-				case NORBEVIA.UIProcess.Base.D_UIUPDATE.UPDATE_REFRESH:
+				case NORBEVIA.UIProcess.Base.D_UIUPDATE._REMOVEDUIALL:
 					{
 						// On refresh the dialog detaches from both the view update and database
 						// event sources, so it receives no further updates after this.
@@ -831,7 +832,7 @@ namespace NORBEVIA.UIProcess.Dialog
 						DBMS.AppDB.Message.DBMSEventFirer.INSTANCE.OnDBMSEventFireing -= new DBMS.AppDB.Message.DBMSEventFirer.EventHandler(this.OnUpdateDB);
 					}
 					break;
-				case NORBEVIA.UIProcess.Base.D_UIUPDATE.UPDATE_DATASET:
+				case NORBEVIA.UIProcess.Base.D_UIUPDATE._CHANGEACTIVATEVIEW:
 					{
 						// A data set update while the selected view is in pre mode hides the
 						// dialog without closing it.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Base.Control;
-using NORBEVIA.MathTool;
 using System.Text.RegularExpressions;
 
 namespace NORBEVIA.UIProcess.Dialog
@@ -1468,7 +1467,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			cboHorJust.Text = this.GetHorJustName(dimStyle.TextHorJust);
 			cboVerJust.Text = GetVerJustName(Convert.ToString(dimStyle.TextVerJust));
 				
-			if(dimStyle.TextHorRotation == VDrawI5.VdConstDimTextHorRot.VdDIMTEXT_ALLHOR)
+			if(dimStyle.TextHorRotation == VDrawI5.VdConstDimTextHorRot.DIMTEXT_HORIZONTAL)
 				rdoAllHor.Checked = true;
 			else
 				rdoNotHor.Checked = true;
@@ -1506,7 +1505,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		/// </summary>
 		private String GetHorJustName(Int16 horjust)
 		{
-			if(horjust == VDrawI5.VdConstDimTextHorJust.VdDIMTEXT_CENTER)
+			if(horjust == (Int16)VDrawI5.VdConstDimTextHorJust.VdDIMTEXT_CENTER)
 				return Resource.TC._K("CENTER_");
 			else
 				return Resource.TC._K("CENTER_");
@@ -1518,22 +1517,22 @@ namespace NORBEVIA.UIProcess.Dialog
 		/// </summary>
 		private void BindDimZin(VDrawI5.vdDimstyle dimStyle)
 		{
-			if(dimStyle.DimZin == VDrawI5.VdConstDimZin.VdZIN_SUPHV)
+			if(dimStyle.DimZin == VDrawI5.VdConstDimZin.LZIN_DECIMAL_ALL)
 			{
 				chkLinLead.Checked = false;
 				chkLinTrail.Checked = false;
 			}
-			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.VdZIN_SUPL)
+			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.LZIN_DECIMAL_NO_LEAD)
 			{
 				chkLinLead.Checked = true;
 				chkLinTrail.Checked = false;
 			}
-			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.VdZIN_SUPT)
+			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.LZIN_DECIMAL_NO_TRAIL)
 			{
 				chkLinLead.Checked = false;
 				chkLinTrail.Checked = true;
 			}
-			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.VdZIN_NOSUP)
+			else if(dimStyle.DimZin == VDrawI5.VdConstDimZin.LZIN_DECIMAL_NO_LEAD_TRAIL)
 			{
 				chkLinLead.Checked = true;
 				chkLinTrail.Checked = true;
@@ -1556,22 +1555,22 @@ namespace NORBEVIA.UIProcess.Dialog
 
 		private void BindDimaZin(VDrawI5.vdDimstyle dimStyle)
 		{
-			if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.VdAZIN_SUPHV)
+			if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.AZIN_DECIMAL_ALL)
 			{
 				chkAngLead.Checked = false;
 				chkAngTrail.Checked = false;
 			}
-			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.VdAZIN_SUPL)
+			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.AZIN_DECIMAL_NO_LEAD)
 			{
 				chkAngLead.Checked = true;
 				chkAngTrail.Checked = false;
 			}
-			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.VdAZIN_SUPT)
+			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.AZIN_DECIMAL_NO_TRAIL)
 			{
 				chkAngLead.Checked = false;
 				chkAngTrail.Checked = true;
 			}
-			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.VdAZIN_NOSUP)
+			else if(dimStyle.DimaZin == VDrawI5.VdConstDimAZin.AZIN_DECIMAL_NO_LEAD_TRAIL)
 			{
 				chkAngLead.Checked = true;
 				chkAngTrail.Checked = true;
@@ -1936,7 +1935,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		
 		private VDrawI5.vdColor GetColorToIndex(int colorIdx)
 		{
-			VDrawI5.vdColor tempColor = (VDrawI5.vdColor)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Color));
+			VDrawI5.vdColor tempColor = (VDrawI5.vdColor)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_VDCOLOR));
 			tempColor.ColorIndex = (short)colorIdx;
 			return tempColor;
 		}
@@ -1947,7 +1946,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		/// </summary>
 		private VDrawI5.vdColor GetColorImageCombo(ImageComboBox.ImageComboBoxItem selectedItem)
 		{
-			VDrawI5.vdColor tempColor = (VDrawI5.vdColor)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Color));
+			VDrawI5.vdColor tempColor = (VDrawI5.vdColor)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_VDCOLOR));
 
 			if(selectedItem.Text == "Others")
 			{
@@ -2067,9 +2066,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			temstyle.TextVerJust = (VDrawI5.VdConstDimTextVerJust)cboVerJust.SelectedIndex;
 				
 			if(rdoAllHor.Checked == true)
-				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.VdDIMTEXT_ALLHOR;
+				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.DIMTEXT_HORIZONTAL;
 			else
-				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.VdDIMTEXT_NOTHOR;
+				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.DIMTEXT_ALIGN;
 
 			// The +1 means linear unit combo index 0 maps to enum value 1. This holds only while
 			// GetLUnitName accepts exactly the enum members from the second one on, in order.
@@ -2152,9 +2151,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			temstyle.TextVerJust = (VDrawI5.VdConstDimTextVerJust)cboVerJust.SelectedIndex;
 				
 			if(rdoAllHor.Checked == true)
-				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.VdDIMTEXT_ALLHOR;
+				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.DIMTEXT_HORIZONTAL;
 			else
-				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.VdDIMTEXT_NOTHOR;
+				temstyle.TextHorRotation = VDrawI5.VdConstDimTextHorRot.DIMTEXT_ALIGN;
 
 			temstyle.DimLunit = (VDrawI5.VdConstLunits)(cboLinUnit.SelectedIndex+1);
 			temstyle.DecimalPrecision = (Int16)cboLinPre.SelectedIndex;
@@ -2175,7 +2174,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 		private void DrawLine(ref VDrawI5.vdSelection selSet, double[] sPt, double[] ePt)
 		{
-			VDrawI5.vdLine newLine = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Line));
+			VDrawI5.vdLine newLine = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_LINE));
 
 			newLine.StartPoint =	sPt;
 			newLine.EndPoint =		ePt;
@@ -2228,7 +2227,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			selSet.RemoveAll();
 
 			// Draw Work Arc...
-			VDrawI5.vdArc ArcInstance = (VDrawI5.vdArc)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Arc));
+			VDrawI5.vdArc ArcInstance = (VDrawI5.vdArc)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_ARC));
 			ArcInstance.Radius =2*LinearUnit;
 			ArcInstance.CenterPoint = new double[] {2 * LinearUnit, 2 * LinearUnit};
 			ArcInstance.StartAngle = Math.PI;
@@ -2237,16 +2236,16 @@ namespace NORBEVIA.UIProcess.Dialog
 			selSet.AddItem(ArcInstance);
 
 
-			VDrawI5.vdCircle CircleInstance =(VDrawI5.vdCircle)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Circle));
+			VDrawI5.vdCircle CircleInstance =(VDrawI5.vdCircle)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_CIRCLE));
 			CircleInstance.Radius =1*LinearUnit;
 			CircleInstance.CenterPoint = new double[] {1.5*LinearUnit, 1.5*LinearUnit};
 			
 			selSet.AddItem(CircleInstance);
 
 			// 지름 치수선 그리기...
-			VDrawI5.vdDimension dim = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Dimension));
+			VDrawI5.vdDimension dim = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_DIMENSION));
 			dim.StyleName = "tempStyle";
-			dim.dimType = VDrawI5.VdConstDimType.VdDimDiametric;
+			dim.dimType = VDrawI5.VdConstDimType.dim_Diameter;
 			dim.DefPoint1 = new double[] {1.5*LinearUnit, 1.5*LinearUnit};
 			// This point lies on the circle (centre 1.5 units, radius 1 unit) at 225 degrees, so
 			// the diameter dimension spans the circle through its centre.
@@ -2274,7 +2273,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			this.DrawLine(ref selSet, sPt, ePt);
 
 			// 선형칫수 치수선 그리기...
-			VDrawI5.vdDimension dim1 = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Dimension));
+			VDrawI5.vdDimension dim1 = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_DIMENSION));
 			dim1.StyleName = "tempStyle";
 			dim1.DefPoint1 = new double[] {6.81 * LinearUnit, 0};
 			dim1.DefPoint2 = new double[] {4.5 * LinearUnit, 4 * LinearUnit};
@@ -2290,9 +2289,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			
 			selSet.AddItem(dim1);
 
-			VDrawI5.vdDimension dim2 = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Dimension));
+			VDrawI5.vdDimension dim2 = (VDrawI5.vdDimension)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_DIMENSION));
 			dim2.StyleName = "tempStyle";
-			dim2.dimType = VDrawI5.VdConstDimType.VdDimRotated;
+			dim2.dimType = VDrawI5.VdConstDimType.dim_Rotated;
 			dim2.DefPoint1 = new double[] {6.81 * LinearUnit, 0};
 			dim2.DefPoint3 = new double[] {5.655 * LinearUnit, 2 * LinearUnit};
 			dim2.DefPoint4 = new double[] {4 * LinearUnit, 0 * LinearUnit};
@@ -2314,7 +2313,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			ePt = new double [] {0 * LinearUnit, 4.5 * LinearUnit};
 			this.DrawLine(ref selSet, sPt, ePt);
 
-			VDrawI5.vdDimension dim3 =(VDrawI5.vdDimension) (DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Dimension));
+			VDrawI5.vdDimension dim3 =(VDrawI5.vdDimension) (DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_DIMENSION));
 			dim3.StyleName = "tempStyle";
 			dim3.DefPoint1 = new double[] {2.5 * LinearUnit, 4.5 * LinearUnit};
  			dim3.DefPoint2 = new double[] {0 * LinearUnit, 4.5 * LinearUnit};
@@ -2326,7 +2325,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			ePt = new double [] {0 * LinearUnit, 2 * LinearUnit};
 			this.DrawLine(ref selSet, sPt, ePt);
 			
-			VDrawI5.vdDimension dim4 =(VDrawI5.vdDimension) (DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Dimension));
+			VDrawI5.vdDimension dim4 =(VDrawI5.vdDimension) (DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_DIMENSION));
 			dim4.StyleName = "tempStyle";
 			dim4.DefPoint1 = new double[] {0 * LinearUnit, 4.5 * LinearUnit};
 			dim4.DefPoint2 = new double[] {0 * LinearUnit, 2 * LinearUnit};
@@ -2335,8 +2334,8 @@ namespace NORBEVIA.UIProcess.Dialog
 			selSet.AddItem(dim4);
 
 			// Leader line..
-			VDrawI5.vdLine line1 = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Line));
-			VDrawI5.vdLine line2 = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.VdObject_Line));
+			VDrawI5.vdLine line1 = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_LINE));
+			VDrawI5.vdLine line2 = (VDrawI5.vdLine)(DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_LINE));
 
 			// The two zero-length lines sit on opposite corners of the selection's bounds. They
 			// pad the extents so the rendered bitmap keeps the same framing as the other entities.
@@ -2973,7 +2972,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			public System.Drawing.Image IPictureToImage(object picture)
 			{
-				return System.Windows.Forms.AxHost.GetPictureFromIPicture(picture);
+				return picture as System.Drawing.Image ?? System.Windows.Forms.AxHost.GetPictureFromIPicture(picture);
 			}
 		}
 		#endregion

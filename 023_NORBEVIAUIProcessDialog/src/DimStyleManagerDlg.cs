@@ -330,21 +330,21 @@ namespace NORBEVIA.UIProcess.Dialog
 			vdSelection selSet = DrawArea.VirtualVdraw.ActiveDocument.Selections.Add("vdpreview");
 			selSet.RemoveAll();
 
-			vdArc arc = (vdArc)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_ARC);
+			vdArc arc = (vdArc)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_ARC);
 			arc.CenterPoint = new double[] { 2 * dia, 2 * dia };
 			arc.Radius = 2 * dia;
 			arc.StartAngle = Math.PI;
 			arc.EndAngle = 3 * Math.PI / 2;
 			selSet.AddItem(arc);
 
-			vdCircle circle = (vdCircle)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_CIRC);
+			vdCircle circle = (vdCircle)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_CIRCLE);
 			circle.CenterPoint = new double[] { (1.5) * dia, (1.5) * dia };
 			circle.Radius = 1 * dia;
 			selSet.AddItem(circle);
 
-			vdDimension dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_DIM);
+			vdDimension dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.StyleName = styleName;
-			dimension.dimType = VdConstDimType.VD_DIMRADIUS;
+			dimension.dimType = VdConstDimType.dim_Radial;
 			dimension.DefPoint1 = new double[] { (1.5) * dia, (1.5) * dia };
 			// Places the radius leader on the circle at 45 degrees toward the origin: 1/sqrt(2) of
 			// the radius back from the centre on both axes.
@@ -367,7 +367,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			ep = new double[] { (4.5) * dia, 4 * dia };
 			DrawLine(ref selSet, sp, ep);
 
-			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_DIM);
+			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.StyleName = styleName;
 			dimension.DefPoint1 = new double[] { 6.81 * dia, 0 * dia };
 			dimension.DefPoint2 = new double[] { (4.5) * dia, 4 * dia };
@@ -380,9 +380,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			dimension.Update();
 			selSet.AddItem(dimension);
 
-			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_DIM);
+			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.StyleName = styleName;
-			dimension.dimType = VdConstDimType.VD_DIMDIAMETER;
+			dimension.dimType = VdConstDimType.dim_Diameter;
 			dimension.DefPoint1 = new double[] { 6.81 * dia, 0 * dia };
 			dimension.DefPoint3 = new double[] { 5.655 * dia, 2 * dia };
 			dimension.DefPoint4 = new double[] { 4 * dia, 0 };
@@ -403,7 +403,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			ep = new double[] { 0 * dia, 4.5 * dia };
 			DrawLine(ref selSet, sp, ep);
 
-			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_DIM);
+			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.StyleName = styleName;
 			dimension.DefPoint1 = new double[] { 2.5 * dia, 4.5 * dia };
 			dimension.DefPoint2 = new double[] { 0 * dia, 4.5 * dia };
@@ -414,7 +414,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			ep = new double[] { 0 * dia, 2 * dia };
 			DrawLine(ref selSet, sp, ep);
 
-			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_DIM);
+			dimension = (vdDimension)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.StyleName = styleName;
 			dimension.DefPoint1 = new double[] { 0 * dia, 4.5 * dia };
 			dimension.DefPoint2 = new double[] { 0 * dia, 2 * dia };
@@ -424,8 +424,8 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			// Two zero-length lines pin the bounding box corners so the rendered bitmap frames
 			// every sample entity, including dimension text.
-			vdLine line1 = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_LINE);
-			vdLine line2 = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_LINE);
+			vdLine line1 = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_LINE);
+			vdLine line2 = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_LINE);
 
 			DrawArea.VirtualVdraw.ActiveDocument.ActiveDimStyle = _DimStyle.StyleName;
 			// Entity events are frozen only while measuring the extents.
@@ -459,7 +459,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 		private void DrawLine(ref vdSelection selSet, double[] sPt, double[] ePt)
 		{
-			vdLine line = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.VD_OBJ_LINE);
+			vdLine line = (vdLine)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_LINE);
 			line.StartPoint = sPt;
 			line.EndPoint = ePt;
 			line.LayerName = DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer;

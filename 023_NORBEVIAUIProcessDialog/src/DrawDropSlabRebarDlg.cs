@@ -9,6 +9,7 @@ using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Base.Control;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
+using DBMS.AppDB.DataClass.Rebar;
 
 namespace NORBEVIA.UIProcess.Dialog
 {
@@ -28,7 +29,7 @@ namespace NORBEVIA.UIProcess.Dialog
     /// GenSlabRebarDrawing; a value outside the three cases in the constructor leaves no radio
     /// button checked.
     /// </summary>
-    static int _rebarDisplayType = (int)DwgRebarDrawType.ByZonePos;
+    static int _rebarDisplayType = (int)SlabZoneDrawType.ByZoneOption;
 
     // Member Variables
     string _strNameInTree;
@@ -55,15 +56,15 @@ namespace NORBEVIA.UIProcess.Dialog
 
       switch (_rebarDisplayType)
       {
-        case (int)DwgRebarDrawType.AllRebar:
+        case (int)SlabZoneDrawType.DrawAllRebar:
           radioButtonAllRebar.Checked = true;
           break;
 
-        case (int)DwgRebarDrawType.Representative:
+        case (int)SlabZoneDrawType.DrawRepresentative:
           radioButtonRepresentative.Checked = true;
           break;
 
-        case (int)DwgRebarDrawType.ByZonePos:
+        case (int)SlabZoneDrawType.ByZoneOption:
           radioButtonByZone.Checked = true;
           break;
       }
@@ -124,15 +125,15 @@ namespace NORBEVIA.UIProcess.Dialog
       // rebar display type
       if (this.radioButtonAllRebar.Checked)
       {
-        _rebarDisplayType = (int)DwgRebarDrawType.AllRebar;
+        _rebarDisplayType = (int)SlabZoneDrawType.DrawAllRebar;
       }
       else if (this.radioButtonRepresentative.Checked)
       {
-        _rebarDisplayType = (int)DwgRebarDrawType.Representative;
+        _rebarDisplayType = (int)SlabZoneDrawType.DrawRepresentative;
       }
       else if (this.radioButtonByZone.Checked)
       {
-        _rebarDisplayType = (int)DwgRebarDrawType.ByZonePos;
+        _rebarDisplayType = (int)SlabZoneDrawType.ByZoneOption;
       }
 
       ParaManager.Instance.PlanStyleInDrop.Direction = PlanViewDirection.DRAG_N_DROP;
@@ -166,7 +167,7 @@ namespace NORBEVIA.UIProcess.Dialog
       // The new entities are found through the current XProp group name, so the highlight covers
       // only what this drop produced.
       vdSelection select = _drawArea.MakeSelection(xgroup_name);
-      select.HighLight = VdConstHighLight.ugHighLighted;
+      select.HighLight = VdConstHighLight.VdHightLightDot;
       // The selection is freed right after highlighting; the highlight stays on the entities.
       select.Free();
 

@@ -568,7 +568,7 @@ namespace NORBEVIA.UIProcess.Dialog
                 // 기존 객체 Select 여부 Check
                 prevSelSet.Invalidate();
                 prevSelSet.ShowGrips(false);
-                prevSelSet.HighLight = VdConstHighLight.vdnHighLightNone;
+                prevSelSet.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 prevSelSet.Invalidate();
                 prevSelSet.RemoveAll();
             }
@@ -600,7 +600,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
             if (this.curSel.Count != 0)
             {
-                this.curSel.HighLight = VdConstHighLight.Reverse;
+                this.curSel.HighLight = VdConstHighLight.VdHightLightDot;
                 this.curSel.Invalidate();
             }
             buttonMode = 3;

@@ -7,16 +7,11 @@ using System.Windows.Forms;
 using NORBEVIA;
 using DBMS;
 using DBMS.AppDB.Message;
-using NORBEVIA.RebarList;
-using MathTool;
 using DrawLib;
 using NORBEVIA.UIProcess.Base;
-using Syncfusion.Tools.Windows;
 using NORBEVIA.Resource;
-using NORBEVIA.UIProcess.DBMSControl;
 using NORBEVIA.Display;
 
-using NORBEVIA.UIProcess.Base.JanusControlLibrary;
 
 #endregion
 namespace NORBEVIA.UIProcess.Dialog
@@ -700,13 +695,13 @@ namespace NORBEVIA.UIProcess.Dialog
 			
 			switch(status) 
 			{
-			case D_UIUPDATE.UPDATE_CLOSE_FILE :
+			case D_UIUPDATE._REMOVEDUIALL :
 				// Both handlers are detached when the file closes so the dialog stops reacting to
 				// model and database events for a file that is gone.
 				UpdateMDManager.INSTANCE.OnUpdateMD -= new UpdateMDManager.UpdateMDEventHandler(this.OnUpdateMD);
 				DBMSEventFirer.INSTANCE.OnDBMSEventFireing -= new DBMSEventFirer.EventHandler(this.OnUpdateDB);
 				break;		
-			case D_UIUPDATE.UPDATE_VIEWCHANGE  :
+			case D_UIUPDATE._CHANGEACTIVATEVIEW  :
 				{
 					// A view switched into preview mode hides the dialog; nothing here shows it
 					// again when preview ends.

@@ -17,7 +17,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
         public System.Drawing.Image IPictureToImage(object picture)
         {
-            return AxHost.GetPictureFromIPicture(picture);
+            return picture as System.Drawing.Image ?? AxHost.GetPictureFromIPicture(picture);
         }
     }
 }

@@ -9,10 +9,8 @@ using DrawLib;
 
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Base.Control;
-using NORBEVIA.UIProcess.EFBeamSection.Utility;
-using NORBEVIA.DBMS.AppDB;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.EFBeamSection;
+using DBMS.AppDB;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.UIProcess.Dialog
@@ -53,7 +51,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			// In OneScale view style the folder list keeps its shown scale; only other styles show
 			// a per-folder minimum.
-			if ((ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale))
+			if (((eBeamRebarSectionViewStyle)ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale))
 			{
 				for (int i = 0; i < listViewFolder.Items.Count; i++)
 				{
@@ -85,7 +83,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			// The minimum-scale check applies only outside OneScale view style, and is skipped
 			// when there is no entry for the grid's cell or the no-boundary box is ticked.
-			if (ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale)
+			if ((eBeamRebarSectionViewStyle)ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale)
 			{
 				string upperJ = ((string)gridDrawingSize[2, 2].Text);
 				if (_scaleTable.ContainsKey(upperJ) && checkBoxNoBoundary.Checked == false)

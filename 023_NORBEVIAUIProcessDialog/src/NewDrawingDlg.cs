@@ -4,27 +4,20 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DBMS.AppDB.DataClass.Section;
-using NORBEVIA.DBMS.AppDB.DataClass.Drawing;
+using DBMS;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Drawing;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.UIProcess.Base.UpdateMDManager;
 using NORBEVIA.UIProcess.Base.Control;
-using NORBEVIA.UIProcess.Base.CommandManager;
-using NORBEVIA.UIProcess.Base.DialogManager;
 using VDrawI5;
 using Syncfusion.Windows.Forms.Grid;
 using AxVDrawLib5;
 using Janus.Windows.EditControls;
 using DrawLib;
-using NORBEVIA.MathTool;
-using NORBEVIA.Display.Core;
-using NORBEVIA.UIProcess.Base.MDIMgr.ViewMgr;
-using NORBEVIA.UIProcess.Base.MDIMgr;
 using NORBEVIA.Display;
 
 
@@ -343,7 +336,7 @@ namespace NORBEVIA.UIProcess.Dialog
 				ParaManager.Instance.FormEditStyleInCad.NewDrawingData	= newData;
 				int iViewCount = _iDialogManager.Manager.ViewMgr.CadViewCount;
 				LogManager.Instance.LogFile.WriteLine("Start CreateView()");
-				_iDialogManager.Manager.CreateView(iViewCount, strCadFile, false, DISPLAYTYPE.MULTI_BEAM_NORMAL_SECTION, newData);
+				_iDialogManager.Manager.CreateView(iViewCount, strCadFile, false, DISPLAYTYPE._CADDRAW_, newData);
 				
 				DialogResult = DialogResult.OK;
 
@@ -511,7 +504,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			NORBEVIA.UIProcess.Base.D_UIUPDATE eStatus = args._updateStatus;
 			
 			// A language change restyles all controls before the base update and repaint.
-			if(eStatus == D_UIUPDATE.LANGUAGE)
+			if(eStatus == D_UIUPDATE._CHANGE_LANGUAGE)
 			{
 				SetStyleAll();
 			}
@@ -524,7 +517,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		private void vdpro_MouseMoveEvent(object sender, AxVDrawLib5._DVdrawEvents_MouseMoveEvent e)
 		{
                // This keeps the normal cursor over the preview on every mouse move.
-               PrevDrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdmNormal;
+               PrevDrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
 		}
 	}
 }

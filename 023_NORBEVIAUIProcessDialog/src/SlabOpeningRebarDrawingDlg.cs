@@ -6,7 +6,6 @@ using DrawLib;
 using DBMS.AppDB;
 using NORBEVIA.UIProcess.Base;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.InCAD;
 using NORBEVIA.Display;
 
 namespace NORBEVIA.UIProcess.Dialog
@@ -689,13 +688,13 @@ namespace NORBEVIA.UIProcess.Dialog
             {
                 // After the model is closed the dialog detaches from both the UI update and the DB
                 // event sources so they stop calling into it.
-                case D_UIUPDATE.CLOSE_MODEL:    // 모델을 Close 하였을 경우
+                case D_UIUPDATE._REMOVEDUIALL:    // 모델을 Close 하였을 경우
                     NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.OnUpdateMD -= new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventHandler( this.OnUpdateMD );
                     DBMS.AppDB.Message.DBMSEventFirer.INSTANCE.OnDBMSEventFireing -= new DBMS.AppDB.Message.DBMSEventFirer.EventHandler( this.OnUpdateDB );
                     break;
                 // Entering 2D preview hides the dialog; nothing here shows it again when preview
                 // ends.
-                case D_UIUPDATE.CHANGE_VIEWPRE:  // 2D Preview 모드로 바뀌는 경우
+                case D_UIUPDATE._CHANGEACTIVATEVIEW:  // 2D Preview 모드로 바뀌는 경우
                     if (_iDialogManager.Manager.ViewMgr.SelectedView.IsPreMode)
                     {
                         this.Visible = false;

@@ -792,16 +792,16 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			switch (intStyle)
 			{
-				case (int)VDrawI5.VdConstTxtStylExtra.vdTxtNORMAL:
+				case 0:
 					str = NORBEVIA.Resource.TC._K("REGULAR");
 					break;
-				case (int)VDrawI5.VdConstTxtStylExtra.vdTxtbold:
+				case (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleBold:
 					str = NORBEVIA.Resource.TC._K("BOLD");
 					break;
-				case (int)VDrawI5.VdConstTxtStylExtra.vdTxtitalic:
+				case (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleItalic:
 					str = NORBEVIA.Resource.TC._K("ITALIC");
 					break;
-				case (int)VDrawI5.VdConstTxtStylExtra.vdTxtunderline:
+				case (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleUnderLine:
 					str = NORBEVIA.Resource.TC._K("UNDERLINE");
 					break;
 				default:
@@ -818,23 +818,23 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			if(sStyle == NORBEVIA.Resource.TC._K("REGULAR"))
 			{
-				iYle = (int)VDrawI5.VdConstTxtStylExtra.vdTxtNORMAL;
+				iYle = 0;
 				return iYle;
 			}
 
 			if(sStyle == NORBEVIA.Resource.TC._K("BOLD"))
 			{
-				iYle = (int)VDrawI5.VdConstTxtStylExtra.vdTxtbold;
+				iYle = (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleBold;
 				return iYle;
 			}
 			if(sStyle == NORBEVIA.Resource.TC._K("ITALIC"))
 			{
-				iYle = (int)VDrawI5.VdConstTxtStylExtra.vdTxtitalic;
+				iYle = (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleItalic;
 				return iYle;
 			}
 			if(sStyle == NORBEVIA.Resource.TC._K("UNDERLINE"))
 			{
-				iYle = (int)VDrawI5.VdConstTxtStylExtra.vdTxtunderline;
+				iYle = (int)VDrawI5.VdConstTxtStylExtra.VdTextStyleUnderLine;
 				return iYle;
 			}
 
@@ -910,9 +910,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			SetStyle(ref temStyle);
 
 			VDrawI5.vdSelection previewSelect = DrawArea.VirtualVdraw.ActiveDocument.Selections.Add("vdpreview");
-			VDrawI5.vdText temText = (VDrawI5.vdText)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.dbText);
-			VDrawI5.vdLine temLineDown = (VDrawI5.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.vdObjectLine);
-			VDrawI5.vdLine temLineUp = (VDrawI5.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.vdObjectLine);
+			VDrawI5.vdText temText = (VDrawI5.vdText)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_TEXT);
+			VDrawI5.vdLine temLineDown = (VDrawI5.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_LINE);
+			VDrawI5.vdLine temLineUp = (VDrawI5.vdLine)DrawArea.VirtualVdraw.CreateInstance(VDrawI5.VdConstObjectType.OBJ_LINE);
 			temText.TextString = txtPreview.Text;
 			temText.StyleName = temStyle.StyleName;
 			temText.LayerName = DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer;
@@ -1369,7 +1369,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			public System.Drawing.Image IPictureToImage(object picture) 
 			{ 
-				return System.Windows.Forms.AxHost.GetPictureFromIPicture(picture); 
+				return picture as System.Drawing.Image ?? System.Windows.Forms.AxHost.GetPictureFromIPicture(picture); 
 			}
 		}
 	}

@@ -655,11 +655,11 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             switch (args._updateStatus)
             {
-                case D_UIUPDATE.CLOSE_MD:
+                case D_UIUPDATE._REMOVEDUIALL:
                     UpdateMDManager.INSTANCE.OnUpdateMD -= new UpdateMDManager.UpdateMDEventHandler(OnUpdateMD);
                     DBMSEventFirer.INSTANCE.OnDBMSEventFireing -= new DBMSEventFirer.EventHandler(OnUpdateDB);
                     break;
-                case D_UIUPDATE.SEL_CHANGE:
+                case D_UIUPDATE._CHANGEACTIVATEVIEW:
                     if (_iDialogManager.Manager.ViewMgr.SelectedView.IsPreMode)
                     {
                         this.Visible = false;

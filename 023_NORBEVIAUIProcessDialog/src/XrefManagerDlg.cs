@@ -295,7 +295,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			System.IO.FileInfo info;
 			foreach (VDLib.vdBlock item in blks)
 			{
-				if (item.XrefFlag == VDLib.VdConstXrefFlag.VdXrefFound)
+				if (item.XrefFlag == VDLib.VdConstXrefFlag.XrefON)
 				{
 					lvXref.Items.Add(item.Name);
 					lvXref.Items[lvItemIndex].SubItems.Add("status");

@@ -13,8 +13,6 @@ using NORBEVIA.Resource;
 using NORBEVIA.Display;
 using NORBEVIA.MathLib;
 using NORBEVIA.Code;
-using NORBEVIA.MathTool;
-using DBMS.AppDB.DataClass.Graph;
 
 namespace NORBEVIA.UITable
 {
@@ -123,7 +121,7 @@ namespace NORBEVIA.UITable
             Floor upFloor = null;
 
             var key_list = new T_Key_List();
-            DBManager.Instance.GetFloorAllKeys(out key_list);
+            DBManager.Instance.GetFloorAllKeys(ref key_list);
 
             // Integer share of the 55 progress points between 5 and 60. Example: 4 floors get 13
             // each, so the bar ends at 57. With more than 55 floors the share is 0 and the bar
@@ -133,14 +131,14 @@ namespace NORBEVIA.UITable
             int bar = 5;
             foreach (int flrKey in key_list)
             {
-                if (DBManager.Instance.GetFloor(flrKey, out floor))
+                if (DBManager.Instance.GetFloor(flrKey, ref floor))
                 {
                     int upFlrKey0 = flrKey + 1;
                     // Floor keys skip zero: the floor above key -1 is looked up as key 1, every
                     // other floor as key + 1.
                     int upFlrKey = (upFlrKey0 != 0) ? upFlrKey0 : (flrKey + 2);
                     // A missing floor above leaves upFloor null; walls are then skipped.
-                    if (!DBManager.Instance.GetFloor(upFlrKey, out upFloor))
+                    if (!DBManager.Instance.GetFloor(upFlrKey, ref upFloor))
                     {
                         upFloor = null;
                     }
@@ -289,9 +287,9 @@ namespace NORBEVIA.UITable
 
             foreach (int bemSpanKey in floor.BemSpanKeys)
             {
-                DBManager.Instance.GetBemSpan(bemSpanKey, out bemSpan);
-                DBManager.Instance.GetMaterial(bemSpan.MatID, out matl);
-                DBManager.Instance.GetBarSection(bemSpan.SecID, out barSect);
+                DBManager.Instance.GetBemSpan(bemSpanKey, ref bemSpan);
+                DBManager.Instance.GetMaterial(bemSpan.MatID, ref matl);
+                DBManager.Instance.GetBarSection(bemSpan.SecID, ref barSect);
 
                 bemLeng = bemSpan.GetLength();
                 // Rise between the two ends, each end's elevation offset included.
@@ -454,9 +452,9 @@ namespace NORBEVIA.UITable
 
             foreach (int colKey in floor.ColumnKeys)
             {
-                DBManager.Instance.GetColumn(colKey, out column);
-                DBManager.Instance.GetMaterial(column.MatID, out matl);
-                DBManager.Instance.GetBarSection(column.SecID, out barSect);
+                DBManager.Instance.GetColumn(colKey, ref column);
+                DBManager.Instance.GetMaterial(column.MatID, ref matl);
+                DBManager.Instance.GetBarSection(column.SecID, ref barSect);
                 colLength = CalcColumnLength(floor, upFloor, column);
                 if ((matl.Type.Equals("C")) ||
                     (matl.Type.Equals("SRC"))) //RC
@@ -473,7 +471,7 @@ namespace NORBEVIA.UITable
                         memberBom.ConcreteList.Add(ConcMatl(matl.ConcreteGrade), matlVolume);
                     }
 
-                    if (DBManager.Instance.GetColumnRebar(colKey, out columnRebar))
+                    if (DBManager.Instance.GetColumnRebar(colKey, ref columnRebar))
                     {
                         // Box shapes expect SecBar to be ColSecRebarRec and all other shapes
                         // ColSecRebarCircle; the as-casts give null on a mismatch.
@@ -515,7 +513,7 @@ namespace NORBEVIA.UITable
                             if (isBoxType)
                             {
                                 jntLengthM = GetJointLength(barDiaM, concreteFc, fy);
-                                hkLengthM = GetHookLength(barDiaM, RebarRole.Main, RebarHookType.Hook90);
+                                hkLengthM = GetHookLength(barDiaM, RebarRole.MainRebar, RebarHookType.Hook90);
                                 // Example: colLength 3500 under a continuing column with a 900 lap
                                 // gives 4400. On the top storey with no column above it gives 3500
                                 // - 80 = 3420.
@@ -524,7 +522,7 @@ namespace NORBEVIA.UITable
                             }
 
                             jntLength = GetJointLength(barDia, concreteFc, fy);
-                            hkLength = GetHookLength(barDia, RebarRole.Main, RebarHookType.Hook90);
+                            hkLength = GetHookLength(barDia, RebarRole.MainRebar, RebarHookType.Hook90);
                             barLength = colLength + (bInnerBarCount ? jntLength : (bTopFloor ? 0 : hkLength))
                                       - (bTopFloor ? 80 : 0);
 
@@ -558,8 +556,8 @@ namespace NORBEVIA.UITable
                                 {
                                     foreach (int keyValue in keyList)
                                     {
-                                        if (DBManager.Instance.GetBemEle(keyValue, out bemEle) &&
-                                            DBManager.Instance.GetBarSection(bemEle.SecID, out barSectN))
+                                        if (DBManager.Instance.GetBemEle(keyValue, ref bemEle) &&
+                                            DBManager.Instance.GetBarSection(bemEle.SecID, ref barSectN))
                                         {
                                             nutroalHookLength = Math.Max(barSectN.GetMaxHeight(), nutroalHookLength);
                                         }
@@ -665,8 +663,8 @@ namespace NORBEVIA.UITable
                                 // Only the out value of these two calls is kept. hookA gets the A
                                 // part of the 90 degree hook and hkTN the A part of the 135 degree
                                 // hook; the returned total hook lengths are dropped.
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook90, ref hookA);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook135, ref hkTN);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook90, ref hookA);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook180, ref hkTN);
                                 if (hoopBarColumnInfo != null)
                                 {
                                     // One rectangular hoop: twice the sum of width and height,
@@ -715,8 +713,8 @@ namespace NORBEVIA.UITable
                                 iNum = barNumL;
                                 this.GetNeutralDia(ref barDia);
                                 hkHN = RebarCode_Tw.INST.GetBarDia(barDia);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook90, ref hookA);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook135, ref hkTN);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook90, ref hookA);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook180, ref hkTN);
                                 if (hoopBarColumnInfo != null)
                                 {
                                     matlVolume = ((wth - covRebar * 2 - hkHN) + ((dth - covRebar * 2) - hkHN)) * 2;
@@ -752,8 +750,8 @@ namespace NORBEVIA.UITable
                                 iNum += barNumL;
                                 this.GetNeutralDia(ref barDia);
                                 hkHN = RebarCode_Tw.INST.GetBarDia(barDia);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook90, ref hookA);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook135, ref hkTN);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook90, ref hookA);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook180, ref hkTN);
                                 if (hoopBarColumnInfo != null)
                                 {
                                     matlVolume = ((wth - covRebar * 2 - hkHN) + ((dth - covRebar * 2) - hkHN)) * 2;
@@ -796,8 +794,8 @@ namespace NORBEVIA.UITable
                                 barNumL = (int)Math.Ceiling(formArea / spaceRebar) - 1;
                                 this.GetNeutralDia(ref barDia);
                                 hkHN = RebarCode_Tw.INST.GetBarDia(barDia);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook90, ref hookA);
-                                GetHookLength(barDia, RebarRole.Hoop, RebarHookType.Hook135, ref hkTN);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook90, ref hookA);
+                                GetHookLength(barDia, RebarRole.SubRebar, RebarHookType.Hook180, ref hkTN);
                                 if (hoopBarColumnInfo != null)
                                 {
                                     matlVolume = ((wth - covRebar * 2 - hkHN) + ((dth - covRebar * 2) - hkHN)) * 2;
@@ -945,9 +943,9 @@ namespace NORBEVIA.UITable
             ColSecRebarCircle circRebarColumnInfo;
             foreach (int braceKey in floor.BraceKeys)
             {
-                DBManager.Instance.GetBrace(braceKey, out brace);
-                DBManager.Instance.GetMaterial(brace.MatID, out matl);
-                DBManager.Instance.GetBarSection(brace.SecID, out barSect);
+                DBManager.Instance.GetBrace(braceKey, ref brace);
+                DBManager.Instance.GetMaterial(brace.MatID, ref matl);
+                DBManager.Instance.GetBarSection(brace.SecID, ref barSect);
 
                 braceLength = CalcBraceLength(floor, upFloor, brace);
                 // Looked up for every material; only the RC branch reads it.
@@ -967,7 +965,7 @@ namespace NORBEVIA.UITable
                         memberBom.ConcreteList.Add(ConcMatl(matl.ConcreteGrade), matlVolume);
                     }
 
-                    if (DBManager.Instance.GetBraceRebar(braceKey, out braceRebar))
+                    if (DBManager.Instance.GetBraceRebar(braceKey, ref braceRebar))
                     {
                         bool isBoxType = (DrawConcSection.Instance.IsRCBox(barSect.Shape) ||
                                         DrawConcSection.Instance.IsSRCBox(barSect.Shape));
@@ -1000,7 +998,7 @@ namespace NORBEVIA.UITable
                             bool dwNode = Brace.ExistDownBrace(braceKey);
 
                             jntLengthM = GetJointLength(barDiaM, concreteFc, fy);
-                            hkLengthM = GetHookLength(barDiaM, RebarRole.Main, RebarHookType.Hook90);
+                            hkLengthM = GetHookLength(barDiaM, RebarRole.MainRebar, RebarHookType.Hook90);
                             // Example: braceLength 4000, a 900 lap above, no brace below and a 300
                             // hook give 5200.
                             barLengthM = braceLength + (upNode ? jntLengthM : hkLengthM);
@@ -1010,7 +1008,7 @@ namespace NORBEVIA.UITable
                             nSpliceM = GetSpliceNum(barDiaM, barLengthM);
 
                             jntLength = GetJointLength(barDia, concreteFc, fy);
-                            hkLength = GetHookLength(barDia, RebarRole.Main, RebarHookType.Hook90);
+                            hkLength = GetHookLength(barDia, RebarRole.MainRebar, RebarHookType.Hook90);
                             barLength = braceLength + (upNode ? jntLength : hkLength);
                             barLength = barLength + (dwNode ? 0 : hkLength);
                             nSplice = GetSpliceNum(barDia, barLength);
@@ -1067,10 +1065,10 @@ namespace NORBEVIA.UITable
                             barNum = (int)(Math.Ceiling(lengthRoundOff / spaceRebar) + 1) * 2;
                             this.GetNeutralDia(ref barDiaT);
                             hkHN = RebarCode_Tw.INST.GetBarDia(barDiaT);
-                            GetHookLength(barDiaT, RebarRole.Hoop,
+                            GetHookLength(barDiaT, RebarRole.SubRebar,
                                 RebarHookType.Hook90, ref hookA);
-                            GetHookLength(barDiaT, RebarRole.Hoop,
-                               RebarHookType.Hook135, ref hkTN);
+                            GetHookLength(barDiaT, RebarRole.SubRebar,
+                               RebarHookType.Hook180, ref hkTN);
                             if (hoopBraceInfo != null)
                             {
                                 matlVolume = ((wth - covRebar * 2 - hkHN) + ((dth - covRebar * 2) - hkHN)) * 2;
@@ -1103,10 +1101,10 @@ namespace NORBEVIA.UITable
                             barNum = (int)Math.Ceiling(formArea / spaceRebar) - 1;
                             this.GetNeutralDia(ref barDiaT);
                             hkHN = RebarCode_Tw.INST.GetBarDia(barDiaT);
-                            GetHookLength(barDiaT, RebarRole.Hoop,
+                            GetHookLength(barDiaT, RebarRole.SubRebar,
                                 RebarHookType.Hook90, ref hookA);
-                            GetHookLength(barDiaT, RebarRole.Hoop,
-                                RebarHookType.Hook135, ref hkTN);
+                            GetHookLength(barDiaT, RebarRole.SubRebar,
+                                RebarHookType.Hook180, ref hkTN);
                             if (hoopBraceInfo != null)
                             {
                                 matlVolume = ((wth - covRebar * 2 - hkHN) + ((dth - covRebar * 2) - hkHN)) * 2;
@@ -1241,9 +1239,9 @@ namespace NORBEVIA.UITable
             // loop.
             foreach (int wallEleKey in floor.WallEleKeys)
             {
-                DBManager.Instance.GetWallEle(wallEleKey, out wallEle);
-                DBManager.Instance.GetMaterial(wallEle.MatID, out matl);
-                DBManager.Instance.GetThickness(wallEle.SecID, out barThick);
+                DBManager.Instance.GetWallEle(wallEleKey, ref wallEle);
+                DBManager.Instance.GetMaterial(wallEle.MatID, ref matl);
+                DBManager.Instance.GetThickness(wallEle.SecID, ref barThick);
 
                 wallLength = CalcWallLength(wallEle);
                 // Floor height times 1000, the same scaling used for elevations.
@@ -1277,8 +1275,8 @@ namespace NORBEVIA.UITable
 
             foreach (int wallKey in floor.WallKeys)
             {
-                DBManager.Instance.GetWall(wallKey, out wall);
-                DBManager.Instance.GetMaterial(wall.MatID, out matl);
+                DBManager.Instance.GetWall(wallKey, ref wall);
+                DBManager.Instance.GetMaterial(wall.MatID, ref matl);
 
                 wallLength = CalcWallLength(wall);
                 wallHeight = floor.Height * 1000;
@@ -1287,7 +1285,7 @@ namespace NORBEVIA.UITable
                 if (matl.Type.Equals("C") ||
                     matl.Type.Equals("SRC"))
                 {//RC
-                    if (DBManager.Instance.GetWallRebar(wallKey, out wallRebar))
+                    if (DBManager.Instance.GetWallRebar(wallKey, ref wallRebar))
                     {
                         barDia = wallRebar.Dia_H;
                         spaceRebar = wallRebar.Space_H;
@@ -1415,8 +1413,8 @@ namespace NORBEVIA.UITable
             else
             {
                 Node upperNode = null, lowerNode = null;
-                DBManager.Instance.GetNode(column.NodeID, out lowerNode);
-                DBManager.Instance.GetNode(column.TopNodeID, out upperNode);
+                DBManager.Instance.GetNode(column.NodeID, ref lowerNode);
+                DBManager.Instance.GetNode(column.TopNodeID, ref upperNode);
 
                 // A connected sloped column combines its plan offset with the storey height.
                 // Example: 1000 and 3000 give about 3162.
@@ -1486,8 +1484,8 @@ namespace NORBEVIA.UITable
             double calcLeng = 0.0;
 
             Node nodeL = null, nodeR = null;
-            DBManager.Instance.GetNode(brace.NodeIDL, out nodeL);
-            DBManager.Instance.GetNode(brace.NodeIDR, out nodeR);
+            DBManager.Instance.GetNode(brace.NodeIDL, ref nodeL);
+            DBManager.Instance.GetNode(brace.NodeIDR, ref nodeR);
 
             double calcLeng0, calcLeng1;
             // Plan length from node X and Y; Z values are scaled by 1000 to match. Example: 3000
@@ -1502,8 +1500,8 @@ namespace NORBEVIA.UITable
         private static double CalcWallLength(WallEle wallEle)
         {
             Node node0 = null, node1 = null;
-            DBManager.Instance.GetNode(wallEle.NodeIDL, out node0);
-            DBManager.Instance.GetNode(wallEle.NodeIDR, out node1);
+            DBManager.Instance.GetNode(wallEle.NodeIDL, ref node0);
+            DBManager.Instance.GetNode(wallEle.NodeIDR, ref node1);
 
             double calcLeng0, calcLeng1, calcLeng2;
             calcLeng0 = node1.X - node0.X;
@@ -1516,8 +1514,8 @@ namespace NORBEVIA.UITable
         private static double CalcWallLength(Wall wall)
         {
             Node node0 = null, node1 = null;
-            DBManager.Instance.GetNode(wall.NodeIDL, out node0);
-            DBManager.Instance.GetNode(wall.NodeIDR, out node1);
+            DBManager.Instance.GetNode(wall.NodeIDL, ref node0);
+            DBManager.Instance.GetNode(wall.NodeIDR, ref node1);
 
             double calcLeng0, calcLeng1, calcLeng2;
             calcLeng0 = node1.X - node0.X;
@@ -1533,23 +1531,23 @@ namespace NORBEVIA.UITable
             Material matl = null;
             Node node0 = null, node1 = null;
             Node node2 = null, node3 = null;
-            DBManager.Instance.GetNode(wall.NodeIDL, out node0);
-            DBManager.Instance.GetNode(wall.NodeIDR, out node1);
+            DBManager.Instance.GetNode(wall.NodeIDL, ref node0);
+            DBManager.Instance.GetNode(wall.NodeIDR, ref node1);
 
             Point2D pLt0 = new Point2D(node0.X, node0.Y);
             Point2D pRt0 = new Point2D(node1.X, node1.Y);
             // down Status
             foreach (int wallKey in upFloor.WallKeys) //우선 Wall만 Check
             {
-                DBManager.Instance.GetWall(wallKey, out upWall);
-                DBManager.Instance.GetMaterial(upWall.MatID, out matl);
+                DBManager.Instance.GetWall(wallKey, ref upWall);
+                DBManager.Instance.GetMaterial(upWall.MatID, ref matl);
 
                 // Only RC walls above count.
                 if (matl.Type.Equals("C") ||
                     matl.Type.Equals("SRC"))
                 {//RC
-                    DBManager.Instance.GetNode(upWall.NodeIDL, out node2);
-                    DBManager.Instance.GetNode(upWall.NodeIDR, out node3);
+                    DBManager.Instance.GetNode(upWall.NodeIDL, ref node2);
+                    DBManager.Instance.GetNode(upWall.NodeIDR, ref node3);
 
                     Point2D pLt1 = new Point2D(node2.X, node2.Y);
                     Point2D pRt1 = new Point2D(node3.X, node3.Y);
@@ -1704,7 +1702,7 @@ namespace NORBEVIA.UITable
             int nSplice = 0;
             // Example: a 12000 limit on 30000 gives 2 splices. The limit must be positive or the
             // loop never ends.
-            while (length.Greaterthan(lengthLimit))
+            while (Constants.Greaterthan(length, lengthLimit))
             {
                 length -= lengthLimit;
                 nSplice += 1;
@@ -1775,7 +1773,7 @@ namespace NORBEVIA.UITable
             // Anchor and lap lengths are fixed to tension and top-bar position; the lap type is
             // Compression.
             RebarStress rebarStress = RebarStress.Tension;
-            RebarPos rebarPos = RebarPos.Top;
+            RebarPos rebarPos = RebarPos.TopPortion;
             GetNeutralDia(ref strDia);
 
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
@@ -1786,12 +1784,12 @@ namespace NORBEVIA.UITable
         public double GetJointLength(string strDia, uint fc, uint fy)
         {
             RebarStress rebarStress = RebarStress.Tension;
-            RebarPos rebarPos = RebarPos.Top;
+            RebarPos rebarPos = RebarPos.TopPortion;
             GetNeutralDia(ref strDia);
 
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
             double jntLength = RebarLengthCalcUtil.JointLength(rebarStress, rebarPos, 
-                RebarJointType.Compression, fy, fc, dia);
+                RebarJointType.BGrade, fy, fc, dia);
             return jntLength;
         }
 
@@ -1801,7 +1799,7 @@ namespace NORBEVIA.UITable
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
             double hookB = 0;
             // hookB is dropped; hookA goes back through ref.
-            double hkLength = RebarLengthCalcUtil.HookLength(role, dia, hookType, out hookB, out hookA);
+            double hkLength = RebarLengthCalcUtil.HookLength(role, dia, hookType, ref hookB, ref hookA);
             return hkLength;
         }
 

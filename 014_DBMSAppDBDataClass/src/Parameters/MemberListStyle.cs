@@ -9,7 +9,7 @@ using DBMS.AppDB.DataClass.Model;
 namespace DBMS.AppDB.DataClass.Parameters
 {
 	//층부재선택관리
-	public class MemberListStyleInCad : ICadDrawingStyle
+	public class MemberListStyleInCad : ICadDrawingStyle, CADDrawingData
 	{
 		#region Fields
 		//혹시 같은 이름이 AutoCAD에 존재하는 지 검토하기 위해 사용함.

@@ -15,7 +15,7 @@ namespace DBMS.AppDB.DataClass.Parameters
     /// <summary>
     /// 슬라브리스트 그리기를 위한 데이터.
     /// </summary>
-    public class SlabListStyleInCad : ICadDrawingStyle
+    public class SlabListStyleInCad : ICadDrawingStyle, CADDrawingData
     {
         #region Fields
         // 데이터 성성시 자동으로 그룹명을 설정하는 코드를 위해 유니크한값해 추가.

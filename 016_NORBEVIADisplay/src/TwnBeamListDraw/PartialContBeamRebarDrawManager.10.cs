@@ -3,18 +3,15 @@ namespace NORBEVIA.Display.TwnBeamListDraw
     using System;
     using NORBEVIA.Resource;
 
-    using NORBEVIA.DBMS;
     using DrawLib;
 
     using DBMAS = DBMS.AppDB.DataClass;
     using DBMRBR = DBMS.AppDB.DataClass.Rebar;
     using DBMSCT = DBMS.AppDB.DataClass.Section;
-    using TERM = DBMS.AppDB.DataClass.Term;
     using NORBEVIA.MathLib;
     using MiviTro.Professional.vdFigures;
     using MiviTro.Geometry;
     using MiviTro.Professional.Constants;
-    using MiviTro.Professional.vdCollections;
 
     public partial class PartialContBeamRebarDrawManager
     {

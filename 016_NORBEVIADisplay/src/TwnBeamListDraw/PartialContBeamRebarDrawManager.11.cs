@@ -1,8 +1,6 @@
 namespace NORBEVIA.Display.TwnBeamListDraw {
     using DBMS.AppDB.DataClass;
     using DBMS.AppDB.DataClass.Rebar;
-    using DBMS.AppDB.Helpers;
-    using DBMS.AppDB.Model;
     using DrawLib;
     using NORBEVIA.MathLib;
     using System;

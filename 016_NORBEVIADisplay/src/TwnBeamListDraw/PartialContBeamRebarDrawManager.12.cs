@@ -5,12 +5,10 @@ using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
-using NORBEVIA.Code.SteelCheckCode;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Section;
-using DBMS.AppDB.DataClass.DiaphCheck;
 using DBMS.AppDB.DataClass.Types;
 using DrawLib;
 
@@ -443,15 +441,15 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			DBManager.Instance.GetBarSection(beam.SecID, ref barSect);
 
 			BemSecRebarRec rec = beamRebar.GetSecBar(sectPos + 1) as BemSecRebarRec;
-			RebarStress stress = rebarPos == 1 ? RebarStress.LowerBar : RebarStress.UpperBar;
-			RebarPos rebPos = RebarPos.Normal;
+			RebarStress stress = rebarPos == 1 ? RebarStress.Compress : RebarStress.Tension;
+			RebarPos rebPos = RebarPos.General;
 			// Top bars count as Upper when the section depth less cover exceeds 300.
 			if (rebarPos == 0)
 			{
 				double cover = ParaManager.Instance.BeamCode.Cover_Outer;
 				double hb = barSect.GetMaxHeight() - cover;
 				if (MathLib.Constants.Greaterthan(hb, 300.0))
-					rebPos = RebarPos.Upper;
+					rebPos = RebarPos.TopPortion;
 			}
 			string dia = string.Empty;
 			int rebarDia = 0;

@@ -2,10 +2,9 @@ using System;
 using System.Linq;
 using MiviTro.Actions;
 using DrawLib;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.Code;
 using VDrawI5;
-using MiviTro.Serialize;
 using MiviTro.Geometry;
 using NORBEVIA.MathLib;
 using NORBEVIA.Resource;
@@ -108,7 +107,8 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			CutttingLeft,
 			CutttingCenter,
 			CutttingRight,
-			EndCenter
+			EndCenter,
+			None
 		}
 		#endregion
 
@@ -307,7 +307,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 					add += textWidth[0];
 				}
 				text = text.Replace("Ｒ", "  ");
-				var textObj = DA.DrawText(text, TransCoordX(pt.x), TransCoordY(pt.y), textStyleName, angle, justify);
+				var textObj = DA.DrawText(text, TransCoordX(pt.x), TransCoordY(pt.y), textStyleName, angle, justify, 1.0);
 				var vdText = textObj;
 				// Block scale follows the text height divided by 100, so the block grows with the
 				// text style.
@@ -319,7 +319,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 				return;
 
 			}
-			DA.DrawText(text, TransCoordX(pt.x), TransCoordY(pt.y), textStyleName, angle, justify);
+			DA.DrawText(text, TransCoordX(pt.x), TransCoordY(pt.y), textStyleName, angle, justify, 1.0);
 		}
 
 		private void DrawText(VCadDrawTool DA, string text, Point2D pt, string textStyleName, int justify)
@@ -369,7 +369,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 				var dimR = DA.DrawDimensionLinear(TransCoordX(sPt.x), TransCoordY(sPt.y), TransCoordX(ePt.x), TransCoordY(ePt.y),
 						dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * nLayer * dFactor, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dFactor, orient, dimText);
 				int justify = 22;
-				if (dimT.TextVerJust == VdConstDimTextVerJust.vdCenter)
+				if (dimT.TextVerJust == VdConstDimTextVerJust.DIMTEXT_CENTER)
 					justify = 23;
 				var textPosition = (double[])dimR.TextPosition;
 				var blockName = DA.GetBlockFromFile(System.Windows.Forms.Application.StartupPath + "\\TOR2.dwg", false); ;
@@ -419,7 +419,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 				var dimR = DA.DrawDimensionLinear(TransCoordX(sPt.x), TransCoordY(sPt.y), TransCoordX(ePt.x), TransCoordY(ePt.y),
 						dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * nLayer * dFactor, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dFactor, orient, dimText);
 				int justify = 22;
-				if (dimT.TextVerJust == VdConstDimTextVerJust.vdCenter)
+				if (dimT.TextVerJust == VdConstDimTextVerJust.DIMTEXT_CENTER)
 					justify = 23;
 				var textPosition = (double[])dimR.TextPosition;
 				var blockName = DA.GetBlockFromFile(System.Windows.Forms.Application.StartupPath + "\\TOR2.dwg", false); ;

@@ -1,10 +1,10 @@
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DrawLib;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.MathLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DrawLib;
 
 namespace NORBEVIA.Display.TwnBeamListDraw
 {
@@ -38,7 +38,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                 double nBarOffsetRight = myHelper.dBeamLay + _contRebarBeamConnect[contRebarInfo.IndexStart].GetRebarSpace(isTop, layerIndex) * _dDistScale;
                 double nBarOffsetRight2 = myHelper.dBeamLay2 + _contRebarBeamConnect[contRebarInfo.IndexStart].GetRebarSpace(isTop, layerIndex) * _dDistScale;
 
-                int nUnitScale = ParaManager.Instance.UnitLengthFactor;
+                double nUnitScale = ParaManager.Instance.UnitLengthFactor;
 
                 //( 시작부 )
                 ContRebarBeamConnectUnit connectStart = _contRebarBeamConnect[contRebarInfo.IndexStart];

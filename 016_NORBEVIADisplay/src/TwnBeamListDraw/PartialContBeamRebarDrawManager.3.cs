@@ -1,16 +1,12 @@
 using NORBEVIA.Code;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.MathTool.Geometry;
-using NORBEVIA.UIProcessBase.Drawing.View.Unit.Table.Middle;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Rebar;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MiviTro.Actions;
 using MiviTro.Geometry;
-using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdPrimaries;
 

@@ -2,17 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using MiviTro.Serialize;
+using DBMS.AppDB.DataClass.Rebar;
 using MiviTro.Geometry;
 using MiviTro.Actions;
 using MiviTro.Render;
 using AxVDrawLib5;
 using NORBEVIA.MathLib;
 using System.Windows.Forms;
-using NORBEVIA.DrawLib;
 using NORBEVIA.Code;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
+using DrawLib;
 
 namespace NORBEVIA.Display.TwnBeamListDraw
 {

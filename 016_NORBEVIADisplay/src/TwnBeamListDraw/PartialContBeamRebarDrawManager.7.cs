@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DBMSDataClass = NORBEVIA.DBMS.AppDB.DataClass;
+using DBMSDataClass = DBMS.AppDB.DataClass;
 using NORBEVIA.MathLib;
 
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass.Rebar;
 
 using DrawLib;
 

@@ -1,10 +1,9 @@
 using NORBEVIA.Code;
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
-using NORBEVIA.DrawTool;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.MathLib;
 using System;
 using System.Collections.Generic;
+using DrawLib;
 
 namespace NORBEVIA.Display.TwnBeamListDraw
 {

@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using MiviTro.Geometry;
 using MiviTro.Actions;
-using MiviTro.Serialize;
 using DrawLib;
-using NORBEVIA.DowelCalc;
-using NORBEVIA.DBMS.AppDB.DataClass.Column.Code;
-using NORBEVIA.UTIL.AppCalc.Beam;
 using MiviTro.Render;
-using NORBEVIA.MathTool;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Rebar;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Rebar;
 using NORBEVIA.MathLib;
-using NORBEVIA.DBMS.AppDB.DataClass.Foot.MatResult;
-using NORBEVIA.DBMS.AppDB.DataClass.Column;
 
 namespace NORBEVIA.Display.TwnBeamListDraw
 {
@@ -337,7 +330,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 
 
                     DrawSpliceSymbol(DA, i, beamConnect.LeftBarEndConnect.TopRebarUnitLayerList,
-                                        myHelper.jointLeng, refSplicePt, refBeamVector);
+                                        myHelper.jointLeng, refSplicePt, refBeamVector, true);
                     #endregion
                 }
                 #endregion
@@ -385,7 +378,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                     refSplicePt = ((drawBeam.MainSect_TL.OffsetY(-myHelper.dBeamLay) +
                                     drawBeam.MainSect_TR.OffsetY(-myHelper.dBeamLay)) / 2.0);
                     DrawSpliceSymbol(DA, i, beamConnect.CenterBarEndConnect.TopRebarUnitLayerList,
-                                        myHelper.jointLeng, refSplicePt, vecBeamDir);
+                                        myHelper.jointLeng, refSplicePt, vecBeamDir, true);
                     #endregion
                 }
                 #endregion
@@ -611,7 +604,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                     // The direction is reversed so the splice symbol faces inward from the right
                     // end.
                     DrawSpliceSymbol(DA, i, beamConnect.RightBarEndConnect.TopRebarUnitLayerList,
-                                        myHelper.jointLeng, refSplicePt, -refBeamVector);
+                                        myHelper.jointLeng, refSplicePt, -refBeamVector, true);
 
                     #endregion
 
@@ -700,7 +693,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
             Point2DList pt2DList = new Point2DList();
             if (beamConnect.ExistLeftBeam)
             {
-                if (refLeftEndConType == EndConnectType.HingeConnect)
+                if (refLeftEndConType == EndConnectType.Anchor)
                 {
                     if (Constants.EqualsZero(drawBeam.ColumnWidth_L))
                     {
@@ -723,7 +716,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                     }
                 }
-                else if (refLeftEndConType == EndConnectType.RigityConnect)
+                else if (refLeftEndConType == EndConnectType.Continue)
                 {
                     pt2DList.Add(drawBeam.Beam_LD.Offset(-drawBeam.ColumnWidth_L / 2.0, dCover + dSpace));
                 }
@@ -757,7 +750,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 
             if (beamConnect.ExistRightBeam)
             {
-                if (refRightEndConType == EndConnectType.HingeConnect)
+                if (refRightEndConType == EndConnectType.Anchor)
                 {
                     if (Constants.EqualsZero(drawBeam.ColumnWidth_R))
                     {
@@ -775,7 +768,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                     }
                 }
-                else if (refRightEndConType == EndConnectType.RigityConnect)
+                else if (refRightEndConType == EndConnectType.Continue)
                 {
                     pt2DList.Add(drawBeam.Beam_RD.Offset(drawBeam.ColumnWidth_R / 2.0, dCover + dSpace));
                 }

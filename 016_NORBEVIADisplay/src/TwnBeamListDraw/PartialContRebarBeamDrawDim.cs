@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Types;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using DBMS.AppDB.DataClass.Settings;
 
 namespace NORBEVIA.Display.TwnBeamListDraw
 {

@@ -1,15 +1,8 @@
 using NORBEVIA.Code;
-using NORBEVIA.DBMS;
-using NORBEVIA.Display.Ctrl;
-using NORBEVIA.Display.Dim;
-using NORBEVIA.Display.Draw;
-using NORBEVIA.MathTool;
-using NORBEVIA.UIProcessBase;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MiviTro.Actions;
 using MiviTro.Geometry;
-using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;
 

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using MiviTro.Geometry;
 using MiviTro.Professional.vdFigures;
-using MiviTro.Professional.vdCollections;
-using MiviTro.Professional.ComponentOthers;
-using MiviTro.Professional.ActionUtilities;
-using AxVDrawLib;	// COM Wrapper
 using MiviTro.Actions;
 using MiviTro.Professional.vdObjects;
 

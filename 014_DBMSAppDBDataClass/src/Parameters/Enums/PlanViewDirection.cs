@@ -7,6 +7,10 @@ namespace DBMS.AppDB.DataClass.Parameters.Enums
     {
         NONE,
         UP,
-        DOWN
+        DOWN,
+        /// <summary>
+        /// A plan placed by drag and drop (the drop dialog's setting).
+        /// </summary>
+        DRAG_N_DROP
     }
 }

@@ -24,5 +24,10 @@ namespace DBMS.AppDB.Message
         EVENT_DB_UPDATEVIEW_ACTIVE    = 8 ,
         EVENT_DB_UNDO                 = 9 ,
         EVENT_DB_REDO                 = 10,
+        /// <summary>
+        /// A temporary axis was added or removed (the panels rebuild their axis-section tree).
+        /// </summary>
+        OnTempAxisGenerated           = 11,
+        OnTempAxisRemoved             = 12,
     }
 }
