@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AxVDrawLib5;
+using DBMS;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using DrawLib;
+using Moq;
+using NORBEVIA.CAD.Entities;
+using NORBEVIA.MathLib;
+using NORBEVIA.UIProcess.Base;
+using NORBEVIA.UIProcess.Dialog;
+using VDrawI5;
+using Xunit;
+using DbSlab = DBMS.AppDB.DataClass.Model.Slab;
+using Floor = DBMS.AppDB.DataClass.Model.Floor;
+using SlabContour = DBMS.AppDB.DataClass.Model.SlabContour;
+using SlabRebar = DBMS.AppDB.DataClass.Rebar.SlabRebar;
+using SlabRebarLocation = DBMS.AppDB.DataClass.Model.SlabRebarLocation;
+using SlabZone = NORBEVIA.CAD.DShop.Commands.SlabZone;
+
+namespace NORBEVIA.Tests
+{
+    // 010 (with 023): CAD commands run through CADCommand on a drawing of the engine stand-in,
+    // fed with typed input the way the view's command line feeds them (GetComnandErr, then
+    // PosCommandString when it answers "OK"; an empty entry goes straight to PosCommandString).
+    [Collection("Model")]
+    public class CadCommandTests : IDisposable
+    {
+        private readonly Form _form = new Form();
+        private readonly AxVDraw _ax = new AxVDraw();
+        private readonly VCadDrawTool _da;
+        private readonly RichTextBox _history = new RichTextBox();
+        private readonly List<string> _refused = new List<string>();
+        private readonly TextBox _commandLine = new TextBox();
+        private readonly Label _prompt = new Label();
+        private readonly AbstractDrawingView _view = new AbstractDrawingView();
+        private readonly IUIManager _ui;
+
+        public CadCommandTests()
+        {
+            // The styles the tested commands and dialogs read (the program makes them at start).
+            var para = DBMS.AppDB.DataClass.ParaManager.Instance;
+            if (para.StairStyleInCad == null) para.StairStyleInCad = new DBMS.AppDB.DataClass.Parameters.StairStyleInCad();
+            if (para.CadDefaultStyle == null) para.CadDefaultStyle = new DBMS.AppDB.DataClass.Parameters.CadDefaultStyle();
+            if (para.FormEditStyleInCad == null) para.FormEditStyleInCad = new DBMS.AppDB.DataClass.Parameters.FormEditStyleInCad();
+            _ax.Dock = DockStyle.Fill;
+            _form.Controls.Add(_ax);
+            _form.ClientSize = new System.Drawing.Size(400, 400);
+            _form.Show();
+            _da = new VCadDrawTool(_ax);
+            _da.ZoomWindow(-100, -100, 300, 300);
+            CADCommand.CommandLine = _commandLine;
+            CADCommand.CommandResult = _history;
+            CADCommand.CommandLabel = _prompt;
+
+            // The program's manager as far as the commands use it: the command line panels and
+            // the selected drawing view.
+            var panels = new Mock<IPanelManager>();
+            panels.Setup(p => p.GetCadCommandLine()).Returns(_commandLine);
+            panels.Setup(p => p.GetlstCommandEdit()).Returns(_history);
+            panels.Setup(p => p.GetCadCmdLabel()).Returns(_prompt);
+            var views = new Mock<IViewManager>();
+            views.Setup(v => v.SelectedView).Returns(_view);
+            var ui = new Mock<IUIManager>();
+            ui.Setup(u => u.PanelMgr).Returns(panels.Object);
+            ui.Setup(u => u.ViewMgr).Returns(views.Object);
+            ui.Setup(u => u.MainForm).Returns(_form);
+            _ui = ui.Object;
+        }
+
+        public void Dispose()
+        {
+            _view.Dispose();
+            _form.Dispose();
+        }
+
+        /// <summary>
+        /// Runs the command; each time the engine waits for input the next typed entries are given
+        /// (refused ones are kept and the next is tried at once), and Enter when none are left.
+        /// </summary>
+        private void Run(CADCommand cmd, int mode, params string[] typed)
+        {
+            Queue<string> queue = new Queue<string>(typed);
+            _refused.Clear();
+            cmd._UIManager = _ui;
+            AxVDrawLib5._DVdrawEvents_JobPromptEventHandler onPrompt = (s, e) => _form.BeginInvoke((Action)(() => Feed(cmd, queue)));
+            Timer guard = new Timer { Interval = 15000 };
+            guard.Tick += (s, e) => { guard.Stop(); queue.Clear(); _ax.CommandAction.Cancel(); };
+            _ax.JobPrompt += onPrompt;
+            guard.Start();
+            try
+            {
+                cmd.Run(mode, "", 0, 0);
+            }
+            finally
+            {
+                guard.Stop();
+                _ax.JobPrompt -= onPrompt;
+            }
+        }
+
+        /// <summary>A left click on the control where the drawing point (x, y) is shown.</summary>
+        private void Click(double x, double y)
+        {
+            vdDocument doc = _ax.ActiveDocument;
+            int px = (int)Math.Round(_ax.Width / 2.0 + (x - doc.OriginX) / doc.PixelSize);
+            int py = (int)Math.Round(_ax.Height / 2.0 - (y - doc.OriginY) / doc.PixelSize);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(_ax, new object[] { new MouseEventArgs(MouseButtons.Left, 1, px, py, 0) });
+        }
+
+        /// <summary>Entries are typed text, "" for Enter, or "!x,y" for a click at the drawing point (x, y).</summary>
+        private void Feed(CADCommand cmd, Queue<string> queue)
+        {
+            while (true)
+            {
+                string text = queue.Count > 0 ? queue.Dequeue() : "";
+                if (text.StartsWith("!"))
+                {
+                    string[] xy = text.Substring(1).Split(',');
+                    Click(double.Parse(xy[0]), double.Parse(xy[1]));
+                    return;
+                }
+                if (text.Length == 0)
+                {
+                    cmd.PosCommandString(text);
+                    return;
+                }
+                string result = cmd.GetComnandErr(text);
+                if (result == "OK")
+                {
+                    cmd.PosCommandString(text);
+                    return;
+                }
+                _refused.Add(text);
+                _history.AppendText("\n" + result);
+            }
+        }
+
+        private List<T> Figures<T>() where T : class
+        {
+            List<T> list = new List<T>();
+            vdEntities entities = _ax.ActiveDocument.Entities;
+            for (int i = 0; i < entities.Count; i++)
+            {
+                T fig = entities[i] as T;
+                if (fig != null && !((vdFigure)fig).Deleted) list.Add(fig);
+            }
+            return list;
+        }
+
+        private double[] Pt(object point)
+        {
+            return _da.GetObjectToPt(point);
+        }
+
+        private vdLine DrawLine(double x1, double y1, double x2, double y2)
+        {
+            Run(new Line(_da), 1, x1 + "," + y1, x2 + "," + y2);
+            return Figures<vdLine>().Last();
+        }
+
+        [Fact]
+        public void LineFromTypedAbsoluteAndRelativePoints()
+        {
+            Run(new Line(_da), 1, "0,0", "@100,0");
+
+            vdLine line = Assert.Single(Figures<vdLine>());
+            Assert.Equal(new[] { 0.0, 0.0 }, Pt(line.StartPoint).Take(2));
+            Assert.Equal(new[] { 100.0, 0.0 }, Pt(line.EndPoint).Take(2));
+        }
+
+        [Fact]
+        public void BadTypedCoordinateIsRefusedAndTheCommandWaitsOn()
+        {
+            Run(new Line(_da), 1, "12;5", "0,0", "abc", "@0,50");
+
+            Assert.Equal(new[] { "12;5", "abc" }, _refused);
+            Assert.Contains(NORBEVIA.Resource.TC._K("POINTOROPTIONKEYWORDREQUIRED"), _history.Text);
+            vdLine line = Assert.Single(Figures<vdLine>());
+            Assert.Equal(new[] { 0.0, 50.0 }, Pt(line.EndPoint).Take(2));
+        }
+
+        [Fact]
+        public void CircleByCenterAndTypedRadius()
+        {
+            Run(new Circle(_da), 1, "50,50", "25");
+
+            vdCircle circle = Assert.Single(Figures<vdCircle>());
+            Assert.Equal(new[] { 50.0, 50.0 }, Pt(circle.CenterPoint).Take(2));
+            Assert.Equal(25.0, circle.Radius, 6);
+        }
+
+        [Fact]
+        public void MoveAndCopyOfALineByATypedDisplacement()
+        {
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            _da.GetSelection().AddItem(line);
+            Run(new MMove(_da), 1, "0,0", "@10,10");
+            Assert.Equal(new[] { 10.0, 10.0 }, Pt(line.StartPoint).Take(2));
+            Assert.Equal(new[] { 110.0, 10.0 }, Pt(line.EndPoint).Take(2));
+
+            _da.GetSelection().AddItem(line);
+            Run(new Copy(_da), 1, "0,0", "@10,10");
+            List<vdLine> lines = Figures<vdLine>();
+            Assert.Equal(2, lines.Count);
+            Assert.Contains(lines, l => Pt(l.StartPoint)[0] == 20.0 && Pt(l.StartPoint)[1] == 20.0);
+        }
+
+        [Fact]
+        public void TrimOfOneLineAtAnother()
+        {
+            vdLine edge = DrawLine(50, -50, 50, 50);
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            // The cutting edge is picked and the selection ended with Enter; then the part of the
+            // line beyond the edge is picked.
+            Run(new MTrim(_da), 1, "!50,30", "", "!80,0", "");
+
+            vdLine trimmed = Figures<vdLine>().Single(l => l != edge);
+            double[] a = Pt(trimmed.StartPoint), b = Pt(trimmed.EndPoint);
+            Assert.Equal(50.0, Math.Max(a[0], b[0]), 6);
+            Assert.Equal(0.0, Math.Min(a[0], b[0]), 6);
+        }
+
+        [Fact]
+        public void LinearDimensionBetweenTwoPickedPoints()
+        {
+            // DIMLINEAR takes its points only from the drawing: a typed coordinate is refused.
+            Run(new DimLinear(_da), 1, "0,0", "!0,0", "!100,0", "!50,20");
+
+            Assert.Equal(new[] { "0,0" }, _refused);
+            vdDimension dim = Assert.Single(Figures<vdDimension>());
+            Assert.Equal(100.0, dim.DimLength, 0);
+        }
+
+        [Fact]
+        public void PolarInputIsResolvedFromTheLastPoint()
+        {
+            // A picked or typed point becomes the document's last point.
+            Run(new Line(_da), 1, "10,10");
+            Assert.Equal("20,10", CADCommand.CommaParsing(_da, "@10<0"));
+            Assert.Equal("OK", CADCommand.CheckRegEx("@5<30", "Position"));
+            Assert.NotEqual("OK", CADCommand.CheckRegEx("5<30", "Position"));
+        }
+
+        [Fact]
+        public void StairDialogOkWritesTheStyleAndThePlanIsDrawnFromIt()
+        {
+            var style = ParaManager.Instance.StairStyleInCad;
+            style.CurrentModifyMode = false;
+            style.StepWidth = 250;
+            style.BaseWidth_A = 1000;
+            style.BaseWidth_B = 1000;
+            style.StairWidth = 1200;
+            style.StairLayerName = "STAIR";
+            var dlg = new StairStraightPlanDrawingDlg(_view, _da);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                dlg.Controls.Find("STAIR_STEPNUM", true).Single().Text = "7";
+                Press(dlg, "uiButtonOk");
+            };
+            timer.Start();
+            dlg.ShowDialog(_form);
+            Assert.Equal("PICKPOINT", dlg.Command);
+            Assert.Equal(7, style.StepNum_A);
+
+            // The command then places it at the picked point.
+            style.InsertPosX = 0;
+            style.InsertPosY = 0;
+            dlg.GenStairPlanDrawing();
+            // Outline (4), the flight's sides (2), treads (7), walking line and arrow head (3).
+            Assert.Equal(16, Figures<vdLine>().Count);
+        }
+
+        [Fact]
+        public void EngineCommandInputTakesTypedPointsKeywordsAndSnapKeywords()
+        {
+            // 011's command base on the .NET engine: a waiting input takes the text the view
+            // passes through BaseCADCommand.SendCommandActionString.
+            var doc = new MiviTro.Professional.vdObjects.vdDocument();
+            var cmd = new BaseCADCommand(doc);
+            var util = new NORBEVIA.CAD.Utilities.Utility(doc);
+            Queue<string> typed = new Queue<string>(new[] { "nonsense", "@10<90" });
+            Timer timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) => { if (typed.Count == 0) timer.Stop(); else cmd.SendCommandActionString(typed.Dequeue()); };
+            timer.Start();
+            var result = util.GetUserRefPointEx("next point", null, null, "bad point", new MiviTro.Geometry.gPoint(1, 1));
+            timer.Stop();
+            Assert.Equal(NORBEVIA.CAD.Utilities.ResultStatus.Success, result.Status);
+            var p = (MiviTro.Geometry.gPoint)result.ResultValue;
+            Assert.Equal(1.0, p.x, 6);
+            Assert.Equal(11.0, p.y, 6);
+
+            timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) => { timer.Stop(); cmd.SendCommandActionString("o"); };
+            timer.Start();
+            result = util.GetUserPointEx("point or O", new[] { "O" }, "O", "bad", MiviTro.Actions.BaseAction.valueType.vdAny);
+            Assert.Equal("O", result.ResultValue);
+
+            cmd.SendCommandActionString("END");
+            Assert.Equal(1, doc.OsnapMode);
+        }
+
+        private static void Press(Form dlg, string button)
+        {
+            ((IButtonControl)dlg.Controls[button]).PerformClick();
+        }
+    }
+
+    // 011: a slab zone is the given outline clipped to the floor's slabs, hatched in the colour of
+    // the slab contour it overlaps most and tagged with that contour's key.
+    [Collection("Model")]
+    public class SlabZoneTests
+    {
+        private static List<Point3DList> Rect(double x0, double y0, double x1, double y1)
+        {
+            var pts = new Point3DList();
+            pts.Add(new Point3D(x0, y0, 0));
+            pts.Add(new Point3D(x1, y0, 0));
+            pts.Add(new Point3D(x1, y1, 0));
+            pts.Add(new Point3D(x0, y1, 0));
+            return new List<Point3DList> { pts };
+        }
+
+        [Fact]
+        public void OutlineIsClippedToTheSlabAndTaggedWithItsContour()
+        {
+            DBManager db = Model.New();
+            db.BeginTransaction("Slab");
+            db.AddFloor(1, new Floor("1F", 3500, 0));
+            int slab = db.GetSlabID(1, 1);
+            db.AddSlab(slab, new DbSlab("S1", 200, 1, Rect(0, 0, 6000, 4000), new T_Key_List(), 1, 0, 0, 1));
+            db.AddSlabRebar(1, new SlabRebar(20, 0, "P10", "P12", "", 200, 200, 0));
+            db.AddSlabContour(1, new SlabContour(slab, 1, Rect(0, 0, 3000, 4000), new List<Point3DList>(), SlabRebarLocation.Bot, true));
+            db.CommitTransaction();
+
+            var doc = new MiviTro.Professional.vdObjects.vdDocument();
+            var outline = new MiviTro.Professional.vdFigures.vdPolyline();
+            outline.SetUnRegisterDocument(doc);
+            outline.setDocumentDefaults();
+            foreach (double[] v in new[] { new[] { -1000.0, 1000 }, new[] { 2000.0, 1000 }, new[] { 2000.0, 2000 }, new[] { -1000.0, 2000 } })
+                outline.VertexList.Add(v[0], v[1]);
+            outline.Flag = MiviTro.Professional.Constants.VdConstPlineFlag.PlFlagCLOSE;
+            doc.ActiveLayOut.Entities.AddItem(outline);
+
+            Assert.True(SlabZone.Execute(doc, 1, true, SlabRebarLocation.Bot, outline));
+
+            Assert.True(outline.Deleted);
+            var hatch = doc.ActiveLayOut.Entities.OfType<MiviTro.Professional.vdFigures.vdPolyhatch>().Single();
+            Assert.Equal(1, hatch.XProperties.Single(x => x.Name == "CONTOURKEY").PropValue);
+            var zone = (MiviTro.Professional.vdFigures.vdPolyline)hatch.PolyCurves.Single().Single();
+            Assert.Equal(0.0, zone.VertexList.Min(v => v.x), 6);
+            Assert.Equal(2000.0, zone.VertexList.Max(v => v.x), 6);
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), hatch.HatchProperties.FillColor.AsSystemColor().ToArgb());
+        }
+    }
+}
