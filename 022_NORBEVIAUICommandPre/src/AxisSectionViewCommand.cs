@@ -70,7 +70,7 @@ namespace NORBEVIA.UICommandPre
             ParaManager.Instance.DisplaySwitch.FootingGroupName = true;
 
 			// The same key is passed both as the view key and as the section key.
-			PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(key, sectionName, true, DISPLAYTYPE.SECTIONCUT_MODEL, key);
+			PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(key, sectionName, true, DISPLAYTYPE._PREAXISS, key);
             // Menu and toolbar states are refreshed after the new view exists, so commands that
             // depend on a selected view see it.
             PreCommandMediator.INSTANCE.MenuManager.UpdateCommandStatus();

@@ -63,7 +63,7 @@ namespace NORBEVIA.UICommandPre
             ParaManager.Instance.DisplaySwitch.FootingGroupName = true;
 
             // The floor index serves both as view id and as the floor to display.
-            PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(nFloorIDx, floorName,true, DISPLAYTYPE.FLOOR, nFloorIDx);
+            PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(nFloorIDx, floorName,true, DISPLAYTYPE._PREFLOOR, nFloorIDx);
             // Command states are refreshed after the new view exists so menus match the active
             // view.
             PreCommandMediator.INSTANCE.MenuManager.UpdateCommandStatus();

@@ -17,7 +17,6 @@ using DBMS.AppDB.DataClass.Types;
 
 using NORBEVIA.RebarList;
 
-using DrawLib.forAutoDrawing;
 
 using NORBEVIA.CommonTool;
 
@@ -46,7 +45,7 @@ namespace NORBEVIA.UICommandPre
             ParaManager.Instance.SetContRebarBeamDB();
 
             // Inventor의 경우, DrawingForm을 띄워서 출력
-            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption._INVENTOR)
+            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption.MIDASCAD)
             {
                 NewDrawingDlg dlg = new NewDrawingDlg(TC._K("GENERATING_THE_DRAWING_FOR_MID"));
                 dlg.Owner = PreCommandMediator.INSTANCE.MenuManager.Manager.MainForm;
@@ -55,7 +54,7 @@ namespace NORBEVIA.UICommandPre
                 // confirmed with OK.
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    PANELTYPE ePANELTYPE = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView.ViewType;
+                    DISPLAYTYPE ePANELTYPE = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView.ViewType;
                     GenerateDrawingList();
 
                     LogManager.Instance.LogFile.WriteLine("Start DecoratePanelTree(PANELTYPE._CAD_DWGTREE)");
@@ -68,7 +67,7 @@ namespace NORBEVIA.UICommandPre
                 }
             }
             // Autocad의 경우, 별도의 표시없이 출력
-            else if (ParaManager.Instance.OutputOption.CADOption == OutCADOption._AUTOCAD)
+            else if (ParaManager.Instance.OutputOption.CADOption == OutCADOption.AUTOCAD)
             {
                 // The AutoCAD path shows no dialog: it builds the list, then writes the files
                 // straight into the output folder.
@@ -109,7 +108,7 @@ namespace NORBEVIA.UICommandPre
         {
             // Everything written in this method, including the shared-floor rebar records rebuilt
             // by GenerateSimilarFloor, happens inside this one update transaction.
-            DBManager.Instance.BeginTransaction("GenerateDrawingList", TRTYPE._UPD);
+            DBManager.Instance.BeginTransaction("GenerateDrawingList", TRTYPE.D_TR_TYPE_NOTUNDOREDO);
 
             string strFolderName = string.Empty;
             DwgItemStruc dwgItemStruc = null;
@@ -951,7 +950,7 @@ namespace NORBEVIA.UICommandPre
             GenerateDrawingList();
 
             // Inventor의 경우, DrawingForm을 띄워서 출력
-            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption._INVENTOR)
+            if (ParaManager.Instance.OutputOption.CADOption == OutCADOption.MIDASCAD)
             {
                 NewDrawingDlg dlg = new NewDrawingDlg(TC._K("GENERATING_THE_DRAWING_FOR_MID"));
                 dlg.Owner = PreCommandMediator.INSTANCE.MenuManager.Manager.MainForm;

@@ -1,6 +1,5 @@
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.UIProcess.Manager;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.UICommandPre

@@ -907,9 +907,9 @@ namespace NORBEVIA.UICommandPre
                 // before the scale is chosen. Beam bar, beam section and shear slab lists then use
                 // the member scale from the beam list style instead of 30.
                 ListDrawer.DrawCase nCase = ListDrawer.GetDrawCase(strTitle);
-                if (nCase == ListDrawer.DrawCase.eBeamListBar ||
-                    nCase == ListDrawer.DrawCase.eBeamListSec ||
-                    nCase == ListDrawer.DrawCase.eShearSlabList )
+                if (nCase == ListDrawer.DrawCase.Girder ||
+                    nCase == ListDrawer.DrawCase.Beam ||
+                    nCase == ListDrawer.DrawCase.FootingGirder )
                     nScale = ParaManager.Instance.BeamListStyle.MemberScale;
 
 

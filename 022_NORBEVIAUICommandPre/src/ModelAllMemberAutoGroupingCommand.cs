@@ -22,7 +22,7 @@ namespace NORBEVIA.UICommandPre
         {
             // The beam continuity setting decides the method for all five member kinds, not just
             // beams.
-            GroupingMethod meGroup = DBMS.AppDB.DataClass.ParaManager.Instance.BeamCode.GroupContBeams ? GroupingMethod.GROUP_SIZE_REBAR_LENGTH_DIV : GroupingMethod.GROUP_SIZE;
+            GroupingMethod meGroup = DBMS.AppDB.DataClass.ParaManager.Instance.BeamCode.GroupContBeams ? GroupingMethod.CONT_BEAM : GroupingMethod.SEC_ONLY;
 
             // Every grouping runs regardless of earlier results, so one failing kind does not stop
             // the others.
@@ -38,7 +38,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs updateMD
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.BeamText);
                 NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, updateMD);
@@ -47,7 +47,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs updateMD
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.ColumnText);
                 NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, updateMD);
@@ -56,7 +56,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs updateMD
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.BraceText);
                 NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, updateMD);
@@ -65,7 +65,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs updateMD
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.WallText);
                 NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, updateMD);
@@ -75,7 +75,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs updateMD
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.FootingText);
                 NORBEVIA.UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, updateMD);

@@ -24,7 +24,7 @@ namespace NORBEVIA.UICommandPre
         {
             // Does nothing and returns false when the model database does not exist.
             if (!DBManager.Instance.DBExist("MGD_DB")) return false;
-            PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(0,NORBEVIA.Resource.TC._K( "AXIS_VIEW" ), true, DISPLAYTYPE.VIEW, 0);
+            PreCommandMediator.INSTANCE.MenuManager.Manager.CreateView(0,NORBEVIA.Resource.TC._K( "AXIS_VIEW" ), true, DISPLAYTYPE._PREAXIS_, 0);
 
             // Only one axis panel is allowed; if present, the view is still created but nothing is
             // rebound.

@@ -22,7 +22,7 @@ namespace NORBEVIA.UICommandPre
         {
             // The continuous-beam setting picks the stricter method that also splits by rebar and
             // length; otherwise beams group by size only.
-            GroupingMethod method = DBMS.AppDB.DataClass.ParaManager.Instance.BeamCode.GroupContBeams ? GroupingMethod.GROUP_SIZE_REBAR_LENGTH_DIV : GroupingMethod.GROUP_SIZE;
+            GroupingMethod method = DBMS.AppDB.DataClass.ParaManager.Instance.BeamCode.GroupContBeams ? GroupingMethod.CONT_BEAM : GroupingMethod.SEC_ONLY;
 
             bool isSuccess = Auto_BemGrouping.INST.GroupAllBeams(method) ;
 
@@ -31,7 +31,7 @@ namespace NORBEVIA.UICommandPre
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs eventArgs
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.BeamText);
 

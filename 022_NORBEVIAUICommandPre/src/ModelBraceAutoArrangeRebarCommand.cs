@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.UIProcess.Manager;
 
 namespace NORBEVIA.UICommandPre
 {
@@ -17,8 +16,8 @@ namespace NORBEVIA.UICommandPre
         {
             // Only the two ACI 318 codes checked here are refused; every other design code falls
             // through to the dialog, and the refusal returns false before any dialog is built.
-            if (DBMS.AppDB.DataClass.ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.S_ACI_318_07 ||
-            DBMS.AppDB.DataClass.ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.S_ACI_318_02)
+            if (DBMS.AppDB.DataClass.ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_08 ||
+            DBMS.AppDB.DataClass.ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_11)
             {
                 MessageBox.Show("ACI Design Code is not supported.");
                 return false;

@@ -21,7 +21,7 @@ namespace NORBEVIA.UICommandPre
         {
             // Both ACI318 and ACI318M are rejected before any dialog is built, and Run returns
             // false.
-            if (ParaManager.Instance.CurrentDesignCode == Settings.DesignCode.ACI318 || ParaManager.Instance.CurrentDesignCode == Settings.DesignCode.ACI318M)
+            if (ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_08 || ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_11)
             {
                 System.Windows.Forms.MessageBox.Show("ACI Design Code is not supported.");
                 return false;

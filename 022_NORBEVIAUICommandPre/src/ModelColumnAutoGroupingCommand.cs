@@ -20,7 +20,7 @@ namespace NORBEVIA.UICommandPre
         /// </summary>
         public override bool Run()
         {
-            GroupingMethod autoGroupingMethod = GroupingMethod.SECTION;
+            GroupingMethod autoGroupingMethod = GroupingMethod.SEC_ONLY;
 
             // The member text refresh and confirmation message follow only a successful grouping;
             // Run returns true either way.
@@ -28,7 +28,7 @@ namespace NORBEVIA.UICommandPre
             {
                 // 모델 허브뷰 업데이트
                 UIProcess.Base.UpdateMDManager.UpdateMDEventArgs args = new UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    UIProcess.Base.D_UIUPDATE.RUN_COMMAND, "UpdateViewMemberText", 2);
+                    UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT, "UpdateViewMemberText", 2);
                 UIProcess.Base.UpdateMDManager.INSTANCE.NotifyUpdateMD(this, args);
 
                 

@@ -15,7 +15,7 @@ namespace NORBEVIA.UICommandPre
         public override bool Run()
         {
 
-            GroupingMethod autoGroupingMethod = GroupingMethod.SECTION;
+            GroupingMethod autoGroupingMethod = GroupingMethod.SEC_ONLY;
 
             // Section-based automatic grouping of footings; the message appears only on success.
             if (Auto_FootingGrouping.GroupingFooting(autoGroupingMethod))

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using DBMS.AppDB;
 using DBMS.AppDB.DataClass ;
 using DBMS.AppDB.DataClass.Settings;
-using DataConverter.Rebar;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.Resource ;
-using NORBEVIA.UIDialogCad.Dialog;
 
 namespace NORBEVIA.UICommandPre
 {
@@ -25,10 +23,10 @@ namespace NORBEVIA.UICommandPre
         public override bool Run()
         {
             // These two design codes are rejected before the dialog is created; Run returns false.
-            if (ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.NTC99_AIJ_1999
-                || ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI318_05_IBC_2000)
+            if (ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.NTC2008
+                || ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.ACI_318_08)
             {
-                MessageBox.Show("ACI Design Code is not supported.");
+                MessageBox.Show(ParaManager.Instance.CurrentDesignCode + " Design Code is not supported.");
                 return false;
             }
             IUIManager uiMgr = PreCommandMediator.INSTANCE.MenuManager.Manager;

@@ -21,14 +21,14 @@ namespace NORBEVIA.UICommandPre
         {
             // Walls always use size-only grouping here, unlike the continuous-beam setting used
             // for beams.
-            GroupingMethod method = GroupingMethod.GROUP_SIZE ;
+            GroupingMethod method = GroupingMethod.SEC_ONLY ;
             bool isSuccess = Auto_WallGrouping.GroupingWall(method);
 
             if(isSuccess)
             {
                 NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs eventArgs
                     = new NORBEVIA.UIProcess.Base.UpdateMDManager.UpdateMDEventArgs(
-                    NORBEVIA.UIProcess.Base.D_UIUPDATE.ViewEvent,
+                    NORBEVIA.UIProcess.Base.D_UIUPDATE._UPDATEVIEW_MEMBERTEXT,
                     "UpdateViewMemberText",
                     (int)NORBEVIA.UIProcess.Base.RENDERTHING.WallText);
 

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Display;
-using NORBEVIA.DBMS.AppDB.File;
-using NORBEVIA.DBMS.AppDB.File.MGDFile;
+using DBMS.AppDB.File;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.Resource;
 
 namespace NORBEVIA.UICommandPre

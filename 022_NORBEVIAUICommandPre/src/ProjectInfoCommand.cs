@@ -4,7 +4,7 @@ using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.UIProcess;
 using DBMS.AppDB.DataClass;
 using DataConverter;
-using NORBEVIA.UIProcess.Base.UpdateMDManager;
+using static NORBEVIA.UIProcess.Base.UpdateMDManager;
 
 namespace NORBEVIA.UICommandPre
 {

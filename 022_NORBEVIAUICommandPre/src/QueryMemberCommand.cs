@@ -5,8 +5,6 @@ using NORBEVIA.UIProcess.Base ;
 using DBMS.AppDB.DataClass;
 using NORBEVIA.UIProcess.Dialog ;
 using NORBEVIA.Resource;
-using NORBEVIA.Post.CalculationData;
-using DataConverter.Post;
 using System.Runtime.Remoting.Messaging;
 
 namespace NORBEVIA.UICommandPre

@@ -1,8 +1,5 @@
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.CommonTool;
-using DBMS.CommonManager;
-using NORBEVIA.Graphic;
-using DBMS.GDDBManager.GDDBSTU;
 using DBMS.AppDB.DataClass;
 
 namespace NORBEVIA.UICommandPre

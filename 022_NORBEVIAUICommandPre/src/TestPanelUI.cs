@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using NORBEVIA.UIProcess.Base;
 using DBMS.AppDB.DataClass;
-using DBMS.GDDBManager.GDDBSTU;
-using DBMS.AppDB.SQLite;
-using NORBEVIA.UIProcess.Base.UpdateMDManager;
+using static NORBEVIA.UIProcess.Base.UpdateMDManager;
 
 namespace NORBEVIA.UICommandPre
 {

@@ -22,7 +22,7 @@ namespace NORBEVIA.Tests
         }
 
         // Nodes 1-4 on a line 6 m apart, two storeys; girders 1-2 and 2-3 of G1, 3-4 of G2 on each floor.
-        static DBManager Frame()
+        internal static DBManager Frame()
         {
             DBManager db = Model.New();
             db.BeginTransaction("frame");

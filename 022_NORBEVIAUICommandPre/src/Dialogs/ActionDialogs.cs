@@ -1,0 +1,331 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using NORBEVIA.UIProcess.Base;
+using NORBEVIA.Grouping;
+using NORBEVIA.DesgnRebar;
+using DBMS.AppDB.DataClass;
+
+namespace NORBEVIA.UIProcess.Dialog
+{
+    /// <summary>
+    /// Automatic grouping of one member kind: the user picks the grouping method, OK runs the
+    /// grouping and refreshes the member names in the views.
+    /// </summary>
+    public abstract class AutoGroupDlg : PreEditDlg
+    {
+        protected readonly ComboBox Method = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly RENDERTHING _text;
+
+        protected AutoGroupDlg(RENDERTHING text, GroupingMethod initial)
+        {
+            _text = text;
+            foreach (GroupingMethod m in Enum.GetValues(typeof(GroupingMethod))) Method.Items.Add(m);
+            Method.SelectedItem = initial;
+            AddTopControl("Grouping method", Method);
+        }
+
+        public GroupingMethod SelectedMethod
+        {
+            get { return (GroupingMethod)Method.SelectedItem; }
+            set { Method.SelectedItem = value; }
+        }
+
+        protected abstract bool Group(GroupingMethod method);
+
+        protected override bool OnApply()
+        {
+            if (!Group(SelectedMethod)) return false;
+            NotifyViews(D_UIUPDATE._UPDATEVIEW_MEMBERTEXT, "UpdateViewMemberText", (int)_text);
+            return true;
+        }
+    }
+
+    public class AutoGroupBeamDlg : AutoGroupDlg
+    {
+        public AutoGroupBeamDlg() : base(RENDERTHING.BeamText,
+            ParaManager.Instance.BeamCode.GroupContBeams ? GroupingMethod.CONT_BEAM : GroupingMethod.SEC_ONLY)
+        { Grid.AddObject("Beam", ParaManager.Instance.BeamCode); }
+        protected override bool Group(GroupingMethod m) { return Auto_BemGrouping.INST.GroupAllBeams(m); }
+    }
+
+    public class AutoGroupColumnDlg : AutoGroupDlg
+    {
+        public AutoGroupColumnDlg() : base(RENDERTHING.ColumnText, GroupingMethod.SEC_ONLY) {}
+        protected override bool Group(GroupingMethod m) { return Auto_ColumnGrouping.GroupingColumn(m); }
+    }
+
+    public class AutoGroupFootingDlg : AutoGroupDlg
+    {
+        public AutoGroupFootingDlg() : base(RENDERTHING.FootingText, GroupingMethod.SEC_ONLY) {}
+        protected override bool Group(GroupingMethod m) { return Auto_FootingGrouping.GroupingFooting(m); }
+    }
+
+    public class AutoGroupWallDlg : AutoGroupDlg
+    {
+        public AutoGroupWallDlg() : base(RENDERTHING.WallText, GroupingMethod.SEC_ONLY) {}
+        protected override bool Group(GroupingMethod m) { return Auto_WallGrouping.GroupingWall(m); }
+    }
+
+    /// <summary>
+    /// Automatic rebar arrangement of one member kind: shows the design settings it uses, OK
+    /// stores them and runs the designer over every member of the kind.
+    /// </summary>
+    public abstract class ArrangeRebarAutoDlg : PreEditDlg
+    {
+        protected abstract bool Design();
+
+        protected override bool OnApply()
+        {
+            if (!Design()) return false;
+            if (_iDialogManager != null) _iDialogManager.NotifyUpdateRebar(this);
+            else NotifyViews(D_UIUPDATE._MODIFYREBAR, "ALL", 999);
+            return true;
+        }
+    }
+
+    public class ArrangeRebarAutoBeamDlg : ArrangeRebarAutoDlg
+    {
+        public ArrangeRebarAutoBeamDlg() { Grid.AddObject("Beam", ParaManager.Instance.BeamCode); }
+        protected override bool Design() { return BeamDesigner.INST.DesignConBeam(); }
+    }
+
+    /// <summary>Beam arrangement with the side-bar method.</summary>
+    public class ArrangeRebarMethodBeamDlg : ArrangeRebarAutoDlg
+    {
+        public ArrangeRebarMethodBeamDlg() { Grid.AddObject("Beam", ParaManager.Instance.BeamCode); }
+        protected override bool Design() { return BeamDesigner.INST.DesignConBeam_SideBar(); }
+    }
+
+    public class ArrangeRebarAutoColumnDlg : ArrangeRebarAutoDlg
+    {
+        public ArrangeRebarAutoColumnDlg() { Grid.AddObject("Column", ParaManager.Instance.ColumnCode); }
+        protected override bool Design() { return ColAndBrDesigner.INST.DesignColumn(); }
+    }
+
+    public class ArrangeRebarAutoBraceDlg : ArrangeRebarAutoDlg
+    {
+        public ArrangeRebarAutoBraceDlg() { Grid.AddObject("Column", ParaManager.Instance.ColumnCode); }
+        protected override bool Design() { return ColAndBrDesigner.INST.DesignBrace(); }
+    }
+
+    public class ArrangeRebarAutoWallDlg : ArrangeRebarAutoDlg
+    {
+        public ArrangeRebarAutoWallDlg() { Grid.AddObject("Wall", ParaManager.Instance.WallCode); }
+        protected override bool Design() { return WallDesigner.INST.DesignWall(); }
+    }
+
+    /// <summary>
+    /// Records of one or more model tables in the grid; OK rewrites the records of each table.
+    /// </summary>
+    public class DBTableDlg : PreEditDlg
+    {
+        private readonly List<KeyValuePair<DBTable, IDictionary>> _tables = new List<KeyValuePair<DBTable, IDictionary>>();
+
+        protected void AddTable(string kind)
+        {
+            DBTable table = new DBTable(kind);
+            IDictionary records = table.Load();
+            _tables.Add(new KeyValuePair<DBTable, IDictionary>(table, records));
+            Grid.AddObject(kind, records);
+        }
+
+        protected override bool OnApply()
+        {
+            foreach (KeyValuePair<DBTable, IDictionary> t in _tables) t.Key.Save(t.Value);
+            NotifyViews(D_UIUPDATE._MODIFYREBAR, "ALL", 999);
+            return true;
+        }
+    }
+
+    /// <summary>Beam groups: mode 0 shows them, mode 1 lets them be changed.</summary>
+    public class BeamGroupDlg : DBTableDlg
+    {
+        private readonly int _mode;
+
+        public BeamGroupDlg(int mode)
+        {
+            _mode = mode;
+            AddTable("GirderGroupingInfo");
+            AddTable("BeamGroupingInfo");
+            Grid.ReadOnly = mode == 0;
+        }
+
+        protected override bool OnApply() { return _mode == 0 || base.OnApply(); }
+    }
+
+    public class DefineSlabZoneDlg : DBTableDlg
+    {
+        public DefineSlabZoneDlg(IDialogManager manager)
+        {
+            _iDialogManager = manager;
+            AddTable("SlabZone");
+        }
+    }
+
+    /// <summary>Rebar of one member (or all when the key is -1) of a kind.</summary>
+    public abstract class ModRebarDlg : DBTableDlg
+    {
+        private readonly string _kind;
+        protected string _viewKey;
+
+        protected ModRebarDlg(string kind, int memberUniqueId, string viewKey)
+        {
+            _kind = kind;
+            SetEntityKey(memberUniqueId, viewKey);
+        }
+
+        public override void SetEntityKey(int memberUniqueId, string viewKey)
+        {
+            _viewKey = viewKey;
+            Grid.Rows.Clear();
+            AddTable(_kind);
+            if (memberUniqueId < 0) return;
+            string byId = _kind + "[" + memberUniqueId + "]", byNum = _kind + "[" + Const.GetEntityNumFromUniqueID(memberUniqueId) + "]";
+            foreach (DataGridViewRow r in Grid.Rows)
+            {
+                string name = Convert.ToString(r.Cells[0].Value);
+                r.Visible = name.StartsWith(byId) || name.StartsWith(byNum);
+            }
+        }
+    }
+
+    public class ModRebarWallDlg : ModRebarDlg
+    {
+        public ModRebarWallDlg(int memberUniqueId, string viewKey) : base("WallRebar", memberUniqueId, viewKey) {}
+    }
+
+    public class ModRebarFootingDlg : ModRebarDlg
+    {
+        public ModRebarFootingDlg() : base("IsoFootingRebar", -1, null) {}
+    }
+
+    /// <summary>Reference floors whose rebar each floor shares, and the max-rebar option.</summary>
+    public class SimilarFloorDlg : DBTableDlg
+    {
+        private readonly CheckBox _max = new CheckBox();
+
+        public SimilarFloorDlg()
+        {
+            _max.Checked = ParaManager.Instance.IsMaxRebarSimilarFloor;
+            AddTopControl("Max. rebar of similar floors", _max);
+            AddTable("Floor");
+        }
+
+        protected override bool OnApply()
+        {
+            ParaManager.Instance.IsMaxRebarSimilarFloor = _max.Checked;
+            return base.OnApply();
+        }
+    }
+
+    /// <summary>Looks up one member by kind and number and shows its data.</summary>
+    public class QueryMemberDlg : PreEditDlg
+    {
+        private readonly ComboBox _kind = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly TextBox _key = new TextBox();
+
+        public QueryMemberDlg()
+        {
+            _kind.Items.AddRange(new object[] { "Column", "BemSpan", "Brace", "Wall", "IsoFooting", "Slab", "Node" });
+            _kind.SelectedIndex = 0;
+            AddTopControl("Member kind", _kind);
+            AddTopControl("Number", _key);
+            Button query = AddTopControl("", new Button { Text = "Query" });
+            query.Click += (s, e) => Query();
+            Grid.ReadOnly = true;
+            BtnCancel.Text = "Close";
+        }
+
+        public void Query()
+        {
+            Grid.Rows.Clear();
+            IDictionary records = new DBTable((string)_kind.SelectedItem).Load();
+            int key;
+            if (int.TryParse(_key.Text, out key) && records.Contains(key))
+                Grid.AddObject(_kind.SelectedItem + "[" + key + "]", records[key]);
+        }
+    }
+
+    /// <summary>How many items of each kind the model holds.</summary>
+    public class ProjectStatusDlg : PreEditDlg
+    {
+        public ProjectStatusDlg()
+        {
+            foreach (string kind in new[] { "Floor", "Node", "Axis", "Column", "BemSpan", "Brace", "Wall", "IsoFooting", "Slab",
+                "GirderGroupingInfo", "BeamGroupingInfo", "ColumnGroupingInfo", "WallGroupingInfo", "BraceGroupingInfo", "IsoFootingGroupingInfo" })
+                Grid.Rows.Add(kind, new DBTable(kind).Load().Count.ToString());
+            Grid.ReadOnly = true;
+        }
+    }
+
+    public class AboutDlg : PreEditDlg
+    {
+        public AboutDlg(string appName, int buildNumber)
+        {
+            Text = "About " + appName;
+            Grid.Rows.Add("Program", appName);
+            Grid.Rows.Add("Build", buildNumber.ToString());
+            Grid.Rows.Add("Version", typeof(AboutDlg).Assembly.GetName().Version.ToString());
+            Grid.ReadOnly = true;
+        }
+    }
+
+    /// <summary>The key/value report of the MGD file check.</summary>
+    public class MgdFileInfoDlg : PreEditDlg
+    {
+        public MgdFileInfoDlg(List<KeyValuePair<string, string>> info)
+        {
+            foreach (KeyValuePair<string, string> kv in info) Grid.Rows.Add(kv.Key, kv.Value);
+            Grid.ReadOnly = true;
+        }
+    }
+}
+
+namespace NORBEVIA.BugTrackingMail
+{
+    /// <summary>Lets the user describe a problem; OK writes it to a file in the temp folder (ReportFile).</summary>
+    public class BugReportDlg : NORBEVIA.UIProcess.Dialog.PreEditDlg
+    {
+        private readonly TextBox _comment = new TextBox { Multiline = true, Height = 80 };
+        public string ReportFile { get; private set; }
+
+        public BugReportDlg()
+        {
+            AddTopControl("Description", _comment);
+            TopPanel.Height += 60;
+            _comment.Height = 80;
+            BugReport report = new BugReport();
+            Grid.AddObject("Report", report);
+            Grid.ReadOnly = true;
+        }
+
+        protected override bool OnApply()
+        {
+            ReportFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BugReport_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt");
+            System.IO.File.WriteAllText(ReportFile, DateTime.Now + Environment.NewLine + _comment.Text);
+            return true;
+        }
+    }
+}
+
+namespace NORBEVIA.UIProcess.Base
+{
+    /// <summary>
+    /// Shows the state of the licence lock. It takes no key and changes nothing: the gate stays as
+    /// the lock reports it.
+    /// </summary>
+    public class ProtectionDialog : NORBEVIA.UIProcess.Dialog.PreEditDlg
+    {
+        public ProtectionDialog()
+        {
+            bool licensed = UIBaseService.ExistInstance() && UIBaseService.INSTANCE.Check();
+            Grid.Rows.Add("Licence", licensed ? "valid" : "not found");
+            Grid.ReadOnly = true;
+            BtnOK.Visible = false;
+            BtnCancel.Text = "Close";
+        }
+    }
+}

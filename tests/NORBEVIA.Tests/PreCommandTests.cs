@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
+using Moq;
+using NORBEVIA.Grouping;
+using NORBEVIA.UICommandPre;
+using NORBEVIA.UIProcess.Base;
+using NORBEVIA.UIProcess.Dialog;
+using Xunit;
+
+namespace NORBEVIA.Tests
+{
+    // 022: the model window's commands and the dialogs they open, on the two-storey frame.
+    [Collection("Model")]
+    public class PreCommandTests
+    {
+        class GroupBeams : AutoGroupBeamDlg { public void Ok() => OnOK(); }
+        class ArrangeBeams : ArrangeRebarAutoBeamDlg { public void Ok() => OnOK(); }
+        class ProjectInfo : ProjectInfoDlg
+        {
+            public ObjectEditGrid Rows => Grid;
+            public void Ok() => OnOK();
+        }
+
+        static Mock<IUIManager> Connect()
+        {
+            var ui = new Mock<IUIManager>();
+            var menu = new Mock<IMenuManager>();
+            menu.Setup(m => m.Manager).Returns(ui.Object);
+            PreCommandMediator.INSTANCE.ConnectMenuManager(menu.Object);
+            return ui;
+        }
+
+        // Runs the modal dialog's test once it shows, then closes it; what it saw is read after the command.
+        static Timer WhenShown<T>(Action<T> look) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null && ++ticks < 100) return;
+                timer.Stop();
+                if (form == null) return;
+                try { look(form); } finally { form.Close(); }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static string SpanName(DBManager db, int floor, int num)
+        {
+            BemSpan s = null; db.GetBemSpan(db.GetBemSpanID(floor, num), ref s); return s.Name;
+        }
+
+        [Fact]
+        public void AutoGroupBeamDialogNamesTheBeams()
+        {
+            DBManager db = GroupingAndDesignTests.Frame();
+            using (var dlg = new GroupBeams { SelectedMethod = GroupingMethod.SEC_ONLY }) dlg.Ok();
+            for (int f = 1; f <= 2; f++)
+                for (int n = 3 * f - 2; n <= 3 * f; n++) Assert.False(string.IsNullOrEmpty(SpanName(db, f, n)));
+            Assert.Equal(SpanName(db, 1, 1), SpanName(db, 2, 5));
+            Assert.NotEqual(SpanName(db, 1, 1), SpanName(db, 1, 3));
+        }
+
+        [Fact]
+        public void ProjectInfoDialogShowsAndEditsTheProjectName()
+        {
+            Model.New();
+            ParaManager.Instance.ProjectInformation.ProjName.String1 = "Riverside";
+            using (var dlg = new ProjectInfo())
+            {
+                Assert.Equal("Riverside", dlg.Rows.GetText("Project.ProjName.String1"));
+                dlg.Rows.SetText("Project.ProjName.String1", "Riverside Tower");
+                dlg.Ok();
+            }
+            Assert.Equal("Riverside Tower", ParaManager.Instance.ProjectInformation.ProjName.String1);
+        }
+
+        [Fact]
+        public void DrawingListHasAPlanPerFloor()
+        {
+            GroupingAndDesignTests.Frame();
+            ParaManager.Instance.Init_OutputOption();
+            GenerateCommand.GenerateDrawingList();
+            var plans = ParaManager.Instance.GeneratedDwgs.Dwgs_Auto[1];
+            Assert.Equal(2, plans.Count);
+            Assert.Equal(new[] { 1, 2 }, plans.Values.Cast<DBMS.AppDB.DataClass.Parameters.DwgItemStruc>().Select(d => d.ID1).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void ArrangeRebarDialogDesignsTheBeams()
+        {
+            DBManager db = GroupingAndDesignTests.Frame();
+            ParaManager pm = ParaManager.Instance;
+            pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
+            foreach (int d in new[] { 10, 12, 16, 20, 25 })
+                pm.Rebars.Datas[("P" + d)] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
+            int span = db.GetBemSpanID(1, 1);
+            db.BeginTransaction("design input");
+            var end = new BemSecAsRec(1500, 700, 0, 1.0) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
+            var mid = new BemSecAsRec(600, 1200, 0, 0.5) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
+            db.AddBeamAs(span, new BeamAs(end, mid, new BemSecAsRec(end)));
+            var cb = new ConBem(1); cb.BeamSpanIDs.Add(span);
+            db.AddConBem(db.GetConBemID(1, 1), cb);
+            pm.BeamCode.GirderDiameters_Auto[1] = new MultipleDiaStruct("P20", "P20", "P20", "P10");
+            db.CommitTransaction();
+
+            using (var dlg = new ArrangeBeams()) dlg.Ok();
+            BeamRebar br = null;
+            Assert.True(db.GetBeamRebar(span, ref br));
+            Assert.InRange(((BemSecRebarRec)br.SecBar_Left).GetTopBarTotalArea(), 1500, 2500);
+        }
+
+        [Fact]
+        public void LicenceDialogReportsNoLicenceAndOffersNoWayPast()
+        {
+            Connect();
+            UIBaseService.CreateInstance(IntPtr.Zero);
+            string licence = null; bool okShown = true;
+            using (WhenShown<ProtectionDialog>(d =>
+            {
+                licence = d.Controls.OfType<ObjectEditGrid>().Single().GetText("Licence");
+                okShown = d.Controls.OfType<System.Windows.Forms.Panel>().SelectMany(p => p.Controls.OfType<Button>()).Any(b => b.Visible && b.Text == "OK");
+            }))
+                Assert.True(new RegProtectionKeyCommand().Run());
+            Assert.Equal("not found", licence);
+            Assert.False(okShown);
+        }
+
+        [Fact]
+        public void NeutralImportKeepsTheModelWhenTheUserKeepsTheProject()
+        {
+            DBManager db = GroupingAndDesignTests.Frame();
+            Mock<IUIManager> ui = Connect();
+            ui.Setup(u => u.IsContinueWorkWhenCloseProject()).Returns(false);
+            bool opened = false;
+            using (WhenShown<FileImportDlg2>(d => opened = true))
+                Assert.True(new FileImportNeutralFile().Run());
+            Assert.False(opened);
+            Floor floor = null;
+            Assert.True(db.GetFloor(2, ref floor));
+        }
+    }
+}
