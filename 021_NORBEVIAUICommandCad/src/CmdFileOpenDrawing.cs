@@ -32,7 +32,7 @@ namespace NORBEVIA.UICommandCad
                     object obj = fullName;
                     // The full path goes in as the payload object and the bare file name becomes
                     // the view title.
-                    MenuMgr.Manager.CreateView(viewid, viewName, false, DISPLAYTYPE.DT_DWG, obj);
+                    MenuMgr.Manager.CreateView(viewid, viewName, false, DISPLAYTYPE._CADDRAW_, obj);
                 }
             }
             return true;

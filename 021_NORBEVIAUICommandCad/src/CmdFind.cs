@@ -14,11 +14,11 @@ namespace NORBEVIA.UICommandCad
             // command instead. Any other view type does nothing and returns true.
             switch (view.ViewType)
             {
-                case DISPLAYTYPE.DT_DWG:
+                case DISPLAYTYPE._CADDRAW_:
                     view.OnCadCommand(new CadCmdEventArgs("FIND"));
                     break;
-                case DISPLAYTYPE.DT_PRE:
-                case DISPLAYTYPE.DT_POST:
+                case DISPLAYTYPE._PREFLOOR:
+                case DISPLAYTYPE._PREAXIS_:
                     CadCommandMediator.INSTANCE.MenuManager.RunCommand("preQueryMember");  //Pre
                     break;
             }

@@ -31,15 +31,15 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnCadCommand(new CadCmdEventArgs("LINEWEIGHT"));
+                view.OnCadCommand(new CadCmdEventArgs("LWEIGHT"));
             }
             return true;
         }
     }
 
     /// <summary>
-    /// Menu command for the line type scale; the key is mixed case "LTScale", so case must be kept
-    /// as written.
+    /// Menu command for the line type scale; the view runs it through OnLTScale, as CmdLTScale
+    /// does.
     /// </summary>
     public class CmdFormatLTScale : AbstractMenuCommand
     {
@@ -48,7 +48,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnCadCommand(new CadCmdEventArgs("LTScale"));
+                view.OnLTScale();
             }
             return true;
         }

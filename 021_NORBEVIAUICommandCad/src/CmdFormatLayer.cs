@@ -4,13 +4,18 @@ using NORBEVIA.UIProcess.Dialog;
 namespace NORBEVIA.UICommandCad
 {
     /// <summary>
-    /// Looks up the selected view but sends it nothing, and returns true.
+    /// Runs the layer command in the selected drawing view, like CmdFormatLayerManager, since both
+    /// are registered under the key cadLayer.
     /// </summary>
     public class CmdFormatLayer : AbstractMenuCommand
     {
         public override bool Run()
         {
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
+            if (view != null)
+            {
+                view.OnCadCommand(new CadCmdEventArgs("LAYER"));
+            }
 
             return true;
         }

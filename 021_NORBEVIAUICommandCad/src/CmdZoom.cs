@@ -24,8 +24,10 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                // ZOOM_PRE goes back to the previous view extents kept by the drawing view.
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_PRE);
+                // ZOOM_PRE goes back to the previous view extents kept by the drawing view. The drawing
+                // view's OnZoom knows the options by the names EXTENTS (previous), LAST (scale),
+                // EXTENDS (window), IN (all), OUT (extents), WINDOW (zoom in) and CENTER (zoom out).
+                view.OnZoom(VIEWSELECTOPTION.EXTENTS);
             }
 
             return true;
@@ -39,7 +41,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_WINDOW);
+                view.OnZoom(VIEWSELECTOPTION.EXTENDS);
             }
 
             return true;
@@ -64,7 +66,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_SCALE);
+                view.OnZoom(VIEWSELECTOPTION.LAST);
             }
 
             return true;
@@ -92,7 +94,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_IN);
+                view.OnZoom(VIEWSELECTOPTION.WINDOW);
             }
 
             return true;
@@ -106,7 +108,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_OUT);
+                view.OnZoom(VIEWSELECTOPTION.CENTER);
             }
 
             return true;
@@ -120,7 +122,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_ALL);
+                view.OnZoom(VIEWSELECTOPTION.IN);
             }
 
             return true;
@@ -136,7 +138,7 @@ namespace NORBEVIA.UICommandCad
             {
                 // Every zoom variant quietly does nothing when the selected view is not a drawing
                 // view.
-                view.OnZoom(VIEWSELECTOPTION.ZOOM_EXTENTS);
+                view.OnZoom(VIEWSELECTOPTION.OUT);
             }
 
             return true;
