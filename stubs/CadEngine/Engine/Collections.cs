@@ -81,7 +81,7 @@ namespace MiviTro.Professional.vdCollections
         public virtual T FindName(string n) { return items.FirstOrDefault(i => string.Equals(name(i), n, StringComparison.OrdinalIgnoreCase)); }
         public T Add(string n)
         {
-            if (string.IsNullOrEmpty(n) || FindName(n) != null) return null;
+            if (string.IsNullOrEmpty(n) || items.Any(i => string.Equals(name(i), n, StringComparison.OrdinalIgnoreCase))) return null;
             T t = new T(); t.Document = doc; setName(t, n); t.setDocumentDefaults(); items.Add(t);
             return t;
         }

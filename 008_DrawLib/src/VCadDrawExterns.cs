@@ -1,6 +1,5 @@
 namespace DrawLib
 {
-    // Belongs to 008 (namespace DrawLib); kept here until 008 holds it (then delete this file).
     /// <summary>Justify codes of VCadDrawTool.DrawText (tens: 1 left, 2 centre, 3 right; units: 1 bottom, 2 base line, 3 middle, 4 top).</summary>
     public static class VCadDrawExterns
     {
