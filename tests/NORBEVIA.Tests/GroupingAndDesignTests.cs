@@ -90,15 +90,15 @@ namespace NORBEVIA.Tests
             Assert.Equal(2, db.GetColumnGroupingInfoCount());
         }
 
-        [Fact]
-        public void BeamRebarArrangementCoversTheRequiredSteel()
+        // Required steel on the first two girders of floor 1, joined as one continuous beam.
+        static DBManager DesignInput(out int span, out int span2)
         {
             DBManager db = Frame();
             ParaManager pm = ParaManager.Instance;
             pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
             foreach (int d in new[] { 10, 12, 16, 20, 25 })
                 pm.Rebars.Datas[("P" + d)] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
-            int span = db.GetBemSpanID(1, 1), span2 = db.GetBemSpanID(1, 2);
+            span = db.GetBemSpanID(1, 1); span2 = db.GetBemSpanID(1, 2);
             db.BeginTransaction("design input");
             var end = new BemSecAsRec(1500, 700, 0, 1.0) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
             var mid = new BemSecAsRec(600, 1200, 0, 0.5) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
@@ -108,7 +108,14 @@ namespace NORBEVIA.Tests
             db.AddConBem(db.GetConBemID(1, 1), cb);
             pm.BeamCode.GirderDiameters_Auto[1] = new MultipleDiaStruct("P20", "P20", "P20", "P10");
             db.CommitTransaction();
+            return db;
+        }
 
+        [Fact]
+        public void BeamRebarArrangementCoversTheRequiredSteel()
+        {
+            int span, span2;
+            DBManager db = DesignInput(out span, out span2);
             Assert.True(BeamDesigner.INST.DesignConBeam());
             BeamRebar br = null;
             Assert.True(db.GetBeamRebar(span, ref br));
@@ -119,6 +126,53 @@ namespace NORBEVIA.Tests
             Assert.InRange(centre.GetBotBarTotalArea(), 1200, 1900);
             Assert.Equal("P20", centre.CornerBar_Bot[0].Dia);
             Assert.InRange(left.StirrupBar.Space, 50, 300);
+        }
+        static void Mark(DBManager db, int span)
+        {
+            BeamRebar br = null; db.GetBeamRebar(span, ref br);
+            br.ArrangeInfo = "old";
+            db.BeginTransaction("mark"); db.AddBeamRebar(span, br); db.CommitTransaction();
+        }
+
+        static bool Kept(DBManager db, int span)
+        {
+            BeamRebar br = null; db.GetBeamRebar(span, ref br); return br.ArrangeInfo == "old";
+        }
+
+        // The "rebar exists already" prompt, answered by clicking the open box's buttons in turn.
+        [Theory]
+        [InlineData("button_Yes,button_Yes", true, false, false)]
+        [InlineData("button_YesAll", true, false, false)]
+        [InlineData("button_No,button_Yes", true, true, false)]
+        [InlineData("button_NoAll", false, true, true)]
+        [InlineData("close", false, true, true)]
+        public void ExistingRebarPromptAnswersTakeTheirOwnBranches(string answers, bool result, bool firstKept, bool secondKept)
+        {
+            int span, span2;
+            DBManager db = DesignInput(out span, out span2);
+            Assert.True(BeamDesigner.INST.DesignConBeam());
+            Mark(db, span); Mark(db, span2);
+
+            var queue = new System.Collections.Generic.Queue<string>(answers.Split(','));
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (!(f is NORBEVIA.UIProcess.Base.DesignMessageBox) || !f.Visible || queue.Count == 0) continue;
+                    string a = queue.Dequeue();
+                    if (a == "close") { f.Close(); return; }
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    f.GetType().GetMethod(a + "_Click", flags).Invoke(f, new object[] { f, EventArgs.Empty });
+                    return;
+                }
+            };
+            timer.Start();
+            try { Assert.Equal(result, BeamDesigner.INST.DesignConBeam()); }
+            finally { timer.Dispose(); }
+            Assert.Empty(queue);
+            Assert.Equal(firstKept, Kept(db, span));
+            Assert.Equal(secondKept, Kept(db, span2));
         }
     }
 }

@@ -12,6 +12,13 @@ namespace NORBEVIA.Tests
     public class ResourceTests
     {
         [Fact]
+        public void LookupGivesTheTableTextOrTheKeyItself()
+        {
+            Assert.Equal("~", TC._K("TILDE"));
+            Assert.Equal("WARMSG_BEAMREPLACE_AUTOREBAR", TC._K("WARMSG_BEAMREPLACE_AUTOREBAR"));
+        }
+
+        [Fact]
         public void MenuIconsLoadByAssemblyNameAsMenuManagerReadsThem()
         {
             Assembly assem = Assembly.Load("NORBEVIA.Resource");
