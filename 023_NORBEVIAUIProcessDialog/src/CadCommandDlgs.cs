@@ -194,6 +194,8 @@ namespace NORBEVIA.UIProcess.Dialog
 			this.Activated += (s, e) => Fill();
 		}
 
+		public VCadDrawTool drawArea { get { return DrawArea; } set { DrawArea = value; } }
+
 		public PropDlg(VCadDrawTool DrawArea) : this()
 		{
 			this.DrawArea = DrawArea;

@@ -7,6 +7,11 @@ namespace NORBEVIA.UIProcess.Dialog
 	/// </summary>
 	public enum DwgSheetIDX
 	{
+		GENERALNOTE = 0,
+		PLAN = 1,
+		SECTION = 2,
+		LIST = 3,
+		COLLONGSECT = 4,
 		SLABREBAR = 5,
 	}
 
