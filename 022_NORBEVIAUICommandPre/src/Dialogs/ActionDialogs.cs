@@ -7,6 +7,8 @@ using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Grouping;
 using NORBEVIA.DesgnRebar;
 using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Types;
 
 namespace NORBEVIA.UIProcess.Dialog
 {
@@ -132,6 +134,13 @@ namespace NORBEVIA.UIProcess.Dialog
             Grid.AddObject(kind, records);
         }
 
+        /// <summary>Drops the loaded tables and their rows (a dialog retargeted to another member).</summary>
+        protected void ClearTables()
+        {
+            _tables.Clear();
+            Grid.Rows.Clear();
+        }
+
         protected override bool OnApply()
         {
             foreach (KeyValuePair<DBTable, IDictionary> t in _tables) t.Key.Save(t.Value);
@@ -180,16 +189,72 @@ namespace NORBEVIA.UIProcess.Dialog
         public override void SetEntityKey(int memberUniqueId, string viewKey)
         {
             _viewKey = viewKey;
-            Grid.Rows.Clear();
+            ClearTables();
             AddTable(_kind);
             if (memberUniqueId < 0) return;
-            string byId = _kind + "[" + memberUniqueId + "]", byNum = _kind + "[" + Const.GetEntityNumFromUniqueID(memberUniqueId) + "]";
+            List<int> keys = RecordKeys(memberUniqueId);
             foreach (DataGridViewRow r in Grid.Rows)
             {
                 string name = Convert.ToString(r.Cells[0].Value);
-                r.Visible = name.StartsWith(byId) || name.StartsWith(byNum);
+                r.Visible = keys.Exists(k => name.StartsWith(_kind + "[" + k + "]"));
             }
         }
+
+        /// <summary>Keys of the member's rebar records: its unique id or its number.</summary>
+        protected virtual List<int> RecordKeys(int memberUniqueId)
+        {
+            return new List<int> { memberUniqueId, Const.GetEntityNumFromUniqueID(memberUniqueId) };
+        }
+    }
+
+    /// <summary>Rebar of one column, or of one brace.</summary>
+    public class ModRebarColumnDlg : ModRebarDlg
+    {
+        public ModRebarColumnDlg(int memberUniqueId, string viewKey)
+            : base(Const.IsBrace(memberUniqueId) ? "BraceRebar" : "ColumnRebar", memberUniqueId, viewKey) {}
+    }
+
+    /// <summary>Rebar of every column on the column line of the picked column.</summary>
+    public class ModRebarColumnExDlg : ModRebarDlg
+    {
+        public ModRebarColumnExDlg(int memberUniqueId, string viewKey) : base("ColumnRebar", memberUniqueId, viewKey) {}
+
+        protected override List<int> RecordKeys(int memberUniqueId)
+        {
+            T_ColumnLine_Map lines = new T_ColumnLine_Map();
+            DBManager.Instance.GetColumnLineAllDatas(ref lines);
+            foreach (ColumnLine line in lines.Values)
+                if (line.ColumnKeyList.Contains(memberUniqueId)) return new List<int>(line.ColumnKeyList);
+            return base.RecordKeys(memberUniqueId);
+        }
+    }
+
+    /// <summary>Rebar of one beam span.</summary>
+    public class ModRebarBeamDlg : ModRebarDlg
+    {
+        public ModRebarBeamDlg(int memberUniqueId, string viewKey) : base("BeamRebar", memberUniqueId, viewKey) {}
+    }
+
+    /// <summary>Rebar records the contours of one slab refer to.</summary>
+    public class ModRebarSlabDlg : ModRebarDlg
+    {
+        public ModRebarSlabDlg(int memberUniqueId, string viewKey) : base("SlabRebar", memberUniqueId, viewKey) {}
+
+        protected override List<int> RecordKeys(int memberUniqueId)
+        {
+            T_SlabContour_Map contours = new T_SlabContour_Map();
+            DBManager.Instance.GetSlabContourAllDatas(ref contours);
+            List<int> keys = new List<int>();
+            foreach (SlabContour c in contours.Values)
+                if (c.SlabKey == memberUniqueId && !keys.Contains(c.SlabRebarKey)) keys.Add(c.SlabRebarKey);
+            return keys;
+        }
+    }
+
+    /// <summary>Added bars and spacing of one slab zone.</summary>
+    public class ModRebarSlabZoneDlg : ModRebarDlg
+    {
+        public ModRebarSlabZoneDlg(int memberUniqueId, string viewKey) : base("SlabZone", memberUniqueId, viewKey) {}
     }
 
     public class ModRebarWallDlg : ModRebarDlg
