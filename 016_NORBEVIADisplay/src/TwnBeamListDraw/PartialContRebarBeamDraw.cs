@@ -106,7 +106,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
         /// </summary>
         public bool DrawRebar(VCadDrawTool DA)
         {
-            if (_contRebarBeamConnect == null && !DBManager.Instance.GetContRebarBeamConnect(_contRebarBeamKey, ref _contRebarBeamConnect))
+            if (_contRebarBeamConnect == null && !(DBManager.Instance.ExistContRebarBeamConnect(_contRebarBeamKey) && DBManager.Instance.GetContRebarBeamConnect(_contRebarBeamKey, ref _contRebarBeamConnect)))
             {
                 _contRebarBeamConnect = new ContRebarBeamConnect();
                 _contRebarBeamConnect.SetContBeamConnectData(_contRebarBeam, GetContRebarBeamOutline());
