@@ -182,7 +182,8 @@ namespace NORBEVIA.RebarList
         {
             int count = 0;
             for (int i = Math.Max(id1, 0); i <= id2 && i < PartialContRebarBeamDrawPageManager.Instance.Count; i++)
-                count += PartialContRebarBeamDrawPageManager.Instance[i].CountPartInfo;
+                if (PartialContRebarBeamDrawPageManager.Instance[i].StPartInfoIndex >= 0) // blank pages hold -1..-1
+                    count += PartialContRebarBeamDrawPageManager.Instance[i].CountPartInfo;
             return count;
         }
 
@@ -192,7 +193,7 @@ namespace NORBEVIA.RebarList
             for (int i = Math.Max(id1, 0); i <= id2 && i < PartialContRebarBeamDrawPageManager.Instance.Count; i++)
             {
                 PartialContRebarBeamDrawPage page = PartialContRebarBeamDrawPageManager.Instance[i];
-                for (int j = page.StPartInfoIndex; j <= page.EndPartInfoIndex; j++)
+                for (int j = Math.Max(page.StPartInfoIndex, 0); j <= page.EndPartInfoIndex; j++)
                     lstBeams.Add(PartialContRebarBeamDrawInfoManager.Instance[j]);
             }
             return lstBeams.Count > 0;
@@ -204,7 +205,7 @@ namespace NORBEVIA.RebarList
             for (int i = Math.Max(id1, 0); i <= id2 && i < PartialContRebarBeamDrawPageManager.Instance.Count; i++)
             {
                 PartialContRebarBeamDrawPage page = PartialContRebarBeamDrawPageManager.Instance[i];
-                for (int j = page.StPartDimIndex; j <= page.EndPartDimIndex; j++)
+                for (int j = Math.Max(page.StPartDimIndex, 0); j <= page.EndPartDimIndex; j++)
                     lstDims.Add(PartialContRebarBeamDrawDimManager.Instance[j]);
             }
             return lstDims.Count > 0;

@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using ClosedXML.Excel;
 using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Codes;
+using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UITable;
 using Xunit;
@@ -14,13 +17,34 @@ namespace NORBEVIA.Tests
     public class BomTests
     {
         [Fact]
-        public void BomWorkbookHoldsTheBeamConcrete()
+        public void BomWorkbookHoldsTheBeamConcreteAndRebar()
         {
             DBManager db = DrawingTests.Frame();
             // The section area the analysis program writes with the section (the sample leaves it out).
             BarSection sec = null;
             Assert.True(db.GetBarSection(1, ref sec));
             sec.SectI.Stiffness.Area = 400 * 600;
+            // The bar sizes the neutral file's design code carries (the sample leaves them out): mm, mm², kg/m.
+            foreach (int d in new[] { 10, 12, 16, 20, 25 })
+                ParaManager.Instance.Rebars.Datas["P" + d] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
+            // The beam design's record for every girder: 2-P20 top and 2-P20 bottom in all three zones, one layer.
+            var keys = new T_Key_List();
+            db.GetBemSpanAllKeys(ref keys);
+            db.BeginTransaction("beam rebar");
+            foreach (int key in keys)
+            {
+                var rebar = new BeamRebar("SB");
+                foreach (BemSecRebar zone in new[] { rebar.SecBar_Left, rebar.SecBar_Center, rebar.SecBar_Right })
+                {
+                    var bars = (BemSecRebarRec)zone;
+                    bars.CornerBar_Top.Add(new RebarStruc("B450C", "P20", 2));
+                    bars.MiddleBar_Top.Add(new RebarStruc("B450C", "P20", 0));
+                    bars.CornerBar_Bot.Add(new RebarStruc("B450C", "P20", 2));
+                    bars.MiddleBar_Bot.Add(new RebarStruc("B450C", "P20", 0));
+                }
+                db.AddBeamRebar(key, rebar);
+            }
+            db.CommitTransaction();
             string path = Path.Combine(Model.Dir, "bom.xlsx");
             File.Delete(path);
             Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
@@ -28,12 +52,18 @@ namespace NORBEVIA.Tests
             using (var wb = new XLWorkbook(path))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
-                // Floors from the top: RF on rows 4-8, beams first; concrete in column C (m³).
+                // Floors from the top: RF on rows 4-8, beams first; concrete in column C (m³), P20 in column D.
                 Assert.Equal("RF", ws.Cell(4, 1).GetString());
+                Assert.Equal("P20", ws.Cell(3, 4).GetString());
                 // Girders 400 x 600 round the 6 x 5 m frame: 0.24 m² x 22 m.
                 Assert.Equal(5.28, ws.Cell(4, 3).GetDouble(), 6);
                 Assert.Equal(5.28, ws.Cell(9, 3).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(14, 3).GetDouble(), 6);
+                // 4 bars per girder over the spans less the columns: 4 x 2 x (5.4 + 4.4) = 78.4 m
+                // of P20 a floor, at 2.468 kg/m, weighed as the take-off does (kg/m x mm x 0.1 x 0.001).
+                Assert.Equal(2.468 * 78400 * 0.1 * 0.001, ws.Cell(4, 4).GetDouble(), 6);
+                Assert.Equal(2.468 * 78400 * 0.1 * 0.001, ws.Cell(9, 4).GetDouble(), 6);
+                Assert.Equal(0, ws.Cell(5, 4).GetDouble(), 6);
             }
         }
     }
