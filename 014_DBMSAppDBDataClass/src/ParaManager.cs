@@ -2231,6 +2231,8 @@ namespace DBMS.AppDB.DataClass
 			{
 				this.LoadPreferenceData(this.DefaultPreferencePath);
 			}
+			// Neither file present: the start-up defaults of Init_Preference.
+			Init_Preference();
 
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(System.Windows.Forms.Application.StartupPath);
 			string gssPath = di.FullName;

@@ -8,7 +8,8 @@ using System.Drawing;
 using NORBEVIA.UIProcess.Base.Control;
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using NORBEVIA.UIProcess.MenuItems;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.UICommandCad;
 using NORBEVIA.UICommandPre;
 
@@ -664,7 +665,7 @@ namespace NORBEVIA.UIProcess
 			CreateCommand("preFootingArrRebarAuto", "ARRANGE_REBAR_AUTOMATICALLY", typeof(ModelIsoFootingAutoArrangeRebarCommand), "preFooting", _menuManager.GetIcon("Arrange Footing Rebar Automatically"));
             __Seperator__("preFooting");
 			CreateCommand("preFootingAutoGroup", "AUTOMATIC_GROUPING", typeof(ModelIsoFootingAutoGroupingCommand), "preFooting", _menuManager.GetIcon("Automatic Footing Grouping"));
-			CreateCommand("preFootingManualGroup", "MANUAL_GROUPING", typeof(ManualGroupWallCommand), "preFooting", _menuManager.GetIcon("Manual Footing Grouping"));
+			CreateCommand("preFootingManualGroup", "MANUAL_GROUPING", typeof(ManualGroupFootingCommand), "preFooting", _menuManager.GetIcon("Manual Footing Grouping"));
 			#endregion			
 
 			#region preDgnInfo SUB MENU
@@ -2818,12 +2819,12 @@ namespace NORBEVIA.UIProcess
         {
             // BOM and pre-model views are singled out so that printing and member queries can be
             // refused in them even when a project is open.
-            return _menuManager.Manager.ViewMgr.SelectedView != null && _menuManager.Manager.ViewMgr.SelectedView.ViewType == DISPLAYTYPE.BOM;
+            return _menuManager.Manager.ViewMgr.SelectedView != null && _menuManager.Manager.ViewMgr.SelectedView.ViewType == DISPLAYTYPE._PREBOM__;
         }
 
         private static bool IsActivatePreModelView()
         {
-            return _menuManager.Manager.ViewMgr.SelectedView != null && _menuManager.Manager.ViewMgr.SelectedView.ViewType == DISPLAYTYPE.PRE_MODEL;
+            return _menuManager.Manager.ViewMgr.SelectedView != null && _menuManager.Manager.ViewMgr.SelectedView.ViewType == DISPLAYTYPE._PREMODEL;
         }
 
         private static bool ActiveMdiChildinMainForm()

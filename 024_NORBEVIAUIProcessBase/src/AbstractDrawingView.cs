@@ -23,6 +23,9 @@ namespace NORBEVIA.UIProcess.Base
 		/// <summary>Set once the colour combo of the menu bar was filled for this view.</summary>
 		public bool IsInitColorCombo { get; set; }
 
+		/// <summary>Size the view keeps for its entity list window (LIST).</summary>
+		public System.Drawing.Size ListSize { get; set; }
+
 		public AbstractDrawingView() : base()
 		{
 		}

@@ -7,10 +7,6 @@ using NORBEVIA.UIProcess.Base;
 
 using MiviTro.Actions;
 using MiviTro.Geometry;
-using MiviTro.Generics;
-using MiviTro.Professional.ActionUtilities;
-using MiviTro.Professional.Actions;
-using MiviTro.Professional.PromptResults;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;
@@ -77,7 +73,7 @@ namespace NORBEVIA.GenDraw
                         AbstractDrawingView pDrwView = UIManager.INSTANCE.ViewMgr.SelectedView as AbstractDrawingView;
                         // Only a CAD view outside pre mode has its active command cancelled,
                         // before the report dialog opens.
-                        if (pDrwView != null && !pDrwView.IsPreMode && pDrwView.ViewType == DISPLAYTYPE.CAD)
+                        if (pDrwView != null && !pDrwView.IsPreMode && pDrwView.ViewType == DISPLAYTYPE._CADDRAW_)
                         {
                             CadDrawingView pView = (CadDrawingView)pDrwView;
                             pView.ExceptionCancel();

@@ -12,19 +12,18 @@ using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 
-using NORBEVIA.DBMS;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Parameters;
-using NORBEVIA.DBMS.AppDB.DataClass.Drawing;
-using NORBEVIA.DBMS.AppDB.DataClass.Settings;
-using NORBEVIA.DBMS.AppDB.DBInterface;
+using DBMS;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Parameters;
+using DBMS.AppDB.DataClass.Drawing;
+using DBMS.AppDB.DataClass.Settings;
 
 using NORBEVIA.Resource;
 
-using NORBEVIA.UIProcess.Base.UpdateMDManager;
+using static NORBEVIA.UIProcess.Base.UpdateMDManager;
+
 
 using NORBEVIA.CAD.Entities;
-using NORBEVIA.CAD.CommandActions;
 
 using NORBEVIA.RebarList;
 
@@ -361,7 +360,7 @@ namespace NORBEVIA.UIProcess
                     DrawArea.Initialize(DrawArea.VirtualVdraw, false);
 
                     DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer = strLayer;
-                    DrawArea.VirtualVdraw.ActiveDocument.SnapStyle = VdConstSnapStyle.vdSnapStyleStandard;
+                    DrawArea.VirtualVdraw.ActiveDocument.SnapStyle = VdConstSnapStyle.SnapSTANDARD;
                     vSize = DrawArea.VirtualVdraw.ActiveDocument.ViewSize;
                     vX = DrawArea.VirtualVdraw.ActiveDocument.OriginX;
                     vY = DrawArea.VirtualVdraw.ActiveDocument.OriginY;
@@ -374,7 +373,7 @@ namespace NORBEVIA.UIProcess
             CADCommand.CommandLabel = this.Manager.Manager.PanelMgr.GetCadCmdLabel();
 
             DrawArea.VirtualVdraw.UndoMode = true;
-            DrawArea.VirtualVdraw.MousePointer = VdConstMouse.vdCROSS;
+            DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_CROSS;
 
             DrawArea.InitOsnap();
 
@@ -393,7 +392,7 @@ namespace NORBEVIA.UIProcess
 
             // Initial object snap mask. FunctionKeyVDrawOnly restores it when Osnap is switched
             // back on.
-            _osnapValue = 1047;
+            OsnapValue = 1047;
             this.Manager.Manager.SetStatusBarInfo_OSnap(true);
 
             this.axVDPro2.ActiveDocument.ActiveLayOut.BkColorEx.ColorIndex = ParaManager.Instance.PreferenceView.ColorIndex;
@@ -458,7 +457,7 @@ namespace NORBEVIA.UIProcess
         /// </summary>
         public override void SetOSnap()
         {
-            _osnapValue = axVDPro2.ActiveDocument.OsnapMode;
+            OsnapValue = axVDPro2.ActiveDocument.OsnapMode;
             this.Manager.Manager.SetStatusBarInfo_OSnap(true);
         }
 
@@ -467,7 +466,7 @@ namespace NORBEVIA.UIProcess
             LogManager.Instance.LogFile.WriteLine("Start ChangeLayerZero()");
             vdLayer layer = DrawArea.VirtualVdraw.ActiveDocument.Layers.FindName("0"); //default 0 레이어는 굵기 변경
             if (layer != null)
-                layer.LineWeight = VdConstLineWeight.vdLnWtByLwDefault;
+                layer.LineWeight = VdConstLineWeight.LW_DOCUMENTDEFAULT;
 
             LogManager.Instance.LogFile.WriteLine("End ChangeLayerZero()");
         }
@@ -513,8 +512,8 @@ namespace NORBEVIA.UIProcess
             dimStyle.TextHeight = dimStyle.TextHeight * this.ScaleWithUnit * 15.0;
             // With ScaleWithUnit 100 and TextDist 0.09, this gives 0.09 * 100 * 100 / 9 = 100.
             dimStyle.TextDist = dimStyle.TextDist * this.ScaleWithUnit * 100.0 / 9.0;
-            dimStyle.TextVerJust = VdConstDimTextVerJust.vdTvjAbove;
-            dimStyle.DimLunit = VdConstLunits.DecimalComma;
+            dimStyle.TextVerJust = VdConstDimTextVerJust.DIMTEXT_ABOVE;
+            dimStyle.DimLunit = VdConstLunits.lu_windesk;
             dimStyle.DecimalPrecision = 0;
             dimStyle.Update();
             LogManager.Instance.LogFile.WriteLine("End ChangeStandard(vdDimstyle dimStyle)");
@@ -529,8 +528,8 @@ namespace NORBEVIA.UIProcess
             dimStyle.ArrowName = "VDDIM_CIRCLE";
             dimStyle.TextHeight = dimStyle.TextHeight * this.ScaleWithUnit;
             dimStyle.TextDist = dimStyle.TextDist * this.ScaleWithUnit * 1.0;
-            dimStyle.TextVerJust = VdConstDimTextVerJust.vdTvjAbove;
-            dimStyle.DimLunit = VdConstLunits.DecimalComma;
+            dimStyle.TextVerJust = VdConstDimTextVerJust.DIMTEXT_ABOVE;
+            dimStyle.DimLunit = VdConstLunits.lu_windesk;
             dimStyle.DecimalPrecision = 0;
             dimStyle.Update();
             LogManager.Instance.LogFile.WriteLine("End ChangeProStandard()");
@@ -944,7 +943,7 @@ namespace NORBEVIA.UIProcess
                 return;
             }
 
-            VdConstLunits lunit = VdConstLunits.Decimal;
+            VdConstLunits lunit = VdConstLunits.lu_Decimal;
             vdDimstyle dimStyle = null;
             // During a drop the active dimension style is read directly. Otherwise the previous
             // active style is saved and restored around the query so reading it changes nothing.
@@ -961,12 +960,12 @@ namespace NORBEVIA.UIProcess
                 DrawArea.RestorePreviousActiveDimStyle();
             }
 
-            if (lunit == VdConstLunits.DecimalComma)
+            if (lunit == VdConstLunits.lu_windesk)
             {
                 // Only with comma-grouped decimals is the text reformatted, and then only when it
                 // is a number once the commas are removed ("12,500" becomes "12500"), or when it
                 // starts with "R".
-                if (Constants.RegexDouble.IsMatch(e.dimText.Replace(",", "")) || e.dimText.IndexOf("R") == 0)
+                if (NORBEVIA.MathLib.Constants.RegexDouble.IsMatch(e.dimText.Replace(",", "")) || e.dimText.IndexOf("R") == 0)
                 {
                     DrawArea.DefaultDimTxt(sender, e, dimStyle);
                 }
@@ -1536,7 +1535,7 @@ namespace NORBEVIA.UIProcess
                 if (singleObject.LayerEntity.Lock == false)
                 {
                     currentSelection.AddItem(singleObject);
-                    currentSelection.HighLight = VdConstHighLight.vdSelect;
+                    currentSelection.HighLight = VdConstHighLight.VdHightLightDot;
                     DrawArea.LastFigure = singleObject;
 
                     this.SelectEntity(singleObject, true, true);
@@ -1567,7 +1566,7 @@ namespace NORBEVIA.UIProcess
                 if (lowerLeftInput != null)
                 {
                     currentSelection.Select(sMode, firstPnt, lowerLeftInput);
-                    currentSelection.HighLight = VdConstHighLight.vdSelect;
+                    currentSelection.HighLight = VdConstHighLight.VdHightLightDot;
                 }
 
                 isStartingSelect = false;
@@ -1719,7 +1718,7 @@ namespace NORBEVIA.UIProcess
                 if (curFigure.LayerEntity.Lock == false)
                 {
                     curSel.AddItem(curFigure);
-                    curSel.HighLight = VdConstHighLight.vdSelect;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                     DrawArea.LastFigure = curFigure;
                     curFigure.Invalidate();
 
@@ -1741,7 +1740,7 @@ namespace NORBEVIA.UIProcess
 
                 if (curSel.StartSelectAtWindow(insertPnt, false))
                 {
-                    curSel.HighLight = VdConstHighLight.vdSelect;
+                    curSel.HighLight = VdConstHighLight.VdHightLightDot;
                     curSel.Invalidate();
 
                     cmdEdit.AppendText("\n" + lblLabel.Text + cmdLine.Text);
@@ -1790,7 +1789,7 @@ namespace NORBEVIA.UIProcess
         {
             if (lSelect)
             {
-                ent.HighLight = VdConstHighLight.vdSelect;
+                ent.HighLight = VdConstHighLight.VdHightLightDot;
                 DrawArea.VirtualVdraw.DrawEntity(ent, 1);
                 if (SelectIfNot)
                 {
@@ -1800,7 +1799,7 @@ namespace NORBEVIA.UIProcess
             else
             {
                 ent.Invalidate();
-                ent.HighLight = VdConstHighLight.vdHighlightOff;
+                ent.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 ent.Invalidate();
             }
         }
@@ -1829,7 +1828,7 @@ namespace NORBEVIA.UIProcess
             if (isSingleSelect(mouseMovePoint, ref figure))
             {
                 figure.Invalidate();
-                figure.HighLight = VdConstHighLight.vdHighlightOff;
+                figure.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 figure.ShowGrips = false;
 
                 curSel.RemoveItem(figure);
@@ -1854,7 +1853,7 @@ namespace NORBEVIA.UIProcess
                         {
                             if (fig.Equals(curSel[i]))
                             {
-                                curSel[i].HighLight = VdConstHighLight.vdHighlightOff;
+                                curSel[i].HighLight = VdConstHighLight.VdHightLightShowNormal;
                                 curSel[i].ShowGrips = false;
                                 curSel.RemoveItem(curSel[i]);
                                 break;
@@ -1962,7 +1961,7 @@ namespace NORBEVIA.UIProcess
 
             if (curSelSet.Count > 0)
             {
-                curSelSet.HighLight = VdConstHighLight.vdHighlightOff;
+                curSelSet.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 curSelSet.ShowGrips(false);
                 DrawArea.Refresh();
                 // Below 300 entities they are redrawn one by one; larger sets freeze events and
@@ -2231,7 +2230,7 @@ namespace NORBEVIA.UIProcess
                             this.SetStatusBarProgress(current_comp);
                         }
 
-                        selection.HighLight = VdConstHighLight.vdHighlightOff;
+                        selection.HighLight = VdConstHighLight.VdHightLightShowNormal;
                         selection.Free();
                         ListDrawer.Instance.DrawPage(DrawArea, lowerLeftInput);
 
@@ -2740,7 +2739,7 @@ namespace NORBEVIA.UIProcess
             if (sel.Count > 0)
             {
                 sel.ShowGrips(false);
-                sel.HighLight = VdConstHighLight.vdHighlightOff;
+                sel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 DrawArea.Redraw();
                 sel.RemoveAll();
             }
@@ -2771,7 +2770,7 @@ namespace NORBEVIA.UIProcess
             {
                 if (isToggleOn)
                 {
-                    axVDPro2.ActiveDocument.OsnapMode = _osnapValue;
+                    axVDPro2.ActiveDocument.OsnapMode = OsnapValue;
                 }
                 else
                 {
@@ -4341,7 +4340,7 @@ namespace NORBEVIA.UIProcess
                 {
                     BaseAction pBaseAction = action as BaseAction;
 
-                    vdRect pRect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.vdRect);
+                    vdRect pRect = (vdRect)DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_RECT);
 
                     double[] insertionPt = new double[3] { pBaseAction.MouseLocation.x, pBaseAction.MouseLocation.y, 0 };
                     pRect.InsertionPoint = insertionPt;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using NORBEVIA.UIProcess.Base;
-using Dlg = NORBEVIA.UIProcess.Base.Dialogs;
 
 namespace NORBEVIA.UIProcess
 {

@@ -145,7 +145,7 @@ namespace NORBEVIA.UIProcess
         //UpdateMD 이벤트 핸들러
 		private void INSTANCE_OnUpdateMD(object sender, UpdateMDManager.UpdateMDEventArgs args)
 		{
-			if (args._updateStatus == D_UIUPDATE.MessageBox)
+			if (args._updateStatus == D_UIUPDATE.DRAGDROPCADVIEW)
 			{
 				// Drag And Drop 처리
 				if (args._message == "DragDropCadView" && args._data != null && args._data.GetType() == typeof(ArrayList))
@@ -157,7 +157,7 @@ namespace NORBEVIA.UIProcess
 					double[] dcoor = (double[])dList[2];
 
 					// User-defined drawings open no style dialog.
-					if (tTag.dwgType == DWGTYPE.USER_DEFINE)
+					if (tTag.dwgType == DWGTYPE._VDF)
 					{
 						return;
 					}
@@ -165,37 +165,37 @@ namespace NORBEVIA.UIProcess
 					AbstractDialog dTmpDlg = null;
 
 
-					if (tTag.dwgType == DWGTYPE.FLOOR_PLANE)	// 평면도
+					if (tTag.dwgType == DWGTYPE._PLAN)	// 평면도
 					{
 						
 						// The current drawing type is switched to match the dropped item before
 						// its dialog is created.
-						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.FLOOR_PLANE;
+						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_PLAN;
 						dTmpDlg = new DragDropPlanDrawingDlg(tNode.Text, vcadDView, dcoor);
 					}
-					else if (tTag.dwgType == DWGTYPE.STORY_SECT)	// 단면도
+					else if (tTag.dwgType == DWGTYPE._SECTION)	// 단면도
 					{
-						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.STORY_SECT;
+						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_SECTION;
 						dTmpDlg = new DragDropSectDrawingDlg(tNode.Text, vcadDView, dcoor);						
 					}
-					else if (tTag.dwgType == DWGTYPE.PLAN_LIST)		// 부재리스트
+					else if (tTag.dwgType == DWGTYPE._LIST)		// 부재리스트
 					{
-						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.PLAN_LIST;
+						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_LIST;
 						dTmpDlg = new DragDropListDlg(tNode.Text, vcadDView, dcoor);						
 					}
-					else if (tTag.dwgType == DWGTYPE.GENERAL)		// 일반
+					else if (tTag.dwgType == DWGTYPE._GENERAL)		// 일반
 					{
-						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.GENERAL;
+						ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_GENERAL;
 						dTmpDlg = new DragDropGeneralDlg(tNode.Text, vcadDView, dcoor);						
 					}
-                    else if (tTag.dwgType == DWGTYPE.COL_LONG_SECT)		// 기둥 장기
+                    else if (tTag.dwgType == DWGTYPE._COLLONGSECT)		// 기둥 장기
                     {
-                        ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.COL_LONG_SECT;
+                        ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_COLLONGSECT;
 						dTmpDlg = new DragDropColLongSectDlg(tNode.Text, vcadDView, dcoor);						
                     }
-                    else if (tTag.dwgType == DWGTYPE.SLAB_REBAR)		// 슬래브 배근도
+                    else if (tTag.dwgType == DWGTYPE._SLABREBAR)		// 슬래브 배근도
                     {
-                        ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.SLAB_REBAR;
+                        ParaManager.Instance.CurrentDWGType = DBMS.AppDB.DataClass.Settings.DWGSETTINGTYPE.k_SLABREBAR;
 						dTmpDlg = new DrawDropSlabRebarDlg(tNode.Text, vcadDView, dcoor);						
                     }
 
@@ -261,7 +261,7 @@ namespace NORBEVIA.UIProcess
         /// <param name="sender"></param>
 		public void NotifyUpdateRebar(object sender)
 		{
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.UD_REBAR_UPDATE, "ALL", 999);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._MODIFYREBAR, "ALL", 999);
 			_manager.NotifyUpdateMD(sender, args);
 		}
 
@@ -271,7 +271,7 @@ namespace NORBEVIA.UIProcess
         /// <param name="membKind"></param>
 		public void NotifyUpdateMembText(int membKind)
 		{
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.REDRAW_VIEW_TEMP
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._UPDATEVIEW_MEMBERTEXT
 				, "UpdateViewMemberText", membKind);
 			// No sender is passed with this notification, unlike NotifyUpdateRebar.
 			_manager.NotifyUpdateMD(args);

@@ -8,7 +8,6 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.UI;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Resource;
-using NORBEVIA.Menu;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Management;
@@ -18,7 +17,6 @@ using MiviTro.Professional.vdPrimaries;
 using MiviTro.Professional.vdCollections;
 using DBMS.AppDB;
 using MiviTro.Actions;
-using NORBEVIA.UIProcess.Utility;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.UICommandPre;
 using NORBEVIA.CAD.Controls.CommandLine;
@@ -226,7 +224,7 @@ namespace NORBEVIA.UIProcess
 
 		private void NotifyUpdateUnit(DBMS.AppDB.DataClass.Settings.UnitLengthEnum unitLen)
 		{
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.B_UNITLENGTH, "ALL", unitLen);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._UNIT, "ALL", unitLen);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 		
@@ -1886,10 +1884,10 @@ namespace NORBEVIA.UIProcess
 		{
 			switch (args._updateStatus)
 			{
-				case D_UIUPDATE.A_ALL:
+				case D_UIUPDATE._MODIFY_UISTYLE:
 					SetStyleAll();
 					break;
-				case D_UIUPDATE.B_UNITLENGTH:
+				case D_UIUPDATE._UNIT:
 					UpdateComboUnitStatus(DBMS.AppDB.DataClass.ParaManager.Instance.GetCurrentUnitLength());
 					break;
 				case D_UIUPDATE.A_APPLY_START:
@@ -2271,7 +2269,7 @@ namespace NORBEVIA.UIProcess
 				this.mDocument.GripSelectionModified += new MiviTro.Professional.vdObjects.vdDocument.GripSelectionModifiedEventHandler(CommandAction_GripSelectionModified);
 				this.mDocument.OnBeforeModifyObject += new MiviTro.Professional.vdObjects.vdDocument.BeforeModifyObjectEventHandler(mDocument_OnBeforeModifyObject);
 				this.mDocument.OnAfterModifyObject += new MiviTro.Professional.vdObjects.vdDocument.AfterModifyObjectEventHandler(mDocument_OnAfterModifyObject);
-				this.mDocument.CommandAction.Prompt(NORBEVIA.CAD.Resource.TC._K("COMMAND"));
+				this.mDocument.CommandAction.Prompt(TC._K("COMMAND"));
 			}
 		}
 		
@@ -2378,7 +2376,7 @@ namespace NORBEVIA.UIProcess
 			}
 			else if (action.Cancelled || action.Value == null)
 			{
-				rtbCmdList.AppendText("\r\n" + this.lblCommand.Text + " " + NORBEVIA.CAD.Resource.TC._K("*CANCEL*"));
+				rtbCmdList.AppendText("\r\n" + this.lblCommand.Text + " " + TC._K("*CANCEL*"));
 			}
 			else if (action.Value is string)
 			{
@@ -2625,42 +2623,42 @@ namespace NORBEVIA.UIProcess
 		private void toolStripButtonTopMain_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneTopMain = toolStripButtonTopMain.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 
 		private void toolStripButtonTopSub_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneTopSub = toolStripButtonTopSub.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 
 		private void toolStripButtonBotSub_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneBotSub = toolStripButtonBotSub.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 
 		private void toolStripButtonBotMain_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneBotMain = toolStripButtonBotMain.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 
 		private void toolStripButtonHatch_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneHatch = toolStripButtonHatch.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 
 		private void toolStripButtonRebarInfo_CheckedChanged(object sender, EventArgs e)
 		{
 			NORBEVIA.Display.PlanDrawFrame.ShowSlabZoneRebarInfo = toolStripButtonRebarInfo.Checked;
-			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.E_ZONE, "", null);
+			UpdateMDManager.UpdateMDEventArgs args = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGE_SHOWSLABCONDITION, "", null);
 			UIManager.INSTANCE.NotifyUpdateMD(args);
 		}
 

@@ -10,7 +10,6 @@ using System.Globalization;
 using Janus.Windows.UI.CommandBars;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.MenuItems;
-using NORBEVIA.UIProcess.ViewProcess;
 using NORBEVIA.UICommandPre;
 
 using AppDB = DBMS.AppDB;
@@ -163,7 +162,7 @@ namespace NORBEVIA.UIProcess
         public void ShowMDITabMenu(string formName)
         {
             // Drawing views offer only rename and save. Other views pick their items by pre mode.
-            if (_manager.ViewMgr.SelectedView.ViewType != DISPLAYTYPE.DRAWING)
+            if (_manager.ViewMgr.SelectedView.ViewType != DISPLAYTYPE._CADDRAW_)
                 this._mdiTabMenu.Show(_manager.ViewMgr.SelectedView.IsPreMode);
             else
                 _mdiTabMenu.Show(new []{"RENAME", "SAVE"});
@@ -171,13 +170,13 @@ namespace NORBEVIA.UIProcess
 
         public void VisibleCommands(bool isPreMode)
         {
-            DISPLAYTYPE menutype = isPreMode ? DISPLAYTYPE.PRE : DISPLAYTYPE.CAD;            
+            DISPLAYTYPE menutype = isPreMode ? DISPLAYTYPE._PREMODEL : DISPLAYTYPE._CADDRAW_;            
             _menubar.VisibleCommands(menutype);
         }
 
         public void ShowInitMenu()
         {
-            _menubar.VisibleCommands(DISPLAYTYPE.INIT);
+            _menubar.VisibleCommands(DISPLAYTYPE._NONE____);
         }
         #endregion
 

@@ -155,7 +155,7 @@ namespace NORBEVIA.UIProcess
 
             sName = ParaManager.Instance.GeneratedDwgs.Forlders_Auto[i];
             trView.AddTreeNode(sName, sName, eType, "Icons.16x16.HelpClosedFolder", "Icons.16x16.BrowserAfter", null);
-            trView.AddTag(sName, DWGTYPE.AUTO_DRAWING);
+            trView.AddTag(sName, DWGTYPE._GENERAL);
 
             // i is both the folder index and the loop counter, so each folder index is set again
             // after the previous loop.
@@ -181,7 +181,7 @@ namespace NORBEVIA.UIProcess
                 // drawing's alias shifts when drawings are added or removed.
                 string aliasName = string.Format("Floor_Drawing_{0} ", i); //alias name 을 생성
                 trView.AddTreeNode(aliasName, sName, eType, "FloorDrawingNode", "FloorDrawingSelNode", "FLOORDRAWINGS");
-                trView.AddTag(aliasName, DWGTYPE.FLOOR_DRAWING);
+                trView.AddTag(aliasName, DWGTYPE._PLAN);
             }
 
             i = 2;
@@ -202,7 +202,7 @@ namespace NORBEVIA.UIProcess
                 sName = sorter[i];
                 string aliasName = string.Format("Section_Drawing_{0} ", i); //alias name 을 생성
                 trView.AddTreeNode(aliasName, sName, eType, "SectionDrawingNode", "SectionDrawingSelNode", "SECTIONDRAWINGS");
-                trView.AddTag(aliasName, DWGTYPE.SECTION_DRAWING);
+                trView.AddTag(aliasName, DWGTYPE._SECTION);
             }
 
             i = 3;
@@ -220,7 +220,7 @@ namespace NORBEVIA.UIProcess
                 sName = sorter[i];
                 string aliasName = string.Format("RebarList_Drawing_{0} ", i); //alias name 을 생성
                 trView.AddTreeNode(aliasName, sName, eType, "EntityListDrawingNode", "EntityListDrawingSelNode", "REBARLISTDRAWINGS");
-                trView.AddTag(aliasName, DWGTYPE.REBARLIST_DRAWING);
+                trView.AddTag(aliasName, DWGTYPE._LIST);
             }
 
             i = 4;
@@ -240,7 +240,7 @@ namespace NORBEVIA.UIProcess
                 // Unlike the other aliases, this one has no trailing space.
                 string aliasName = string.Format("COL {0}", i); //alias name 을 생성
                 trView.AddTreeNode(aliasName, sName, eType, "Icons.16x16.Center", "Icons.16x16.BrowserAfter", "COLLONGSECTDRAWINGS");
-                trView.AddTag(aliasName, DWGTYPE.COL_LONGSECT_DRAWING);
+                trView.AddTag(aliasName, DWGTYPE._COLLONGSECT);
             }
 
             //---슬래브 철근배근도 드로잉--------------------------------------------------------
@@ -265,7 +265,7 @@ namespace NORBEVIA.UIProcess
                     sName = sorter[i];
                     string aliasName = string.Format("SlabRebar_Drawing_{0} ", i); //alias name 을 생성
                     trView.AddTreeNode(aliasName, sName, eType, "Icons.16x16.Center", "Icons.16x16.BrowserAfter", "SLABREBARDRAWINGS");
-                    trView.AddTag(aliasName, DWGTYPE.SLABREBAR_DRAWING);
+                    trView.AddTag(aliasName, DWGTYPE._SLABREBAR);
                 }
             
                 // Looks the node up by the key given to AddTreeNode above.
@@ -323,7 +323,7 @@ namespace NORBEVIA.UIProcess
 
                 // 트리노드 추가
                 trView.AddTreeNode(title, treeName, eType, unseleteName, seletedName, null);
-                trView.AddTag(title, DWGTYPE.USED_DRAWING);
+                trView.AddTag(title, DWGTYPE._VDF);
             }
 
             trView.ExpandAll();

@@ -9,15 +9,11 @@ using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass;
 using Janus.Windows.UI.Dock;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.DBMS.Load.Grid;
 
 
 
-using NORBEVIA.UIProcess.Splash;
 using NORBEVIA.Resource;
-using NORBEVIA.UIDialogPre;
 using NORBEVIA.UICommandPre;
-using NORBEVIA.UIDialogCad;
 
 namespace NORBEVIA.UIProcess
 {
@@ -678,7 +674,7 @@ namespace NORBEVIA.UIProcess
             
             // A double-click raises the same DragDropViewUpdate notification, with the
             // "DragDropCadView" key, that dropping a node raises.
-            UpdateMDManager.UpdateMDEventArgs argsUpdate = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.DragDropViewUpdate, "DragDropCadView", _args);
+            UpdateMDManager.UpdateMDEventArgs argsUpdate = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.DRAGDROPCADVIEW, "DragDropCadView", _args);
             UpdateMDManager.INSTANCE.NotifyUpdateMD(this, argsUpdate);
 
             UIManager.INSTANCE.ViewMgr.DrawDragDropObject();
@@ -764,8 +760,8 @@ namespace NORBEVIA.UIProcess
 
         public void SelecteNodeOfActivateView(AbstractView actView)
         {
-            if ( actView.ViewType == DISPLAYTYPE.PreFloor || 
-                 actView.ViewType == DISPLAYTYPE.AxisView || actView.ViewType == DISPLAYTYPE.CADUsed )
+            if ( actView.ViewType == DISPLAYTYPE._PREFLOOR || 
+                 actView.ViewType == DISPLAYTYPE._PREAXISS || actView.ViewType == DISPLAYTYPE._CADDRAW_ )
             {
                 // The view's Tag must be a boxed int. Its text form is the key used to find the
                 // node to select.
@@ -777,15 +773,15 @@ namespace NORBEVIA.UIProcess
 
                 int tag = (int)actView.Tag;
                 NORBEVIA.UIProcess.Base.TreeViewMS tree = null;
-                if (actView.ViewType == DISPLAYTYPE.PreFloor)
+                if (actView.ViewType == DISPLAYTYPE._PREFLOOR)
                 {
                     tree = _uiPanelControlTable[PANELTYPE.FLOOR] as NORBEVIA.UIProcess.Base.TreeViewMS;
                 }
-                else if (actView.ViewType == DISPLAYTYPE.AxisView)
+                else if (actView.ViewType == DISPLAYTYPE._PREAXISS)
                 {
                     tree = _uiPanelTable[PANELTYPE.AXISSECTION] as NORBEVIA.UIProcess.Base.TreeViewMS;
                 }
-                else if (actView.ViewType == DISPLAYTYPE.CADUsed)
+                else if (actView.ViewType == DISPLAYTYPE._CADDRAW_)
                 {
                     tree = _uiPanelTable[PANELTYPE.CAD_USEDDRWS] as NORBEVIA.UIProcess.Base.TreeViewMS;
                 }

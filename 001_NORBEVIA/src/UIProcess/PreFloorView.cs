@@ -288,7 +288,7 @@ namespace NORBEVIA.UIProcess
             // 먼저 관련되는 부재를 해당 Map에서 지운다.
             switch (kind)
             {
-                case EntityKind.BM:
+                case EntityKind.BEM:
                     foreach (int elemKey in elemKeys)
                     {
                         _drBeamTable.Remove(elemKey);
@@ -299,13 +299,13 @@ namespace NORBEVIA.UIProcess
                         _drBeamTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.BR:
+                case EntityKind.BRACE:
                     foreach (int membKey in membKeys)
                     {
                         _drBraceTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.CL:
+                case EntityKind.COLUMN:
                     foreach (int membKey in membKeys)
                     {
                         // A column key can sit in either the lower or the upper column table, so
@@ -314,7 +314,7 @@ namespace NORBEVIA.UIProcess
                         _drUColTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.WL:
+                case EntityKind.WALL:
                     foreach (int elemKey in elemKeys)
                     {
                         _drWallTable.Remove(elemKey);
@@ -361,7 +361,7 @@ namespace NORBEVIA.UIProcess
             // 먼저 관련되는 부재를 해당 Map에서 지운다.
             switch (kind)
             {
-                case EntityKind.BM:
+                case EntityKind.BEM:
                     foreach (int elemKey in elemKeys)
                     {
                         _drBeamTable.Remove(elemKey);
@@ -372,20 +372,20 @@ namespace NORBEVIA.UIProcess
                         _drBeamTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.BR:
+                case EntityKind.BRACE:
                     foreach (int membKey in membKeys)
                     {
                         _drBraceTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.CL:
+                case EntityKind.COLUMN:
                     foreach (int membKey in membKeys)
                     {
                         _drLColTable.Remove(membKey);
                         _drUColTable.Remove(membKey);
                     }
                     break;
-                case EntityKind.WL:
+                case EntityKind.WALL:
                     foreach (int elemKey in elemKeys)
                     {
                         _drWallTable.Remove(elemKey);
@@ -474,25 +474,25 @@ namespace NORBEVIA.UIProcess
             ParaManager.Instance.DisplaySwitch.AxisNum = false;
             switch (kind)
             {
-                case EntityKind.BM:
+                case EntityKind.BEM:
                     DrawArea.RemoveFigure("K_SPABEM");
 
                     ParaManager.Instance.DisplaySwitch.BeamGroupName = true;
                     ParaManager.Instance.DisplaySwitch.BeamNum = true;
                     break;
-                case EntityKind.CL:
+                case EntityKind.COLUMN:
                     DrawArea.RemoveFigure("K_COLN");
 
                     ParaManager.Instance.DisplaySwitch.ColumnGroupName = true;
                     ParaManager.Instance.DisplaySwitch.ColumnNum = true;
                     break;
-                case EntityKind.WL:
+                case EntityKind.WALL:
                     DrawArea.RemoveFigure("K_WALL");
 
                     ParaManager.Instance.DisplaySwitch.WallGroupName = true;
                     ParaManager.Instance.DisplaySwitch.WallNum = true;
                     break;
-                case EntityKind.BR:
+                case EntityKind.BRACE:
                     DrawArea.RemoveFigure("K_BRACE");
 
                     ParaManager.Instance.DisplaySwitch.BraceGroupName = true;
@@ -651,7 +651,7 @@ namespace NORBEVIA.UIProcess
                     }
                     break;
 
-                case D_UIUPDATE.OBJECT_MODIFY_TEXT:
+                case D_UIUPDATE._UPDATEVIEW_MEMBERTEXT:
                     // _data must not be null here, because GetType would throw. An int carries
                     // only a member kind. A List<int> carries the kind at index 0 and the floor at
                     // index 1, so it needs at least two items.
@@ -721,7 +721,7 @@ namespace NORBEVIA.UIProcess
                     }
                     break;
 
-                case D_UIUPDATE.OBJECT_MODIFY_AXISSYMBOL:   //축 표시 변경
+                case D_UIUPDATE._UPDATEVIEW_AXISSYMBOL:   //축 표시 변경
                     _isModifyAxis = true;
                     break;
 
@@ -730,7 +730,7 @@ namespace NORBEVIA.UIProcess
                     break;
 
                 // Node에 연결된 부재를 갱신한다.
-                case D_UIUPDATE.MODIFY_MEMBERS_BY_NODE:
+                case D_UIUPDATE._UPDATEVIEW_MEMBERSBYNODE:
                     {
                         T_Key_List[] nodeMembKeys = (T_Key_List[])args._data;
 
@@ -829,7 +829,7 @@ namespace NORBEVIA.UIProcess
             {
                 if (isToggleOn)
                 {
-                    this.axVDPro2.ActiveDocument.OsnapMode = _osnapValue;
+                    this.axVDPro2.ActiveDocument.OsnapMode = OsnapValue;
                 }
                 else
                 {
@@ -865,7 +865,7 @@ namespace NORBEVIA.UIProcess
             bool hasExistingDlg = false;
             switch (kind)
             {
-                case EntityKind.CL:
+                case EntityKind.COLUMN:
                     hasExistingDlg = _iViewManager.Manager.DialogMgr.GetExistingDlg("ModRebarColumnExDlg", ref existingDlg);
                     if (hasExistingDlg)
                     {
@@ -876,7 +876,7 @@ namespace NORBEVIA.UIProcess
                         existingDlg = new ModRebarColumnExDlg(memberUniqueId, _iViewManager.SelectedView.ViewKey);
                     }
                     break;
-                case EntityKind.WL:
+                case EntityKind.WALL:
                     hasExistingDlg = _iViewManager.Manager.DialogMgr.GetExistingDlg("ModRebarWallDlg", ref existingDlg);
                     if (hasExistingDlg)
                     {
@@ -888,12 +888,12 @@ namespace NORBEVIA.UIProcess
                         existingDlg = new ModRebarWallDlg(memberUniqueId, _iViewManager.SelectedView.ViewKey);
                     }
                     break;
-                case EntityKind.BR:
+                case EntityKind.BRACE:
                     // Braces and footings never look for an open dialog. Each call creates a new
                     // one.
                     existingDlg = new ModRebarColumnDlg(memberUniqueId, _iViewManager.SelectedView.ViewKey);
                     break;
-                case EntityKind.BM:
+                case EntityKind.BEM:
                 case EntityKind.GIR:
                 case EntityKind.SBM:
                     hasExistingDlg = _iViewManager.Manager.DialogMgr.GetExistingDlg("ModRebarBeamDlg", ref existingDlg);
@@ -906,7 +906,7 @@ namespace NORBEVIA.UIProcess
                         existingDlg = new ModRebarBeamDlg(memberUniqueId, _iViewManager.SelectedView.ViewKey);
                     }
                     break;
-                case EntityKind.IFT:
+                case EntityKind.ISOLATEDFOOTING:
                     // The footing dialog is created without the member key.
                     existingDlg = new ModRebarFootingDlg();
                     break;
@@ -1175,7 +1175,7 @@ namespace NORBEVIA.UIProcess
             // refuses every pick.
             switch (_curKind)
             {
-                case EntityKind.BM:
+                case EntityKind.BEM:
                     int uniqueKey = int.Parse(selectedObjectID);
                     int floor = Const.GetFloorFromUniqueID(uniqueKey);
                     int entityKey = Const.GetEntityNumFromUniqueID(uniqueKey);
@@ -1231,28 +1231,28 @@ namespace NORBEVIA.UIProcess
                     }
                     break;
 
-                case EntityKind.CL:
+                case EntityKind.COLUMN:
                     if (Const.IsColumn(int.Parse(selectedObjectID)) == true)
                     {
                         isAccept = true;
                     }
                     break;
 
-                case EntityKind.BR:
+                case EntityKind.BRACE:
                     if (Const.IsBrace(int.Parse(selectedObjectID)) == true)
                     {
                         isAccept = true;
                     }
                     break;
 
-                case EntityKind.WL:
+                case EntityKind.WALL:
                     if (Const.IsWall(int.Parse(selectedObjectID)) == true)
                     {
                         isAccept = true;
                     }
                     break;
 
-                case EntityKind.IFT:
+                case EntityKind.ISOLATEDFOOTING:
                     if (Const.IsIsoFooting(int.Parse(selectedObjectID)) == true)
                     {
                         isAccept = true;
@@ -1379,7 +1379,7 @@ namespace NORBEVIA.UIProcess
 
                 // The highlight is applied even when this view is not active. The dialog below
                 // opens only for the active view.
-                selectionsGroup.HighLight = VdConstHighLight.vdTrue;
+                selectionsGroup.HighLight = VdConstHighLight.VdHightLightDot;
                 this.DrawArea.Redraw();
 
                 //부재 선택
@@ -1443,7 +1443,7 @@ namespace NORBEVIA.UIProcess
             if (selectionsGroup.Count > 0)
             {
                 // Turns the highlight on or off for every figure that carries the member key.
-                selectionsGroup.HighLight = highlightOnOff == true ? VdConstHighLight.vdTrue : VdConstHighLight.vdFalse;
+                selectionsGroup.HighLight = highlightOnOff == true ? VdConstHighLight.VdHightLightDot : VdConstHighLight.VdHightLightShowNormal;
                 this.DrawArea.Redraw();
             }
         }

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NORBEVIA.DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass;
 using NORBEVIA.Resource;
 using NORBEVIA.UIProcess.Base;
 using VDrawI5;
@@ -663,7 +663,7 @@ namespace NORBEVIA.UIProcess
       dimsty = DrawArea.VirtualVdraw.ActiveDocument.DimStyles.FindName(styleName);
 
       // Scientific units skip the custom text and keep the control's own default dimension text.
-      if (dimsty.DimLunit != VdConstLunits.VdLUnitScientific)
+      if (dimsty.DimLunit != VdConstLunits.lu_Scientific)
       {
         DrawArea.DefaultDimTxt(sender, e, dimsty);
       }

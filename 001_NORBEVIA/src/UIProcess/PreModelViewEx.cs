@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.UIProcess.Base.RenderLib;
-using NORBEVIA.UIProcess.Base.CommandManager;
 
 using NORBEVIA.Display;
 using DBMS.AppDB.DataClass;
@@ -438,52 +437,52 @@ namespace NORBEVIA.UIProcess
 			
 		public override void ViewTop()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Top);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eTopView);
 		}
 
 		public override void ViewBottom()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Bottom);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eBottomView);
 		}
 
 		public override void ViewLeft()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Left);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eLeftView);
 		}
 
 		public override void ViewRight()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Right);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eRightView);
 		}
 
 		public override void ViewFront()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Front);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eFrontView);
 		}
 
 		public override void ViewBack()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.Back);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eBackView);
 		}
 
 		public override void ViewIsoSW()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.IsoSW);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eISOSWView);
 		}
 
 		public override void ViewIsoSE()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.IsoSE);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eISOSEView);
 		}
 
 		public override void ViewIsoNE()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.IsoNE);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eISONEView);
 		}
 
 		public override void ViewIsoNW()
 		{
-			RenderView.Instance.CameraView(Render.eCameraViewType.IsoNW);
+			RenderView.Instance.CameraView(Render.eCameraViewType.eISONWView);
 		}
 		#endregion
 

@@ -11,14 +11,11 @@ using gdbAdapter;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Parameters.Enums;
-using DBMS.AppDB.DataClass.Parameters.Standards;
 using DBMS.AppDB.Message;
 using DBMS.AppDB.File;
-using DBMS.AppDB.DBInterface;
 
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
-using NORBEVIA.UIDialogPre;
 using NORBEVIA.UICommandPre;
 using NORBEVIA.Display;
 using NORBEVIA.CAD.Controls;
@@ -135,6 +132,12 @@ namespace NORBEVIA.UIProcess
         public Form MainForm
         {
             get { return _mainForm; }
+        }
+
+        /// <summary>Dialogs shown with the UI manager as owner belong to the main form.</summary>
+        public IntPtr Handle
+        {
+            get { return _mainForm.Handle; }
         }
 
         public IDialogManager DialogMgr
@@ -320,7 +323,7 @@ namespace NORBEVIA.UIProcess
         public void ClearUIAll()
         {
             UpdateMDManager.UpdateMDEventArgs uiEventArgs = new UpdateMDManager.UpdateMDEventArgs(
-                D_UIUPDATE.REMOVEALL, "RemoveUIAll", null);
+                D_UIUPDATE._REMOVEDUIALL, "RemoveUIAll", null);
 
             //Cad창위해서 추가함.
             SetUsedDrwsFolderDefault();
@@ -330,7 +333,7 @@ namespace NORBEVIA.UIProcess
         public void ClearUIAll_IncludeModelView()
         {
             UpdateMDManager.UpdateMDEventArgs uiEventArgs = new UpdateMDManager.UpdateMDEventArgs(
-                D_UIUPDATE.REMOVEALL, "RemoveUIAll_IncludeModelView", null);
+                D_UIUPDATE._REMOVEDUIALL, "RemoveUIAll_IncludeModelView", null);
             NotifyUpdateMD(uiEventArgs);
         }
 
@@ -652,8 +655,8 @@ namespace NORBEVIA.UIProcess
 			Cursor.Current = Cursors.WaitCursor;
 
 			//FileName 수정
-			string previousVDFName = _usedDrwsFolder + previousName + ".vdf";
-			string newVDFName = _usedDrwsFolder + newName + ".vdf";
+			string previousVDFName = _usedDrwsFolder + previousName + this.CadModuleExt;
+			string newVDFName = _usedDrwsFolder + newName + this.CadModuleExt;
 
 			if(File.Exists(previousVDFName))
 				File.Move(previousVDFName, newVDFName);
@@ -736,7 +739,7 @@ namespace NORBEVIA.UIProcess
 
 			di.Create();
 			
-			this._usedDrwsFolder = appPath;
+			this._usedDrwsFolder = appPath + @"\";
 		}
 
 		// 신규편집에 넣을 도면이름이 존재하는지 체크
@@ -916,12 +919,12 @@ namespace NORBEVIA.UIProcess
 			Cursor.Current = Cursors.WaitCursor;
 			bool isActiveSelectedVec = this._viewManager.SelectedView != null
 				&& ((IView)this._viewManager.SelectedView).MiviTroObj != null
-				&& dispType == DISPLAYTYPE.CADDRAW;
+				&& dispType == DISPLAYTYPE._CADDRAW_;
 			AbstractView tempSelectedView = null;
 
 			if(isActiveSelectedVec == true)
 			{
-				((IView)this._viewManager.SelectedView).MiviTroObj.MousePointer = VDrawI5.VdConstMouse.vdMPointerHourglass;
+				((IView)this._viewManager.SelectedView).MiviTroObj.MousePointer = VDrawI5.VdConstMouse.VDIDC_WAIT;
 				tempSelectedView = this._viewManager.SelectedView;
 			}
 
@@ -957,7 +960,7 @@ namespace NORBEVIA.UIProcess
 
 				((Form)iview).MdiParent = _mainForm;
 
-				if(dispType == DISPLAYTYPE.CADDRAW)
+				if(dispType == DISPLAYTYPE._CADDRAW_)
 				{
 					DwgItemStruc generFileInfo = new DwgItemStruc();
 					generFileInfo.ID1 = uniqueID;
@@ -983,16 +986,16 @@ namespace NORBEVIA.UIProcess
 				iview.SetAttachedData(attachedData);
 				((Form)iview).Show();
 
-				if(dispType == DISPLAYTYPE.PRE_AXIS)
+				if(dispType == DISPLAYTYPE._PREAXIS_)
 				{
 					((PreAxisView)iview).ZoomExtentsJustify();
 				}
 
-				else if(dispType == DISPLAYTYPE.PRE_FLOOR)
+				else if(dispType == DISPLAYTYPE._PREFLOOR)
 				{
 					((PreFloorView)iview).ZoomExtentsJustify();
 				}
-				else if(dispType == DISPLAYTYPE.PRE_AXISSECTION)
+				else if(dispType == DISPLAYTYPE._PREAXISS)
 				{
 					((PreAxisSectionView)iview).ZoomExtentsJustify();
 				}
@@ -1003,7 +1006,7 @@ namespace NORBEVIA.UIProcess
 			
 			if(isActiveSelectedVec == true && tempSelectedView != null)
 			{
-				tempSelectedView.MiviTroObj.MousePointer =  VDrawI5.VdConstMouse.vdMPointerDefault;
+				tempSelectedView.MiviTroObj.MousePointer =  VDrawI5.VdConstMouse.VDIDC_DEFAULT;
 			}
 
 			LogManager.Instance.LogFile.WriteLine(string.Format("End UIManager CreateView( {0}, {1}, {2}, DISPLAYTYPE.{3}, {4} )"
@@ -1140,14 +1143,14 @@ namespace NORBEVIA.UIProcess
 		{
 			switch(eventArgs.eventType)
 			{
-				case DBMS.AppDB.Message.EnumEvent.Undo :
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_UNDO :
 					_menuManager.UpdateCommandStatus();
 					UpdateAppTitle(true);
 					break;
-				case DBMS.AppDB.Message.EnumEvent.InsertData :
+				case DBMS.AppDB.Message.EnumEvent.EVENT_COMMIT_TRANSACTION :
 					_menuManager.UpdateCommandStatus();
 					break;
-				case DBMS.AppDB.Message.EnumEvent.InsertDB :
+				case DBMS.AppDB.Message.EnumEvent.EVENT_DB_CREATED :
 					_menuManager.UpdateCommandStatus();
 					break;
 				default :
@@ -1279,7 +1282,7 @@ namespace NORBEVIA.UIProcess
 
 				VisiblePanel(true);
 
-				CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE.PRE_STRUCTURE, null);
+				CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE._PREMODEL, null);
 
 				this._menuManager.UpdateCommandStatus();
 
@@ -1528,7 +1531,7 @@ namespace NORBEVIA.UIProcess
 				
 				// Note! CreateView 해줄 때 MenuMgr.VisibleCommands 가 먼저 불려야 한다.
 				//일단 노드를 만들어서, SelectedView == null 이 되지 않도록 한다.
-				IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE.PRE_STRUCTURE, null);
+				IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE._PREMODEL, null);
 
 				//Main Form 틀이 loading 되면 close()
 				CloseSplashScreen();
@@ -1592,7 +1595,7 @@ namespace NORBEVIA.UIProcess
                             string viewName = fi.Name;
 							object attchedData = FileName;
 
-							iMenuMgr.Manager.CreateView(uniqueID, viewName, false, DISPLAYTYPE.CADDRAW, attchedData);
+							iMenuMgr.Manager.CreateView(uniqueID, viewName, false, DISPLAYTYPE._CADDRAW_, attchedData);
 						}
 					}
 			}
@@ -1686,7 +1689,7 @@ namespace NORBEVIA.UIProcess
 			
 			// Note! CreateView 해줄 때 MenuMgr.VisibleCommands 가 먼저 불려야 한다.
 			//일단 노드를 만들어서, SelectedView == null 이 되지 않도록 한다.
-			IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE.PRE_STRUCTURE, null);
+			IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE._PREMODEL, null);
 
 			//Main Form 틀이 loading 되면 close()
 			CloseSplashScreen();
@@ -1725,7 +1728,7 @@ namespace NORBEVIA.UIProcess
 			bool result = OpenProject(fileName);
 
 			// 새로 열어진 총괄도면이 화면에 아무런 표시가 없어서 그래픽 출력을 요청하도록 합니다.
-			if(isPrevMode && _viewManager.SelectedView.ViewType == DISPLAYTYPE.PRE_STRUCTURE)
+			if(isPrevMode && _viewManager.SelectedView.ViewType == DISPLAYTYPE._PREMODEL)
 			{
 				AbstractDrawingView view = _viewManager.SelectedView as AbstractDrawingView;
 				view.OnRegen();
@@ -1769,7 +1772,7 @@ namespace NORBEVIA.UIProcess
 
 			this._menuManager.UpdateCommandStatus();
 					
-			IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE.PRE_STRUCTURE, null);
+			IView mIView = CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE._PREMODEL, null);
 
 			UpdateAppTitle(false);
 

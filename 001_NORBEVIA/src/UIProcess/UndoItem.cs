@@ -5,8 +5,6 @@ using NORBEVIA.UIProcess.Base;
 
 using MiviTro.Actions;
 using MiviTro.Geometry;
-using MiviTro.Professional.ActionUtilities;
-using MiviTro.Professional.PromptResults;
 using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.vdFigures;
 using MiviTro.Professional.vdObjects;

@@ -21,9 +21,9 @@ namespace NORBEVIA.UIProcess
             cursor = -1;
         }
 
-        public string this[int index]
+        public UndoItem this[int index]
         {
-            get { return (string)(List[index]); }
+            get { return (UndoItem)(List[index]); }
             set { List[index] = value; }
         }
 

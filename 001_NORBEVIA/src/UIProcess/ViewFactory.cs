@@ -26,31 +26,31 @@ namespace NORBEVIA.UIProcess
 			// returned after the end log line.
 			switch( dispType )
 			{
-			case DISPLAYTYPE.MODEL:
+			case DISPLAYTYPE._PREMODEL:
 				iview = new PreModelViewEx();
 				break;
-			case DISPLAYTYPE.FLOOR:
+			case DISPLAYTYPE._PREFLOOR:
 				iview = new PreFloorView();
 				break;
-			case DISPLAYTYPE.AXIS:
+			case DISPLAYTYPE._PREAXIS_:
 				iview = new PreAxisView();
 				break;
-			case DISPLAYTYPE.TABLE:
+			case DISPLAYTYPE._PRETABLE:
 				iview = (IView)GenericFactory.Create(typeof(PreTableView));
 				break;
-			case DISPLAYTYPE.C_DRAWING:
+			case DISPLAYTYPE._CADDRAW_:
 				iview = new CadDrawingView();
 				break;
-			case DISPLAYTYPE.C_TABLE:
+			case DISPLAYTYPE._CADTABLE:
 				iview = (IView)GenericFactory.Create(typeof(CadTableView) );
 				break;
-			case DISPLAYTYPE.PREPRINT:
+			case DISPLAYTYPE.PRINTPREV:
 				iview = (IView)GenericFactory.Create(typeof(PrintPreView));
 				break;
-			case DISPLAYTYPE.AXIS_SECTION:
+			case DISPLAYTYPE._PREAXISS:
 				iview = new PreAxisSectionView();
 				break;
-			case DISPLAYTYPE.PRE_EXCEL:
+			case DISPLAYTYPE._PREBOM__:
 				iview = new PreExcelView();
 				break;
 			}

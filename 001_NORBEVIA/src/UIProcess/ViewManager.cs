@@ -7,8 +7,8 @@ using System.Diagnostics;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using NORBEVIA.Resource;
-using NORBEVIA.DBMS.AppDB.DataClass;
-using NORBEVIA.DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
 using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Display;
@@ -18,9 +18,7 @@ using MiviTro.Serialize;
 using NORBEVIA.CAD.Entities;
 //..각도측정
 using MiviTro.Actions;
-using MiviTro.Professional.Actions;
 using MiviTro.Geometry;
-using MiviTro.Professional.ActionUtility;
 //..line(2P) vLine.draw함수에서 가장 가까운 점 찾기
 using MiviTro.Professional.vdObjects;
 using MiviTro.Professional.vdFigures;
@@ -28,7 +26,6 @@ using MiviTro.Professional.vdCollections;
 using MiviTro.Professional.Constants;
 //..속성보기
 using NORBEVIA.CAD.Base;
-using NORBEVIA.CAD.Controls.Dialog;
 using MiviTro.Render;
 
 namespace NORBEVIA.UIProcess
@@ -136,7 +133,7 @@ namespace NORBEVIA.UIProcess
                 this._activateView = value;
                 _manager.MenuMgr.UpdateCommandStatus();
                 //focus바뀔때마다 DBMode 화면 쓰레드들과의 관계를 알 수 있도록 Activate된 화면의 매니저 이름을 알려줌.(매니저 나중에 Clear되므로)
-				UpdateMDManager.UpdateMDEventArgs arg = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE.ChangeActivatedView, _activateView.Name, null);
+				UpdateMDManager.UpdateMDEventArgs arg = new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._CHANGEACTIVATEVIEW, _activateView.Name, null);
 				UpdateMDManager.INSTANCE.NotifyUpdateMD(this, arg) ;
                 _manager.UpdateAppTitleSelectedView();
             }
@@ -209,7 +206,7 @@ namespace NORBEVIA.UIProcess
 		{
 			switch(args._updateStatus)
 			{
-				case D_UIUPDATE.ClearAll:
+				case D_UIUPDATE._REMOVEDUIALL:
 					// Permission to close the model view is given only when MGD_DB exists and the
 					// message asks to remove the model view as well.
 					if(DBManager.Instance.DBExist("MGD_DB")) 
@@ -247,7 +244,7 @@ namespace NORBEVIA.UIProcess
             switch (type)
             {
 
-                case DISPLAYTYPE.MODEL:
+                case DISPLAYTYPE._PREMODEL:
                     // Counts are raised before the view is built and added. If ViewFactory,
                     // Initialize or Add throws (Add throws for a duplicate viewKey), the count
                     // stays raised. Counts go down only when Initialize resets them.
@@ -255,7 +252,7 @@ namespace NORBEVIA.UIProcess
                     // Only the last MODEL key is kept, and GetModelViewSize reads it.
                     this._modelViewKey = viewKey;
                     break;
-                case DISPLAYTYPE.CAD:
+                case DISPLAYTYPE._CADDRAW_:
                     this._cadViewCount = this._cadViewCount + 1;
                     break;
             } // end switch
@@ -284,10 +281,10 @@ namespace NORBEVIA.UIProcess
         {
             // Unlike Create, this does not raise CadViewCount.
             string name = viewName;
-            IView aView = ViewFactory.Create(viewName, DISPLAYTYPE.CAD);
+            IView aView = ViewFactory.Create(viewName, DISPLAYTYPE._CADDRAW_);
 
             /// View를 초기합니다.
-            aView.Initialize(this, viewKey, viewName, false, DISPLAYTYPE.CAD);
+            aView.Initialize(this, viewKey, viewName, false, DISPLAYTYPE._CADDRAW_);
 
             /// Factory 클래스에 가지고 있게 합니다.
             this._viewTable.Add(viewKey, aView);
@@ -344,7 +341,7 @@ namespace NORBEVIA.UIProcess
         {
             // Everything after the first 12 characters of the key is read as the ID, which is a
             // three-letter prefix plus a nine-letter display type. MakeUniqueViewKey(7, true,
-            // DISPLAYTYPE.ELEVATION) gives "PREELEVATION7", which yields 7. A key shorter than 12
+            // DISPLAYTYPE._PREFLOOR) gives "PREELEVATION7", which yields 7. A key shorter than 12
             // characters makes Substring throw.
             string viewKey = SelectedView.ViewKey;
             string strID = viewKey.Substring(12);
@@ -697,7 +694,7 @@ namespace NORBEVIA.UIProcess
         {
             string prefix = (isPreMode) ? "PRE" : "CAD";
             string key = prefix + dispType.ToString() + uniqueID.ToString();
-            if (dispType == DISPLAYTYPE.CAD)
+            if (dispType == DISPLAYTYPE._CADDRAW_)
             {
                 // The time parts are written without zero padding, so month 1 day 12 and month 11
                 // day 2 both give "112". Keys also go only down to the minute. Two CAD views with
@@ -719,7 +716,7 @@ namespace NORBEVIA.UIProcess
         {
             AbstractView aView = sender as AbstractView;
 
-            if(aView.ViewType == DISPLAYTYPE.MODEL ) 
+            if(aView.ViewType == DISPLAYTYPE._PREMODEL ) 
             {
                 // The model view can close only once per ClearAll notification that set
                 // possibleCloseModelView. The flag is reset here, so the next attempt is refused
@@ -734,7 +731,7 @@ namespace NORBEVIA.UIProcess
             }
 
             // An axis view cannot close while the panel still holds the axis control.
-            if (aView.ViewType == DISPLAYTYPE.AXIS)
+            if (aView.ViewType == DISPLAYTYPE._PREAXIS_)
             {
                 if (this._manager.PanelMgr.DoesAxisControlExist)
                 {
@@ -755,7 +752,7 @@ namespace NORBEVIA.UIProcess
                     //윈도우 메뉴에서 View Name 지우기
                     MenuFactory.RemoveViewNameInWindow(viewKey);
              
-                    if (aView.ViewType == DISPLAYTYPE.CAD)
+                    if (aView.ViewType == DISPLAYTYPE._CADDRAW_)
                     {
                         Manager.SaveUsedDrwFile(aView as AbstractDrawingView);
                     }
@@ -771,7 +768,7 @@ namespace NORBEVIA.UIProcess
             {
                 string viewKey = (string)it.Key;
                 string viewMode = viewKey.Substring(3, 9);
-                if (viewMode == DISPLAYTYPE.MODEL.ToString())
+                if (viewMode == DISPLAYTYPE._PREMODEL.ToString())
                 {
                     preModelViewCount++;
                 }
@@ -798,9 +795,9 @@ namespace NORBEVIA.UIProcess
             {
                 // These view types keep their own snap and order toggles, which are copied to the
                 // main status bar each time such a view is activated.
-                if (aView.ViewType == DISPLAYTYPE.CAD ||
-                    aView.ViewType == DISPLAYTYPE.ELEVATION ||
-                    aView.ViewType == DISPLAYTYPE.AXIS)
+                if (aView.ViewType == DISPLAYTYPE._CADDRAW_ ||
+                    aView.ViewType == DISPLAYTYPE._PREFLOOR ||
+                    aView.ViewType == DISPLAYTYPE._PREAXIS_)
                 {
 
                     bool isToggleOnSnap = false;
@@ -811,7 +808,7 @@ namespace NORBEVIA.UIProcess
                     aView.GetStatusBarInfo(ref isToggleOnSnap,
                         ref isToggleOnOsnap, ref isToggleOnEorder, ref isToggleOnCorder);
 
-                    aView.MiviTroObj.MousePointer = VDrawI5.VdConstMouse.mpArrowCursor;
+                    aView.MiviTroObj.MousePointer = VDrawI5.VdConstMouse.VDIDC_ARROW;
 
                     _manager.SetStatusBarInfo(isToggleOnSnap, isToggleOnOsnap
                         , isToggleOnEorder, isToggleOnCorder);
@@ -835,7 +832,7 @@ namespace NORBEVIA.UIProcess
                 string viewType = viewKey.Substring(3, 9);
 
                 // Axis Type 의 화면을 찾는다.
-                if (viewType == DISPLAYTYPE.MODELH.ToString())
+                if (viewType == DISPLAYTYPE._PREAXISS.ToString())
                 {
                     // The text after the 12-character prefix must be a number, or Int32.Parse
                     // throws.
@@ -888,7 +885,7 @@ namespace NORBEVIA.UIProcess
                 // every CAD-mode view is closed. SelectedView must not be null.
                 if (isPreMode == true
                     && aView.IsPreMode == true
-					&& aView.ViewType != DISPLAYTYPE.MODEL)
+					&& aView.ViewType != DISPLAYTYPE._PREMODEL)
                 {
                     remvoeViewKeys.Add(viewKey);
                 }
@@ -989,17 +986,17 @@ namespace NORBEVIA.UIProcess
                     {
                         switch (aView.ViewType)
                         {
-                            case DISPLAYTYPE.REBAR:
+                            case DISPLAYTYPE._PRETABLE:
                                 break;
-                            case DISPLAYTYPE.MODEL: //Modeling
+                            case DISPLAYTYPE._PREMODEL: //Modeling
                                 returnObjs.Add(-999 + AvIndex, aView);
                                 AvIndex++;
                                 break;
-                            case DISPLAYTYPE.AXIS://Axis
+                            case DISPLAYTYPE._PREAXIS_://Axis
                                 returnObjs.Add(-555 + CdIndex, aView);
                                 CdIndex++;
                                 break;
-                            case DISPLAYTYPE.ELEVATION://이하의 경우는 ViewID로 내림차순 정렬한다.
+                            case DISPLAYTYPE._PREFLOOR://이하의 경우는 ViewID로 내림차순 정렬한다.
                                 int? ss = aView.GetViewID();
                                 if (ss != null)
                                 {
@@ -1007,7 +1004,7 @@ namespace NORBEVIA.UIProcess
                                     returnObjs.Add(nval, aView);
                                 }
                                 break;
-                            case DISPLAYTYPE.MODELH:
+                            case DISPLAYTYPE._PREAXISS:
                                 int? cc = aView.GetViewID();
                                 if (cc != null)
                                 {
@@ -1016,7 +1013,7 @@ namespace NORBEVIA.UIProcess
                                     AxIndex++;
                                 }
                                 break;
-                            case DISPLAYTYPE.MODELV:
+                            case DISPLAYTYPE._NONE____:
                                 int? ddd = aView.GetViewID();
                                 if (ddd != null)
                                 {

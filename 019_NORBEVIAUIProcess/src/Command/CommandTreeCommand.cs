@@ -1,5 +1,4 @@
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.UIProcess.Manager1;
 using NORBEVIA.UIProcess.Command;
 
 namespace NORBEVIA.UIProcess.Command

@@ -1,5 +1,4 @@
 using NORBEVIA.UIProcess.Base;
-using NORBEVIA.UIProcess.Manager1;
 
 namespace NORBEVIA.UIProcess.Command
 {

@@ -201,6 +201,14 @@ namespace NORBEVIA.UIProcess.MenuItems
             }
         }
 
+        /// <summary>Applies a saved toolbar layout file; false when there is none or it cannot be read.</summary>
+        public bool SetToolbarTable(string file)
+        {
+            if (!File.Exists(file)) return false;
+            try { SetLayout(file); return true; }
+            catch (Exception) { return false; }
+        }
+
         public void SetLayout(string path)
         {
             using (FileStream stream = File.OpenRead(path)) _commandManager.LoadLayoutFile(stream);

@@ -69,10 +69,10 @@ namespace MiviTro.Professional.vdObjects
         /// <summary>Every command string sent to the document, oldest first.</summary>
         public List<string> CommandLog { get; } = new List<string>();
 
-        public bool OrthoMode { get { return ortho; } set { if (Modify("OnOffOrthoMode", value)) ortho = value; } }
-        public bool SnapMode { get { return snap; } set { if (Modify("OnOffSnapMode", value)) snap = value; } }
-        public bool GridMode { get { return grid; } set { if (Modify("OnOffGridMode", value)) grid = value; } }
-        public bool OsnapModePreserve { get { return osnapOn; } set { if (Modify("OnOffOsnapMode", value)) osnapOn = value; } }
+        public bool OrthoMode { get { return ortho; } set { if (ortho != value && Modify("OnOffOrthoMode", value)) ortho = value; } }
+        public bool SnapMode { get { return snap; } set { if (snap != value && Modify("OnOffSnapMode", value)) snap = value; } }
+        public bool GridMode { get { return grid; } set { if (grid != value && Modify("OnOffGridMode", value)) grid = value; } }
+        public bool OsnapModePreserve { get { return osnapOn; } set { if (osnapOn != value && Modify("OnOffOsnapMode", value)) osnapOn = value; } }
         public int OsnapMode { get; set; }
         public double SnapSpaceX { get; set; } = 10;
         public double SnapSpaceY { get; set; } = 10;

@@ -11,5 +11,20 @@ namespace DBMS.AppDB.DataClass.Model.Enums
         public const int BEM = Const.K_SPABEM;
         public const int ISOLATEDFOOTING = Const.K_ISOFOOTING;
         public const int BRACE = Const.K_BRACE;
+        public const int ISOSLAB = Const.K_SLAB;
+        public const int ZRSLAB = Const.K_SLABZONE;
+        public const int GIR = Const.K_CONBEM;
+        public const int SBM = Const.K_SBEAM;
+    }
+
+    /// <summary>
+    /// Pick-filter kinds by layer that the floor view takes besides the EntityKind ones; numbered
+    /// past the unique-ID kinds so that no value equals an EntityKind.
+    /// </summary>
+    public static class LayerType
+    {
+        public const int BM = 101;
+        public const int BR = 102;
+        public const int CL = 103;
     }
 }

@@ -235,6 +235,12 @@ namespace DBMS.AppDB.DataClass.Model.Enums
         /// <summary>
         /// Shear-wall pier and spandrel, which the wall design checks as one case.
         /// </summary>
-        TYPE_SHEARWALL_PIER, TYPE_SHEARWALL_SPANDREL
+        TYPE_SHEARWALL_PIER, TYPE_SHEARWALL_SPANDREL,
+        /// <summary>
+        /// Steel members (column, core wall, beam, brace and their left/right variants) and the
+        /// separation distance, then the SRC members, as the floor view tells them apart:
+        /// </summary>
+        STL_COL, STL_CW, STL_BM, STL_BR, STL_LBM, STL_LBR, STL_LCOL, STL_RBM, STL_RBR, STL_RCOL, SEPDIST,
+        SRC_COL, SRC_CW, SRC_BM, SRC_LBM, SRC_LCOL, SRC_RBM, SRC_RCOL, SRC_LBM2, SRC_LCOL2, SRC_RBM2, SRC_RCOL2
     }
 }

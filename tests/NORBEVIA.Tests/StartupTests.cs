@@ -1,0 +1,75 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model;
+using NORBEVIA.UIProcess;
+using NORBEVIA.UIProcess.Base;
+using Xunit;
+
+namespace NORBEVIA.Tests
+{
+    // 001/019: the program's main window, the licence gate of File > New, and the three kinds of view.
+    [Collection("Model")]
+    public class StartupTests
+    {
+        static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
+
+        [Fact]
+        public void MainFormStartsBehindTheLicenceGateAndOpensTheViews()
+        {
+            System.IO.Directory.CreateDirectory(Model.Dir);
+            Environment.SetEnvironmentVariable("APPDATA", Model.Dir);
+            Environment.SetEnvironmentVariable("USERPROFILE", Model.Dir);
+            Environment.SetEnvironmentVariable("ProgramFiles", "/usr/lib");
+            UIManager ui = UIManager.INSTANCE;
+            ui.SplashScreen = new DrawingShopSplash.SplashForm();
+            ui.SplashScreen.Show();
+            var form = (MainForm3)ui.CreateApp(new string[0]);
+            form.Show();
+            Pump(20);
+            try
+            {
+                Assert.NotNull(ui.MenuMgr);
+                // The lock stand-in refuses: File > New opens no view.
+                ui.MenuMgr.RunCommand("NewProject");
+                Pump(10);
+                Assert.Null(ui.ViewMgr.SelectedView);
+
+                // Behind the gate: what NewProject does after UIBaseService.INSTANCE.Check().
+                DBManager db = DBManager.Instance;
+                db.RemoveAllDB();
+                db.CreateDB("MGD_DB");
+                ParaManager.Instance.Init_Preference();
+                ParaManager.Instance.Initialize();
+                db.BeginTransaction("Build model");
+                db.AddFloor(1, new Floor("1F", 3500, 0));
+                int n1 = db.GetNodeID(1), n2 = db.GetNodeID(2);
+                db.AddNode(n1, new Node(0, 0, 1));
+                db.AddNode(n2, new Node(6000, 0, 2));
+                db.CommitTransaction();
+                ((MenuManager)ui.MenuMgr).VisibleCommands(true);
+                ui.VisiblePanel(true);
+
+                IView model = ui.CreateView(0, "MODEL_VIEW", true, DISPLAYTYPE._PREMODEL, null);
+                Pump(10);
+                Assert.IsType<PreModelViewEx>(model);
+                IView floor = ui.CreateView(1, "1F", true, DISPLAYTYPE._PREFLOOR, 1);
+                Pump(10);
+                Assert.IsType<PreFloorView>(floor);
+                ui.SetUsedDrwsFolderDefault();
+                IView cad = ui.CreateView(1, "Drawing1", false, DISPLAYTYPE._CADDRAW_, null);
+                Pump(10);
+                Assert.IsType<CadDrawingView>(cad);
+                Assert.Same(cad, ui.ViewMgr.SelectedView);
+            }
+            finally
+            {
+                // Closing the window would ask to save the model (a modal box): dispose it instead.
+                ui.ClearUIAll_IncludeModelView();
+                form.Dispose();
+                Pump(5);
+            }
+        }
+    }
+}
