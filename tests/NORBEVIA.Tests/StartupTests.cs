@@ -9,7 +9,8 @@ using Xunit;
 
 namespace NORBEVIA.Tests
 {
-    // 001/019: the program's main window, the licence gate of File > New, and the three kinds of view.
+    // 001/019/021: the program's main window, the licence gate of File > New, the three kinds of view, and a
+    // CAD menu command run by key in the drawing view.
     [Collection("Model")]
     public class StartupTests
     {
@@ -62,6 +63,23 @@ namespace NORBEVIA.Tests
                 Pump(10);
                 Assert.IsType<CadDrawingView>(cad);
                 Assert.Same(cad, ui.ViewMgr.SelectedView);
+
+                // 021/019: the CIRCLE menu command by key, answered at the command's prompts as typed input.
+                var view = (CadDrawingView)cad;
+                var typed = new System.Collections.Generic.Queue<string>(new[] { "50,50", "25" });
+                AxVDrawLib5._DVdrawEvents_JobPromptEventHandler onPrompt = (s, e) => form.BeginInvoke((Action)(() =>
+                {
+                    if (typed.Count > 0 && view.CurEntity != null) view.CurEntity.PosCommandString(typed.Dequeue());
+                }));
+                view.MiviTroObj.JobPrompt += onPrompt;
+                try { ui.MenuMgr.RunCommand("cadDrwCircle"); Pump(20); }
+                finally { view.MiviTroObj.JobPrompt -= onPrompt; }
+                VDrawI5.vdEntities entities = view.MiviTroObj.ActiveDocument.Entities;
+                VDrawI5.vdCircle circle = null;
+                for (int i = 0; i < entities.Count; i++) circle = entities[i] as VDrawI5.vdCircle ?? circle;
+                Assert.NotNull(circle);
+                Assert.Equal(25, circle.Radius, 6);
+                Assert.Equal(new double[] { 50, 50 }, new[] { ((double[])circle.CenterPoint)[0], ((double[])circle.CenterPoint)[1] });
             }
             finally
             {
