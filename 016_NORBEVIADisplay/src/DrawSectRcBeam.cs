@@ -33,9 +33,9 @@ namespace NORBEVIA.Display
             BarSection pBarSec = new BarSection();
 
             DBManager.Instance.GetBarSection(AbstractEntity.SecID, ref pBarSec);
-            Vector2D vDir = new Vector2D(0, 1);
-            // The rotated section is projected onto the vertical direction, and half of that width
-            // lies above the axis.
+            Vector2D vDir = GetMemberDir();
+            // The rotated section is projected onto the member's depth direction (the vertical for
+            // beams, across the section axis for columns), and half of that width lies above the axis.
             return 0.5 * pBarSec.GetProjectedWidth_RC(AbstractEntity.Angle, vDir);
         }
 
@@ -43,7 +43,7 @@ namespace NORBEVIA.Display
         {
             BarSection pBarSec = new BarSection();
             DBManager.Instance.GetBarSection(AbstractEntity.SecID, ref pBarSec);
-            Vector2D vDir = new Vector2D(0, 1);
+            Vector2D vDir = GetMemberDir();
             // Mirrors GetDistance_Up; the negative half is the extent below the axis.
             return (-0.5) * pBarSec.GetProjectedWidth_RC(AbstractEntity.Angle, vDir);
         }

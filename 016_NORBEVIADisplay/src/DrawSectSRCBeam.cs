@@ -727,7 +727,7 @@ namespace NORBEVIA.Display
 		{
 			BarSection bs = new BarSection();
 			DBManager.Instance.GetBarSection(AbstractEntity.SecID, ref bs);
-			Vector2D up = new Vector2D(0.0d, 1.0d);
+			Vector2D up = GetMemberDir();
 			return 0.5d * (bs.GetProjectedWidth_RC(AbstractEntity.Angle, up));
 		}
 
@@ -735,7 +735,7 @@ namespace NORBEVIA.Display
 		{
 			BarSection bs = new BarSection();
 			DBManager.Instance.GetBarSection(AbstractEntity.SecID, ref bs);
-			Vector2D up = new Vector2D(0.0d, 1.0d);
+			Vector2D up = GetMemberDir();
 			return -0.5d * (bs.GetProjectedWidth_RC(AbstractEntity.Angle, up));
 		}
 

@@ -267,10 +267,11 @@ namespace NORBEVIA.Tests
             Assert.Contains(texts, t => t.EndsWith("(400.0x600.0)"));
         }
 
-        // The long section of a column line over all floors, along the axis through its node, as
-        // the column long-section drop (023 DragDropColLongSectDlg) generates it, at 1:50.
+        // The long section of a column line over all floors, along the axis through its node that
+        // runs in Y, as the column long-section drop (023 DragDropColLongSectDlg) generates it, at
+        // 1:50: the 400 x 600 column shows its 400 face along Y, with the bars of that face.
         [Fact]
-        public void ColumnLongSectionDrawsTheColumnLine()
+        public void ColumnLongSectionDrawsTheColumnLineAndItsBars()
         {
             DBManager db = Frame();
             NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
@@ -280,7 +281,7 @@ namespace NORBEVIA.Tests
             ColumnLine colLine = null; db.GetColumnLine(lineKey, ref colLine);
             foreach (int key in colLine.ColumnKeyList) ColumnBars(db, key);
             var floors = Keys(k => db.GetFloorAllKeys(ref k));
-            int axisID = Keys(k => db.GetAxisAllKeys(ref k)).OrderBy(k => k).First(k => { Axis a = null; db.GetAxis(k, ref a); return a.NodeIDs.Contains(colLine.NodeID); });
+            int axisID = Keys(k => db.GetAxisAllKeys(ref k)).First(k => { Axis a = null; db.GetAxis(k, ref a); return a.NodeIDs.Contains(colLine.NodeID) && a.StartNode().X == a.EndNode().X; });
             var info = new PartColLongSectGenerationInfo_Ex(lineKey, floors[0], floors[floors.Count - 1], axisID, "C1 LONG SECTION");
 
             var control = new AxVDrawLib5.AxVDraw();
@@ -303,10 +304,19 @@ namespace NORBEVIA.Tests
             var texts = all.OfType<vdText>().Select(t => t.TextString).ToList();
             var lines = all.OfType<vdLine>().Select(l => new { a = Pt(da, l.StartPoint), b = Pt(da, l.EndPoint) }).ToList();
             Assert.Contains("C1 LONG SECTION", texts);
-            // At 1:50 each 3 m storey of the 600 deep column is a pair of 60 long faces 12 apart.
+            // At 1:50 each 3 m storey of the column is a pair of 60 long faces 8 (400) apart.
             var faces = lines.Where(l => l.a[0] == l.b[0] && Math.Abs(l.b[1] - l.a[1]) == 60).ToList();
-            var left = faces.Where(f => faces.Any(g => g.a[0] == f.a[0] + 12 && g.a[1] == f.a[1])).ToList();
+            var left = faces.Where(f => faces.Any(g => g.a[0] == f.a[0] + 8 && g.a[1] == f.a[1])).ToList();
             Assert.Equal(2, left.Count);
+            // The main bars run up the storey just inside both faces (2 corner bars and the one
+            // middle bar of the 400 face); the bar and hoop texts of the record.
+            double x0 = left[0].a[0], y0 = left.Min(f => Math.Min(f.a[1], f.b[1]));
+            Func<double, bool> bar = x => lines.Any(l => l.a[0] == l.b[0] && l.a[0] == x && Math.Min(l.a[1], l.b[1]) < y0 + 2 && Math.Max(l.a[1], l.b[1]) > y0 + 50);
+            Assert.True(bar(x0 + 0.7) && bar(x0 + 7.3));
+            Assert.Contains("3-P20", texts);
+            Assert.Contains(texts, t => t.StartsWith("10P20 L = "));
+            Assert.Contains(texts, t => t.EndsWith("P10/100.0"));
+            Assert.Contains(texts, t => t.EndsWith("P10/200.0"));
         }
 
         // The slab-zone rebar plan of 2F (the slab-rebar drop, 023 DrawDropSlabRebarDlg): one slab
