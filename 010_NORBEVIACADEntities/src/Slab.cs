@@ -222,9 +222,9 @@ namespace NORBEVIA.CAD.Entities
 		/// <summary>
 		/// 명령을 실행한다. Slab 배근 상세 도
 		/// </summary>
-		private int OnRumCommand_SlabSection(SlabSectionDetailDrawingDlg dlg)
+		private int OnRumCommand_SlabSection(AbstractDialog dlg)
 		{		
-			string sCmd = dlg.Command;
+			string sCmd = GetDialogCommand(dlg);
 			if(sCmd == "PICKPOINT")
 			{
 				// UI 작업 실시
@@ -343,7 +343,8 @@ namespace NORBEVIA.CAD.Entities
 		/// </summary>
 		private int OnRumCommand_SlabOpening(SlabOpeningRebarDrawingDlg dlg)
 		{
-			return 0;
+			// Drawn, then placed at the picked point or removed, as the section detail is.
+			return OnRumCommand_SlabSection(dlg);
 		}
 
 		/// <summary>

@@ -76,8 +76,8 @@ namespace NORBEVIA.Display
 			DrawArea.BeginXProp_MembKind(myGroupName);
 			string preLayerName = DrawArea.GetActiveLayer();
 
-			// Type 0 inserts the section detail, type 2 does nothing, and any other value draws
-			// nothing but still closes the group.
+			// Type 0 inserts the section detail, type 2 draws the opening reinforcement, and any
+			// other value draws nothing but still closes the group.
 			switch(drawType)
 			{
 				case 0:
@@ -125,8 +125,88 @@ namespace NORBEVIA.Display
 			MgrMediator.INSTANCE.Manager.SetStatusBarProgressClear();
 		}
 
+		/// <summary>
+		/// 개구부 보강 철근 상세: the opening of the dialog (a B x B square or a D circle, turned by
+		/// the rotation angle) centred on the insertion point, its diagonals when asked, and the
+		/// bars round it on each side, 100 apart from 50 off the opening: longitudinal bars above
+		/// and below and transverse bars left and right, running a development length (40 bar
+		/// diameters) past the opening, and inclined bars across each corner, two development
+		/// lengths long. Each group is labelled with its count a side and its bar size.
+		/// </summary>
 		private void GenSlabOpeningRebar(VCadDrawTool DrawArea)
 		{
+			SlabListStyleInCad style = ParaManager.Instance.SlabListStyleInCad;
+			double half = style.OpeningSize / 2;
+			double rad = style.OpeningRotAngle * System.Math.PI / 180;
+			double cos = System.Math.Cos(rad), sin = System.Math.Sin(rad);
+			// (a, b) along the opening's own sides, in mm from its centre, to the sheet.
+			System.Func<double, double, double[]> at = (a, b) => new double[] {
+				TransCoordX(TranslateSize(a * cos - b * sin)), TransCoordY(TranslateSize(a * sin + b * cos)) };
+			System.Action<double, double, double, double> line = (a1, b1, a2, b2) =>
+			{
+				double[] p1 = at(a1, b1), p2 = at(a2, b2);
+				DrawArea.DrawLine(p1[0], p1[1], p2[0], p2[1]);
+			};
+
+			if (style.OpeningIsCircle)
+				DrawArea.DrawCircle(TransCoordX(0), TransCoordY(0), TranslateSize(half));
+			else
+			{
+				line(-half, -half, half, -half); line(half, -half, half, half);
+				line(half, half, -half, half); line(-half, half, -half, -half);
+			}
+			// The diagonals end on the outline: at the corners of the square, on the circle.
+			double r = style.OpeningIsCircle ? half / System.Math.Sqrt(2) : half;
+			if (style.OpeningDrawXLine)
+			{
+				line(-r, -r, r, r);
+				line(-r, r, r, -r);
+			}
+
+			DBMS.AppDB.DataClass.Settings.TextStyle textStyle = ParaManager.Instance.TextStyle_Slab[22];
+			DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, TranslateSize(textStyle.Height), textStyle.Underline, textStyle.Bold, textStyle.Italic);
+			System.Action<string, int, double, double> label = (dia, num, a, b) =>
+			{
+				double[] p = at(a, b);
+				DrawArea.DrawText(num + "-" + dia, p[0], p[1], textStyle.Name, style.OpeningRotAngle);
+			};
+			System.Func<string, double> develop = dia => 40 * ParaManager.Instance.Rebars[dia].Dia;
+
+			double ld = develop(style.OpeningLongiBarDia);
+			for (int i = 0; i < style.OpeningLongiBarNum; i++)
+			{
+				double b = half + 50 + 100 * i;
+				line(-half - ld, b, half + ld, b);
+				line(-half - ld, -b, half + ld, -b);
+			}
+			if (style.OpeningLongiBarNum > 0)
+				label(style.OpeningLongiBarDia, style.OpeningLongiBarNum, half + ld, half + 50);
+
+			ld = develop(style.OpeningTransBarDia);
+			for (int i = 0; i < style.OpeningTransBarNum; i++)
+			{
+				double a = half + 50 + 100 * i;
+				line(a, -half - ld, a, half + ld);
+				line(-a, -half - ld, -a, half + ld);
+			}
+			if (style.OpeningTransBarNum > 0)
+				label(style.OpeningTransBarDia, style.OpeningTransBarNum, half + 50, -half - ld);
+
+			// Across each corner, square to its diagonal, from the corner of the outline outwards.
+			ld = develop(style.OpeningInclineBarDia);
+			double corner = style.OpeningIsCircle ? half : half * System.Math.Sqrt(2);
+			for (int i = 0; i < style.OpeningInclineBarNum; i++)
+			{
+				double d = (corner + 50 + 100 * i) / System.Math.Sqrt(2), t = ld / System.Math.Sqrt(2);
+				foreach (int sa in new[] { -1, 1 })
+					foreach (int sb in new[] { -1, 1 })
+						line(sa * d + sb * t, sb * d - sa * t, sa * d - sb * t, sb * d + sa * t);
+			}
+			if (style.OpeningInclineBarNum > 0)
+			{
+				double d = (corner + 50) / System.Math.Sqrt(2);
+				label(style.OpeningInclineBarDia, style.OpeningInclineBarNum, d, d);
+			}
 		}
 
 		private void DeleteModifyEntities(VCadDrawTool DrawArea)

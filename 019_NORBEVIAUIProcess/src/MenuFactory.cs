@@ -815,6 +815,7 @@ namespace NORBEVIA.UIProcess
 
 			CreateCommand("cadDrwSlabSectDetail", "SECTION_DETAIL", typeof(CmdDrawSlabSectionDetail), "cadDrwSlab");
             CreateCommand("cadDrwSlabList", "SLAB_LIST", typeof(CmdDrawSlabList), "cadDrwSlab", _menuManager.GetIcon("Slab List"));
+            CreateCommand("cadDrwSlabOpening", "SLAB_OPENING", typeof(CmdDrawSlabOpening), "cadDrwSlab");
 
 			CreateCommand("cadDrwGuideMapColumn", "COLUMN2", typeof(CmdDrawGuideMapColumn), "cadDrwGuideMap");
 			CreateCommand("cadDrwGuideMapGirder", "GIRDER2", typeof(CmdDrawGuideMapGirder), "cadDrwGuideMap");

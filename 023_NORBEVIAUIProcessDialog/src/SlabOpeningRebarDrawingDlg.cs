@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using NORBEVIA.Resource;
@@ -7,6 +8,7 @@ using DBMS.AppDB;
 using NORBEVIA.UIProcess.Base;
 using DBMS.AppDB.DataClass;
 using NORBEVIA.Display;
+using DBMS.AppDB.DataClass.Parameters;
 
 namespace NORBEVIA.UIProcess.Dialog
 {
@@ -576,7 +578,20 @@ namespace NORBEVIA.UIProcess.Dialog
         /// </summary>
         private void InitializeDlgLayout() 
         {
-
+            // The sizes in mm, the angle in degrees, the bar counts a side; the bar sizes of the
+            // current rebar table.
+            this.spinRectTypeWidth.Maximum = this.spinCircleTypeDia.Maximum = 10000;
+            this.spinRectTypeWidth.Minimum = this.spinCircleTypeDia.Minimum = 0;
+            this.spinRotAngle.Maximum = 360;
+            this.spinRotAngle.Minimum = -360;
+            this.spinLongiRebar.Minimum = this.spinTransRebar.Minimum = this.spinInclineRebar.Minimum = 0;
+            foreach (ComboBox combo in new[] { this.comboLongiRebar, this.comboTransRebar, this.comboInclineRebar })
+            {
+                combo.Items.Clear();
+                foreach (DBMS.AppDB.DataClass.Codes.RebarObjStruc bar in ParaManager.Instance.Rebars.Datas.Values.Cast<DBMS.AppDB.DataClass.Codes.RebarObjStruc>().OrderBy(b => b.Dia))
+                    combo.Items.Add(bar.Name);
+            }
+            this.Load += new System.EventHandler(this.DrawSlabListDlg_Load);
         }
         #endregion ( End of InitializeDlgLayout )
 
@@ -586,8 +601,6 @@ namespace NORBEVIA.UIProcess.Dialog
         /// </summary>
         private void DrawSlabListDlg_Load( object sender, System.EventArgs e )
         {
-            // Nothing in this class subscribes this handler to Load; it runs only if that is wired
-            // elsewhere.
             this.LoadData();
         }
         #endregion (End of DrawSlabListDlg_Load 이벤트)
@@ -630,12 +643,46 @@ namespace NORBEVIA.UIProcess.Dialog
         }
         #endregion ( End of uiButtonOk_Click, uiButtonCancel_Click ) 
 
+        /// <summary>
+        /// The opening and its bars from SlabListStyleInCad; a bar size missing from the rebar
+        /// table leaves its list on the first size.
+        /// </summary>
         private void LoadData()
         {
+            SlabListStyleInCad style = ParaManager.Instance.SlabListStyleInCad;
+            this.radioCircleType.Checked = style.OpeningIsCircle;
+            this.radioRectType.Checked = !style.OpeningIsCircle;
+            this.spinRectTypeWidth.Value = this.spinCircleTypeDia.Value = (decimal)style.OpeningSize;
+            this.spinRotAngle.Value = (decimal)style.OpeningRotAngle;
+            this.checkDrawXLine.Checked = style.OpeningDrawXLine;
+            this.spinLongiRebar.Value = style.OpeningLongiBarNum;
+            this.spinTransRebar.Value = style.OpeningTransBarNum;
+            this.spinInclineRebar.Value = style.OpeningInclineBarNum;
+            LoadBar(this.comboLongiRebar, style.OpeningLongiBarDia);
+            LoadBar(this.comboTransRebar, style.OpeningTransBarDia);
+            LoadBar(this.comboInclineRebar, style.OpeningInclineBarDia);
+        }
+
+        private static void LoadBar(ComboBox combo, string dia)
+        {
+            combo.SelectedIndex = combo.Items.IndexOf(dia ?? "");
+            if (combo.SelectedIndex < 0 && combo.Items.Count > 0)
+                combo.SelectedIndex = 0;
         }
 
         private void SaveData()
         {
+            SlabListStyleInCad style = ParaManager.Instance.SlabListStyleInCad;
+            style.OpeningIsCircle = this.radioCircleType.Checked;
+            style.OpeningSize = (double)(style.OpeningIsCircle ? this.spinCircleTypeDia.Value : this.spinRectTypeWidth.Value);
+            style.OpeningRotAngle = (double)this.spinRotAngle.Value;
+            style.OpeningDrawXLine = this.checkDrawXLine.Checked;
+            style.OpeningLongiBarNum = (int)this.spinLongiRebar.Value;
+            style.OpeningTransBarNum = (int)this.spinTransRebar.Value;
+            style.OpeningInclineBarNum = (int)this.spinInclineRebar.Value;
+            style.OpeningLongiBarDia = this.comboLongiRebar.SelectedItem as string;
+            style.OpeningTransBarDia = this.comboTransRebar.SelectedItem as string;
+            style.OpeningInclineBarDia = this.comboInclineRebar.SelectedItem as string;
         }
    
         #region SetStyleAll (모든 Component 의 Style을 설정한다.)

@@ -400,5 +400,51 @@ namespace NORBEVIA.Tests
             }
             finally { File.Delete(file); }
         }
+
+        // The slab-opening reinforcement detail (SLAB O, 023 SlabOpeningRebarDrawingDlg): a 600
+        // square opening with its diagonals, 2-P16 above and below, 2-P12 left and right and 1-P10
+        // across each corner, bars 100 apart from 50 off the opening and 40 d past it; then a
+        // 600 round opening turned 90 degrees with no diagonals.
+        [Fact]
+        public void SlabOpeningDetailDrawsTheOpeningAndItsBars()
+        {
+            Frame();
+            Bars();
+            var style = ParaManager.Instance.SlabListStyleInCad;
+            style.OpeningIsCircle = false; style.OpeningSize = 600; style.OpeningRotAngle = 0; style.OpeningDrawXLine = true;
+            style.OpeningLongiBarNum = 2; style.OpeningLongiBarDia = "P16";
+            style.OpeningTransBarNum = 2; style.OpeningTransBarDia = "P12";
+            style.OpeningInclineBarNum = 1; style.OpeningInclineBarDia = "P10";
+            var control = new AxVDrawLib5.AxVDraw();
+            var da = new VCadDrawTool(control);
+            double f = da.GetDrawingScales(ParaManager.Instance.UnitLengthFactor);
+            using (var dlg = new NORBEVIA.UIProcess.Dialog.SlabOpeningRebarDrawingDlg(da))
+                dlg.GenSlabOpeningDrawing(new double[] { 500, 300 });
+
+            var all = Drawn(control);
+            var lines = all.OfType<vdLine>().Select(l => new[] { Pt(da, l.StartPoint), Pt(da, l.EndPoint) })
+                .Select(l => new[] { (l[0][0] - 500) * f, (l[0][1] - 300) * f, (l[1][0] - 500) * f, (l[1][1] - 300) * f }.Select(v => Math.Round(v, 3)).ToArray()).ToList();
+            Func<double, double, double, double, bool> has = (x1, y1, x2, y2) => lines.Any(l => l.SequenceEqual(new[] { x1, y1, x2, y2 }));
+            Assert.Equal(4 + 2 + 4 + 4 + 4, lines.Count);
+            Assert.True(has(-300, -300, 300, -300) && has(-300, 300, -300, -300) && has(-300, -300, 300, 300) && has(-300, 300, 300, -300));
+            Assert.True(has(-940, 350, 940, 350) && has(-940, -450, 940, -450));
+            Assert.True(has(350, -780, 350, 780) && has(-450, -780, -450, 780));
+            // The corner bar square to the diagonal, 50 past the corner, 400 each way.
+            double d = (300 * Math.Sqrt(2) + 50) / Math.Sqrt(2), t = 400 / Math.Sqrt(2);
+            Assert.Contains(lines, l => Math.Abs(l[0] - (d + t)) < 1e-3 && Math.Abs(l[1] - (d - t)) < 1e-3 && Math.Abs(l[2] - (d - t)) < 1e-3 && Math.Abs(l[3] - (d + t)) < 1e-3);
+            var texts = all.OfType<vdText>().Select(x => x.TextString).ToList();
+            Assert.Equal(new[] { "2-P16", "2-P12", "1-P10" }, texts);
+
+            style.OpeningIsCircle = true; style.OpeningRotAngle = 90; style.OpeningDrawXLine = false;
+            control = new AxVDrawLib5.AxVDraw();
+            da = new VCadDrawTool(control);
+            using (var dlg = new NORBEVIA.UIProcess.Dialog.SlabOpeningRebarDrawingDlg(da))
+                dlg.GenSlabOpeningDrawing(new double[] { 0, 0 });
+            all = Drawn(control);
+            Assert.Equal(300 / f, all.OfType<vdCircle>().Single().Radius, 9);
+            // No diagonals; the longitudinal bars now run up the sheet.
+            Assert.Equal(4 + 4 + 4, all.OfType<vdLine>().Count());
+            Assert.Contains(all.OfType<vdLine>(), l => Math.Abs(Pt(da, l.StartPoint)[0] * f + 350) < 1e-6 && Math.Abs(Pt(da, l.EndPoint)[1] * f - 940) < 1e-6);
+        }
     }
 }

@@ -206,7 +206,7 @@ namespace DBMS.AppDB.DataClass.Parameters
         }
         /// <summary>
         /// 단면그리기인지, 리스트 그리기인지 알려주는 값.
-        /// 0:단면, 1:리스트 값을 갖는다.
+        /// 0:단면, 1:리스트, 2:개구부 보강 값을 갖는다.
         /// </summary>
         public int DrawType
         {
@@ -280,6 +280,23 @@ namespace DBMS.AppDB.DataClass.Parameters
             get { return m_dSlabSectScale; }
             set { m_dSlabSectScale = value; }
         }
+
+        // 개구부 보강 철근 상세 (DrawType 2): the settings of the slab-opening dialog.
+        /// <summary>개구부 옵션. 원형(지름 D)이면 true, 사각형(B x B)이면 false.</summary>
+        public bool OpeningIsCircle { get; set; }
+        /// <summary>개구부 옵션. 사각형의 폭 B 또는 원형의 지름 D (mm).</summary>
+        public double OpeningSize { get; set; } = 600;
+        /// <summary>개구부 옵션. 회전각 (도).</summary>
+        public double OpeningRotAngle { get; set; }
+        /// <summary>개구부 옵션. 개구부에 X 선(대각선)을 그린다.</summary>
+        public bool OpeningDrawXLine { get; set; } = true;
+        /// <summary>보강 철근: 한 쪽의 길이방향, 횡방향, 경사 철근 개수와 철근 규격.</summary>
+        public int OpeningLongiBarNum { get; set; } = 2;
+        public int OpeningTransBarNum { get; set; } = 2;
+        public int OpeningInclineBarNum { get; set; } = 1;
+        public string OpeningLongiBarDia { get; set; }
+        public string OpeningTransBarDia { get; set; }
+        public string OpeningInclineBarDia { get; set; }
         #endregion
         #region Methods
         /// <summary>
