@@ -11,71 +11,25 @@ using DBMS.AppDB.DataClass.Types;
 namespace NORBEVIA.Display
 {
     /// <summary>
-    /// Steel beam in a plan. The member keeps the connection data of the beam (end and inner
-    /// connection types, pin and segment distances, connection shapes, stored per member in
-    /// SteelMembDrawSetting) and hands the outline to SteelBeam: DrawPlanSteelBeamType1 draws the
+    /// Steel beam in a plan. It hands the outline to SteelBeam: DrawPlanSteelBeamType1 draws the
     /// real-scale outline (drawing type 1), DrawPlanSteelBeamType2 a single line with connection
     /// symbols (any other type, e.g. the default 2).
     /// </summary>
-    public class DrawPlanSteelBeam2 : AbsDrawPlanHorizontalMember
+    public class DrawPlanSteelBeam2 : AbsDrawPlanSteelMember
     {
         protected AbsDrawPlanSteelBeamType _steelBeam;
-        protected int _drawingType;
-
-        private SteelConnectTypeEnum _connectTypeEndL, _connectTypeEndR, _connectTypeInnL, _connectTypeInnR;
-        private MembConnectShape _connectShapeL = MembConnectShape.NotDefined, _connectShapeR = MembConnectShape.NotDefined;
-        private double _pinDistanceL, _pinDistanceR, _leftSegDistance, _rightSegDistance;
-        private bool _existLeftColumn, _existRightColumn, _existLeftGirder, _existRightGirder;
 
         public DrawPlanSteelBeam2()
         {
-            _materialType = "S";
         }
 
         public DrawPlanSteelBeam2(int membKey, HzEntity ent, int subDisplayMethod)
-            : base(membKey, ent)
+            : base(membKey, ent, subDisplayMethod)
         {
-            _materialType = "S";
-            int drawingType = subDisplayMethod;
-            SteelMembDrawSetting set = null;
-            if (GetSteelMembDrawSetting(ref set) && set != null)
-            {
-                _connectTypeEndL = (SteelConnectTypeEnum)set.ConnectEndI;
-                _connectTypeEndR = (SteelConnectTypeEnum)set.ConnectEndJ;
-                _connectTypeInnL = (SteelConnectTypeEnum)set.ConnectInnI;
-                _connectTypeInnR = (SteelConnectTypeEnum)set.ConnectInnJ;
-                _leftSegDistance = set.SegDistI;
-                _rightSegDistance = set.SegDistJ;
-                _pinDistanceL = set.PinDistI;
-                _pinDistanceR = set.PinDistJ;
-                _connectShapeL = (MembConnectShape)set.ConnectShapeI;
-                _connectShapeR = (MembConnectShape)set.ConnectShapeJ;
-                if (set.DrawType == 1 || set.DrawType == 2) drawingType = (int)set.DrawType;
-            }
-            SetDrawingType(drawingType);
         }
 
         #region Properties
         public AbsDrawPlanSteelBeamType SteelBeam { get { return _steelBeam; } }
-        public int DrawingType { get { return _drawingType; } }
-
-        public SteelConnectTypeEnum ConnectTypeEndL { get { return _connectTypeEndL; } set { _connectTypeEndL = value; } }
-        public SteelConnectTypeEnum ConnectTypeEndR { get { return _connectTypeEndR; } set { _connectTypeEndR = value; } }
-        public SteelConnectTypeEnum ConnectTypeInnL { get { return _connectTypeInnL; } set { _connectTypeInnL = value; } }
-        public SteelConnectTypeEnum ConnectTypeInnR { get { return _connectTypeInnR; } set { _connectTypeInnR = value; } }
-        public MembConnectShape ConnectShapeL { get { return _connectShapeL; } set { _connectShapeL = value; } }
-        public MembConnectShape ConnectShapeR { get { return _connectShapeR; } set { _connectShapeR = value; } }
-        public double PinDistanceL { get { return _pinDistanceL; } }
-        public double PinDistanceR { get { return _pinDistanceR; } }
-        public double LeftSegDistance { get { return _leftSegDistance; } }
-        public double RightSegDistance { get { return _rightSegDistance; } }
-
-        /// <summary>Set by the column joints: a column stands at that end.</summary>
-        public bool ExistLeftColumn { get { return _existLeftColumn; } }
-        public bool ExistRightColumn { get { return _existRightColumn; } }
-        /// <summary>Set by the steel joints: a girder meets that end.</summary>
-        public bool ExistLeftGirder { get { return _existLeftGirder; } }
-        public bool ExistRightGirder { get { return _existRightGirder; } }
 
         public override Point2D LU { get { return _steelBeam.LU; } set { _steelBeam.LU = value; } }
         public override Point2D LD { get { return _steelBeam.LD; } set { _steelBeam.LD = value; } }
@@ -83,47 +37,17 @@ namespace NORBEVIA.Display
         public override Point2D RD { get { return _steelBeam.RD; } set { _steelBeam.RD = value; } }
         #endregion
 
-        /// <summary>
-        /// Builds the shape object of the given type between the two node points.
-        /// </summary>
-        public override void SetDrawingType(int type)
+        protected override void CreateShape(int type, Point2D ptI, Point2D ptJ)
         {
-            _drawingType = type;
-            Node nodeL = new Node();
-            Node nodeR = new Node();
-            DBManager.Instance.GetNode(_abstractEntity.NodeIDL, ref nodeL);
-            DBManager.Instance.GetNode(_abstractEntity.NodeIDR, ref nodeR);
-            Point2D ptI = new Point2D(nodeL.X, nodeL.Y);
-            Point2D ptJ = new Point2D(nodeR.X, nodeR.Y);
-
             if (type == 1)
                 _steelBeam = new DrawPlanSteelBeamType1(this, ptI, ptJ);
             else
                 _steelBeam = new DrawPlanSteelBeamType2(this, ptI, ptJ);
         }
 
-        public override bool GetSteelMembDrawSetting(ref SteelMembDrawSetting set)
+        protected override void GetSectionWidths(out double[] widths, out bool[] visibles)
         {
-            return DBManager.Instance.GetSteelMembDrawSetting(MemberKey, ref set);
-        }
-
-        /// <summary>
-        /// Upper edge: the outermost section width on the upper side plus the eccentricity.
-        /// </summary>
-        public override double GetDistance_Up()
-        {
-            double[] widths;
-            bool[] visibles;
             AbsDrawPlanSteelBeamType.GetSectionWidths(this, out widths, out visibles);
-            return widths[widths.Length - 1] + _abstractEntity.Ec;
-        }
-
-        public override double GetDistance_Dn()
-        {
-            double[] widths;
-            bool[] visibles;
-            AbsDrawPlanSteelBeamType.GetSectionWidths(this, out widths, out visibles);
-            return widths[0] + _abstractEntity.Ec;
         }
 
         public override void Draw(VCadDrawTool da, double[] myP, double[] scale, double[] addVal, bool isDownward, short[] lineType, double[] lineTypeScale)
@@ -136,19 +60,10 @@ namespace NORBEVIA.Display
             _steelBeam.InitializeMemberEnd(position);
         }
 
-        public override void CalcInsideJointOneMember(Floor floor, int nodeKey)
-        {
-        }
-
         public override void CalcInsideJointOneMember(Floor floor, int nodeKey, ref AbsDrawPlanVerticalMember col)
         {
             MarkColumn(nodeKey, col);
             _steelBeam.CalcInsideJointForSteel(floor, nodeKey, ref col);
-        }
-
-        public override void CalcInsideJointOperateOneMember(ref AbsDrawPlanVerticalMember col, ref Point2D[] m1Pts, ref Point2D[] m2Pts,
-            ref bool isAlreadyM2, ref int m1ColIndex, ref int m2ColIndex)
-        {
         }
 
         /// <summary>
@@ -219,19 +134,6 @@ namespace NORBEVIA.Display
         public static bool IsSlaveConnect_IL(MembConnectShape shape)
         {
             return shape == MembConnectShape.I_Slave || shape == MembConnectShape.L_Slave;
-        }
-
-        private void MarkColumn(int nodeKey, AbsDrawPlanVerticalMember col)
-        {
-            if (col == null) return;
-            if (nodeKey == _abstractEntity.NodeIDL) _existLeftColumn = true;
-            if (nodeKey == _abstractEntity.NodeIDR) _existRightColumn = true;
-        }
-
-        private void MarkGirder(int nodeKey)
-        {
-            if (nodeKey == _abstractEntity.NodeIDL) _existLeftGirder = true;
-            if (nodeKey == _abstractEntity.NodeIDR) _existRightGirder = true;
         }
     }
 }
