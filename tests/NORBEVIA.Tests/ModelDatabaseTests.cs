@@ -16,7 +16,8 @@ namespace NORBEVIA.Tests
 
     static class Model
     {
-        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "norbevia-tests");
+        // One folder a run: the program keeps its preference file there (APPDATA), so no run reads another's.
+        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "norbevia-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
         // A new empty model with the rebar and concrete references the program reads from data/ at start.
         public static DBManager New()
