@@ -89,5 +89,14 @@ namespace NORBEVIA.Tests
                 Pump(5);
             }
         }
+
+        // 001: started with a project file as its argument, CreateApp takes its long name (kernel32, under Mono
+        // the native stand-in) before OpenProject, and the name comes back whole.
+        [Fact]
+        public void TheStartArgumentKeepsItsPathName()
+        {
+            string path = System.IO.Path.Combine(Model.Dir, "some project.mgd");
+            Assert.Equal(path, UIManager.ToLongPathName(path));
+        }
     }
 }
