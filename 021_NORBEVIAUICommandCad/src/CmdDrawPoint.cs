@@ -3,8 +3,7 @@ using NORBEVIA.UIProcess.Base;
 namespace NORBEVIA.UICommandCad
 {
     /// <summary>
-    /// Menu command that starts point drawing; its key is mixed case "Point", unlike the upper-case
-    /// keys used elsewhere.
+    /// Menu command that starts point drawing ("POINT").
     /// </summary>
     public class CmdDrawPoint : AbstractMenuCommand
     {
@@ -13,7 +12,7 @@ namespace NORBEVIA.UICommandCad
             AbstractDrawingView view = CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView as AbstractDrawingView;
             if (view != null)
             {
-                view.OnCadCommand(new CadCmdEventArgs("Point"));
+                view.OnCadCommand(new CadCmdEventArgs("POINT"));
             }
             return true;
         }

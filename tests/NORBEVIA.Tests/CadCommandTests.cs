@@ -229,6 +229,64 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void PointAtTheTypedPosition()
+        {
+            Run(new CadPoint(_da), 1, "30,40");
+
+            vdPoint point = Assert.Single(Figures<vdPoint>());
+            Assert.Equal(new[] { 30.0, 40.0 }, Pt(point.InsertionPoint).Take(2));
+        }
+
+        [Fact]
+        public void ChamferOfTwoCrossingLinesByTypedDistances()
+        {
+            vdLine first = DrawLine(-20, 0, 100, 0);
+            vdLine second = DrawLine(0, -20, 0, 100);
+
+            // D asks both distances; then each line is picked on the side it keeps.
+            Run(new Chamfer(_da), 1, "D", "10", "10", "!80,0", "!0,80");
+
+            Assert.Equal(new[] { 10.0, 0.0, 100.0, 0.0 }, Pt(first.StartPoint).Take(2).Concat(Pt(first.EndPoint).Take(2)));
+            Assert.Equal(new[] { 0.0, 10.0, 0.0, 100.0 }, Pt(second.StartPoint).Take(2).Concat(Pt(second.EndPoint).Take(2)));
+            vdLine joint = Figures<vdLine>().Single(l => l != first && l != second);
+            Assert.Equal(new[] { 10.0, 0.0, 0.0, 10.0 }, Pt(joint.StartPoint).Take(2).Concat(Pt(joint.EndPoint).Take(2)));
+        }
+
+        [Fact]
+        public void WblockWritesABlockToADrawingThatOpensAgain()
+        {
+            _da.GetSelection().AddItem(DrawLine(10, 10, 60, 10));
+            Assert.True(_da.MakeBlock("B1", 10, 10, _da.GetSelection()));
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wblock-" + Guid.NewGuid().ToString("N") + ".dwg");
+
+            Run(new WBlock(_da), 1, file, "B1");
+
+            try
+            {
+                Assert.True(_ax.ActiveDocument.Open(file, 0, 0));
+                vdLine line = Assert.Single(Figures<vdLine>());
+                Assert.Equal(new[] { 0.0, 0.0, 50.0, 0.0 }, Pt(line.StartPoint).Take(2).Concat(Pt(line.EndPoint).Take(2)));
+            }
+            finally { System.IO.File.Delete(file); }
+        }
+
+        [Fact]
+        public void PurgeRemovesTheUnusedBlockAndKeepsTheInsertedOne()
+        {
+            _da.GetSelection().AddItem(DrawLine(0, 0, 10, 0));
+            _da.MakeBlock("UNUSED", 0, 0, _da.GetSelection());
+            _da.GetSelection().RemoveAll();
+            _da.GetSelection().AddItem(DrawLine(0, 0, 0, 10));
+            _da.MakeBlock("USED", 0, 0, _da.GetSelection());
+            _da.InsertBlock(50, 50, 0, "USED", 1, 1, 0);
+
+            Run(new Purge(_da), 1, "");
+
+            Assert.Null(_ax.ActiveDocument.Blocks.FindName("UNUSED"));
+            Assert.NotNull(_ax.ActiveDocument.Blocks.FindName("USED"));
+        }
+
+        [Fact]
         public void LinearDimensionBetweenTwoPickedPoints()
         {
             // DIMLINEAR takes its points only from the drawing: a typed coordinate is refused.

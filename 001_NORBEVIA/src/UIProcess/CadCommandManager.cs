@@ -167,6 +167,9 @@ namespace NORBEVIA.UIProcess
             SetCommand("ELLIPSE", "ELLIPSE", "cadDrwEllipse");
             SetCommand("TEXT", "TEXT", "cadDrwTextSingle");
             SetCommand("BLOCK", "BLOCK", "cadDrwBlock");
+            SetCommand("POINT", "POINT", "cadPoint");
+            SetCommand("WBLOCK", "WBLOCK", "cadWBlock");
+            SetCommand("PURGE", "PURGE", "cadPurge");
             SetCommand("BHATCH", "BHATCH", "cadDrwHatch");
             SetCommand("DIVIDE", "DIVIDE", "cadDivide");
             SetCommand("STAIR", "STAIR", "cadDrwStair");
@@ -196,6 +199,7 @@ namespace NORBEVIA.UIProcess
             SetCommand("EXTEND", "EXTEND", "cadModExtend");
             SetCommand("BREAK", "BREAK", "cadModBreak");
             SetCommand("FILLET", "FILLET", "cadModFillet");
+            SetCommand("CHAMFER", "CHAMFER", "cadModChamfer");
             SetCommand("EXPLODE", "EXPLODE", "cadModExplode");
 
             //****** DIMENSION ******/

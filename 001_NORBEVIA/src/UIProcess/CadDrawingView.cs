@@ -2526,6 +2526,12 @@ namespace NORBEVIA.UIProcess
                 case "BLOCK":
                     OnDrawBlock();
                     break;
+                case "POINT":
+                    OnDrawPoint();
+                    break;
+                case "WBLOCK":
+                    OnWBlock();
+                    break;
                 case "DIVIDE":
                     OnDivide();
                     break;
@@ -3110,6 +3116,12 @@ namespace NORBEVIA.UIProcess
                     return new BHatch(DrawArea);
                 case "BLOCK":
                     return new MakeBlock(DrawArea);
+                case "POINT":
+                    return new CadPoint(DrawArea);
+                case "WBLOCK":
+                    return new WBlock(DrawArea);
+                case "PURGE":
+                    return new Purge(DrawArea);
                 case "OSNAP":
                     return new Osnap(DrawArea);
                 case "DIST":
@@ -3158,6 +3170,8 @@ namespace NORBEVIA.UIProcess
                     return new Break(DrawArea);
                 case "FILLET":
                     return new Fillet(DrawArea);
+                case "CHAMFER":
+                    return new Chamfer(DrawArea);
                 case "EXPLODE":
                     return new Explode(DrawArea);
                 case "DDEDIT":
@@ -3851,6 +3865,16 @@ namespace NORBEVIA.UIProcess
             RunObject("BLOCK");
         }
 
+        private void OnDrawPoint()
+        {
+            RunObject("POINT");
+        }
+
+        private void OnWBlock()
+        {
+            RunObject("WBLOCK");
+        }
+
         private void OnDivide()
         {
             RunObject("DIVIDE");
@@ -4087,8 +4111,7 @@ namespace NORBEVIA.UIProcess
 
         private void OnModifyChamfer()
         {
-            cmdEdit.AppendText("\n" + TC._K("UNKNOWNCOMMAND") + " " + '"' + cmdLine.Text + '"');
-            cmdLine.Text = "";
+            RunObject("CHAMFER");
         }
 
         private void OnModifyFillet()

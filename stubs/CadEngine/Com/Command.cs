@@ -394,5 +394,32 @@ namespace AxVDrawLib5.Com
             foreach (vdFigure f in Figures(selection as VDrawI5.vdSelection)) { Layout.Entities.RemoveItem(f); b.Entities.AddItem(f); }
             return true;
         }
+
+        /// <summary>
+        /// Writes a new drawing file with copies of the named block's figures (its origin at 0,0) or
+        /// of the selection's figures, and this drawing's layers, styles and blocks.
+        /// </summary>
+        public bool CmdWBlock(string fileName, object blockNameOrSelection)
+        {
+            IEnumerable<vdFigure> figures;
+            gPoint origin = new gPoint();
+            if (blockNameOrSelection is string name)
+            {
+                vdBlock b = D.Blocks.FindName(name);
+                if (b == null) return false;
+                figures = b.Entities; origin = b.Origin;
+            }
+            else figures = Figures(blockNameOrSelection as VDrawI5.vdSelection);
+            vdDocument w = new vdDocument();
+            MiviTro.Serialize.DrawingFile.FromText(w, MiviTro.Serialize.DrawingFile.ToText(D));
+            w.ResetLayouts(new[] { "Model" });
+            foreach (vdFigure f in figures.Where(f => !f.Deleted).ToList())
+            {
+                vdFigure k = f.Clone(w);
+                k.Transformby(Mat.Translation(-origin.x, -origin.y, -origin.z));
+                w.Model.Entities.AddItem(k);
+            }
+            return w.SaveAs(fileName);
+        }
     }
 }

@@ -42,6 +42,7 @@ namespace VDrawI5
         bool CmdClipPaste(object insertionPoint);
         bool CmdInsert(string blockName, object insertionPoint, object xScale, object yScale, object rotation);
         bool CmdMakeBlock(string blockName, object origin, object selection);
+        bool CmdWBlock(string fileName, object blockNameOrSelection);
     }
 
     /// <summary>The control's utility object: user input and geometry helpers.</summary>
