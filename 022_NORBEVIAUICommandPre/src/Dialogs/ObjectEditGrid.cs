@@ -48,7 +48,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
         private void AddMembers(string prefix, object target, int depth)
         {
-            if (target == null || depth > 3) return;
+            if (target == null || depth > 4) return;
             if (target is IDictionary dict)
             {
                 foreach (DictionaryEntry e in dict) AddValue(prefix + "[" + e.Key + "]", e.Value, depth);
