@@ -441,7 +441,7 @@ namespace DataConverter
 
                 // This picks the next bar in the order, as the rectangular branch does, but stores
                 // the list entry directly without converting it to a neutral name.
-                result.HoopBar.Dia_Jnt = (orders.Count > index + 1) ? (string)orders[index + 1] : (string)orders[index];
+                result.HoopBar.Dia_Jnt = ParaManager.Instance.GetNeutralRebar((orders.Count > index + 1) ? (string)orders[index + 1] : (string)orders[index]);
                 result.HoopBar.Space_Jnt = result.HoopBar.Space_EndI;
 
                 return result;

@@ -100,7 +100,7 @@ namespace DataConverter
 				// Joint hoop takes the next size after the end-I hoop in the current rebar list,
 				// so it is one size heavier than the ends; if the end hoop is already the last
 				// entry, the same size is reused rather than reading past the list.
-				rbar.HoopBar.Dia_Jnt  = (dias.Count > num + 1) ? (string)dias[num + 1] : (string)dias[num];
+				rbar.HoopBar.Dia_Jnt  = ParaManager.Instance.GetNeutralRebar((dias.Count > num + 1) ? (string)dias[num + 1] : (string)dias[num]);
 				((HoopStruc1)rbar.HoopBar).Legs_B_Jnt = ((HoopStruc1)rbar.HoopBar).Legs_B_EndI;
 				((HoopStruc1)rbar.HoopBar).Legs_H_Jnt = ((HoopStruc1)rbar.HoopBar).Legs_H_EndI;
 				rbar.HoopBar.Space_Jnt  = rbar.HoopBar.Space_EndI;
@@ -161,7 +161,7 @@ namespace DataConverter
 				string dia = ParaManager.Instance.GetNeutralRebar( rbar.HoopBar.Dia_EndI );
 				ArrayList dias = ParaManager.Instance.GetCurrentRebarList();
 				int num = ParaManager.Instance.GetRebarIndexOf( dia );
-				rbar.HoopBar.Dia_Jnt  = (dias.Count > num + 1) ? (string)dias[num + 1] : (string)dias[num];
+				rbar.HoopBar.Dia_Jnt  = ParaManager.Instance.GetNeutralRebar((dias.Count > num + 1) ? (string)dias[num + 1] : (string)dias[num]);
 				rbar.HoopBar.Space_Jnt  = rbar.HoopBar.Space_EndI;
 
 				return rbar;

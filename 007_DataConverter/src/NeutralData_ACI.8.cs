@@ -336,7 +336,7 @@ namespace DataConverter
                 int idx = ParaManager.Instance.GetRebarIndexOf(floatRebarName);
                 // The joint hoop takes the next size up in the current rebar list after the end
                 // hoop's neutral name; if that is already the last entry, the same size is kept.
-                sectRebar.HoopBar.Dia_Jnt = (currentRebarList.Count > (idx + 1)) ? (string)currentRebarList[idx + 1] : (string)currentRebarList[idx];
+                sectRebar.HoopBar.Dia_Jnt = ParaManager.Instance.GetNeutralRebar((currentRebarList.Count > (idx + 1)) ? (string)currentRebarList[idx + 1] : (string)currentRebarList[idx]);
                 hoopBar.Legs_B_Jnt = hoopBar.Legs_B_EndI;
                 hoopBar.Legs_H_Jnt = hoopBar.Legs_H_EndI;
                 sectRebar.HoopBar.Space_Jnt = sectRebar.HoopBar.Space_EndI;
@@ -399,7 +399,7 @@ namespace DataConverter
                 string floatRebarName = ParaManager.Instance.GetNeutralRebar(sectRebar.HoopBar.Dia_EndI);
                 ArrayList currentRebarList = ParaManager.Instance.GetCurrentRebarList();
                 int idx = ParaManager.Instance.GetRebarIndexOf(floatRebarName);
-                sectRebar.HoopBar.Dia_Jnt = (currentRebarList.Count > (idx + 1)) ? (string)currentRebarList[idx + 1] : (string)currentRebarList[idx];
+                sectRebar.HoopBar.Dia_Jnt = ParaManager.Instance.GetNeutralRebar((currentRebarList.Count > (idx + 1)) ? (string)currentRebarList[idx + 1] : (string)currentRebarList[idx]);
                 sectRebar.HoopBar.Space_Jnt = sectRebar.HoopBar.Space_EndI;
 
                 if (ParaManager.Instance.SeismicType != 0)

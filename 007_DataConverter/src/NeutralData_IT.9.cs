@@ -110,7 +110,7 @@ namespace DataConverter
 				// Joint hoops use the next larger bar in the current rebar list after the end
 				// hoop's neutral name; if the end hoop is already the last entry, the same size is
 				// reused.
-				colRebar.HoopBar.Dia_Jnt  = (cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index];
+				colRebar.HoopBar.Dia_Jnt  = ParaManager.Instance.GetNeutralRebar((cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index]);
 				((HoopStruc1)colRebar.HoopBar).Legs_B_Jnt = ((HoopStruc1)colRebar.HoopBar).Legs_B_EndI;
 				((HoopStruc1)colRebar.HoopBar).Legs_H_Jnt = ((HoopStruc1)colRebar.HoopBar).Legs_H_EndI;
 				colRebar.HoopBar.Space_Jnt = colRebar.HoopBar.Space_EndI;
@@ -184,7 +184,7 @@ namespace DataConverter
 				string temp = ParaManager.Instance.GetNeutralRebar(colRebar.HoopBar.Dia_EndI);
 				ArrayList cList = ParaManager.Instance.GetCurrentRebarList();
 				int index = ParaManager.Instance.GetRebarIndexOf(temp);
-				colRebar.HoopBar.Dia_Jnt  = (cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index];
+				colRebar.HoopBar.Dia_Jnt  = ParaManager.Instance.GetNeutralRebar((cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index]);
 				colRebar.HoopBar.Space_Jnt = colRebar.HoopBar.Space_EndI;
 				//! ---------------------------------------------------
 
