@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Codes;
 using DBMS.AppDB.DataClass.Model;
@@ -6,6 +8,7 @@ using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
 using NORBEVIA.DesgnRebar;
 using NORBEVIA.Grouping;
+using NORBEVIA.UIProcess.Dialog;
 using Xunit;
 
 namespace NORBEVIA.Tests
@@ -90,43 +93,73 @@ namespace NORBEVIA.Tests
             Assert.Equal(2, db.GetColumnGroupingInfoCount());
         }
 
-        // Required steel on the first two girders of floor 1, joined as one continuous beam.
-        static DBManager DesignInput(out int span, out int span2)
+        // The tests' sample imported as the program does (its bar table and the required steel of its
+        // beams come from there) and its beams grouped as Model > Beam > Automatic grouping does.
+        static DBManager DesignInput()
         {
-            DBManager db = Frame();
-            ParaManager pm = ParaManager.Instance;
-            pm.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
-            foreach (int d in new[] { 10, 12, 16, 20, 25 })
-                pm.Rebars.Datas[("P" + d)] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
-            span = db.GetBemSpanID(1, 1); span2 = db.GetBemSpanID(1, 2);
-            db.BeginTransaction("design input");
-            var end = new BemSecAsRec(1500, 700, 0, 1.0) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
-            var mid = new BemSecAsRec(600, 1200, 0, 0.5) { MainBarGrade = "B450C", StirrupGrade = "B450C" };
-            db.AddBeamAs(span, new BeamAs(end, mid, new BemSecAsRec(end)));
-            db.AddBeamAs(span2, new BeamAs(new BemSecAsRec(end), new BemSecAsRec(mid), new BemSecAsRec(end)));
-            var cb = new ConBem(1); cb.BeamSpanIDs.Add(span); cb.BeamSpanIDs.Add(span2);
-            db.AddConBem(db.GetConBemID(1, 1), cb);
-            pm.BeamCode.GirderDiameters_Auto[1] = new MultipleDiaStruct("P20", "P20", "P20", "P10");
-            db.CommitTransaction();
+            DBManager db = DrawingTests.Frame();
+            Assert.True(Auto_BemGrouping.INST.GroupAllBeams(GroupingMethod.SEC_ONLY));
             return db;
+        }
+
+        // The spans in the order the designer visits them, continuous beam by continuous beam.
+        static List<int> DesignOrder(DBManager db)
+        {
+            var spans = new List<int>(); int id = 0; ConBem cb = null;
+            for (int pos = db.GetConBemStartPosition(); pos > 0; ) { db.GetConBemNextData(ref pos, ref id, ref cb); spans.AddRange(cb.BeamSpanIDs); }
+            return spans;
         }
 
         [Fact]
         public void BeamRebarArrangementCoversTheRequiredSteel()
         {
-            int span, span2;
-            DBManager db = DesignInput(out span, out span2);
+            DBManager db = DesignInput();
             Assert.True(BeamDesigner.INST.DesignConBeam());
-            BeamRebar br = null;
-            Assert.True(db.GetBeamRebar(span, ref br));
-            var left = (BemSecRebarRec)br.SecBar_Left;
-            var centre = (BemSecRebarRec)br.SecBar_Center;
-            Assert.InRange(left.GetTopBarTotalArea(), 1500, 2500);
-            Assert.InRange(left.GetBotBarTotalArea(), 700, 1300);
-            Assert.InRange(centre.GetBotBarTotalArea(), 1200, 1900);
-            Assert.Equal("P20", centre.CornerBar_Bot[0].Dia);
-            Assert.InRange(left.StirrupBar.Space, 50, 300);
+            var tops = new List<Tuple<double, double>>();
+            foreach (int span in DesignOrder(db))
+            {
+                BeamAs need = null; BeamRebar br = null;
+                Assert.True(db.GetBeamAs(span, ref need));
+                Assert.True(db.GetBeamRebar(span, ref br));
+                var left = (BemSecRebarRec)br.SecBar_Left;
+                var centre = (BemSecRebarRec)br.SecBar_Center;
+                double required = need.SecAs_Left.GetTopBarTotalArea();
+                Assert.InRange(left.GetTopBarTotalArea(), required, 1.5 * required);
+                Assert.True(centre.GetBotBarTotalArea() >= need.SecAs_Center.GetBotBarTotalArea());
+                Assert.True(ParaManager.Instance.Rebars.Contains(centre.CornerBar_Bot[0].Dia));
+                Assert.InRange(left.StirrupBar.Space, 50, 300);
+                tops.Add(Tuple.Create(required, left.GetTopBarTotalArea()));
+            }
+            Assert.Equal(8, tops.Count);
+            foreach (var a in tops) foreach (var b in tops) if (a.Item1 < b.Item1) Assert.True(a.Item2 < b.Item2);
+            // Model > Beam > rebar table lists the bars.
+            int first = DesignOrder(db)[0];
+            BeamRebar stored = null; db.GetBeamRebar(first, ref stored);
+            using (var table = new RebarTableCtrl(true))
+                Assert.Equal(((BemSecRebarRec)stored.SecBar_Left).CornerBar_Top[0].Dia,
+                    table.Controls.OfType<ObjectEditGrid>().Single().GetText("BeamRebar[" + first + "].SecBar_Left.CornerBar_Top[0].Dia"));
         }
+
+        // Column arrangement: the joint hoops take the next bar size, named as the table names the other bars.
+        [Fact]
+        public void ColumnJointHoopsAreNamedAsTheOtherBars()
+        {
+            DBManager db = DrawingTests.Frame();
+            Assert.True(ColAndBrDesigner.INST.DesignColumn());
+            var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
+            db.GetColumnAllKeys(ref keys);
+            Assert.Equal(8, keys.Count);
+            var bars = ParaManager.Instance.Rebars;
+            foreach (int key in keys)
+            {
+                ColumnRebar rebar = null;
+                Assert.True(db.GetColumnRebar(key, ref rebar));
+                var hoop = ((ColSecRebarRec)rebar.SecBar).HoopBar;
+                Assert.True(bars.Contains(hoop.Dia_EndI) && bars.Contains(hoop.Dia_Jnt));
+                Assert.True(bars[hoop.Dia_Jnt].Dia > bars[hoop.Dia_EndI].Dia);
+            }
+        }
+
         static void Mark(DBManager db, int span)
         {
             BeamRebar br = null; db.GetBeamRebar(span, ref br);
@@ -139,18 +172,20 @@ namespace NORBEVIA.Tests
             BeamRebar br = null; db.GetBeamRebar(span, ref br); return br.ArrangeInfo == "old";
         }
 
-        // The "rebar exists already" prompt, answered by clicking the open box's buttons in turn.
+        // The "rebar exists already" prompt, answered by clicking the open box's buttons in turn (the
+        // last answer for every prompt left).
         [Theory]
-        [InlineData("button_Yes,button_Yes", true, false, false)]
+        [InlineData("button_Yes", true, false, false)]
         [InlineData("button_YesAll", true, false, false)]
         [InlineData("button_No,button_Yes", true, true, false)]
         [InlineData("button_NoAll", false, true, true)]
         [InlineData("close", false, true, true)]
         public void ExistingRebarPromptAnswersTakeTheirOwnBranches(string answers, bool result, bool firstKept, bool secondKept)
         {
-            int span, span2;
-            DBManager db = DesignInput(out span, out span2);
+            DBManager db = DesignInput();
             Assert.True(BeamDesigner.INST.DesignConBeam());
+            List<int> spans = DesignOrder(db);
+            int span = spans[0], span2 = spans[1];
             Mark(db, span); Mark(db, span2);
 
             var queue = new System.Collections.Generic.Queue<string>(answers.Split(','));
@@ -160,7 +195,7 @@ namespace NORBEVIA.Tests
                 foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
                 {
                     if (!(f is NORBEVIA.UIProcess.Base.DesignMessageBox) || !f.Visible || queue.Count == 0) continue;
-                    string a = queue.Dequeue();
+                    string a = queue.Count > 1 ? queue.Dequeue() : queue.Peek();
                     if (a == "close") { f.Close(); return; }
                     var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                     f.GetType().GetMethod(a + "_Click", flags).Invoke(f, new object[] { f, EventArgs.Empty });
@@ -170,7 +205,7 @@ namespace NORBEVIA.Tests
             timer.Start();
             try { Assert.Equal(result, BeamDesigner.INST.DesignConBeam()); }
             finally { timer.Dispose(); }
-            Assert.Empty(queue);
+            Assert.Single(queue);
             Assert.Equal(firstKept, Kept(db, span));
             Assert.Equal(secondKept, Kept(db, span2));
         }
