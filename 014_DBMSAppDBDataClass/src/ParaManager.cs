@@ -2079,6 +2079,128 @@ namespace DBMS.AppDB.DataClass
 			return true;
 		}
 		/// <summary>
+		/// Saves the drawing style records (axis, plan, section and list styles, layers, text, dimension
+		/// and hatch styles) to a settings file: "_START_", the file header whose version the records'
+		/// Read methods check, each record by its own Write, and "_END_". LoadStyleData reads the same order.
+		/// </summary>
+		public void SaveStyleData(string fileName)
+		{
+			try
+			{
+				using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None)))
+				{
+					bw.Write("_START_");
+					new DBMS.AppDB.File.MGGFIleHdr().Write(bw);
+					this.AxisSymbleDim.Write(bw);
+					this.PlanStyle.Write(bw);
+					this.SectionStyle.Write(bw);
+					this.BeamListStyle.Write(bw);
+					this.ColumnListStyle.Write(bw);
+					this.WallListStyle.Write(bw);
+					this.IsoFootingListStyle.Write(bw);
+					this.GeneralNoteListStyle.Write(bw);
+					this.SlabListStyle.Write(bw);
+					this.LineLayerStyle_Form.Write(bw);
+					this.LineLayerStyle_GenNote.Write(bw);
+					this.LineLayerStyle_Plan.Write(bw);
+					this.LineLayerStyle_Section.Write(bw);
+					this.LineLayerStyle_List.Write(bw);
+					this.LineLayerStyle_Slab.Write(bw);
+					this.TextLayerStyle_Form.Write(bw);
+					this.TextLayerStyle_GenNote.Write(bw);
+					this.TextLayerStyle_Plan.Write(bw);
+					this.TextLayerStyle_Section.Write(bw);
+					this.TextLayerStyle_List.Write(bw);
+					this.TextLayerStyle_Slab.Write(bw);
+					this.TextStyle_Form.Write(bw);
+					this.TextStyle_GenNote.Write(bw);
+					this.TextStyle_Plan.Write(bw);
+					this.TextStyle_Column.Write(bw);
+					this.TextStyle_Section.Write(bw);
+					this.TextStyle_List.Write(bw);
+					this.TextStyle_Slab.Write(bw);
+					this.PlanDimStyle.Write(bw);
+					this.SectionDimStyle.Write(bw);
+					this.ListDimStyle.Write(bw);
+					this.HatchStyles.Write(bw);
+					this.SlabStyle.Write(bw);
+					bw.Write("_END_");
+				}
+			}
+			catch(System.Exception e)
+			{
+				System.Windows.Forms.MessageBox.Show( string.Format(NORBEVIA.Resource.TC._K("SAVE_ERROR_N_{0}_N_N{1}"),e.Message, e.StackTrace) );
+			}
+		}
+		/// <summary>
+		/// Loads the drawing style records that SaveStyleData wrote; false when the file does not exist
+		/// or its header is refused. The records are read under the file's header, and the open
+		/// project's header is put back afterwards.
+		/// </summary>
+		public bool LoadStyleData(string fileName)
+		{
+			if(!System.IO.File.Exists(fileName))
+			{
+				return false;
+			}
+			DBMS.AppDB.File.MGGFIleHdr projectHeader = DBMS.AppDB.File.MGDFile.INST.FileHeader;
+			try
+			{
+				using (System.IO.BinaryReader br = new System.IO.BinaryReader(new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read)))
+				{
+					br.ReadString();
+					DBMS.AppDB.File.MGDFile.INST.FileHeader = DBMS.AppDB.File.MGGFIleHdr.Read(br);
+					if (DBMS.AppDB.File.MGDFile.INST.FileHeader == null)
+					{
+						return false;
+					}
+					this.AxisSymbleDim = Parameters.AxisSymbleDim.Read(br);
+					this.PlanStyle = Parameters.PlanStyle.Read(br);
+					this.SectionStyle = Parameters.SectionStyle.Read(br);
+					this.BeamListStyle = Parameters.BeamListStyle.Read(br);
+					this.ColumnListStyle = Parameters.ColumnListStyle.Read(br);
+					this.WallListStyle = Parameters.WallListStyle.Read(br);
+					this.IsoFootingListStyle = Parameters.IsoFootingListStyle.Read(br);
+					this.GeneralNoteListStyle = Parameters.GeneralNoteListStyle.Read(br);
+					this.SlabListStyle = Parameters.SlabListStyle.Read(br);
+					this.LineLayerStyle_Form = Settings.T_LineLayerStyle_Map.Read(br);
+					this.LineLayerStyle_GenNote = Settings.T_LineLayerStyle_Map.Read(br);
+					this.LineLayerStyle_Plan = Settings.T_LineLayerStyle_Map.Read(br);
+					this.LineLayerStyle_Section = Settings.T_LineLayerStyle_Map.Read(br);
+					this.LineLayerStyle_List = Settings.T_LineLayerStyle_Map.Read(br);
+					this.LineLayerStyle_Slab = Settings.T_LineLayerStyle_Map.Read(br);
+					this.TextLayerStyle_Form = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextLayerStyle_GenNote = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextLayerStyle_Plan = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextLayerStyle_Section = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextLayerStyle_List = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextLayerStyle_Slab = Settings.T_TextLayerStyle_Map.Read(br);
+					this.TextStyle_Form = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_GenNote = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_Plan = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_Column = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_Section = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_List = Settings.T_TextStyle_Map.Read(br);
+					this.TextStyle_Slab = Settings.T_TextStyle_Map.Read(br);
+					this.PlanDimStyle = Settings.PlanDimStyle.Read(br);
+					this.SectionDimStyle = Settings.SectionDimStyle.Read(br);
+					this.ListDimStyle = Settings.ListDimStyle.Read(br);
+					this.HatchStyles = Settings.T_HatchStyle_Map.Read(br);
+					this.SlabStyle = Parameters.SlabStyle.Read(br);
+					br.ReadString();
+				}
+			}
+			catch(System.Exception e)
+			{
+				System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}",e.Message, e.StackTrace));
+			}
+			finally
+			{
+				DBMS.AppDB.File.MGDFile.INST.FileHeader = projectHeader;
+			}
+			return true;
+		}
+		/// <summary>
 		/// Reads the whole file into local objects without touching the current preferences. It
 		/// then returns the section that matches the runtime type of rDefValue. A section that
 		/// failed to read stays null and the result is false. An unmatched type sets rDefValue to

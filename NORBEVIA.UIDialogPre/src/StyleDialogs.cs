@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Parameters;
 using DBMS.AppDB.DataClass.Settings;
@@ -72,15 +73,24 @@ namespace NORBEVIA.UIProcess.Dialog
 		}
 	}
 
-	/// <summary>Where and in which CAD format generated drawings are saved.</summary>
+	/// <summary>Where and in which CAD format generated drawings are saved; Save and Load write the
+	/// drawing style records to a settings file and read them back (ParaManager.SaveStyleData/LoadStyleData).</summary>
 	public class LoadSaveSettingDlg : StyleSettingDlg
 	{
+		private const string Filter = "Drawing settings (*.dst)|*.dst|All files (*.*)|*.*";
+
 		public LoadSaveSettingDlg()
 		{
 			Name = "LoadSaveSettingDlg";
 			Text = TC._K("OutputOption");
 			ParaManager p = ParaManager.Instance;
 			AddRecord("OutputOption", () => p.OutputOption, v => p.OutputOption = (OutputOption)v);
+			Button save = new Button { Text = TC._K("SAVE") };
+			Button load = new Button { Text = TC._K("LOAD") };
+			save.Click += (s, e) => { using (SaveFileDialog d = new SaveFileDialog { Filter = Filter, DefaultExt = "dst" }) if (d.ShowDialog(this) == DialogResult.OK) p.SaveStyleData(d.FileName); };
+			load.Click += (s, e) => { using (OpenFileDialog d = new OpenFileDialog { Filter = Filter }) if (d.ShowDialog(this) == DialogResult.OK) p.LoadStyleData(d.FileName); };
+			Buttons.Controls.Add(save);
+			Buttons.Controls.Add(load);
 		}
 	}
 

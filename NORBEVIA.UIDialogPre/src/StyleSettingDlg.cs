@@ -31,6 +31,7 @@ namespace NORBEVIA.UIProcess.Dialog
 		private readonly PropertyGrid _grid = new PropertyGrid();
 		private readonly Button _ok = new Button();
 		private readonly Button _cancel = new Button();
+		protected readonly FlowLayoutPanel Buttons = new FlowLayoutPanel();
 
 		public StyleSettingDlg()
 		{
@@ -41,16 +42,15 @@ namespace NORBEVIA.UIProcess.Dialog
 			MaximizeBox = false;
 			ShowInTaskbar = false;
 
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.Dock = DockStyle.Bottom;
-			buttons.Height = 36;
-			buttons.FlowDirection = FlowDirection.RightToLeft;
+			Buttons.Dock = DockStyle.Bottom;
+			Buttons.Height = 36;
+			Buttons.FlowDirection = FlowDirection.RightToLeft;
 			_ok.Text = TC._K("OK");
 			_cancel.Text = TC._K("CANCEL");
 			_ok.Click += new EventHandler(OnOk);
 			_cancel.DialogResult = DialogResult.Cancel;
-			buttons.Controls.Add(_cancel);
-			buttons.Controls.Add(_ok);
+			Buttons.Controls.Add(_cancel);
+			Buttons.Controls.Add(_ok);
 
 			_tree.Dock = DockStyle.Left;
 			_tree.Width = 200;
@@ -61,7 +61,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			Controls.Add(_grid);
 			Controls.Add(_tree);
-			Controls.Add(buttons);
+			Controls.Add(Buttons);
 			AcceptButton = _ok;
 			CancelButton = _cancel;
 		}

@@ -146,5 +146,19 @@ namespace NORBEVIA.Tests
             Floor floor = null;
             Assert.True(db.GetFloor(2, ref floor));
         }
+
+        [Fact]
+        public void DrawingSettingsSavedToAFileComeBackWhenLoaded()
+        {
+            Model.New();
+            ParaManager p = ParaManager.Instance;
+            string file = System.IO.Path.Combine(Model.Dir, "settings.dst");
+            int layer = p.LineLayerStyle_Plan.Keys.Cast<int>().First();
+            p.LineLayerStyle_Plan[layer].LineColor = 5;
+            p.SaveStyleData(file);
+            p.LineLayerStyle_Plan[layer].LineColor = 3;
+            Assert.True(p.LoadStyleData(file));
+            Assert.Equal(5, p.LineLayerStyle_Plan[layer].LineColor);
+        }
     }
 }
