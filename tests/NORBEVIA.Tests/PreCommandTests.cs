@@ -25,6 +25,11 @@ namespace NORBEVIA.Tests
             public ObjectEditGrid Rows => Grid;
             public void Ok() => OnOK();
         }
+        class QueryMember : QueryMemberDlg
+        {
+            public Control Top => TopPanel;
+            public ObjectEditGrid Rows => Grid;
+        }
 
         static Mock<IUIManager> Connect()
         {
@@ -36,13 +41,13 @@ namespace NORBEVIA.Tests
         }
 
         // Runs the modal dialog's test once it shows, then closes it; what it saw is read after the command.
-        static Timer WhenShown<T>(Action<T> look) where T : Form
+        static Timer WhenShown<T>(Action<T> look, Func<T, bool> match = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             int ticks = 0;
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(match ?? (f => true));
                 if (form == null && ++ticks < 100) return;
                 timer.Stop();
                 if (form == null) return;
@@ -159,6 +164,25 @@ namespace NORBEVIA.Tests
             p.LineLayerStyle_Plan[layer].LineColor = 3;
             Assert.True(p.LoadStyleData(file));
             Assert.Equal(5, p.LineLayerStyle_Plan[layer].LineColor);
+        }
+
+        [Fact]
+        public void QueryMemberFindsAMemberByItsPlanNumberAndSaysWhenNoneHasIt()
+        {
+            GroupingAndDesignTests.Frame();
+            using (var dlg = new QueryMember())
+            {
+                dlg.Top.Controls.OfType<ComboBox>().Single().SelectedItem = "BemSpan";
+                dlg.Top.Controls.OfType<TextBox>().Single().Text = "5";
+                dlg.Query();
+                Assert.Equal("5", dlg.Rows.GetText("BemSpan[502000005].Num"));
+                bool told = false;
+                dlg.Top.Controls.OfType<TextBox>().Single().Text = "99";
+                using (WhenShown<Form>(f => told = true, f => f.GetType().Name == "MessageBoxForm"))
+                    dlg.Query();
+                Assert.True(told);
+                Assert.Equal(0, dlg.Rows.Rows.Count);
+            }
         }
     }
 }

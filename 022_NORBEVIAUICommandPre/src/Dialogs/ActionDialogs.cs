@@ -286,7 +286,7 @@ namespace NORBEVIA.UIProcess.Dialog
         }
     }
 
-    /// <summary>Looks up one member by kind and number and shows its data.</summary>
+    /// <summary>Looks up the members of a kind by the number the views show (the last digits of the key) and shows their data.</summary>
     public class QueryMemberDlg : PreEditDlg
     {
         private readonly ComboBox _kind = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
@@ -308,9 +308,11 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             Grid.Rows.Clear();
             IDictionary records = new DBTable((string)_kind.SelectedItem).Load();
-            int key;
-            if (int.TryParse(_key.Text, out key) && records.Contains(key))
-                Grid.AddObject(_kind.SelectedItem + "[" + key + "]", records[key]);
+            int num;
+            if (int.TryParse(_key.Text, out num))
+                foreach (DictionaryEntry e in records)
+                    if (Const.GetEntityNumFromUniqueID((int)e.Key) == num) Grid.AddObject(_kind.SelectedItem + "[" + e.Key + "]", e.Value);
+            if (Grid.Rows.Count == 0) MessageBoxEx.Show(string.Format("No {0} numbered '{1}'.", _kind.SelectedItem, _key.Text));
         }
     }
 
