@@ -153,6 +153,18 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void EditDialogsShowOkAndCancelInsideTheirButtonStrip()
+        {
+            using (var dlg = new AboutDlg("NORBEVIA", 1))
+            {
+                dlg.Show();
+                Button[] buttons = { dlg.AcceptButton as Button, dlg.CancelButton as Button };
+                foreach (Button b in buttons)
+                    Assert.True(b.Parent.ClientRectangle.Contains(b.Bounds), b.Text + " at " + b.Bounds + " in " + b.Parent.ClientRectangle);
+            }
+        }
+
+        [Fact]
         public void DrawingSettingsSavedToAFileComeBackWhenLoaded()
         {
             Model.New();

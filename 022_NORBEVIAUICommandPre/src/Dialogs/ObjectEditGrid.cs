@@ -157,7 +157,7 @@ namespace NORBEVIA.UIProcess.Dialog
             MaximizeBox = false;
             ShowInTaskbar = false;
 
-            System.Windows.Forms.Panel bottom = new System.Windows.Forms.Panel { Dock = DockStyle.Bottom, Height = 36 };
+            System.Windows.Forms.Panel bottom = new System.Windows.Forms.Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             BtnOK.Text = "OK";
             BtnCancel.Text = "Cancel";
             BtnCancel.DialogResult = DialogResult.Cancel;
