@@ -25,6 +25,11 @@ namespace NORBEVIA.Tests
             public ObjectEditGrid Rows => Grid;
             public void Ok() => OnOK();
         }
+        class SpliceMethod : RebarSpliceMethodDlg
+        {
+            public ObjectEditGrid Rows => Grid;
+            public void Ok() => OnOK();
+        }
         class QueryMember : QueryMemberDlg
         {
             public Control Top => TopPanel;
@@ -162,6 +167,24 @@ namespace NORBEVIA.Tests
                 foreach (Button b in buttons)
                     Assert.True(b.Parent.ClientRectangle.Contains(b.Bounds), b.Text + " at " + b.Bounds + " in " + b.Parent.ClientRectangle);
             }
+        }
+
+        [Fact]
+        public void RebarSpliceMethodDialogKeepsTheSpliceMethodsAndLengthsOnOk()
+        {
+            Model.New();
+            ParaManager p = ParaManager.Instance;
+            using (var dlg = new SpliceMethod())
+            {
+                dlg.Rows.SetText("Beam.RebarSpliceMethod", "2");
+                dlg.Rows.SetText("Column.ColumnRebarSpliceMethod", "2");
+                dlg.Rows.SetText("Column.BraceRebarSpliceMethod", "0");
+                dlg.Rows.SetText("ProductLength.Beam[0]", "9");
+                dlg.Ok();
+            }
+            Assert.Equal(new uint[] { 2, 2, 0 }, new[] { p.BeamCode.RebarSpliceMethod, p.ColumnCode.ColumnRebarSpliceMethod, p.ColumnCode.BraceRebarSpliceMethod });
+            Assert.Equal(9, p.PreferenceDevelopSplice.RebarProductLength.Beam[0]);
+            p.PreferenceDevelopSplice.RebarProductLength.Beam[0] = 12;
         }
 
         [Fact]

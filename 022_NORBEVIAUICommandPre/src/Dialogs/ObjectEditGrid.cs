@@ -19,6 +19,7 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             public object Owner;
             public MemberInfo Member;
+            public object Key;
             public Type Type;
             public string Text;
         }
@@ -35,9 +36,10 @@ namespace NORBEVIA.UIProcess.Dialog
             Columns[0].ReadOnly = true;
         }
 
-        public void AddObject(string caption, object target)
+        /// <summary>Adds the object's members, or only the one named by member.</summary>
+        public void AddObject(string caption, object target, string member = null)
         {
-            AddMembers(caption, target, 0);
+            AddMembers(caption, target, 0, member);
         }
 
         private static bool IsScalar(Type t)
@@ -46,23 +48,24 @@ namespace NORBEVIA.UIProcess.Dialog
                 || t == typeof(Color) || (t.IsValueType && TypeDescriptor.GetConverter(t).CanConvertFrom(typeof(string)));
         }
 
-        private void AddMembers(string prefix, object target, int depth)
+        private void AddMembers(string prefix, object target, int depth, string only = null)
         {
             if (target == null || depth > 4) return;
             if (target is IDictionary dict)
             {
-                foreach (DictionaryEntry e in dict) AddValue(prefix + "[" + e.Key + "]", e.Value, depth);
+                foreach (DictionaryEntry e in dict) AddValue(prefix + "[" + e.Key + "]", e.Value, depth, dict, e.Key);
                 return;
             }
             if (target is IEnumerable list && !(target is string))
             {
                 int i = 0;
-                foreach (object item in list) { if (i >= 100) break; AddValue(prefix + "[" + i++ + "]", item, depth); }
+                foreach (object item in list) { if (i >= 100) break; AddValue(prefix + "[" + i++ + "]", item, depth, null, null); }
                 return;
             }
             const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
             foreach (MemberInfo m in target.GetType().GetMembers(flags))
             {
+                if (only != null && m.Name != only) continue;
                 Type t; object value; bool writable;
                 if (m is FieldInfo f) { t = f.FieldType; value = f.GetValue(target); writable = !f.IsInitOnly; }
                 else if (m is PropertyInfo p && p.CanRead && p.GetIndexParameters().Length == 0)
@@ -82,13 +85,15 @@ namespace NORBEVIA.UIProcess.Dialog
             }
         }
 
-        private void AddValue(string name, object value, int depth)
+        /// <summary>An entry of a map (editable, written back under its key) or of a list (read-only).</summary>
+        private void AddValue(string name, object value, int depth, IDictionary dict, object key)
         {
             if (value == null) return;
             if (IsScalar(value.GetType()))
             {
                 int r = Rows.Add(name, Convert.ToString(value));
-                Rows[r].Cells[1].ReadOnly = true;
+                Rows[r].Tag = dict == null ? null : new Row { Owner = dict, Key = key, Type = value.GetType(), Text = Convert.ToString(value) };
+                Rows[r].Cells[1].ReadOnly = dict == null;
             }
             else AddMembers(name, value, depth + 1);
         }
@@ -114,7 +119,8 @@ namespace NORBEVIA.UIProcess.Dialog
                     return false;
                 }
                 if (row.Member is FieldInfo f) f.SetValue(row.Owner, value);
-                else ((PropertyInfo)row.Member).SetValue(row.Owner, value, null);
+                else if (row.Member is PropertyInfo p) p.SetValue(row.Owner, value, null);
+                else ((IDictionary)row.Owner)[row.Key] = value;
                 row.Text = text;
             }
             return true;

@@ -45,9 +45,25 @@ namespace NORBEVIA.UIProcess.Dialog
         }
     }
 
+    /// <summary>The splice method of beam, column and brace bars (1 lap splice, 2 single splice) and the
+    /// development, splice and hook lengths of the current design material that the rebar code reads.</summary>
     public class RebarSpliceMethodDlg : PreEditDlg
     {
-        public RebarSpliceMethodDlg() { Grid.AddObject("DevelopSplice", ParaManager.Instance.PreferenceDevelopSplice); }
+        public RebarSpliceMethodDlg()
+        {
+            ParaManager p = ParaManager.Instance;
+            DBMS.AppDB.DataClass.Parameters.PrefDevelopSplice d = p.PreferenceDevelopSplice;
+            Grid.AddObject("Beam", p.BeamCode, "RebarSpliceMethod");
+            Grid.AddObject("Column", p.ColumnCode, "ColumnRebarSpliceMethod");
+            Grid.AddObject("Column", p.ColumnCode, "BraceRebarSpliceMethod");
+            Grid.AddObject("StandardHooks", d.StandardHooksMap.CurrentData);
+            Grid.AddObject("DevTensionRebar", d.DevTensionRebarMap.CurrentData);
+            Grid.AddObject("SplTensionRebar", d.SplTensionRebarMap.CurrentData);
+            Grid.AddObject("DevCompressionRebar", d.DevCompressionRebarMap.CurrentData);
+            Grid.AddObject("SplCompressionRebar", d.SplCompressionRebarMap.CurrentData);
+            Grid.AddObject("DevTensionHook", d.DevTensionHookMap.CurrentData);
+            Grid.AddObject("ProductLength", d.RebarProductLength);
+        }
     }
 
     public class GeneralNotesDlg : PreEditDlg
