@@ -40,6 +40,18 @@ namespace NORBEVIA.UIProcess.Dialog
             return (IDictionary)args[0];
         }
 
+        /// <summary>Removes one record (inside the caller's transaction).</summary>
+        public void Delete(int key)
+        {
+            Find("Del" + Kind, 1, ps => ps[0].ParameterType == typeof(int)).Invoke(DBManager.Instance, new object[] { key });
+        }
+
+        /// <summary>Adds or replaces one record (inside the caller's transaction).</summary>
+        public void Add(int key, object record)
+        {
+            Find("Add" + Kind, 2, ps => ps[0].ParameterType == typeof(int)).Invoke(DBManager.Instance, new object[] { key, record });
+        }
+
         /// <summary>Writes records back (delete and add under the same key) as one undoable step.</summary>
         public void Save(IDictionary records)
         {

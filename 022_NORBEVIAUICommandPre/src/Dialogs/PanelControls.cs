@@ -1,7 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Types;
+using NORBEVIA.Grouping;
 using NORBEVIA.UIProcess.Base;
 
 namespace NORBEVIA.UIProcess.Dialog
@@ -24,12 +28,20 @@ namespace NORBEVIA.UIProcess.Dialog
             apply.Click += (s, e) => Apply();
             Controls.Add(Grid);
             Controls.Add(apply);
-            foreach (string kind in kinds)
+            foreach (string kind in kinds) _tables.Add(new KeyValuePair<DBTable, IDictionary>(new DBTable(kind), null));
+            Reload();
+        }
+
+        /// <summary>Reads the records again and shows them (after the model changed underneath).</summary>
+        protected void Reload()
+        {
+            Grid.Rows.Clear();
+            for (int i = 0; i < _tables.Count; i++)
             {
-                DBTable table = new DBTable(kind);
+                DBTable table = _tables[i].Key;
                 IDictionary records = table.Load();
-                _tables.Add(new KeyValuePair<DBTable, IDictionary>(table, records));
-                Grid.AddObject(kind, records);
+                _tables[i] = new KeyValuePair<DBTable, IDictionary>(table, records);
+                Grid.AddObject(table.Kind, records);
             }
         }
 
@@ -77,10 +89,169 @@ namespace NORBEVIA.UIProcess.Dialog
 
     public class SteelJointEditCtrl : PreTableCtrl { public SteelJointEditCtrl() : base("SteelMembDrawSetting") {} }
 
-    /// <summary>Groups of one member kind (RENDERTHING / Const.K_* number), renamed by hand.</summary>
+    /// <summary>
+    /// Groups of one member kind (RENDERTHING / Const.K_* number), regrouped by hand: the members
+    /// picked in the table move to the group chosen below it, or to a new group, as one undoable
+    /// model step. As automatic grouping (017) leaves them, each group is keyed by its lowest
+    /// member, and its members (for columns, every column of the column line) bear the group's
+    /// name; a new group takes the next name automatic grouping would give.
+    /// </summary>
     public class ManualGroupCtrl_Beam : PreTableCtrl
     {
-        public ManualGroupCtrl_Beam(int memberKind) : base(GroupKinds(memberKind)) {}
+        private static readonly Regex ListedMember = new Regex(@"^\w+GroupingInfo\[-?\d+\]\.DelegatedIDs\[\d+\]$");
+        private readonly ComboBox _target = new ComboBox { Dock = DockStyle.Bottom, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly List<int> _targetKeys = new List<int>();
+        private readonly int _memberKind;
+        private readonly DBTable _groups;
+        private readonly DBTable _members;
+
+        public ManualGroupCtrl_Beam(int memberKind) : base(GroupKinds(memberKind))
+        {
+            _memberKind = memberKind;
+            _groups = new DBTable(GroupKinds(memberKind)[0]);
+            _members = new DBTable(_groups.Kind.Replace("GroupingInfo", ""));
+            // Beam groups are kept per floor as maps of span lists; only member-list groups move here.
+            if (_groups.Kind == "GirderGroupingInfo") return;
+            Button move = new Button { Text = "Move to group", Dock = DockStyle.Bottom };
+            move.Click += (s, e) => MoveSelected();
+            Controls.Add(_target);
+            Controls.Add(move);
+            FillTargets();
+        }
+
+        private void FillTargets()
+        {
+            _target.Items.Clear();
+            _targetKeys.Clear();
+            foreach (int key in Sorted(_groups.Load().Keys))
+            {
+                _targetKeys.Add(key);
+                _target.Items.Add(Prop(_members.Load()[MemberKeys(key)[0]], "Name") + " [" + key + "]");
+            }
+            _targetKeys.Add(0);
+            _target.Items.Add("New group");
+            _target.SelectedIndex = 0;
+        }
+
+        private static List<int> Sorted(IEnumerable keys)
+        {
+            List<int> list = new List<int>();
+            foreach (object k in keys) list.Add(Convert.ToInt32(k));
+            list.Sort();
+            return list;
+        }
+
+        private static object Prop(object target, string name)
+        {
+            return target.GetType().GetProperty(name).GetValue(target, null);
+        }
+
+        /// <summary>The member records a group entry stands for: a column line's columns, else the member itself.</summary>
+        private List<int> MemberKeys(int id)
+        {
+            if (_groups.Kind != "ColumnGroupingInfo") return new List<int> { id };
+            List<int> keys = new List<int>();
+            foreach (DictionaryEntry e in _members.Load())
+                if (((DBMS.AppDB.DataClass.Model.Column)e.Value).NodeID == id) keys.Add((int)e.Key);
+            keys.Sort();
+            return keys;
+        }
+
+        private T_Key_List Ids(int groupKey)
+        {
+            T_Key_List ids = new T_Key_List();
+            object info = _groups.Load()[groupKey];
+            if (info != null) ids.AddRange((T_Key_List)Prop(info, "DelegatedIDs"));
+            return ids;
+        }
+
+        /// <summary>Stores a group's members under its lowest one (none: the group goes); returns the key.</summary>
+        private int Put(int groupKey, T_Key_List ids)
+        {
+            if (groupKey != 0) _groups.Delete(groupKey);
+            if (ids.Count == 0) return 0;
+            ids.Sort();
+            Type info = typeof(DBManager).Assembly.GetType("DBMS.AppDB.DataClass.Model." + _groups.Kind);
+            _groups.Add(ids[0], Activator.CreateInstance(info, ids));
+            return ids[0];
+        }
+
+        private void Rename(int id, string name)
+        {
+            IDictionary members = _members.Load();
+            foreach (int key in MemberKeys(id))
+            {
+                object member = Activator.CreateInstance(members[key].GetType(), members[key]);
+                member.GetType().GetProperty("Name").SetValue(member, name, null);
+                _members.Add(key, member);
+                if (member is DBMS.AppDB.DataClass.Model.Wall wall)
+                {
+                    DBMS.AppDB.DataClass.Model.WallEle ele = null;
+                    foreach (int eleKey in wall.WallEleIDs)
+                        if (DBManager.Instance.GetWallEle(eleKey, ref ele))
+                            DBManager.Instance.AddWallEle(eleKey, new DBMS.AppDB.DataClass.Model.WallEle(ele) { Name = name });
+                }
+            }
+        }
+
+        /// <summary>The next name automatic grouping gives the member's kind that no member bears yet.</summary>
+        private string NewName(int id)
+        {
+            GroupingUtil.InitGroupingNumberByPrefixName(Array.IndexOf(new[] { "GirderGroupingInfo", "ColumnGroupingInfo",
+                "BraceGroupingInfo", "WallGroupingInfo", "IsoFootingGroupingInfo" }, _groups.Kind));
+            List<string> used = new List<string>();
+            foreach (object member in _members.Load().Values) used.Add((string)Prop(member, "Name"));
+            object kind = Prop(_members.Load()[MemberKeys(id)[0]], "Kind");
+            string name;
+            do name = GroupingUtil.GetGroupingName((DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum)kind); while (used.Contains(name));
+            return name;
+        }
+
+        private int GroupOf(int id)
+        {
+            foreach (int key in Sorted(_groups.Load().Keys)) if (Ids(key).Contains(id)) return key;
+            return 0;
+        }
+
+        /// <summary>Moves the members of the picked rows into the chosen group (or a new one).</summary>
+        private void MoveSelected()
+        {
+            List<int> picked = new List<int>();
+            foreach (DataGridViewCell c in Grid.SelectedCells)
+            {
+                DataGridViewRow r = Grid.Rows[c.RowIndex];
+                int id = Convert.ToInt32(r.Cells[1].Value);
+                if (ListedMember.IsMatch(Convert.ToString(r.Cells[0].Value)) && !picked.Contains(id)) picked.Add(id);
+            }
+            if (picked.Count == 0 || _target.SelectedIndex < 0) return;
+            int to = _targetKeys[_target.SelectedIndex];
+            DBManager.Instance.BeginTransaction("Manual Grouping " + _members.Kind);
+            try
+            {
+                string name = to == 0 ? NewName(picked[0]) : (string)Prop(_members.Load()[MemberKeys(to)[0]], "Name");
+                foreach (int id in picked)
+                {
+                    int from = GroupOf(id);
+                    if (from == to) continue;
+                    T_Key_List rest = Ids(from);
+                    rest.Remove(id);
+                    Put(from, rest);
+                    T_Key_List into = Ids(to);
+                    into.Add(id);
+                    to = Put(to, into);
+                    Rename(id, name);
+                }
+                DBManager.Instance.CommitTransaction();
+            }
+            catch
+            {
+                DBManager.Instance.RollbackTransaction();
+                throw;
+            }
+            Reload();
+            FillTargets();
+            UpdateMDManager.INSTANCE.NotifyUpdateMD(this, new UpdateMDManager.UpdateMDEventArgs(D_UIUPDATE._UPDATEVIEW_MEMBERTEXT, "", _memberKind));
+        }
 
         private static string[] GroupKinds(int kind)
         {
