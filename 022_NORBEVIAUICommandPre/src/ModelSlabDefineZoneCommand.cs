@@ -24,7 +24,7 @@ namespace NORBEVIA.UICommandPre
             DefineSlabZoneDlg dlg = new DefineSlabZoneDlg(PreCommandMediator.INSTANCE.MenuManager.Manager.DialogMgr);
             dlg.Owner = mngUI.MainForm;
             dlg.Initialize(mngUI.DialogMgr, dlg.Name, true);
-            dlg.ShowDialog();
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes) dlg.DefineZone();
             return true;
         }
     }

@@ -1,16 +1,23 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
+using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
+using Moq;
 using NORBEVIA.Grouping;
+using NORBEVIA.MathLib;
+using NORBEVIA.UICommandPre;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using Xunit;
 
 namespace NORBEVIA.Tests
 {
-    // 022: Model > Column > Manual grouping (ManualGroupCtrl_Beam) regroups members by hand.
+    // 022: Model > Column > Manual grouping (ManualGroupCtrl_Beam) regroups members by hand;
+    // Model > Slab > Define slab zone (DefineSlabZoneDlg) outlines zones on the floor view.
     [Collection("Model")]
     public class ManualGroupAndZoneTests
     {
@@ -66,6 +73,78 @@ namespace NORBEVIA.Tests
             ColumnGroupingInfo back = null;
             Assert.True(db.GetColumnGroupingInfo(db.GetNodeID(1), ref back));
             Assert.Equal(new[] { db.GetNodeID(1), db.GetNodeID(2) }, back.DelegatedIDs);
+        }
+    
+        // The floor view of 1F: its drawing control and its floor in Tag, as PreFloorView keeps them.
+        class FloorView : AbstractView
+        {
+            readonly AxVDrawLib5.AxVDraw _ax = new AxVDrawLib5.AxVDraw();
+            public FloorView() { Tag = 1; }
+            public override AxVDrawLib5.AxVDraw MiviTroObj { get { return _ax; } }
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+        }
+
+        static List<Point3DList> Rect(double x0, double y0, double x1, double y1)
+        {
+            var pts = new Point3DList();
+            pts.Add(new Point3D(x0, y0, 0)); pts.Add(new Point3D(x1, y0, 0)); pts.Add(new Point3D(x1, y1, 0)); pts.Add(new Point3D(x0, y1, 0));
+            return new List<Point3DList> { pts };
+        }
+
+        // A 6 x 4 m slab on 1F with P12 @ 200 added at the bottom over its left half; the zone typed
+        // at the prompts reaches past the slab's edge.
+        [Fact]
+        public void SlabZoneOutlinedOnTheFloorViewIsStoredAndGenerateListsItsFloor()
+        {
+            DBManager db = Model.New();
+            db.BeginTransaction("Slab");
+            db.AddFloor(1, new Floor("1F", 3500, 0));
+            int slab = db.GetSlabID(1, 1);
+            db.AddSlab(slab, new Slab("S1", 200, 1, Rect(0, 0, 6000, 4000), new T_Key_List(), 1, 0, 0, 1));
+            db.AddSlabRebar(1, new SlabRebar(20, 0, "P10", "P12", "", 200, 200, 0));
+            db.AddSlabContour(1, new SlabContour(slab, 1, Rect(0, 0, 3000, 4000), new List<Point3DList>(), SlabRebarLocation.Bot, true));
+            db.CommitTransaction();
+            var view = new FloorView();
+            var ui = new Mock<IUIManager>();
+            var views = new Mock<IViewManager>();
+            views.Setup(v => v.SelectedView).Returns(view);
+            ui.Setup(m => m.ViewMgr).Returns(views.Object);
+            var menu = new Mock<IMenuManager>();
+            menu.Setup(m => m.Manager).Returns(ui.Object);
+            PreCommandMediator.INSTANCE.ConnectMenuManager(menu.Object);
+
+            var doc = (MiviTro.Professional.vdObjects.vdDocument)view.MiviTroObj.ActiveDocument.WrapperObject;
+            var typed = new Queue<string>(new[] { "-1000,1000", "2000,1000", "2000,2000", "-1000,2000", "C" });
+            var timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                if (!(doc.ActiveLayOut.OverAllActiveAction is NORBEVIA.CAD.Utilities.Utility.InputAction)) return;
+                new NORBEVIA.CAD.Entities.BaseCADCommand(doc).SendCommandActionString(typed.Dequeue());
+                if (typed.Count == 0) timer.Stop();
+            };
+            timer.Start();
+            using (var dlg = new DefineSlabZoneDlg(null))
+            {
+                All(dlg).OfType<ComboBox>().Last().SelectedItem = SlabRebarLocation.Bot;
+                dlg.DefineZone();
+            }
+
+            T_Key_List keys = new T_Key_List();
+            db.GetSlabZoneAllKeys(ref keys);
+            SlabZone zone = null;
+            Assert.True(db.GetSlabZone(keys.Single(), ref zone));
+            Assert.Equal(1, Const.GetFloorFromUniqueID(keys[0]));
+            Assert.Equal("P12", zone.DiaAdd1);
+            Assert.Equal(slab, zone.SlabKey);
+            Assert.Equal(0.0, zone.Boundary.Cast<Point2D>().Min(p => p.x), 6);
+            Assert.Equal(2000.0, zone.Boundary.Cast<Point2D>().Max(p => p.x), 6);
+            ParaManager.Instance.Init_OutputOption();
+            GenerateCommand.GenerateDrawingList();
+            Assert.Contains("1F Slab Rebar", ParaManager.Instance.GeneratedDwgs.Dwgs_Auto[ParaManager.Instance.GeneratedDwgs.Dwgs_Auto.Count - 1].Keys.Cast<string>());
         }
     }
 }

@@ -2,7 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using MiviTro.Professional.vdFigures;
+using MiviTro.Professional.vdObjects;
+using NORBEVIA.CAD.DShop.Commands;
+using NORBEVIA.MathLib;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.Grouping;
 using NORBEVIA.DesgnRebar;
@@ -165,12 +170,67 @@ namespace NORBEVIA.UIProcess.Dialog
         protected override bool OnApply() { return _mode == 0 || base.OnApply(); }
     }
 
+    /// <summary>
+    /// The model's slab zones, and Define: the dialog closes (DialogResult.Yes) and DefineZone
+    /// lets the user outline zones on the selected floor view through the 011 SlabZone command
+    /// (picked points, or O for existing outlines) for the chosen bar direction and layer. Each
+    /// outline, clipped to the floor's slabs, is stored as a zone with the added bars of the slab
+    /// contour it covers most (outlines over no such contour are dropped).
+    /// </summary>
     public class DefineSlabZoneDlg : DBTableDlg
     {
+        private readonly ComboBox _direction = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox _location = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+
         public DefineSlabZoneDlg(IDialogManager manager)
         {
             _iDialogManager = manager;
+            _direction.Items.AddRange(new object[] { "Main", "Sub" });
+            _direction.SelectedIndex = 0;
+            AddTopControl("Bar direction", _direction);
+            foreach (SlabRebarLocation l in Enum.GetValues(typeof(SlabRebarLocation))) _location.Items.Add(l);
+            _location.SelectedIndex = 0;
+            AddTopControl("Bar layer", _location);
+            AddTopControl("Zone on the floor view", new Button { Text = "Define", DialogResult = DialogResult.Yes });
             AddTable("SlabZone");
+        }
+
+        /// <summary>Runs the zone command on the selected floor view and stores its zones as one undoable step.</summary>
+        public void DefineZone()
+        {
+            AbstractView view = NORBEVIA.UICommandPre.PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView;
+            vdDocument doc = view == null || view.MiviTroObj == null ? null : view.MiviTroObj.ActiveDocument.WrapperObject as vdDocument;
+            if (doc == null || !(view.Tag is int))
+            {
+                MessageBoxEx.ShowError("Open the floor view to outline the slab zone on.");
+                return;
+            }
+            int floor = (int)view.Tag;
+            List<vdPolyhatch> before = new List<vdPolyhatch>(doc.ActiveLayOut.Entities.OfType<vdPolyhatch>());
+            if (!SlabZone.Execute(doc, floor, _direction.SelectedIndex == 0, (SlabRebarLocation)_location.SelectedItem)) return;
+            DBManager db = DBManager.Instance;
+            db.BeginTransaction("Define Slab Zone");
+            int num = 0;
+            foreach (vdPolyhatch hatch in doc.ActiveLayOut.Entities.OfType<vdPolyhatch>().Except(before).ToList())
+            {
+                hatch.Deleted = true;
+                int contourKey = (int)hatch.XProperties.First(x => x.Name == "CONTOURKEY").PropValue;
+                SlabContour contour = null;
+                DBMS.AppDB.DataClass.Rebar.SlabRebar rebar = null;
+                if (!db.GetSlabContour(contourKey, ref contour) || !db.GetSlabRebar(contour.SlabRebarKey, ref rebar)) continue;
+                DBMS.AppDB.DataClass.Rebar.SlabZone zone = new DBMS.AppDB.DataClass.Rebar.SlabZone
+                {
+                    DiaAdd1 = rebar.DiaAdd1, DiaAdd2 = rebar.DiaAdd2, SpaceAdd1 = rebar.SpaceAdd1, SpaceAdd2 = rebar.SpaceAdd2,
+                    SlabKey = contour.SlabKey, IsMainDir = contour.IsMainDirection, RebarLocation = contour.RebarLocation,
+                    Direction = contour.GetDirection(), Cover = rebar.CoverDepth, ContourKey = contourKey,
+                    RGB = hatch.HatchProperties.FillColor.AsSystemColor().ToArgb(),
+                };
+                foreach (MiviTro.Geometry.Vertex v in ((vdPolyline)hatch.PolyCurves[0][0]).VertexList) zone.Boundary.Add(new Point2D(v.x, v.y));
+                while (db.ExistSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, ++num))) {}
+                db.AddSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, num), zone);
+            }
+            db.CommitTransaction();
+            NotifyViews(D_UIUPDATE.UU_EDIT_FLOORMEMBERS, "", null);
         }
     }
 
