@@ -20,17 +20,9 @@ namespace NORBEVIA.Tests
         public void NeutralFileImportsIntoTheModel()
         {
             DBManager db = Model.New();
+            // As at start (MainForm3): the preferences come from the user file, copied from data/options/DefaultPreference.prf.
             ParaManager.Instance.GetGssFileFromPreferenceSetting();
-            // The development and splice preferences of the sample's codes (BS/EN sizes, Eurocode 2:2004,
-            // EN04 rebar and concrete), which the program reads from its preference file.
-            const int key = 1010202;
-            var ps = ParaManager.Instance.PreferenceDevelopSplice;
-            ps.StandardHooksMap[key] = new DBMS.AppDB.DataClass.Parameters.StandardHooks();
-            ps.DevTensionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.DevTensionRebar();
-            ps.SplTensionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.SplTensionRebar();
-            ps.DevCompressionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.DevCompressionRebar();
-            ps.SplCompressionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.SplCompressionRebar();
-            ps.DevTensionHookMap[key] = new DBMS.AppDB.DataClass.Parameters.DevTensionHook();
+            Assert.Equal(1.0, ParaManager.Instance.UnitLengthFactor);   // its drawing unit is the millimetre
             var dlg = new FileImportDlg2();
             Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, Sample, true, false), dlg.ErrorMessage);
 
