@@ -27,15 +27,6 @@ namespace NORBEVIA.Tests
             IUIManager ui = new Moq.Mock<IUIManager>().Object;
             MgrMediator.INSTANCE.ConnectMenuManager(ui);
             ParaManager.Instance.GetGssFileFromPreferenceSetting();
-            ParaManager.Instance.SetCurrentUnitLength(DBMS.AppDB.DataClass.Settings.UnitLengthEnum.MM);
-            const int key = 1010202;
-            var ps = ParaManager.Instance.PreferenceDevelopSplice;
-            ps.StandardHooksMap[key] = new DBMS.AppDB.DataClass.Parameters.StandardHooks();
-            ps.DevTensionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.DevTensionRebar();
-            ps.SplTensionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.SplTensionRebar();
-            ps.DevCompressionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.DevCompressionRebar();
-            ps.SplCompressionRebarMap[key] = new DBMS.AppDB.DataClass.Parameters.SplCompressionRebar();
-            ps.DevTensionHookMap[key] = new DBMS.AppDB.DataClass.Parameters.DevTensionHook();
             var dlg = new NORBEVIA.UIProcess.Dialog.FileImportDlg2();
             Assert.True(dlg.Import(ui, Sample, true, false), dlg.ErrorMessage);
             return db;
