@@ -1242,7 +1242,7 @@ namespace NORBEVIA.Grouping
         /// Copies the span's name onto each of its beam elements. Each element is copied and
         /// written back under its key, and elements that cannot be read are skipped.
         /// </summary>
-        private void ModifyBemEleName(BemSpan bemspan)
+        public static void ModifyBemEleName(BemSpan bemspan)
         {
             BemEle bemele = null;
             BemEle bemele_new;

@@ -74,7 +74,51 @@ namespace NORBEVIA.Tests
             Assert.True(db.GetColumnGroupingInfo(db.GetNodeID(1), ref back));
             Assert.Equal(new[] { db.GetNodeID(1), db.GetNodeID(2) }, back.DelegatedIDs);
         }
-    
+
+        // Spans 1-2 and 2-3 of each floor group together, 3-4 apart; the user moves span 2 of 1F to
+        // the group of span 3: it joins that group's list of its floor and bears its name.
+        [Fact]
+        public void BeamSpanMovedToAnotherGroupJoinsItsFloorListAndUndoReturnsIt()
+        {
+            DBManager db = GroupingAndDesignTests.Frame();
+            Assert.True(Auto_BemGrouping.INST.GroupAllBeams(GroupingMethod.SEC_ONLY));
+            int s2 = db.GetBemSpanID(1, 2), s3 = db.GetBemSpanID(1, 3);
+            BemSpan span = null;
+            db.GetBemSpan(s2, ref span);
+            string first = span.Name;
+            db.GetBemSpan(s3, ref span);
+            string other = span.Name;
+
+            using (var form = new Form())
+            {
+                var ctrl = new ManualGroupCtrl_Beam((int)RENDERTHING.BeamText) { Dock = DockStyle.Fill };
+                form.Controls.Add(ctrl);
+                form.Show();
+                var grid = ctrl.Controls.OfType<ObjectEditGrid>().Single();
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == s2.ToString()).Cells[1].Selected = true;
+                var target = ctrl.Controls.OfType<ComboBox>().Single();
+                target.SelectedIndex = target.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(other + " "));
+                ctrl.Controls.OfType<Button>().Single(b => b.Text == "Move to group").PerformClick();
+            }
+
+            BemEle ele = null;
+            db.GetBemSpan(s2, ref span);
+            db.GetBemEle(span.BeamEleIDs[0], ref ele);
+            Assert.Equal(other, span.Name);
+            Assert.Equal(other, ele.Name);
+            GirderGroupingInfo groups = null;
+            Assert.True(db.GetGirderGroupingInfo(1, ref groups));
+            Assert.Equal(new[] { s3, s2 }, groups.Groups[s3]);
+            Assert.Equal(new[] { db.GetBemSpanID(1, 1) }, groups.Groups[db.GetBemSpanID(1, 1)]);
+
+            db.Undo();
+            db.GetBemSpan(s2, ref span);
+            Assert.Equal(first, span.Name);
+            Assert.True(db.GetGirderGroupingInfo(1, ref groups));
+            Assert.Equal(new[] { db.GetBemSpanID(1, 1), s2 }, groups.Groups[db.GetBemSpanID(1, 1)]);
+        }
+
         // The floor view of 1F: its drawing control and its floor in Tag, as PreFloorView keeps them.
         class FloorView : AbstractView
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
@@ -94,11 +95,14 @@ namespace NORBEVIA.UIProcess.Dialog
     /// picked in the table move to the group chosen below it, or to a new group, as one undoable
     /// model step. As automatic grouping (017) leaves them, each group is keyed by its lowest
     /// member, and its members (for columns, every column of the column line) bear the group's
-    /// name; a new group takes the next name automatic grouping would give.
+    /// name; a new group takes the next name automatic grouping would give. Beam groups are kept
+    /// per floor as span lists keyed by their first span, a group being the spans of one name
+    /// (a continuous beam's spans N(1), N(2)...): a span joins its floor's list of that name.
     /// </summary>
     public class ManualGroupCtrl_Beam : PreTableCtrl
     {
-        private static readonly Regex ListedMember = new Regex(@"^\w+GroupingInfo\[-?\d+\]\.DelegatedIDs\[\d+\]$");
+        private static readonly Regex ListedMember = new Regex(@"^\w+GroupingInfo\[-?\d+\]\.(DelegatedIDs|Groups\[-?\d+\])\[\d+\]$");
+        private static readonly Regex ContinuousSpan = new Regex(@"\(\d+\)$");
         private readonly ComboBox _target = new ComboBox { Dock = DockStyle.Bottom, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly List<int> _targetKeys = new List<int>();
         private readonly int _memberKind;
@@ -109,9 +113,7 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             _memberKind = memberKind;
             _groups = new DBTable(GroupKinds(memberKind)[0]);
-            _members = new DBTable(_groups.Kind.Replace("GroupingInfo", ""));
-            // Beam groups are kept per floor as maps of span lists; only member-list groups move here.
-            if (_groups.Kind == "GirderGroupingInfo") return;
+            _members = new DBTable(IsBeam ? "BemSpan" : _groups.Kind.Replace("GroupingInfo", ""));
             Button move = new Button { Text = "Move to group", Dock = DockStyle.Bottom };
             move.Click += (s, e) => MoveSelected();
             Controls.Add(_target);
@@ -123,7 +125,7 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             _target.Items.Clear();
             _targetKeys.Clear();
-            foreach (int key in Sorted(_groups.Load().Keys))
+            foreach (int key in IsBeam ? SpanGroupKeys() : Sorted(_groups.Load().Keys))
             {
                 _targetKeys.Add(key);
                 _target.Items.Add(Prop(_members.Load()[MemberKeys(key)[0]], "Name") + " [" + key + "]");
@@ -131,6 +133,62 @@ namespace NORBEVIA.UIProcess.Dialog
             _targetKeys.Add(0);
             _target.Items.Add("New group");
             _target.SelectedIndex = 0;
+        }
+
+        private bool IsBeam { get { return _groups.Kind == "GirderGroupingInfo"; } }
+
+        /// <summary>Every beam group entry: its table, floor, key (first span) and spans.</summary>
+        private IEnumerable<(DBTable table, int floor, int key, T_Key_List ids)> SpanGroups()
+        {
+            foreach (string kind in GroupKinds(_memberKind))
+            {
+                DBTable table = new DBTable(kind);
+                foreach (DictionaryEntry floor in table.Load())
+                    foreach (KeyValuePair<int, T_Key_List> g in (T_KeyList_Map)Prop(floor.Value, "Groups"))
+                        yield return (table, (int)floor.Key, g.Key, g.Value);
+            }
+        }
+
+        /// <summary>One entry of each beam group (by table and name), to stand for it.</summary>
+        private List<int> SpanGroupKeys()
+        {
+            List<int> keys = new List<int>();
+            List<string> names = new List<string>();
+            IDictionary spans = _members.Load();
+            foreach (var g in SpanGroups().OrderBy(g => g.key))
+            {
+                string name = g.table.Kind + " " + Prop(spans[g.key], "Name");
+                if (!names.Contains(name)) { names.Add(name); keys.Add(g.key); }
+            }
+            return keys;
+        }
+
+        /// <summary>Beam spans join, on their own floor, the list of the target's table whose spans bear its name (none: a new list).</summary>
+        private void MoveSpans(List<int> picked, int to, string name)
+        {
+            string kind = null;
+            foreach (var g in SpanGroups()) if (g.ids.Contains(to == 0 ? picked[0] : to)) kind = g.table.Kind;
+            foreach (int id in picked)
+            {
+                foreach (var from in SpanGroups())
+                {
+                    if (!from.ids.Contains(id)) continue;
+                    if (from.table.Kind != kind || (string)Prop(_members.Load()[id], "Name") == name) break;
+                    object info = from.table.Load()[from.floor];
+                    info = Activator.CreateInstance(info.GetType(), info);
+                    T_KeyList_Map groups = (T_KeyList_Map)Prop(info, "Groups");
+                    T_Key_List rest = groups[from.key];
+                    rest.Remove(id);
+                    groups.Remove(from.key);
+                    if (rest.Count > 0) groups.Add(rest[0], rest);
+                    int into = (int)info.GetType().GetMethod("FindGroup").Invoke(info, new object[] { name });
+                    if (into == 0) groups.Add(id, new T_Key_List { id }); else groups[into].Add(id);
+                    from.table.Delete(from.floor);
+                    from.table.Add(from.floor, info);
+                    Rename(id, name);
+                    break;
+                }
+            }
         }
 
         private static List<int> Sorted(IEnumerable keys)
@@ -184,6 +242,7 @@ namespace NORBEVIA.UIProcess.Dialog
                 object member = Activator.CreateInstance(members[key].GetType(), members[key]);
                 member.GetType().GetProperty("Name").SetValue(member, name, null);
                 _members.Add(key, member);
+                if (member is DBMS.AppDB.DataClass.Model.BemSpan span) Auto_BemGrouping.ModifyBemEleName(span);
                 if (member is DBMS.AppDB.DataClass.Model.Wall wall)
                 {
                     DBMS.AppDB.DataClass.Model.WallEle ele = null;
@@ -200,11 +259,12 @@ namespace NORBEVIA.UIProcess.Dialog
             GroupingUtil.InitGroupingNumberByPrefixName(Array.IndexOf(new[] { "GirderGroupingInfo", "ColumnGroupingInfo",
                 "BraceGroupingInfo", "WallGroupingInfo", "IsoFootingGroupingInfo" }, _groups.Kind));
             List<string> used = new List<string>();
-            foreach (object member in _members.Load().Values) used.Add((string)Prop(member, "Name"));
+            foreach (object member in _members.Load().Values) used.Add(ContinuousSpan.Replace(Convert.ToString(Prop(member, "Name")), ""));
             object kind = Prop(_members.Load()[MemberKeys(id)[0]], "Kind");
             string name;
             do name = GroupingUtil.GetGroupingName((DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum)kind); while (used.Contains(name));
-            return name;
+            // a continuous beam's span (N(i)) starts a continuous beam of its own, numbered from 1
+            return ContinuousSpan.IsMatch(Convert.ToString(Prop(_members.Load()[MemberKeys(id)[0]], "Name"))) ? name + "(1)" : name;
         }
 
         private int GroupOf(int id)
@@ -229,7 +289,8 @@ namespace NORBEVIA.UIProcess.Dialog
             try
             {
                 string name = to == 0 ? NewName(picked[0]) : (string)Prop(_members.Load()[MemberKeys(to)[0]], "Name");
-                foreach (int id in picked)
+                if (IsBeam) MoveSpans(picked, to, name);
+                else foreach (int id in picked)
                 {
                     int from = GroupOf(id);
                     if (from == to) continue;
