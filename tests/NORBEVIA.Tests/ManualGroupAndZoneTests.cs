@@ -10,6 +10,7 @@ using Moq;
 using NORBEVIA.Grouping;
 using NORBEVIA.MathLib;
 using NORBEVIA.UICommandPre;
+using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using Xunit;
@@ -119,14 +120,6 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { db.GetBemSpanID(1, 1), s2 }, groups.Groups[db.GetBemSpanID(1, 1)]);
         }
 
-        // The floor view of 1F: its drawing control and its floor in Tag, as PreFloorView keeps them.
-        class FloorView : AbstractView
-        {
-            readonly AxVDrawLib5.AxVDraw _ax = new AxVDrawLib5.AxVDraw();
-            public FloorView() { Tag = 1; }
-            public override AxVDrawLib5.AxVDraw MiviTroObj { get { return _ax; } }
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -139,8 +132,8 @@ namespace NORBEVIA.Tests
             return new List<Point3DList> { pts };
         }
 
-        // A 6 x 4 m slab on 1F with P12 @ 200 added at the bottom over its left half; the zone typed
-        // at the prompts reaches past the slab's edge.
+        // A 6 x 4 m slab on 1F with P12 @ 200 added at the bottom over its left half; with the 1F floor
+        // view selected, the zone is outlined (past the slab's edge) as typed at the command line.
         [Fact]
         public void SlabZoneOutlinedOnTheFloorViewIsStoredAndGenerateListsItsFloor()
         {
@@ -152,8 +145,20 @@ namespace NORBEVIA.Tests
             db.AddSlabRebar(1, new SlabRebar(20, 0, "P10", "P12", "", 200, 200, 0));
             db.AddSlabContour(1, new SlabContour(slab, 1, Rect(0, 0, 3000, 4000), new List<Point3DList>(), SlabRebarLocation.Bot, true));
             db.CommitTransaction();
-            var view = new FloorView();
+            var cmdLine = new TextBox();
+            var panels = new Mock<IPanelManager>();
+            panels.Setup(p => p.GetCadCommandLine()).Returns(cmdLine);
             var ui = new Mock<IUIManager>();
+            ui.Setup(m => m.PanelMgr).Returns(panels.Object);
+            // The 1F floor view, made as CreateView makes it; another view is the active one, so that
+            // it redraws the changed floor when it is activated (it is not shown here).
+            var owner = new Mock<IViewManager>();
+            owner.Setup(v => v.Manager).Returns(ui.Object);
+            var view = new PreFloorView();
+            var active = new AbstractView();
+            view.Initialize(owner.Object, "1F", "1F", true, DISPLAYTYPE._PREFLOOR);
+            view.SetAttachedData(1);
+            owner.Setup(v => v.SelectedView).Returns(active);
             var views = new Mock<IViewManager>();
             views.Setup(v => v.SelectedView).Returns(view);
             ui.Setup(m => m.ViewMgr).Returns(views.Object);
@@ -163,19 +168,23 @@ namespace NORBEVIA.Tests
 
             var doc = (MiviTro.Professional.vdObjects.vdDocument)view.MiviTroObj.ActiveDocument.WrapperObject;
             var typed = new Queue<string>(new[] { "-1000,1000", "2000,1000", "2000,2000", "-1000,2000", "C" });
-            var timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
-            {
-                if (!(doc.ActiveLayOut.OverAllActiveAction is NORBEVIA.CAD.Utilities.Utility.InputAction)) return;
-                new NORBEVIA.CAD.Entities.BaseCADCommand(doc).SendCommandActionString(typed.Dequeue());
-                if (typed.Count == 0) timer.Stop();
-            };
-            timer.Start();
+            using (var timer = new Timer { Interval = 30 })
             using (var dlg = new DefineSlabZoneDlg(null))
             {
+                timer.Tick += (s, e) =>
+                {
+                    if (doc.ActiveLayOut.OverAllActiveAction == null) return;
+                    // input the command never took: end its wait, so that the test fails instead of hanging
+                    if (typed.Count == 0) { doc.ActionRemoveLast(true); return; }
+                    cmdLine.Text = typed.Dequeue();
+                    view.KeyDownEx(cmdLine, new KeyEventArgs(Keys.Return));
+                };
+                timer.Start();
                 All(dlg).OfType<ComboBox>().Last().SelectedItem = SlabRebarLocation.Bot;
                 dlg.DefineZone();
             }
+            view.Dispose();
+            active.Dispose();
 
             T_Key_List keys = new T_Key_List();
             db.GetSlabZoneAllKeys(ref keys);

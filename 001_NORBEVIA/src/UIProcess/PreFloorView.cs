@@ -168,6 +168,7 @@ namespace NORBEVIA.UIProcess
             this.DrawArea.VirtualVdraw.DblClick += virtualVdraw_DblClick;
             this.DrawArea.VirtualVdraw.MouseMoveEvent += new AxVDrawLib5._DVdrawEvents_MouseMoveEventHandler(AxZaldaVia_MouseMoveEvent);
             this.axVDPro2.KeyDownEvent += new AxVDrawLib5._DVdrawEvents_KeyDownEventHandler(axVDPro2_KeyDownEvent);
+            this.DrawArea.VdfDocument.OnPrompt += new MiviTro.Professional.vdObjects.vdDocument.PromptEventHandler(VdfDocument_OnPrompt);
 
             this.axVDPro2.Actions.EnableAutoFocus = true;
             this.axVDPro2.ActiveDocument.ActiveLayOut.BkColorEx.ColorIndex = ParaManager.Instance.PreferenceView.ColorIndex;
@@ -1347,6 +1348,36 @@ namespace NORBEVIA.UIProcess
             KeyEventArgs k2 = new KeyEventArgs(keys);
             MainForm3 _mainForm = ((MainForm3)base.Manager.Manager.MainForm);
             _mainForm.IsFunctionKeyDown(k2);
+        }
+
+        /// <summary>
+        /// An action running on this drawing prompts at the command line, which is shown for its
+        /// input (KeyDownEx) although the model stage hides it otherwise.
+        /// </summary>
+        private void VdfDocument_OnPrompt(object sender, ref string promptstr)
+        {
+            base.Manager.Manager.PanelMgr.GetCadCmdLabel().Text = promptstr;
+            base.Manager.Manager.PanelMgr.VisiblePanel(PANELTYPE.COMMAND, true);
+        }
+
+        /// <summary>
+        /// Text typed at the command line goes, as the CAD drawing view passes it, to the action
+        /// waiting on this view's drawing (e.g. the outline points of Define slab zone); Esc
+        /// cancels it. Without a waiting action the key does nothing here.
+        /// </summary>
+        public override void KeyDownEx(object sender, KeyEventArgs e)
+        {
+            MiviTro.Professional.vdObjects.vdDocument doc = (MiviTro.Professional.vdObjects.vdDocument)axVDPro2.ActiveDocument.WrapperObject;
+            if (doc.ActiveLayOut.OverAllActiveActions.Count == 0) return;
+            NORBEVIA.CAD.Entities.BaseCADCommand entity = new NORBEVIA.CAD.Entities.BaseCADCommand(doc);
+            TextBoxBase cmdLine = base.Manager.Manager.PanelMgr.GetCadCommandLine();
+            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Space)
+            {
+                string text = cmdLine.Text.Trim();
+                cmdLine.Text = "";
+                entity.SendCommandActionString(text);
+            }
+            else if (e.KeyCode == Keys.Escape) entity.Cancel1();
         }
 
         private void virtualVdraw_DblClick(object sender, EventArgs e)

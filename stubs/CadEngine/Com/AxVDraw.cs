@@ -1,7 +1,8 @@
 // Stands in for the CAD engine's ActiveX control, as the program creates it (AxVDrawLib5.AxVDraw).
 // A plain Windows Forms control (Mono cannot host ActiveX): it holds one engine document, shows
 // nothing, and raises the control events (mouse, keys, prompts, drag and drop, timer) from its
-// own input. Its objects implement the 005 interfaces.
+// own input; a left click also answers a point action waiting in its engine document. Its objects
+// implement the 005 interfaces.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -178,6 +179,8 @@ namespace AxVDrawLib5
             CursorPos = Cv.A(p);
             MouseDownEvent?.Invoke(this, new _DVdrawEvents_MouseDownEvent(Button(e.Button), Shift(ModifierKeys), p.x, p.y));
             if (e.Button == MouseButtons.Left) Input.Give(p);
+            // A point action waiting in the engine document takes the picked point and ends.
+            if (e.Button == MouseButtons.Left && Document.D.ActiveLayOut.OverAllActiveAction is MiviTro.Actions.ActionGetPoint action) { action.Value = p; action.End(); }
             else if (e.Button == MouseButtons.Right) Input.Give("");
         }
         protected override void OnMouseMove(MouseEventArgs e)
