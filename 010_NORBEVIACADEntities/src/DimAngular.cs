@@ -33,6 +33,11 @@ namespace NORBEVIA.CAD.Entities {
 	  /// </summary>
 	  bool isDrawing;
 	  object LinePosition;
+	  /// <summary>
+	  /// True while the engine's own angular dimension command asks its points: only its prompts
+	  /// are counted and answered, not those of the command's own picks.
+	  /// </summary>
+	  bool isEngineDim;
 
 	  public DimAngular(VCadDrawTool DrawA) {
 		 DrawArea = DrawA;
@@ -51,13 +56,19 @@ namespace NORBEVIA.CAD.Entities {
 			// Enter with no pick (empty extraCmd) starts the engine's own vertex/endpoint angular
 			// dimension.
 			if (extraCmd == "") {
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
+			   EngineDim();
 			}
 		 } else {
 			isQuick = true;
 			QuickDimension(pt3);
 		 }
 		 return 0;
+	  }
+
+	  private void EngineDim() {
+		 isEngineDim = true;
+		 DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
+		 isEngineDim = false;
 	  }
 
 	  private void QuickDimension(object pt1) {
@@ -92,6 +103,7 @@ namespace NORBEVIA.CAD.Entities {
 			   if (pt3 == null) {
 				  break;
 			   }
+			   this.SetDefPoints(pt3);
 			   this.Draw();
 			   return;
 			case "VDCIRCLE":
@@ -100,20 +112,19 @@ namespace NORBEVIA.CAD.Entities {
 			   this.firPnt = pt1;
 			   // For a circle or arc the centre becomes the vertex and the pick point the first
 			   // endpoint; CadPrompt feeds them to the engine prompts.
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
+			   EngineDim();
 			   return;
 			case "VDARC":
 			   vdArc arc = (vdArc)owner;
 			   this.cenPnt = arc.CenterPoint;
 			   this.firPnt = pt1;
-			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
+			   EngineDim();
 			   return;
 		 }
 	  }
 
 	  /// <summary>
-	  /// Uses FendPnt, SendPnt and LinePosition captured by the last preview frame, so the
-	  /// dimension placed matches what was shown.
+	  /// Uses FendPnt, SendPnt and LinePosition, set from the dimension line location given.
 	  /// </summary>
 	  public override void Draw() {
 		 vdDimension dimension = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddDimAngular(this.cenPnt, this.FendPnt, this.SendPnt, this.LinePosition);
@@ -126,29 +137,31 @@ namespace NORBEVIA.CAD.Entities {
 		 cmdEdit.AppendText("\nDimension text = " + string.Format("{0:F4}", str));
 	  }
 
+	  /// <summary>
+	  /// Both lines are intersected with a temporary circle about the vertex through the second
+	  /// pick point. This gives four candidate endpoints, two per line, on a common radius; the
+	  /// circle is removed again straight away. The two about the line location are kept.
+	  /// </summary>
+	  private void SetDefPoints(object linePos) {
+		 double num = this.DrawArea.VirtualVdraw.Utility.geomDistance(this.cenPnt, this.secondPnt);
+		 vdCircle circle = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddCircle(this.cenPnt, num);
+		 object obj3 = circle.IntersectWith(this.lin1, VdConstInters.VdIntExtendBoth);
+		 object obj4 = circle.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
+		 this.DrawArea.VirtualVdraw.ActiveDocument.Entities.RemoveItem(circle);
+		 this.GetDefPnt(obj3, obj4, linePos, out this.FendPnt, out this.SendPnt);
+		 this.LinePosition = linePos;
+	  }
+
 	  public override void CommandActionDraw(object sender, _DVdrawEvents_CommandActionDrawEvent e) {
-		 object value = null;
-		 object objB = null;
 		 if (this.isDrawing) {
 			vdDimension dimension = (vdDimension)this.DrawArea.VirtualVdraw.CreateInstance(VdConstObjectType.OBJ_DIMENSION);
 			dimension.dimType = VdConstDimType.dim_Angular;
-			// Both lines are intersected with a temporary circle about the vertex through the
-			// second pick point. This gives four candidate endpoints, two per line, on a common
-			// radius; the circle is removed again straight away.
-			double num = this.DrawArea.VirtualVdraw.Utility.geomDistance(this.cenPnt, this.secondPnt);
-			vdCircle circle = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddCircle(this.cenPnt, num);
-			object obj3 = circle.IntersectWith(this.lin1, VdConstInters.VdIntExtendBoth);
-			object obj4 = circle.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
-			this.DrawArea.VirtualVdraw.ActiveDocument.Entities.RemoveItem(circle);
-			this.GetDefPnt(obj3, obj4, e.currentPoint.Value, out value, out objB);
-			this.FendPnt = value;
-			this.SendPnt = objB;
+			this.SetDefPoints(e.currentPoint.Value);
 			dimension.DefPoint1 = this.cenPnt;
-			dimension.DefPoint3 = value;
-			dimension.DefPoint4 = objB;
+			dimension.DefPoint3 = this.FendPnt;
+			dimension.DefPoint4 = this.SendPnt;
 			dimension.dimText = this.dimText;
-			dimension.LinePosition = e.currentPoint.Value;
-			this.LinePosition = dimension.LinePosition;
+			dimension.LinePosition = this.LinePosition;
 			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0.0);
 			dimension.Update();
 			e.render.DrawEntity(dimension);
@@ -259,6 +272,9 @@ namespace NORBEVIA.CAD.Entities {
 	  }
 
 	  public override void JobPrompt(object sender, _DVdrawEvents_JobPromptEvent e) {
+		 if (!this.isEngineDim) {
+			return;
+		 }
 		 string promptText = e.promptText;
 		 if ((promptText != " ") && (promptText != string.Empty)) {
 			this.CadPrompt(promptText, e);

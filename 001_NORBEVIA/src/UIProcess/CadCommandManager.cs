@@ -207,6 +207,7 @@ namespace NORBEVIA.UIProcess
             SetCommand("DIMALIGNED", "DIMALIGNED", "cadDimAligned");
             SetCommand("DIMRADIUS", "DIMRADIUS", "cadDimRadius");
             SetCommand("DIMDIAMETER", "DIMDIAMETER", "cadDimDiameter");
+            SetCommand("DIMANGULAR", "DIMANGULAR", "cadDimAngular");
             SetCommand("DDEDIT", "DDEDIT", "cadModObjText");
 
             // キーインProcがコマンドとして認識できるように登録
