@@ -804,9 +804,10 @@ namespace NORBEVIA.UIProcess.Dialog
 
         private void BHatchDlg_Load(object sender, System.EventArgs e)
         {
-            // Apply is enabled when boundary data was handed in. The constructor disables it, and
-            // Activated enables it again once a selection exists.
-            if (verListGroup != null)
+            // Apply is enabled when boundary data was handed in or objects were selected; the
+            // constructor disables it. Load runs at each showing, whether or not the dialog is
+            // then activated.
+            if (verListGroup != null || curSelSet != null)
             {
                 uiButtonApply.Enabled = true;
                 uiButtonApply.Select();
