@@ -476,7 +476,6 @@ namespace NORBEVIA.UIProcess.Dialog
 			this.uiButtonClose.Text = "Close";
 			this.uiButtonClose.UseThemes = false;
 			this.uiButtonClose.Click += new System.EventHandler(this.uiButtonClose_Click);
-			this.uiButtonClose.MouseDown += new System.Windows.Forms.MouseEventHandler(this.uiButtonClose_MouseDown);
 			// 
 			// StyleDlg
 			// 
@@ -722,8 +721,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			{
 				temSTyle.Height = 100;
 			}
-			double WidthFactor = temSTyle.Height/temSTyle.Height;
-			this.txtWidth.Text = Convert.ToString(WidthFactor);
+			this.txtWidth.Text = Convert.ToString(temSTyle.WidthFactor);
 
 			this.isChecked = false;
 			Preview();
@@ -880,11 +878,11 @@ namespace NORBEVIA.UIProcess.Dialog
 
 			if(this.txtWidth.Text.Length == 0)
 			{
-				double widthF = temstyle.Height/temstyle.Height;
+				temstyle.WidthFactor = temstyle.Height/temstyle.Height;
 			}
 			else
 			{
-				double widthF = Convert.ToDouble(this.txtWidth.Text);
+				temstyle.WidthFactor = Convert.ToDouble(this.txtWidth.Text);
 			}
 
 			temstyle.Update();
@@ -916,7 +914,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			temText.TextString = txtPreview.Text;
 			temText.StyleName = temStyle.StyleName;
 			temText.LayerName = DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer;
-			temText.WidthFactor = temStyle.Height/temStyle.Height;
+			temText.WidthFactor = temStyle.WidthFactor;
 
 			previewSelect.RemoveAll();
 			previewSelect.AddItem(temText);
@@ -1132,9 +1130,26 @@ namespace NORBEVIA.UIProcess.Dialog
 
 		private void uiButtonClose_Click(object sender, System.EventArgs e)
 		{
-            if (this.isChecked != true)
+			if(this.isChecked != true)
             {
+                return;
             }
+
+			if (this.isChange == true)
+			{
+				if (NORBEVIA.UIProcess.Base.MessageBoxEx.Show(NORBEVIA.Resource.TC._K("THECURRENTSTYLEHASBEENMODIFIED") + "\n" +
+					NORBEVIA.Resource.TC._K("DOYOUWANTTOSAVEYOURCHANGES"),
+					NORBEVIA.Resource.TC._K("QUESTION"),
+					System.Windows.Forms.MessageBoxButtons.YesNo,
+					System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+				{
+					this.Save();
+					this.isChange = false;
+					this.uiButtonOk.Enabled = false;
+				}
+			}
+
+			this.Close();
 		}
 
 		private void Save()
@@ -1327,32 +1342,6 @@ namespace NORBEVIA.UIProcess.Dialog
 			EscKeyDown(e);
 		}
 
-		private void uiButtonClose_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
-		{
-			//Apply 버튼이 눌러진 후 isChange = false 으로 되어
-			//Close를 눌렀을때 var 처리가 안됨. 그래서 Event를 MouseDown으로 바꾸고
-			//isChecked 변수확인후 반영 시킴.
-			if(this.isChecked != true)
-            {
-                return;
-            }
-
-			if (this.isChange == true)
-			{
-				if (NORBEVIA.UIProcess.Base.MessageBoxEx.Show(NORBEVIA.Resource.TC._K("THECURRENTSTYLEHASBEENMODIFIED") + "\n" +
-					NORBEVIA.Resource.TC._K("DOYOUWANTTOSAVEYOURCHANGES"),
-					NORBEVIA.Resource.TC._K("QUESTION"),
-					System.Windows.Forms.MessageBoxButtons.YesNo,
-					System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-				{
-					this.Save();
-					this.isChange = false;
-					this.uiButtonOk.Enabled = false;
-				}
-			}
-
-			this.Close();
-		}
 		private void uiButtonCancel_Click(object sender, System.EventArgs e)
 		{
 		}
