@@ -170,7 +170,7 @@ namespace MiviTro.Professional.vdObjects
         public double LinearScaleFactor { get; set; } = 1;
         public double ScaleFactor { get; set; } = 1;
         public string PostString { get; set; } = "";
-        public string TextStyle { get; set; } = "";
+        public string TextStyle { get; set; } = "STANDARD";
         public short TextColor { get; set; } = 256;
         public short DimLineColor { get; set; } = 256;
         public short ExtLineColor { get; set; } = 256;
