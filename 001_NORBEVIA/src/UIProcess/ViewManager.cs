@@ -267,6 +267,7 @@ namespace NORBEVIA.UIProcess
             this._activateView = (AbstractView) aView.GetThis();
 
             this._activateView.Closing		+= new System.ComponentModel.CancelEventHandler(ActivateView_Closing  );
+            this._activateView.FormClosed	+= new FormClosedEventHandler					(ActivateView_Closed   );
             this._activateView.Activated    += new System.EventHandler						(ActivateView_Activated);
 
             msg = "End UIManager Create( {0}, {1}, {2}, DISPLAYTYPE.{3} )";
@@ -290,6 +291,7 @@ namespace NORBEVIA.UIProcess
             this._viewTable.Add(viewKey, aView);
             this._activateView = (AbstractView) aView.GetThis();
             this._activateView.Closing += new System.ComponentModel.CancelEventHandler(ActivateView_Closing);
+            this._activateView.FormClosed += new FormClosedEventHandler(ActivateView_Closed);
             this._activateView.Activated += new EventHandler(ActivateView_Activated);
 
             // The used drawing is loaded only after the view is registered and made current.
@@ -758,6 +760,20 @@ namespace NORBEVIA.UIProcess
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A closed view that is still the selected one stops being selected. The main window's
+        /// active child, which took its place, is activated so that the main window's
+        /// MdiChildActivate selects it: the close itself may hand over the activation without
+        /// that event.
+        /// </summary>
+        private void ActivateView_Closed(object sender, FormClosedEventArgs e)
+        {
+            if (_activateView != sender) return;
+            _activateView = null;
+            Form next = _manager.MainForm.ActiveMdiChild;
+            if (next != null) next.Activate();
         }
 
         private int GetCountPreModelView()
