@@ -1612,7 +1612,7 @@ namespace DBMS.AppDB.DataClass
 			beamliststyle.SlabVisable=true;
 			beamliststyle.SlabThickness=150;
 			beamliststyle.BeamDimVisible=true;
-            beamliststyle.PaperPath = System.Windows.Forms.Application.StartupPath + "\\..\\data\\externallibrary\\a1.dwg";
+            beamliststyle.PaperPath = System.Windows.Forms.Application.StartupPath + "\\..\\data\\ExternalLibrary\\a1.dwg";
 			beamliststyle.PaperName="A1";
 			beamliststyle.DepthScaleUpRatio=1;
 			beamliststyle.ScaleUpRatioBetweenLayers=1;
