@@ -142,7 +142,8 @@ namespace AxVDrawLib5.Com
         public bool RemoveItem(VDrawI5.vdFigure f) { return s.RemoveItem(Cv.Eng(f)); }
         public void RemoveAll() { s.RemoveAll(); }
         public void Free() { s.RemoveAll(); }
-        public void ClearAll() { s.RemoveAll(); }
+        /// <summary>Erases the selected figures from the drawing and empties the selection.</summary>
+        public void ClearAll() { foreach (vdFigure f in s.ToList()) Cv.Fig(f).Erase(); s.RemoveAll(); }
         public void Update() { foreach (vdFigure f in s) f.Update(); }
         public void Invalidate() { foreach (vdFigure f in s) f.Invalidate(); }
         public VDrawI5.VdConstHighLight HighLight
