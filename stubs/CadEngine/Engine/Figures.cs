@@ -59,7 +59,8 @@ namespace MiviTro.Professional.vdFigures
         public VdConstPlineFlag Flag { get; set; }
         public vdHatchProperties HatchProperties { get { return hatch ?? (hatch = new vdHatchProperties()); } set { hatch = value; } }
 
-        int SegmentCount { get { return Flag == VdConstPlineFlag.PlFlagCLOSE ? VertexList.Count : VertexList.Count - 1; } }
+        /// <summary>A closed polyline gets a closing segment unless its last vertex already lies on the first.</summary>
+        int SegmentCount { get { return Flag == VdConstPlineFlag.PlFlagCLOSE && !(VertexList.Count > 1 && VertexList[0].AsgPoint().Equals(VertexList.Last().AsgPoint())) ? VertexList.Count : VertexList.Count - 1; } }
 
         /// <summary>The segment that starts at vertex i: a line, or an arc where the vertex has a bulge.</summary>
         public vdCurve GetFigureAtSegmentIndex(int i)
@@ -248,10 +249,10 @@ namespace MiviTro.Professional.vdFigures
         public override gPoints Outline() { return TextBox(); }
         public override void Transformby(Matrix m)
         {
-            InsertionPoint = m.Transform(InsertionPoint); AlignmentPoint = m.Transform(AlignmentPoint);
+            InsertionPoint = m.Transform(InsertionPoint); if (AlignmentPoint != null) AlignmentPoint = m.Transform(AlignmentPoint);
             Height *= m.ScaleXY; Rotation += m.RotationZ;
         }
-        protected override void CopyParts() { InsertionPoint = new gPoint(InsertionPoint); AlignmentPoint = new gPoint(AlignmentPoint); }
+        protected override void CopyParts() { InsertionPoint = new gPoint(InsertionPoint); if (AlignmentPoint != null) AlignmentPoint = new gPoint(AlignmentPoint); }
         internal override void Save(Props p)
         {
             base.Save(p);
