@@ -275,6 +275,8 @@ namespace AxVDrawLib5.Com
         public VDrawI5.vdSelection Add(string name) { return doc.Sel(doc.D.Selections.Add(name)); }
         public VDrawI5.vdSelection FindName(string name) { return doc.Sel(doc.D.Selections.FindName(name)); }
         public bool RemoveItem(VDrawI5.vdSelection s) { return s != null && doc.D.Selections.Remove((vdSelection)s.WrapperObject); }
+        /// <summary>Empties every selection set of the drawing.</summary>
+        public void FreeAll() { foreach (vdSelection s in doc.D.Selections) s.RemoveAll(); }
         public VDrawI5.vdFilterObject CreateFilter(object types, object layers) { return new ComFilterObject { Types = types, Layers = layers }; }
         /// <summary>Fills the named selection with the model figures that pass the filter.</summary>
         public VDrawI5.vdSelection FilterSelect(string name, VDrawI5.vdFilterObject filter)

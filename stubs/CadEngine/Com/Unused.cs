@@ -130,7 +130,6 @@ namespace AxVDrawLib5.Com
     internal partial class ComSelections
     {
         public bool AddItem(VDrawI5.vdSelection Object) { throw new NotImplementedException(); }
-        public void FreeAll() { throw new NotImplementedException(); }
     }
 
     internal partial class ComLayouts
