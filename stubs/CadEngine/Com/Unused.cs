@@ -150,12 +150,7 @@ namespace AxVDrawLib5.Com
     {
         public void PrintExtends() { throw new NotImplementedException(); }
         public void Preview() { throw new NotImplementedException(); }
-        public object PrintScaleToFit() { throw new NotImplementedException(); }
-        public void PrintOut() { throw new NotImplementedException(); }
-        public bool AttachPreview(int WindowHandle) { throw new NotImplementedException(); }
-        public short PrinterSetup() { throw new NotImplementedException(); }
         public void PrinterDeviceDefaults(ref int hDevNames, ref int hDevMode, VDrawI5.VdConstPrintDev Mode) { throw new NotImplementedException(); }
-        public void GetPrinterInfo(ref string DriverName, ref string DeviceName, ref string PortName, ref int WidthInMM, ref int HeightInMM, ref int WindthInPixels, ref int HeightInRasterLines) { throw new NotImplementedException(); }
         public void PreviewDlgInit(bool Inches, bool Extends, bool ScaledFit) { throw new NotImplementedException(); }
         public object GetDeviceCapabilities(VDrawI5.VdConstPrinterCapability capId) { throw new NotImplementedException(); }
         public object PrintScale { get; set; }
@@ -168,7 +163,6 @@ namespace AxVDrawLib5.Com
         public object Margins { get; set; }
         public bool PrintAsAPIWhenPossible { get; set; }
         public short MaxBitmapSize { get; set; }
-        public string PrinterName { get; set; }
         public VDrawI5.PrinterFlag Flag { get; set; }
         public short Copies { get; set; }
         public string Paper { get; set; }
