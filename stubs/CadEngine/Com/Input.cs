@@ -30,7 +30,7 @@ namespace AxVDrawLib5.Com
         object Next(string prompt, gPoint basePoint)
         {
             if (!c.IsHandleCreated || !c.Visible) return null;
-            if (prompt != null) c.RaiseJobPrompt(prompt);
+            c.RaiseJobPrompt(prompt);
             gPoint oldBase = BasePoint;
             BasePoint = basePoint;
             OpenLoops++; cancelled = false;
@@ -62,11 +62,8 @@ namespace AxVDrawLib5.Com
             return p;
         }
 
-        /// <summary>
-        /// A typed string; a picked point comes as "x,y". Null when cancelled. Without a prompt of the
-        /// caller's none is raised, so the prompt the command shows stays.
-        /// </summary>
-        public string WaitString(string prompt = null)
+        /// <summary>A typed string; a picked point comes as "x,y". Null when cancelled.</summary>
+        public string WaitString(string prompt = "Enter value:")
         {
             object o = Next(prompt, null);
             if (o is gPoint p) return Globals.Num(p.x) + "," + Globals.Num(p.y);
