@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Parameters;
 using DrawLib;
+using NORBEVIA.CAD.Entities;
 using NORBEVIA.UIProcess.Dialog;
 using VDrawI5;
 using Xunit;
@@ -47,6 +50,89 @@ namespace NORBEVIA.Tests
                 && pt(l.StartPoint)[0] == 1002 && pt(l.EndPoint)[0] == 1058);
             Assert.True(ParaManager.Instance.DrawStyleInDrop.DrawToDragNDropPoint);
             ParaManager.Instance.DrawStyleInDrop.DrawToDragNDropPoint = false;
+        }
+
+        /// <summary>A shown drawing control and its draw tool, with the command line the CAD commands write to.</summary>
+        static readonly TextBox Line = new TextBox();
+        static readonly RichTextBox History = new RichTextBox();
+        static readonly Label Prompt = new Label();
+
+        static VCadDrawTool Drawing(Form form)
+        {
+            var ax = new AxVDrawLib5.AxVDraw { Dock = DockStyle.Fill };
+            form.Controls.Add(ax);
+            form.Show();
+            CADCommand.CommandLine = Line; CADCommand.CommandResult = History; CADCommand.CommandLabel = Prompt;
+            return new VCadDrawTool(ax);
+        }
+
+        /// <summary>The program's manager as far as the selection of a CAD command uses it (as CadCommandTests has it).</summary>
+        static T Command<T>(T cmd, Form form) where T : CADCommand
+        {
+            var panels = new Moq.Mock<NORBEVIA.UIProcess.Base.IPanelManager>();
+            panels.Setup(p => p.GetCadCommandLine()).Returns(Line);
+            panels.Setup(p => p.GetlstCommandEdit()).Returns(History);
+            panels.Setup(p => p.GetCadCmdLabel()).Returns(Prompt);
+            var views = new Moq.Mock<NORBEVIA.UIProcess.Base.IViewManager>();
+            views.Setup(v => v.SelectedView).Returns(new NORBEVIA.UIProcess.Base.AbstractDrawingView());
+            var ui = new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>();
+            ui.Setup(u => u.PanelMgr).Returns(panels.Object);
+            ui.Setup(u => u.ViewMgr).Returns(views.Object);
+            ui.Setup(u => u.MainForm).Returns(form);
+            cmd._UIManager = ui.Object;
+            return cmd;
+        }
+
+        static List<vdFigure> Live(VCadDrawTool da)
+        {
+            return da.VirtualVdraw.ActiveDocument.Entities.Cast<vdFigure>().Where(f => !f.Deleted).ToList();
+        }
+
+        [Fact]
+        public void EraseRemovesThePickedFiguresAndCopyPlacesACopyOfAText()
+        {
+            using (var form = new Form())
+            {
+                VCadDrawTool da = Drawing(form);
+                vdDocument doc = da.VirtualVdraw.ActiveDocument;
+                vdText text = doc.Entities.AddText("Hello CAD", new double[] { 10, 10, 0 }, 5);
+                text.AlignmentPoint = null;   // as TEXT leaves a left-justified text
+                vdLine line = doc.Entities.AddLine(new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 });
+
+                // Copy of the picked text, its points typed at the command's prompts.
+                var typed = new Queue<string>(new[] { "0,0", "@100,0" });
+                var copy = Command(new Copy(da), form);
+                AxVDrawLib5._DVdrawEvents_JobPromptEventHandler feed = (s, e) => form.BeginInvoke((Action)(() => { if (typed.Count > 0) copy.PosCommandString(typed.Dequeue()); }));
+                da.VirtualVdraw.JobPrompt += feed;
+                da.GetSelection().AddItem(text);
+                copy.Run(1, "", 0, 0);
+                da.VirtualVdraw.JobPrompt -= feed;
+                Assert.Contains(Live(da).OfType<vdText>(), t => t.TextString == "Hello CAD" && da.GetObjectToPt(t.InsertionPoint)[0] == 110);
+
+                da.GetSelection().AddItem(line);
+                Command(new Erase(da), form).Run(1, "", 0, 0);
+                Assert.DoesNotContain(line, Live(da));
+                Assert.Equal(2, Live(da).OfType<vdText>().Count());
+            }
+        }
+
+        [Fact]
+        public void PrintPreviewShowsThePageAndScaleToFitFitsTheExtentsOnThePaper()
+        {
+            using (var form = new Form())
+            {
+                VCadDrawTool da = Drawing(form);
+                da.VirtualVdraw.ActiveDocument.Entities.AddLine(new double[] { 0, 0, 0 }, new double[] { 1000, 500, 0 });
+                da.SetPrinter(new NORBEVIA.UIProcess.Base.Printer());
+                NORBEVIA.UIProcess.Base.Printer p = da.GetPrinter();
+                Assert.Equal(Math.Min(p.PaperSize[0] / 1000, p.PaperSize[1] / 500), p.PrintScale[1] / p.PrintScale[0], 2);
+
+                var pic = new PictureBox();
+                form.Controls.Add(pic);
+                da.PrintPreview(pic.Handle);
+                Assert.NotNull(pic.BackgroundImage);
+                da.FreeAll();
+            }
         }
     }
 }
