@@ -87,10 +87,9 @@ namespace NORBEVIA.Tests
             Queue<string> queue = new Queue<string>(typed);
             _refused.Clear();
             cmd._UIManager = _ui;
-            AxVDrawLib5._DVdrawEvents_JobPromptEventHandler onPrompt = (s, e) => _form.BeginInvoke((Action)(() => Feed(cmd, queue)));
+            Timer typing = Typing(_form, _ax, () => Feed(cmd, queue));
             Timer guard = new Timer { Interval = 15000 };
             guard.Tick += (s, e) => { guard.Stop(); queue.Clear(); _ax.CommandAction.Cancel(); };
-            _ax.JobPrompt += onPrompt;
             guard.Start();
             try
             {
@@ -99,8 +98,26 @@ namespace NORBEVIA.Tests
             finally
             {
                 guard.Stop();
-                _ax.JobPrompt -= onPrompt;
+                typing.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Types (runs feed) whenever the engine waits for input, as the user does at the prompt the
+        /// command shows: the program's own requests raise no prompt event.
+        /// </summary>
+        internal static Timer Typing(Form form, AxVDraw ax, Action feed)
+        {
+            Timer typing = new Timer { Interval = 20 };
+            bool due = false;
+            typing.Tick += (s, e) =>
+            {
+                if (due || ax.CommandAction.OpenLoops == 0) return;
+                due = true;
+                form.BeginInvoke((Action)(() => { due = false; feed(); }));
+            };
+            typing.Start();
+            return typing;
         }
 
         /// <summary>A left click on the control where the drawing point (x, y) is shown.</summary>

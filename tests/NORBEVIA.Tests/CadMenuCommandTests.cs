@@ -87,12 +87,12 @@ namespace NORBEVIA.Tests
             _form.Dispose();
         }
 
-        /// <summary>Runs the command; at each prompt the next step runs ("!x,y" a pick there, "" Enter).</summary>
+        /// <summary>Runs the command; at each wait for input the next step runs ("!x,y" a pick there, "" Enter).</summary>
         private void Run(CADCommand cmd, params string[] steps)
         {
             var queue = new Queue<string>(steps);
             cmd._UIManager = _ui;
-            AxVDrawLib5._DVdrawEvents_JobPromptEventHandler onPrompt = (s, e) => _form.BeginInvoke((Action)(() =>
+            var typing = CadCommandTests.Typing(_form, _ax, () =>
             {
                 string step = queue.Count > 0 ? queue.Dequeue() : "";
                 if (step.Length == 0) { cmd.PosCommandString(""); return; }
@@ -102,13 +102,12 @@ namespace NORBEVIA.Tests
                 int py = (int)Math.Round(_ax.Height / 2.0 - (double.Parse(xy[1]) - doc.OriginY) / doc.PixelSize);
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(_ax, new object[] { new MouseEventArgs(MouseButtons.Left, 1, px, py, 0) });
-            }));
-            _ax.JobPrompt += onPrompt;
+            });
             var guard = new System.Windows.Forms.Timer { Interval = 15000 };
             guard.Tick += (s, e) => { guard.Stop(); queue.Clear(); _ax.CommandAction.Cancel(); };
             guard.Start();
             try { cmd.Run(1, "", 0, 0); }
-            finally { guard.Stop(); _ax.JobPrompt -= onPrompt; }
+            finally { guard.Stop(); typing.Dispose(); }
         }
 
         /// <summary>Shows the dialog modally; act runs once it is up.</summary>

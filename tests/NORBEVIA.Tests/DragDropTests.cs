@@ -102,11 +102,9 @@ namespace NORBEVIA.Tests
                 // Copy of the picked text, its points typed at the command's prompts.
                 var typed = new Queue<string>(new[] { "0,0", "@100,0" });
                 var copy = Command(new Copy(da), form);
-                AxVDrawLib5._DVdrawEvents_JobPromptEventHandler feed = (s, e) => form.BeginInvoke((Action)(() => { if (typed.Count > 0) copy.PosCommandString(typed.Dequeue()); }));
-                da.VirtualVdraw.JobPrompt += feed;
                 da.GetSelection().AddItem(text);
-                copy.Run(1, "", 0, 0);
-                da.VirtualVdraw.JobPrompt -= feed;
+                using (CadCommandTests.Typing(form, da.VirtualVdraw, () => { if (typed.Count > 0) copy.PosCommandString(typed.Dequeue()); }))
+                    copy.Run(1, "", 0, 0);
                 Assert.Contains(Live(da).OfType<vdText>(), t => t.TextString == "Hello CAD" && da.GetObjectToPt(t.InsertionPoint)[0] == 110);
 
                 da.GetSelection().AddItem(line);

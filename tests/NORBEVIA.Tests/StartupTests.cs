@@ -67,19 +67,28 @@ namespace NORBEVIA.Tests
                 // 021/019: the CIRCLE menu command by key, answered at the command's prompts as typed input.
                 var view = (CadDrawingView)cad;
                 var typed = new System.Collections.Generic.Queue<string>(new[] { "50,50", "25" });
-                AxVDrawLib5._DVdrawEvents_JobPromptEventHandler onPrompt = (s, e) => form.BeginInvoke((Action)(() =>
+                var typing = CadCommandTests.Typing(form, view.MiviTroObj, () =>
                 {
                     if (typed.Count > 0 && view.CurEntity != null) view.CurEntity.PosCommandString(typed.Dequeue());
-                }));
-                view.MiviTroObj.JobPrompt += onPrompt;
+                });
                 try { ui.MenuMgr.RunCommand("cadDrwCircle"); Pump(20); }
-                finally { view.MiviTroObj.JobPrompt -= onPrompt; }
+                finally { typing.Dispose(); }
                 VDrawI5.vdEntities entities = view.MiviTroObj.ActiveDocument.Entities;
                 VDrawI5.vdCircle circle = null;
                 for (int i = 0; i < entities.Count; i++) circle = entities[i] as VDrawI5.vdCircle ?? circle;
                 Assert.NotNull(circle);
                 Assert.Equal(25, circle.Radius, 6);
                 Assert.Equal(new double[] { 50, 50 }, new[] { ((double[])circle.CenterPoint)[0], ((double[])circle.CenterPoint)[1] });
+
+                // 010 TEXT typed at the command line: the text typed at its TEXT: prompt is stored as typed.
+                var vm = (ViewManager)ui.ViewMgr;
+                typed = new System.Collections.Generic.Queue<string>(new[] { "10,10", "5", "0", "Hello CAD" });
+                typing = CadCommandTests.Typing(form, view.MiviTroObj, () => { if (typed.Count > 0) vm.RunCadCommand(typed.Dequeue()); });
+                try { vm.RunCadCommand("TEXT"); Pump(20); }
+                finally { typing.Dispose(); }
+                VDrawI5.vdText text = null;
+                for (int i = 0; i < entities.Count; i++) text = entities[i] as VDrawI5.vdText ?? text;
+                Assert.Equal("Hello CAD", text?.TextString);
             }
             finally
             {

@@ -190,7 +190,7 @@ namespace AxVDrawLib5.Com
         public bool StartSelectAtWindow(object refPoint, bool removeMode = false)
         {
             gPoint a = Cv.P(refPoint);
-            gPoint b = doc.Control?.Input.WaitPoint(a);
+            gPoint b = doc.Control?.Input.WaitPoint(a, null);
             if (a == null || b == null) return false;
             foreach (vdFigure f in Window(a, b, b.x < a.x).ToList()) { if (removeMode) s.RemoveItem(f); else s.AddItem(f); }
             return true;

@@ -1,7 +1,9 @@
 // Stands in for the CAD engine's ActiveX control: user input for the control's modal requests
 // (get point, get string, pick an entity). While a request waits, clicks on the control and
 // command strings posted to it answer it; Escape or Cancel ends it. With no visible control nobody
-// can answer, so a request returns at once without a value.
+// can answer, so a request returns at once without a value. A request raises JobPrompt with its
+// prompt; one without a prompt (the program's own requests, which show their prompt themselves)
+// raises none.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -30,7 +32,7 @@ namespace AxVDrawLib5.Com
         object Next(string prompt, gPoint basePoint)
         {
             if (!c.IsHandleCreated || !c.Visible) return null;
-            c.RaiseJobPrompt(prompt);
+            if (prompt != null) c.RaiseJobPrompt(prompt);
             gPoint oldBase = BasePoint;
             BasePoint = basePoint;
             OpenLoops++; cancelled = false;

@@ -18,14 +18,14 @@ namespace AxVDrawLib5.Com
         public ComUtility(AxVDraw control) { c = control; }
         vdDocument D { get { return c.Document.D; } }
 
-        public object GetPoint() { return Cv.A(c.Input.WaitPoint(null)); }
-        public object GetCorner(object firstCorner) { return Cv.A(c.Input.WaitPoint(Cv.P(firstCorner), "Specify opposite corner:")); }
-        public object GetLine(object firstPoint) { return Cv.A(c.Input.WaitPoint(Cv.P(firstPoint), "Specify next point:")); }
+        public object GetPoint() { return Cv.A(c.Input.WaitPoint(null, null)); }
+        public object GetCorner(object firstCorner) { return Cv.A(c.Input.WaitPoint(Cv.P(firstCorner), null)); }
+        public object GetLine(object firstPoint) { return Cv.A(c.Input.WaitPoint(Cv.P(firstPoint), null)); }
         /// <summary>A typed number, or the distance from the base point to a picked point.</summary>
         public object GetDist(object basePoint)
         {
             gPoint b = Cv.P(basePoint);
-            string s = c.Input.WaitString("Specify distance:");
+            string s = c.Input.WaitString(null);
             if (s == null) return null;
             double d;
             if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
@@ -34,21 +34,21 @@ namespace AxVDrawLib5.Com
         }
         public VDrawI5.vdFigure GetEntity(ref object pickPoint)
         {
-            gPoint p = c.Input.WaitPoint(null, "Select object:");
+            gPoint p = c.Input.WaitPoint(null, null);
             if (p == null) return null;
             pickPoint = Cv.A(p);
             return Cv.Fig(c.Document.FigureAt(p));
         }
-        public bool GetString(ref string value) { string s = c.Input.WaitString(); if (s == null) return false; value = s; return true; }
+        public bool GetString(ref string value) { string s = c.Input.WaitString(null); if (s == null) return false; value = s; return true; }
         public bool GetReal(ref double value)
         {
-            string s = c.Input.WaitString(); double d;
+            string s = c.Input.WaitString(null); double d;
             if (s == null || !double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return false;
             value = d; return true;
         }
         public bool GetInt(ref int value)
         {
-            string s = c.Input.WaitString(); int i;
+            string s = c.Input.WaitString(null); int i;
             if (s == null || !int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return false;
             value = i; return true;
         }
