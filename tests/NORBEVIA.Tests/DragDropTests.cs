@@ -52,6 +52,87 @@ namespace NORBEVIA.Tests
             ParaManager.Instance.DrawStyleInDrop.DrawToDragNDropPoint = false;
         }
 
+        /// <summary>
+        /// Behind the gate, with the sample imported, grouped and its rebar designed: after Generate,
+        /// one drawing of each kind is dragged from the tree into a CAD drawing view, its drop dialog
+        /// answered with OK and its insertion point typed; each is placed there with no exception.
+        /// The program's main window starts once a run, so StartupTests runs this in its started program.
+        /// </summary>
+        internal static void EachKindOfGeneratedDrawingIsPlacedByDragAndDrop(NORBEVIA.UIProcess.UIManager ui, Form main)
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += onError;
+            // Each drop dialog is answered with OK once it shows.
+            var ok = new Timer { Interval = 100 };
+            ok.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.OfType<DragDropDrawingDlg>().FirstOrDefault(f => f.Visible);
+                if (dlg != null) All(dlg).OfType<IButtonControl>().First(b => ((Control)b).Text == "OK").PerformClick();
+            };
+            try
+            {
+                // What File > New does behind the licence gate, then File > Import of the sample.
+                DBManager.Instance.RemoveAllDB();
+                DBManager.Instance.CreateDB("MGD_DB");
+                ParaManager.Instance.Init_Preference();
+                ParaManager.Instance.Initialize();
+                ParaManager.Instance.GetGssFileFromPreferenceSetting();
+                var import = new FileImportDlg2();
+                Assert.True(import.Import(ui, System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(DragDropTests).Assembly.Location), "..", "tests", "NORBEVIA.Tests", "data", "two-storey-frame.mgn"), true, false), import.ErrorMessage);
+                NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+                NORBEVIA.Grouping.Auto_ColumnGrouping.GroupingColumn(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+                Assert.True(NORBEVIA.DesgnRebar.BeamDesigner.INST.DesignConBeam());
+                Assert.True(NORBEVIA.DesgnRebar.ColAndBrDesigner.INST.DesignColumn());
+                // Generate, as its command does once its dialog is confirmed.
+                NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+                ui.PanelMgr.DecoratePanelTree(NORBEVIA.UIProcess.Base.PANELTYPE._CAD_DWGTREE);
+                ui.SetUsedDrwsFolderDefault();
+                var view = (NORBEVIA.UIProcess.CadDrawingView)ui.CreateView(1, "Drawing2", false, NORBEVIA.UIProcess.Base.DISPLAYTYPE._CADDRAW_, null);
+                var tree = All(main).OfType<NORBEVIA.UIProcess.Base.TreeViewMS>()
+                    .First(t => Nodes(t.Nodes).Any(n => n.Tag is NORBEVIA.UIProcess.Base.TreeNodeTag && ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).panelType == NORBEVIA.UIProcess.Base.PANELTYPE._CAD_DWGTREE));
+                // The sample has no named axis and no slab, so its sections and slab rebar folders stay empty.
+                var kinds = Nodes(tree.Nodes).Where(n => n.Tag is NORBEVIA.UIProcess.Base.TreeNodeTag && ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType != NORBEVIA.UIProcess.Base.DWGTYPE._NULL)
+                    .GroupBy(n => ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType).Select(g => g.First()).ToList();
+                Assert.Equal(new[] { "_GENERAL", "_PLAN", "_LIST", "_COLLONGSECT" }, kinds.Select(n => ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType.ToString()));
+                AxVDrawLib5.AxVDraw ax = view.MiviTroObj;
+                ok.Start();
+                double x = 0;
+                foreach (TreeNode node in kinds)
+                {
+                    x += 1e6;
+                    int before = Live(view.DrawAreaObj).Count;
+                    // Dragged over the tree, dropped on the drawing, the mouse let go: the view asks the insertion point.
+                    tree.eventTreeViewMS_DragOver(tree, new NORBEVIA.UIProcess.MEventArgs { senderData = node });
+                    System.Drawing.Point at = ax.PointToScreen(new System.Drawing.Point(ax.Width / 2, ax.Height / 2));
+                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(ax, new object[] { new DragEventArgs(null, 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    string point = x + ",0";
+                    using (CadCommandTests.Typing(main, ax, () => ax.PostCommandString(point)))
+                        tree.eventTreeViewMS_DragMouseUp(tree, new NORBEVIA.UIProcess.MEventArgs { senderData = node, StatusText = "CancelDrag" });
+                    List<vdFigure> placed = Live(view.DrawAreaObj).Skip(before).ToList();
+                    Assert.NotEmpty(placed);
+                    Assert.Equal(x, placed.Min(f => ((double[])f.GetBoundingBox())[0]), 0);
+                }
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                ok.Dispose();
+                Application.ThreadException -= onError;
+            }
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls) { yield return k; foreach (Control m in All(k)) yield return m; }
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes) { yield return n; foreach (TreeNode m in Nodes(n.Nodes)) yield return m; }
+        }
+
         /// <summary>A shown drawing control and its draw tool, with the command line the CAD commands write to.</summary>
         static readonly TextBox Line = new TextBox();
         static readonly RichTextBox History = new RichTextBox();
@@ -129,7 +210,6 @@ namespace NORBEVIA.Tests
                 form.Controls.Add(pic);
                 da.PrintPreview(pic.Handle);
                 Assert.NotNull(pic.BackgroundImage);
-                da.FreeAll();
             }
         }
     }

@@ -89,6 +89,9 @@ namespace NORBEVIA.Tests
                 VDrawI5.vdText text = null;
                 for (int i = 0; i < entities.Count; i++) text = entities[i] as VDrawI5.vdText ?? text;
                 Assert.Equal("Hello CAD", text?.TextString);
+
+                // 023 and the drawing view: each kind of generated drawing dragged into a drawing view.
+                DragDropTests.EachKindOfGeneratedDrawingIsPlacedByDragAndDrop(ui, form);
             }
             finally
             {
