@@ -90,6 +90,16 @@ namespace NORBEVIA.Tests
                 for (int i = 0; i < entities.Count; i++) text = entities[i] as VDrawI5.vdText ?? text;
                 Assert.Equal("Hello CAD", text?.TextString);
 
+                // ERASE typed at the command line (which has the focus) erases what is picked at its prompt.
+                form.Activate();
+                ui.PanelMgr.GetCadCommandLine().Focus();
+                Pump(5);
+                typed = new System.Collections.Generic.Queue<string>(new[] { "ALL", "" });
+                typing = CadCommandTests.Typing(form, view.MiviTroObj, () => { if (typed.Count > 0) vm.RunCadCommand(typed.Dequeue()); });
+                try { vm.RunCadCommand("ERASE"); Pump(20); }
+                finally { typing.Dispose(); }
+                Assert.True(text.Deleted && circle.Deleted);
+
                 // 023 and the drawing view: each kind of generated drawing dragged into a drawing view.
                 DragDropTests.EachKindOfGeneratedDrawingIsPlacedByDragAndDrop(ui, form);
             }

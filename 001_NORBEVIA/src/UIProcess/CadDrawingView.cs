@@ -1409,7 +1409,8 @@ namespace NORBEVIA.UIProcess
             }
             else if (e.KeyCode == Keys.Delete)
             {
-                OnModifyErase();
+                // Delete in the command line edits its text; elsewhere it erases.
+                if (!cmdLine.Focused) OnModifyErase();
 
                 ExtraCancel(false);
             }
@@ -4036,10 +4037,7 @@ namespace NORBEVIA.UIProcess
         #region Complex Modify
         private void OnModifyErase()
         {
-            if (!cmdLine.Focused)
-            {
-                RunObject("ERASE");
-            }
+            RunObject("ERASE");
         }
 
         private void OnModifyCopy()
