@@ -64,17 +64,24 @@ namespace DataConverter
                 pairLine.Add(line);
             }
 
+            // Axes are named as the axis balloons are (SymbolStyleInCad: a direction prefix and a number):
+            // "X" for an axis running along x, "Y" along y (as ClassAxis.GetSortedAxisKeyList files
+            // them), numbered across the plan from the lowest y or x.
+            Func<double[], string> prefixOf = l => Math.Abs(l[1]) < Math.Abs(l[0]) ? "X" : "Y";
+            Func<double[], double> across = l => prefixOf(l) == "X" ? l[2] : -l[2];
             for (int i = 0; i < lines.Count; i++)
             {
                 // Ordered along the line first, so the axis starts at an end node.
                 double[] l = lines[i];
+                int number = 1 + lines.FindAll(m => prefixOf(m) == prefixOf(l)
+                    && (across(m) < across(l) || across(m) == across(l) && lines.IndexOf(m) < i)).Count;
                 lineNodes[i].Sort((m, n) =>
                 {
                     DBManager.Instance.GetNode(m, ref a);
                     DBManager.Instance.GetNode(n, ref b);
                     return (a.X * l[0] + a.Y * l[1]).CompareTo(b.X * l[0] + b.Y * l[1]);
                 });
-                Axis axis = new Axis(i + 1, lineNodes[i]);
+                Axis axis = new Axis(i + 1, prefixOf(l), number.ToString(), lineNodes[i]);
                 axis.SortingNodesAll();
                 DBManager.Instance.AddAxis(DBManager.Instance.GetAxisID(i + 1), axis);
             }

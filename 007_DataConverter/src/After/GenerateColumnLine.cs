@@ -52,7 +52,10 @@ namespace DataConverter.After
                             columnLine = new ColumnLine();
                             columnLine.NodeID = tmpColumn.NodeID;
                             columnLine.Num = lineKey;
-                            columnLine.Name = tmpColumn.Name;
+                            // A column imported member by member has no name yet: the line is then
+                            // named as the columns are grouped, by the column prefix and its number.
+                            columnLine.Name = tmpColumn.Name.Length > 0 ? tmpColumn.Name
+                                : ParaManager.Instance.EntityPrefixName.Column + lineKey;
                             columnLine.ColumnKeyList.Add(colKey);
                             DBManager.Instance.AddColumnLine(tmpColumn.NodeID,columnLine);
                         }
