@@ -3,6 +3,7 @@ using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
 using NORBEVIA.UIProcess;
 using DBMS.AppDB.DataClass;
+using NORBEVIA.Resource;
 
 namespace NORBEVIA.UICommandPre
 {
@@ -20,7 +21,16 @@ namespace NORBEVIA.UICommandPre
                 FileImportDlg2 dlg = new FileImportDlg2();
                 dlg.Owner = PreCommandMediator.INSTANCE.MenuManager.Manager.MainForm;
                 dlg.Initialize(PreCommandMediator.INSTANCE.MenuManager.Manager.DialogMgr, dlg.Name, true);
-                dlg.ShowDialog(PreCommandMediator.INSTANCE.MenuManager.Manager);
+                IUIManager manager = PreCommandMediator.INSTANCE.MenuManager.Manager;
+                if (dlg.ShowDialog(manager) == DialogResult.OK)
+                {
+                    // As OpenProject does once a file is read: the views of the earlier model close,
+                    // the model view shows the new one, and the floor and axis lists are filled.
+                    manager.ClearUIAll();
+                    manager.CreateView(0, TC._K("MODEL_VIEW"), true, DISPLAYTYPE._PREMODEL, null);
+                    manager.PanelMgr.DecoratePanelTree(PANELTYPE.MODELFLOOR);
+                    manager.PanelMgr.DecoratePanelTree(PANELTYPE.MODELAXIS);
+                }
                 // Runs after the modal import dialog closes, so menu states match what the import
                 // left open.
                 PreCommandMediator.INSTANCE.MenuManager.UpdateCommandStatus();

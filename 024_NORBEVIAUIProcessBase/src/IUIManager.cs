@@ -48,6 +48,7 @@ namespace NORBEVIA.UIProcess.Base
         bool SaveProject();
         bool SaveAsProject();
         bool IsContinueWorkWhenCloseProject();
+        void ClearUIAll();
         void ChangeLanguage(string language);
 
         void ShowPanel(PANELTYPE panType);
