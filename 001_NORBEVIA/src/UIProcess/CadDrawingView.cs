@@ -4297,7 +4297,7 @@ namespace NORBEVIA.UIProcess
                     break;
 
                 // The command is cancelled before Close so no open loop holds the window.
-                case D_UIUPDATE.SHUTDOWN:
+                case D_UIUPDATE._REMOVEDUIALL:
                     this.CancelVDrawCommand();
                     this.Close();
                     break;

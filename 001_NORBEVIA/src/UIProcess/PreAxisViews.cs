@@ -55,6 +55,13 @@ namespace NORBEVIA.UIProcess
             this.Tag = attachedData;
         }
 
+        /// <summary>Clearing the UI closes the view, as it closes a floor view.</summary>
+        protected override void OnUpdateMD(object sender, UpdateMDManager.UpdateMDEventArgs args)
+        {
+            base.OnUpdateMD(sender, args);
+            if (args._updateStatus == D_UIUPDATE._REMOVEDUIALL) this.Close();
+        }
+
         public override int? GetViewID()
         {
             return this.Tag is int ? (int?)(int)this.Tag : null;

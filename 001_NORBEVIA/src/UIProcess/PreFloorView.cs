@@ -586,7 +586,7 @@ namespace NORBEVIA.UIProcess
                         this.axVDPro2.Redraw();
                     }
                     break;
-                case D_UIUPDATE.UU_DESTROY_VIEW:
+                case D_UIUPDATE._REMOVEDUIALL:
                     // Any running drawing command is cancelled before the form closes, so it does
                     // not outlive the control.
                     CancelVDrawCommand();

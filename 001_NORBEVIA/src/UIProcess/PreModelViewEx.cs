@@ -175,7 +175,7 @@ namespace NORBEVIA.UIProcess
 					// D_UIUPDATE_CREATE_NEW_DOC.
 					_changed = true;
 					break;
-                case D_UIUPDATE.D_UIUPDATE_CREATE_WINDOW:
+                case D_UIUPDATE._REMOVEDUIALL:
                     // Clears the drawn entities and resizes the window before this view closes
                     // itself.
                     Draw3D.INST.RemoveAllByRender();

@@ -1335,10 +1335,11 @@ namespace NORBEVIA.UIProcess
 			this.RemoveBackupFiles();
 			_isClosingProject = true;
 
+			// The views close while the model is still there: the model view may close only then.
+			this.ClearUIAll_IncludeModelView();
+
 			DBManager.Instance.RemoveAllDB();
 			ParaManager.Instance.Initialize();
-
-			this.ClearUIAll_IncludeModelView();
 			
 			this._panelManager.ShowInitPanel();
 
