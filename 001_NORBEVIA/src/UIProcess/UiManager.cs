@@ -1275,6 +1275,8 @@ namespace NORBEVIA.UIProcess
                 ClearUIAll();
 
 				DBManager.Instance.RemoveAllDB();
+				// The new project holds an empty model, as an import or an opened file holds theirs.
+				DBManager.Instance.CreateDB("MGD_DB");
 				ParaManager.Instance.Initialize();
 
 				this._menuManager.VisibleCommands(true);
