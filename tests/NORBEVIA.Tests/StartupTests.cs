@@ -19,16 +19,8 @@ namespace NORBEVIA.Tests
         [Fact]
         public void MainFormStartsBehindTheLicenceGateAndOpensTheViews()
         {
-            System.IO.Directory.CreateDirectory(Model.Dir);
-            Environment.SetEnvironmentVariable("APPDATA", Model.Dir);
-            Environment.SetEnvironmentVariable("USERPROFILE", Model.Dir);
-            Environment.SetEnvironmentVariable("ProgramFiles", "/usr/lib");
+            MainForm3 form = ProjectViewTests.App();
             UIManager ui = UIManager.INSTANCE;
-            ui.SplashScreen = new DrawingShopSplash.SplashForm();
-            ui.SplashScreen.Show();
-            var form = (MainForm3)ui.CreateApp(new string[0]);
-            form.Show();
-            Pump(20);
             try
             {
                 Assert.NotNull(ui.MenuMgr);
@@ -105,9 +97,8 @@ namespace NORBEVIA.Tests
             }
             finally
             {
-                // Closing the window would ask to save the model (a modal box): dispose it instead.
+                // The window stays for the other tests (one per run); its views close.
                 ui.ClearUIAll_IncludeModelView();
-                form.Dispose();
                 Pump(5);
             }
         }

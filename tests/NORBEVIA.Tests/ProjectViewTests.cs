@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DBMS.AppDB.DataClass;
+using NORBEVIA.UIProcess;
+using NORBEVIA.UIProcess.Base;
+using NORBEVIA.UIProcess.Dialog;
+using Xunit;
+
+namespace NORBEVIA.Tests
+{
+    // 001/022: the project in the main window: File > Import fills the floor and axis lists, the views open
+    // from them, and Close Project closes them.
+    [Collection("Model")]
+    public class ProjectViewTests
+    {
+        static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
+
+        // The program's main window, started once per run as Main starts it: a second one cannot build its
+        // menus again.
+        static MainForm3 _app;
+        internal static MainForm3 App()
+        {
+            if (_app != null) return _app;
+            Model.New();
+            Environment.SetEnvironmentVariable("ProgramFiles", "/usr/lib");
+            UIManager ui = UIManager.INSTANCE;
+            ui.SplashScreen = new DrawingShopSplash.SplashForm();
+            ui.SplashScreen.Show();
+            _app = (MainForm3)ui.CreateApp(new string[0]);
+            _app.Show();
+            Pump(20);
+            return _app;
+        }
+
+        // The main window behind the licence gate (what File > New does after the check), with the tests'
+        // sample imported through File > Import > Neutral file.
+        static UIManager Imported()
+        {
+            App();
+            Model.New();
+            UIManager ui = UIManager.INSTANCE;
+            ((MenuManager)ui.MenuMgr).VisibleCommands(true);
+            ui.VisiblePanel(true);
+            ui.CreateView(0, "MODEL_VIEW", true, DISPLAYTYPE._PREMODEL, null);
+            string sample = Path.Combine(Application.StartupPath, "..", "tests", "NORBEVIA.Tests", "data", "two-storey-frame.mgn");
+            Answer<FileImportDlg2>(d => { d.Controls.OfType<TextBox>().First().Text = sample; d.AcceptButton.PerformClick(); });
+            ui.MenuMgr.RunCommand("preImportNeutralFile");
+            Pump(10);
+            return ui;
+        }
+
+        // Runs act on the form of type T (by type name) once it shows; stopped when disposed.
+        static System.Windows.Forms.Timer Answer<T>(Action<T> act) where T : Form { return Answer(typeof(T).Name, f => act((T)f)); }
+        static System.Windows.Forms.Timer Answer(string formType, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == formType);
+                if (form == null) return;
+                timer.Stop();
+                act(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls) { yield return k; foreach (Control g in All(k)) yield return g; }
+        }
+
+        static TreeViewMS Tree(UIManager ui, PANELTYPE panel)
+        {
+            return All(((PanelManager)ui.PanelMgr).GetVisiblePanel(panel)).OfType<TreeViewMS>().First();
+        }
+
+        static string[] Texts(TreeView tree) { return tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray(); }
+
+        // File > Close Project, not saving the imported sample when asked.
+        static bool Close(UIManager ui)
+        {
+            using (Answer("MessageBoxForm", f => All(f).OfType<Button>().First(b => b.DialogResult == DialogResult.No || b.Text == "No").PerformClick()))
+                return ui.CloseProject();
+        }
+
+        [Fact]
+        public void ImportListsTheFloorsAndTheNamedAxesWhoseViewsOpenWithTheirTextsInPlace()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                TreeViewMS floors = Tree(ui, PANELTYPE.FLOOR), axes = Tree(ui, PANELTYPE.AXISSECTION);
+                Assert.Equal(new[] { "1F", "2F", "RF" }, Texts(floors));
+                Assert.Equal(new[] { "X1", "X2", "Y1", "Y2" }, Texts(axes));
+
+                floors.Invoke_DoubleClick(floors.Nodes.Cast<TreeNode>().Single(n => n.Text == "2F"));
+                Pump(10);
+                axes.Invoke_DoubleClick(axes.Nodes.Cast<TreeNode>().Single(n => n.Text == "X1"));
+                Pump(10);
+                var views = ui.MainForm.MdiChildren.OfType<AbstractView>().Where(v => v is PreFloorView || v is PreAxisSectionView).ToList();
+                Assert.Equal(new[] { "2F", "X1" }, views.Select(v => v.Text).OrderBy(t => t));
+                foreach (AbstractView view in views)
+                {
+                    VDrawI5.vdEntities entities = view.MiviTroObj.ActiveDocument.Entities;
+                    for (int i = 0; i < entities.Count; i++)
+                    {
+                        var text = entities[i] as VDrawI5.vdText;
+                        if (text != null) Assert.False(double.IsNaN(((double[])text.InsertionPoint)[0]), view.Text + ": " + text.TextString);
+                    }
+                }
+            }
+            finally { Close(ui); }
+        }
+
+        [Fact]
+        public void GenerateListsTheAxisSectionsAndTheColumnLongSectionsByName()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+                var dwgs = ParaManager.Instance.GeneratedDwgs;
+                Func<string, string[]> listed = folder => dwgs.Dwgs_Auto[dwgs.Forlders_Auto.IndexOf(NORBEVIA.Resource.TC._K(folder))].Keys.Cast<string>().OrderBy(t => t).ToArray();
+                Assert.Equal(new[] { "X1 LISTSECTION", "X2 LISTSECTION", "Y1 LISTSECTION", "Y2 LISTSECTION" }, listed("SECTION_DRAWINGS"));
+                Assert.Equal(new[] { "C1 ( X1 - Y1 )", "C2 ( X1 - Y2 )", "C3 ( X2 - Y2 )", "C4 ( X2 - Y1 )" }, listed("COLLONGSECT_DRAWINGS"));
+            }
+            finally { Close(ui); }
+        }
+
+        [Fact]
+        public void CloseProjectClosesTheFloorAxisAndDrawingViews()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                TreeViewMS floors = Tree(ui, PANELTYPE.FLOOR), axes = Tree(ui, PANELTYPE.AXISSECTION);
+                floors.Invoke_DoubleClick(floors.Nodes[0]);
+                axes.Invoke_DoubleClick(axes.Nodes[0]);
+                ui.CreateView(1, "Drawing1", false, DISPLAYTYPE._CADDRAW_, null);
+                Pump(10);
+                Assert.Equal(4, ui.MainForm.MdiChildren.Length);
+
+                Assert.True(Close(ui));
+                Pump(5);
+                Assert.Empty(ui.MainForm.MdiChildren.Where(f => !f.IsDisposed));
+                Assert.Null(ui.ViewMgr.SelectedView);
+            }
+            finally { Close(ui); }
+        }
+    }
+}
