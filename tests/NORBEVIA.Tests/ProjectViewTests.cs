@@ -11,36 +11,42 @@ using Xunit;
 
 namespace NORBEVIA.Tests
 {
-    // 001/022: the project in the main window: File > Import fills the floor and axis lists, the views open
-    // from them, and Close Project closes them.
-    [Collection("Model")]
-    public class ProjectViewTests
-    {
-        static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
+    // The program's main window, started once for the tests that use it as Main starts it (a second one
+    // cannot build its menus again), and disposed after them: left to the finalizers, it outlives the display.
+    [CollectionDefinition("MainWindow", DisableParallelization = true)]
+    public class MainWindowCollection : ICollectionFixture<MainWindow> { }
 
-        // The program's main window, started once per run as Main starts it: a second one cannot build its
-        // menus again.
-        static MainForm3 _app;
-        internal static MainForm3 App()
+    public class MainWindow : IDisposable
+    {
+        public readonly MainForm3 Form;
+        public MainWindow()
         {
-            if (_app != null) return _app;
             Model.New();
             Environment.SetEnvironmentVariable("ProgramFiles", "/usr/lib");
             UIManager ui = UIManager.INSTANCE;
             ui.SplashScreen = new DrawingShopSplash.SplashForm();
             ui.SplashScreen.Show();
-            _app = (MainForm3)ui.CreateApp(new string[0]);
-            _app.Show();
-            Pump(20);
-            return _app;
+            Form = (MainForm3)ui.CreateApp(new string[0]);
+            Form.Show();
+            ProjectViewTests.Pump(20);
         }
+        public void Dispose() { Form.Dispose(); }
+    }
+
+    // 001/022: the project in the main window: File > Import fills the floor and axis lists, the views open
+    // from them, and Close Project closes them.
+    [Collection("MainWindow")]
+    public class ProjectViewTests
+    {
+        internal static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
 
         // The main window behind the licence gate (what File > New does after the check), with the tests'
         // sample imported through File > Import > Neutral file.
         static UIManager Imported()
         {
-            App();
             Model.New();
+            // The references and preferences the program loaded at start (MainForm3), which Model.New replaces.
+            ParaManager.Instance.GetGssFileFromPreferenceSetting();
             UIManager ui = UIManager.INSTANCE;
             ((MenuManager)ui.MenuMgr).VisibleCommands(true);
             ui.VisiblePanel(true);
@@ -62,7 +68,8 @@ namespace NORBEVIA.Tests
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == formType);
                 if (form == null) return;
                 timer.Stop();
-                act(form);
+                // A failing answer closes its form: no later test finds it or waits behind it.
+                try { act(form); } catch { form.Close(); throw; }
             };
             timer.Start();
             return timer;

@@ -11,15 +11,17 @@ namespace NORBEVIA.Tests
 {
     // 001/019/021: the program's main window, the licence gate of File > New, the three kinds of view, and a
     // CAD menu command run by key in the drawing view.
-    [Collection("Model")]
+    [Collection("MainWindow")]
     public class StartupTests
     {
+        readonly MainForm3 form;
+        public StartupTests(MainWindow window) { form = window.Form; }
+
         static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
 
         [Fact]
         public void MainFormStartsBehindTheLicenceGateAndOpensTheViews()
         {
-            MainForm3 form = ProjectViewTests.App();
             UIManager ui = UIManager.INSTANCE;
             try
             {
@@ -97,7 +99,7 @@ namespace NORBEVIA.Tests
             }
             finally
             {
-                // The window stays for the other tests (one per run); its views close.
+                // The window stays for the other tests; its views close.
                 ui.ClearUIAll_IncludeModelView();
                 Pump(5);
             }
