@@ -91,10 +91,10 @@ namespace NORBEVIA.Tests
                 var view = (NORBEVIA.UIProcess.CadDrawingView)ui.CreateView(1, "Drawing2", false, NORBEVIA.UIProcess.Base.DISPLAYTYPE._CADDRAW_, null);
                 var tree = All(main).OfType<NORBEVIA.UIProcess.Base.TreeViewMS>()
                     .First(t => Nodes(t.Nodes).Any(n => n.Tag is NORBEVIA.UIProcess.Base.TreeNodeTag && ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).panelType == NORBEVIA.UIProcess.Base.PANELTYPE._CAD_DWGTREE));
-                // The sample has no named axis and no slab, so its sections and slab rebar folders stay empty.
+                // The sample has no slab, so its slab rebar folder stays empty.
                 var kinds = Nodes(tree.Nodes).Where(n => n.Tag is NORBEVIA.UIProcess.Base.TreeNodeTag && ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType != NORBEVIA.UIProcess.Base.DWGTYPE._NULL)
                     .GroupBy(n => ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType).Select(g => g.First()).ToList();
-                Assert.Equal(new[] { "_GENERAL", "_PLAN", "_LIST", "_COLLONGSECT" }, kinds.Select(n => ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType.ToString()));
+                Assert.Equal(new[] { "_GENERAL", "_PLAN", "_SECTION", "_LIST", "_COLLONGSECT" }, kinds.Select(n => ((NORBEVIA.UIProcess.Base.TreeNodeTag)n.Tag).dwgType.ToString()));
                 AxVDrawLib5.AxVDraw ax = view.MiviTroObj;
                 ok.Start();
                 double x = 0;
