@@ -384,9 +384,97 @@ namespace NORBEVIA.Tests
             Assert.Equal(1, doc.OsnapMode);
         }
 
+        [Fact]
+        public void AngularDimensionOfTwoPickedLinesMeasuresTheirAngle()
+        {
+            _ax.ActiveDocument.Entities.AddLine(new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 });
+            _ax.ActiveDocument.Entities.AddLine(new double[] { 0, 0, 0 }, new double[] { 0, 100, 0 });
+
+            // The first line, the second line, then the dimension line location between them.
+            Run(new DimAngular(_da), 1, "!60,0", "!0,60", "!30,30");
+
+            vdDimension dim = Assert.Single(Figures<vdDimension>());
+            Assert.Equal(90.0, dim.DimLength * 180 / Math.PI, 6);
+        }
+
+        [Fact]
+        public void BoundaryHatchOfASelectedRectangleIsAddedOnApply()
+        {
+            _ax.ActiveDocument.Entities.AddPolyLine(new object[] { new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 }, new double[] { 100, 50, 0 }, new double[] { 0, 50, 0 }, new double[] { 0, 0, 0 } });
+            var hatch = new BHatch(_da);
+            // The dialog shows first to choose the objects, then again, with them, to apply (and to
+            // cancel, should Apply leave it open).
+            var timer = new Timer { Interval = 100 };
+            bool applied = false;
+            timer.Tick += (s, e) =>
+            {
+                BHatchDlg dlg = Application.OpenForms.OfType<BHatchDlg>().FirstOrDefault(f => f.Visible);
+                if (dlg == null || dlg.mod == "O" && dlg.SelSet == null) return;
+                Press(dlg, dlg.SelSet == null ? "uiButtonObject" : applied ? "uiButtonCancel" : "uiButtonApply");
+                applied |= dlg.SelSet != null;
+            };
+            timer.Start();
+            try { Run(hatch, 1, "!50,0", ""); }
+            finally { timer.Stop(); }
+
+            vdPolyhatch fill = Assert.Single(Figures<vdPolyhatch>());
+            Assert.Equal(new[] { 0.0, 0.0, 100.0, 50.0 }, ((double[])fill.GetBoundingBox()).Take(4));
+        }
+
+        [Fact]
+        public void TextStyleDialogAppliesTheWidthFactorAndCloses()
+        {
+            var dlg = new StyleDlg(_da);
+            ShowDialog(dlg, d =>
+            {
+                d.Controls.Find("txtWidth", true).Single().Text = "0.8";
+                Press(d, "uiButtonOk");
+                Press(d, "uiButtonClose");
+            });
+            Assert.False(dlg.Visible);
+            vdTextstyle style = _ax.ActiveDocument.TextStyles.FindName(_ax.ActiveDocument.ActiveTextStyle);
+            Assert.Equal(0.8, style.WidthFactor, 6);
+        }
+
+        [Fact]
+        public void DimensionStyleDialogOfANewDrawingLoadsAndCloses()
+        {
+            var dlg = new DimStyleManagerDlg(_da);
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => thrown = e.Exception;
+            Application.ThreadException += onError;
+            try { ShowDialog(dlg, d => Press(d, "uiButtonCls")); }
+            finally { Application.ThreadException -= onError; }
+            Assert.Null(thrown);
+            Assert.False(dlg.Visible);
+        }
+
+        [Fact]
+        public void TheDefaultSheetFormIsAnA1FrameInsertedAtTheDrawingScale()
+        {
+            ParaManager.Instance.Init_BeamListStyle();
+            string form = ParaManager.Instance.BeamListStyle.PaperPath;
+
+            string block = _da.InsertDWGForms(form, "A1", 50, 1);
+            Assert.Equal("a1", block);
+            vdInsert insert = _da.InsertBlock(0, 0, 0, block, 50, 50, 0);
+
+            double[] box = (double[])insert.GetBoundingBox();
+            Assert.Equal(new[] { 0.0, 0.0, 841 * 50.0, 594 * 50.0 }, box.Take(4));
+        }
+
+        /// <summary>Shows the dialog modally; act runs once it is up.</summary>
+        private static void ShowDialog(Form dlg, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => { timer.Stop(); act(dlg); };
+            timer.Start();
+            dlg.ShowDialog();
+        }
+
         private static void Press(Form dlg, string button)
         {
-            ((IButtonControl)dlg.Controls[button]).PerformClick();
+            ((IButtonControl)dlg.Controls.Find(button, true).Single()).PerformClick();
         }
     }
 
@@ -395,7 +483,7 @@ namespace NORBEVIA.Tests
     [Collection("Model")]
     public class SlabZoneTests
     {
-        private static List<Point3DList> Rect(double x0, double y0, double x1, double y1)
+        internal static List<Point3DList> Rect(double x0, double y0, double x1, double y1)
         {
             var pts = new Point3DList();
             pts.Add(new Point3D(x0, y0, 0));

@@ -70,8 +70,8 @@ namespace NORBEVIA.Tests
             Assert.NotEqual(SpanName(db, 1, 1), SpanName(db, 1, 3));
         }
 
-        [Fact]
-        public void ColumnGroupingComparesTheWholeColumnLine()
+        // Frame() with columns on nodes 1-3 over both floors, 500 square but 600 on node 3 at 2F.
+        internal static DBManager FrameWithColumns()
         {
             DBManager db = Frame();
             db.BeginTransaction("columns");
@@ -82,7 +82,13 @@ namespace NORBEVIA.Tests
                 for (int f = 1; f <= 2; f++)
                     db.AddColumn(db.GetColumnID(f, ++num), new Column(db.GetNodeID(n), (n == 3 && f == 2) ? 2 : 1) { Num = num });
             db.CommitTransaction();
+            return db;
+        }
 
+        [Fact]
+        public void ColumnGroupingComparesTheWholeColumnLine()
+        {
+            DBManager db = FrameWithColumns();
             Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
             Column c1 = null, c2 = null, c3 = null;
             db.GetColumn(db.GetColumnID(2, 2), ref c1);

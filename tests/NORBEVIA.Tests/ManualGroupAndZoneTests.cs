@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
 using Moq;
 using NORBEVIA.Grouping;
@@ -32,19 +31,7 @@ namespace NORBEVIA.Tests
         [Fact]
         public void ColumnMovedToAnotherGroupTakesItsNameAndUndoReturnsIt()
         {
-            DBManager db = GroupingAndDesignTests.Frame();
-            db.BeginTransaction("columns");
-            var c2 = new BarSection { SName = "C2", Shape = "SB" };
-            c2.SectI.Size[0] = c2.SectI.Size[1] = c2.SectJ.Size[0] = c2.SectJ.Size[1] = 600;
-            var c1 = new BarSection { SName = "C1", Shape = "SB" };
-            c1.SectI.Size[0] = c1.SectI.Size[1] = c1.SectJ.Size[0] = c1.SectJ.Size[1] = 500;
-            db.AddBarSection(1, c1);
-            db.AddBarSection(2, c2);
-            int num = 0;
-            foreach (int n in new[] { 1, 2, 3 })
-                for (int f = 1; f <= 2; f++)
-                    db.AddColumn(db.GetColumnID(f, ++num), new Column(db.GetNodeID(n), (n == 3 && f == 2) ? 2 : 1) { Num = num });
-            db.CommitTransaction();
+            DBManager db = GroupingAndDesignTests.FrameWithColumns();
             Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
             string first = ColumnName(db, 1, 1), third = ColumnName(db, 1, 5);
             Assert.Equal(first, ColumnName(db, 2, 4));
@@ -125,13 +112,6 @@ namespace NORBEVIA.Tests
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
         }
 
-        static List<Point3DList> Rect(double x0, double y0, double x1, double y1)
-        {
-            var pts = new Point3DList();
-            pts.Add(new Point3D(x0, y0, 0)); pts.Add(new Point3D(x1, y0, 0)); pts.Add(new Point3D(x1, y1, 0)); pts.Add(new Point3D(x0, y1, 0));
-            return new List<Point3DList> { pts };
-        }
-
         // A 6 x 4 m slab on 1F with P12 @ 200 added at the bottom over its left half; with the 1F floor
         // view selected, the zone is outlined (past the slab's edge) as typed at the command line.
         [Fact]
@@ -141,9 +121,9 @@ namespace NORBEVIA.Tests
             db.BeginTransaction("Slab");
             db.AddFloor(1, new Floor("1F", 3500, 0));
             int slab = db.GetSlabID(1, 1);
-            db.AddSlab(slab, new Slab("S1", 200, 1, Rect(0, 0, 6000, 4000), new T_Key_List(), 1, 0, 0, 1));
+            db.AddSlab(slab, new Slab("S1", 200, 1, SlabZoneTests.Rect(0, 0, 6000, 4000), new T_Key_List(), 1, 0, 0, 1));
             db.AddSlabRebar(1, new SlabRebar(20, 0, "P10", "P12", "", 200, 200, 0));
-            db.AddSlabContour(1, new SlabContour(slab, 1, Rect(0, 0, 3000, 4000), new List<Point3DList>(), SlabRebarLocation.Bot, true));
+            db.AddSlabContour(1, new SlabContour(slab, 1, SlabZoneTests.Rect(0, 0, 3000, 4000), new List<Point3DList>(), SlabRebarLocation.Bot, true));
             db.CommitTransaction();
             var cmdLine = new TextBox();
             var panels = new Mock<IPanelManager>();
