@@ -125,10 +125,11 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             _target.Items.Clear();
             _targetKeys.Clear();
+            IDictionary members = _members.Load();
             foreach (int key in IsBeam ? SpanGroupKeys() : Sorted(_groups.Load().Keys))
             {
                 _targetKeys.Add(key);
-                _target.Items.Add(Prop(_members.Load()[MemberKeys(key)[0]], "Name") + " [" + key + "]");
+                _target.Items.Add(Prop(members[MemberKeys(key)[0]], "Name") + " [" + key + "]");
             }
             _targetKeys.Add(0);
             _target.Items.Add("New group");
@@ -170,10 +171,11 @@ namespace NORBEVIA.UIProcess.Dialog
             foreach (var g in SpanGroups()) if (g.ids.Contains(to == 0 ? picked[0] : to)) kind = g.table.Kind;
             foreach (int id in picked)
             {
+                object span = _members.Load()[id];
                 foreach (var from in SpanGroups())
                 {
                     if (!from.ids.Contains(id)) continue;
-                    if (from.table.Kind != kind || (string)Prop(_members.Load()[id], "Name") == name) break;
+                    if (from.table.Kind != kind || (string)Prop(span, "Name") == name) break;
                     object info = from.table.Load()[from.floor];
                     info = Activator.CreateInstance(info.GetType(), info);
                     T_KeyList_Map groups = (T_KeyList_Map)Prop(info, "Groups");
@@ -258,13 +260,14 @@ namespace NORBEVIA.UIProcess.Dialog
         {
             GroupingUtil.InitGroupingNumberByPrefixName(Array.IndexOf(new[] { "GirderGroupingInfo", "ColumnGroupingInfo",
                 "BraceGroupingInfo", "WallGroupingInfo", "IsoFootingGroupingInfo" }, _groups.Kind));
+            IDictionary members = _members.Load();
             List<string> used = new List<string>();
-            foreach (object member in _members.Load().Values) used.Add(ContinuousSpan.Replace(Convert.ToString(Prop(member, "Name")), ""));
-            object kind = Prop(_members.Load()[MemberKeys(id)[0]], "Kind");
+            foreach (object member in members.Values) used.Add(ContinuousSpan.Replace(Convert.ToString(Prop(member, "Name")), ""));
+            object first = members[MemberKeys(id)[0]];
             string name;
-            do name = GroupingUtil.GetGroupingName((DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum)kind); while (used.Contains(name));
+            do name = GroupingUtil.GetGroupingName((DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum)Prop(first, "Kind")); while (used.Contains(name));
             // a continuous beam's span (N(i)) starts a continuous beam of its own, numbered from 1
-            return ContinuousSpan.IsMatch(Convert.ToString(Prop(_members.Load()[MemberKeys(id)[0]], "Name"))) ? name + "(1)" : name;
+            return ContinuousSpan.IsMatch(Convert.ToString(Prop(first, "Name"))) ? name + "(1)" : name;
         }
 
         private int GroupOf(int id)
