@@ -33,11 +33,6 @@ namespace NORBEVIA.CAD.Entities {
 	  /// </summary>
 	  bool isDrawing;
 	  object LinePosition;
-	  /// <summary>
-	  /// True while the engine's own angular dimension command asks its points: only its prompts
-	  /// are counted and answered, not those of the command's own picks.
-	  /// </summary>
-	  bool isEngineDim;
 
 	  public DimAngular(VCadDrawTool DrawA) {
 		 DrawArea = DrawA;
@@ -56,19 +51,13 @@ namespace NORBEVIA.CAD.Entities {
 			// Enter with no pick (empty extraCmd) starts the engine's own vertex/endpoint angular
 			// dimension.
 			if (extraCmd == "") {
-			   EngineDim();
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			}
 		 } else {
 			isQuick = true;
 			QuickDimension(pt3);
 		 }
 		 return 0;
-	  }
-
-	  private void EngineDim() {
-		 isEngineDim = true;
-		 DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
-		 isEngineDim = false;
 	  }
 
 	  private void QuickDimension(object pt1) {
@@ -112,13 +101,13 @@ namespace NORBEVIA.CAD.Entities {
 			   this.firPnt = pt1;
 			   // For a circle or arc the centre becomes the vertex and the pick point the first
 			   // endpoint; CadPrompt feeds them to the engine prompts.
-			   EngineDim();
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			   return;
 			case "VDARC":
 			   vdArc arc = (vdArc)owner;
 			   this.cenPnt = arc.CenterPoint;
 			   this.firPnt = pt1;
-			   EngineDim();
+			   DrawArea.VirtualVdraw.CommandAction.CmdDim(VdConstDimType.dim_Angular, "USER", "USER", 0);
 			   return;
 		 }
 	  }
@@ -272,9 +261,6 @@ namespace NORBEVIA.CAD.Entities {
 	  }
 
 	  public override void JobPrompt(object sender, _DVdrawEvents_JobPromptEvent e) {
-		 if (!this.isEngineDim) {
-			return;
-		 }
 		 string promptText = e.promptText;
 		 if ((promptText != " ") && (promptText != string.Empty)) {
 			this.CadPrompt(promptText, e);
