@@ -40,17 +40,25 @@ namespace NORBEVIA.Tests
     {
         internal static void Pump(int n) { for (int i = 0; i < n; i++) { Application.DoEvents(); Thread.Sleep(20); } }
 
-        // The main window behind the licence gate (what File > New does after the check), with the tests'
-        // sample imported through File > Import > Neutral file.
-        static UIManager Imported()
+        // The main window behind the licence gate: what File > New does after the check, the earlier
+        // model's UI cleared and an empty model in the model view.
+        static UIManager New()
         {
+            UIManager ui = UIManager.INSTANCE;
+            ui.ClearUIAll();
             Model.New();
             // The references and preferences the program loaded at start (MainForm3), which Model.New replaces.
             ParaManager.Instance.GetGssFileFromPreferenceSetting();
-            UIManager ui = UIManager.INSTANCE;
             ((MenuManager)ui.MenuMgr).VisibleCommands(true);
             ui.VisiblePanel(true);
             ui.CreateView(0, "MODEL_VIEW", true, DISPLAYTYPE._PREMODEL, null);
+            return ui;
+        }
+
+        // File > New behind the gate, with the tests' sample imported through File > Import > Neutral file.
+        static UIManager Imported()
+        {
+            UIManager ui = New();
             string sample = Path.Combine(Application.StartupPath, "..", "tests", "NORBEVIA.Tests", "data", "two-storey-frame.mgn");
             Answer<FileImportDlg2>(d => { d.Controls.OfType<TextBox>().First().Text = sample; d.AcceptButton.PerformClick(); });
             ui.MenuMgr.RunCommand("preImportNeutralFile");
@@ -119,6 +127,26 @@ namespace NORBEVIA.Tests
                         if (text != null) Assert.False(double.IsNaN(((double[])text.InsertionPoint)[0]), view.Text + ": " + text.TextString);
                     }
                 }
+            }
+            finally { Close(ui); }
+        }
+
+        // File > New and Close Project empty the earlier model's floor and axis lists; the next import fills them.
+        [Fact]
+        public void NewAndCloseProjectEmptyTheFloorAndAxisListsAndTheNextImportFillsThem()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                TreeViewMS floors = Tree(ui, PANELTYPE.FLOOR), axes = Tree(ui, PANELTYPE.AXISSECTION);
+                New();
+                Assert.Empty(Texts(floors).Concat(Texts(axes)));
+                Imported();
+                Assert.True(Close(ui));
+                Assert.Empty(Texts(floors).Concat(Texts(axes)));
+                Imported();
+                Assert.Equal(new[] { "1F", "2F", "RF" }, Texts(floors));
+                Assert.Equal(new[] { "X1", "X2", "Y1", "Y2" }, Texts(axes));
             }
             finally { Close(ui); }
         }

@@ -281,6 +281,9 @@ namespace NORBEVIA.UIProcess
             switch (status)
             {
                 #region D_UIUPDATE.ModelFileOpen -> DrawTreeView, MenuPanel TreeNodeEvent 항목 변경
+                // ClearUIAll and ClearUIAll_IncludeModelView send _REMOVEDUIALL whenever New, Open,
+                // Import or Close replaces or closes the model; nothing sends ModelFileOpen.
+                case D_UIUPDATE._REMOVEDUIALL:
                 case D_UIUPDATE.ModelFileOpen:
                     // When a model opens, the drawing panel is hidden before the other panels are
                     // stripped back to their trees. DecoratePreRebarTablePanel later fills that
