@@ -214,7 +214,8 @@ namespace NORBEVIA.CAD.Entities
                     TextOutOsnapCheck(osnapStr);
                 }
 
-                if (ePnt == null)
+                // A typed U or C ends the point request without a point; it is handled below.
+                if ((ePnt == null) && (extraCmd != "U") && (extraCmd != "C"))
                 {
                     if (extraCmd != "CANCEL") 
                     {

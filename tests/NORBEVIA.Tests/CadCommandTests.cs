@@ -213,6 +213,17 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void PolylineCloseOptionClosesThePolyline()
+        {
+            // C typed at the next-point prompt ends the engine's point request without a point.
+            Run(new Polyline(_da), 1, "600,0", "660,0", "630,40", "C");
+
+            vdPolyline pline = Assert.Single(Figures<vdPolyline>());
+            Assert.Equal(VdConstPlineFlag.PlFlagCLOSE, pline.flag);
+            Assert.Equal(3, ((object[])pline.VertexList).Length);
+        }
+
+        [Fact]
         public void MoveAndCopyOfALineByATypedDisplacement()
         {
             vdLine line = DrawLine(0, 0, 100, 0);
