@@ -962,26 +962,26 @@ namespace NORBEVIA.CAD.Entities
         #region Draw
         /// <summary>
         /// Works out the starting minor length, then adds a new ellipse entity at centerPnt. It is
-        /// called while askLevel still belongs to the previous prompt, so the branches here usually
-        /// do not match and minorLength keeps its last value.
+        /// called once the major axis is known (askLevel 4 with axis ends); half the distance between
+        /// the axis ends is majorLength, so the ellipse starts as a circle.
         /// </summary>
         public override void Draw()
         {
             #region 타원의 장축길이와 단축길이
             if ((inputOpt == 1 && askLevel == 4) || (inputOpt == 12 && askLevel == 4) || (drawOpt == "C" && askLevel == 5))
             {
-             if (DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) > majorLength)
+             if (DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2 > majorLength)
                 {
                     // Changes the stored majorAngle as well, so later previews rotate from the
                     // swapped axis.
                     majorAngle += Math.PI / 2;
 
                     minorLength = majorLength;
-                    majorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2);
+                    majorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2;
                 }
                 else
                 {
-                    minorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2);
+                    minorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2;
                 }
             }
             else if ( (inputOpt == 1 || inputOpt == 12) && (drawOpt != "C" && askLevel == 5) || askLevel == 6 )

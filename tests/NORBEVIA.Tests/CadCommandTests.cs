@@ -224,6 +224,18 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void EllipseByAxisEndPointsAndTheOtherHalfAxis()
+        {
+            Run(new Ellipse(_da), 1, "700,0", "800,0", "20");
+
+            vdEllipse ellipse = Assert.Single(Figures<vdEllipse>());
+            Assert.Equal(new[] { 750.0, 0.0 }, Pt(ellipse.CenterPoint).Take(2));
+            Assert.Equal(0.0, ellipse.MajorAngle, 6);
+            Assert.Equal(50.0, ellipse.MajorLength, 6);
+            Assert.Equal(20.0, ellipse.MinorLength, 6);
+        }
+
+        [Fact]
         public void MoveAndCopyOfALineByATypedDisplacement()
         {
             vdLine line = DrawLine(0, 0, 100, 0);
