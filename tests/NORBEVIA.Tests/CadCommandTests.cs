@@ -236,6 +236,18 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void CommandHistoryDownAfterUpsGivesTheNewerEntry()
+        {
+            // The drawing view adds each entry typed at the command line and walks them with Up
+            // (Previus) and Down (Next); past the newest the line is empty and Up starts again.
+            var history = new NORBEVIA.UIProcess.CommandList();
+            foreach (string typed in new[] { "XYZZY", "L", "0,40", "50,40" }) history.Add(typed);
+
+            Assert.Equal(new[] { "50,40", "0,40", "L", "0,40", "50,40", "", "50,40" },
+                new[] { history.Previus(), history.Previus(), history.Previus(), history.Next(), history.Next(), history.Next(), history.Previus() });
+        }
+
+        [Fact]
         public void MoveAndCopyOfALineByATypedDisplacement()
         {
             vdLine line = DrawLine(0, 0, 100, 0);

@@ -81,9 +81,10 @@ namespace NORBEVIA.UIProcess
 		}
 		public string  Next()
 		{
-			int c =this.cursor;
-			if(c>this.max)return("");
-			if(c<0)c=0;
+			// Previus leaves the cursor one below the entry it returned, so the newer entry is two
+			// above it. Past the newest the line is empty and Previus starts again from the newest.
+			int c =this.cursor+2;
+			if(c>this.max){this.cursor=this.max;return("");}
 			this.cursor++;
 			if(this.List.Count>0)
 				return((string)this.List[c]);
