@@ -485,6 +485,34 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void NewDimensionStyleIsListedWithTheValuesOfItsStartStyle()
+        {
+            vdDimstyle start = _ax.ActiveDocument.DimStyles.FindName("STANDARD");
+            start.TextHeight = 2.5;
+            start.ArrowSize = 1.25;
+            Mock.Get(_ui).Setup(u => u.DialogMgr).Returns(new Mock<IDialogManager>().Object);
+            var dlg = new DimStyleManagerDlg(_da) { _UIManager = _ui };
+            ListBox listed = dlg.Controls.Find("lstDimStyles", true).OfType<ListBox>().Single();
+            string[] names = null;
+            // New from the selected STANDARD, Continue with the offered name, OK in the style dialog.
+            ShowDialog(dlg, d =>
+            {
+                Press(d, "uiButtonNew");
+                Press(Application.OpenForms.OfType<NewDimStyleDlg>().Single(), "uiButtonOk");
+                Press(Application.OpenForms.OfType<CadDimStyleDlg>().Single(), "uiButtonOk");
+                names = listed.Items.Cast<string>().ToArray();
+                Press(d, "uiButtonCls");
+            });
+
+            string name = NORBEVIA.Resource.TC._K("COPYOF") + " STANDARD";
+            Assert.Equal(new[] { "STANDARD", name }, names);
+            vdDimstyle copy = _ax.ActiveDocument.DimStyles.FindName(name);
+            Assert.Equal(2.5, copy.TextHeight, 6);
+            Assert.Equal(1.25, copy.ArrowSize, 6);
+            Assert.Equal(2.5, start.TextHeight, 6);
+        }
+
+        [Fact]
         public void TheDefaultSheetFormIsAnA1FrameInsertedAtTheDrawingScale()
         {
             ParaManager.Instance.Init_BeamListStyle();

@@ -255,6 +255,7 @@ namespace AxVDrawLib5.Com
         public VDrawI5.VdConstDimAZin DimaZin { get { return (VDrawI5.VdConstDimAZin)s.DimaZin; } set { s.DimaZin = (int)value; } }
         public string PostString { get { return s.PostString; } set { s.PostString = value; } }
         public override void Erase() { s.Document?.DimStyles.RemoveItem(s); s.Deleted = true; }
+        public override VDrawI5.vdPrimary Copy() { return Cv.Wrap<VDrawI5.vdPrimary>(s.Copy()); }
     }
 
     /// <summary>A colour kept as an index in a style.</summary>

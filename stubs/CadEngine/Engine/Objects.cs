@@ -189,6 +189,8 @@ namespace MiviTro.Professional.vdObjects
         static readonly string[] Names = { "ArrowSize", "ArrowName", "TextHeight", "TextDist", "ExtLineDist1", "ExtLineDist2", "ExtLineVisible", "LineIsInvisible", "DecimalPrecision",
             "LinearScaleFactor", "ScaleFactor", "PostString", "TextStyle", "TextColor", "DimLineColor", "ExtLineColor", "TextVerJust", "TextHorJust", "TextHorRotation",
             "DimLunit", "DimZin", "DimAunit", "DimAdec", "DimaZin", "DimTol", "DimTp", "DimTm" };
+        /// <summary>A new style with this one's values and its own handle, in no table yet.</summary>
+        internal vdDimstyle Copy() { vdDimstyle d = (vdDimstyle)MemberwiseClone(); d.Wrapper = null; d.Handle = NewHandle(); d.XProperties = XProperties.Copy(); return d; }
         internal override void Save(Props p) { base.Save(p); p["name"] = Name; foreach (string n in Names) p[n] = Convert.ToString(GetType().GetProperty(n).GetValue(this), Globals.Invariant); }
         internal override void Load(Props p)
         {
