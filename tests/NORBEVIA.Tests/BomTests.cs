@@ -59,10 +59,13 @@ namespace NORBEVIA.Tests
                 Assert.Equal(5.28, ws.Cell(4, 3).GetDouble(), 6);
                 Assert.Equal(5.28, ws.Cell(9, 3).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(14, 3).GetDouble(), 6);
-                // 4 bars per girder over the spans less the columns (600 along X, 400 along Y):
-                // 4 x 2 x (5.4 + 4.6) = 80 m of P20 a floor, at 2.468 kg/m, weighed as the take-off does (kg/m x mm x 0.1 x 0.001).
-                Assert.Equal(2.468 * 80000 * 0.1 * 0.001, ws.Cell(4, 4).GetDouble(), 6);
-                Assert.Equal(2.468 * 80000 * 0.1 * 0.001, ws.Cell(9, 4).GetDouble(), 6);
+                // 4 bars per girder over the spans less the columns (600 along X, 400 along Y), each end
+                // anchored into its column: the anchorage (1040 top, 730 bottom) is longer than the column
+                // less 80, so the bar runs to 80 short of the far face and is hooked (the default hooks have
+                // no tail): 4 x 2 x (5.4 + 4.6 + 2 x 0.52 + 2 x 0.32) = 93.44 m of P20 a floor, at 2.468 kg/m,
+                // weighed as the take-off does (kg/m x mm x 0.1 x 0.001).
+                Assert.Equal(2.468 * 93440 * 0.1 * 0.001, ws.Cell(4, 4).GetDouble(), 6);
+                Assert.Equal(2.468 * 93440 * 0.1 * 0.001, ws.Cell(9, 4).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(5, 4).GetDouble(), 6);
             }
         }

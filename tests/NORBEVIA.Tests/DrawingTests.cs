@@ -122,7 +122,7 @@ namespace NORBEVIA.Tests
         }
 
         // Development, splice and hook lengths of the bars for the steel and concrete strengths
-        // given (Frame() leaves the tables the preference files fill empty): 40 d, hooks of 12 d.
+        // given, in place of the preference file's: 40 d, hooks of 12 d.
         static void Lengths(uint fy, uint fc)
         {
             var ps = ParaManager.Instance.PreferenceDevelopSplice;

@@ -146,6 +146,24 @@ namespace NORBEVIA.Tests
                     table.Controls.OfType<ObjectEditGrid>().Single().GetText("BeamRebar[" + first + "].SecBar_Left.CornerBar_Top[0].Dia"));
         }
 
+        // The development and splice lengths of the designed girder bars (P16 B450C in C25/30, the sample's
+        // Eurocode 2:2004 key) from the shipped preference file, as the generated beam details read them:
+        // lb,rqd = (16/4)(450/1.15)/(2.25 x 1.197) = 581 -> 590 (bottom, compression), top bars (eta1 0.7)
+        // 830 -> 840, lap 1.5 x 581 = 872 -> 880.
+        [Fact]
+        public void DesignedGirderBarsTakeTheirDevelopmentAndSpliceLengthsFromThePreferences()
+        {
+            DBManager db = DesignInput();
+            Assert.True(BeamDesigner.INST.DesignConBeam());
+            NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+            NORBEVIA.Display.TwnBeamListDraw.ContRebarBeamConnectSetting.Instance.SetContRebarBeamConnectAllData();
+            var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
+            db.GetContRebarBeamAllKeys(ref keys);
+            ContRebarBeamConnect connect = null;
+            Assert.True(db.GetContRebarBeamConnect(keys.Cast<int>().First(), ref connect));
+            Assert.Equal(new[] { 840.0, 590.0, 880.0 }, new[] { connect[0].GetAnchorLength(0, 0), connect[0].GetAnchorLength(0, 1), connect[0].GetJointLength(1, 1) });
+        }
+
         // Column arrangement: the joint hoops take the next bar size, named as the table names the other bars.
         [Fact]
         public void ColumnJointHoopsAreNamedAsTheOtherBars()
