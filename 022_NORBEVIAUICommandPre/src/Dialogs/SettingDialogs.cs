@@ -39,7 +39,15 @@ namespace NORBEVIA.UIProcess.Dialog
             ParaManager p = ParaManager.Instance;
             Grid.AddObject("General", p.PreferenceGeneral);
             Grid.AddObject("View", p.PreferenceView);
-            Grid.AddObject("DevelopSplice", p.PreferenceDevelopSplice);
+            // The development and splice tables of the current design material only, as the splice dialog shows them.
+            DBMS.AppDB.DataClass.Parameters.PrefDevelopSplice d = p.PreferenceDevelopSplice;
+            Grid.AddObject("DevelopSplice.RebarProductLength", d.RebarProductLength);
+            Grid.AddObject("DevelopSplice.StandardHooks", d.StandardHooksMap.CurrentData);
+            Grid.AddObject("DevelopSplice.DevTensionRebar", d.DevTensionRebarMap.CurrentData);
+            Grid.AddObject("DevelopSplice.SplTensionRebar", d.SplTensionRebarMap.CurrentData);
+            Grid.AddObject("DevelopSplice.DevCompressionRebar", d.DevCompressionRebarMap.CurrentData);
+            Grid.AddObject("DevelopSplice.SplCompressionRebar", d.SplCompressionRebarMap.CurrentData);
+            Grid.AddObject("DevelopSplice.DevTensionHook", d.DevTensionHookMap.CurrentData);
             Grid.AddObject("Drawing", p.PreferenceDrawing);
             Grid.AddObject("RebarSpace", p.PreferenceRebarSpace);
         }
