@@ -4,7 +4,6 @@ using ClosedXML.Excel;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Codes;
 using DBMS.AppDB.DataClass.Rebar;
-using DBMS.AppDB.DataClass.Section;
 using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UITable;
@@ -20,10 +19,6 @@ namespace NORBEVIA.Tests
         public void BomWorkbookHoldsTheBeamConcreteAndRebar()
         {
             DBManager db = DrawingTests.Frame();
-            // The section area the analysis program writes with the section (the sample leaves it out).
-            BarSection sec = null;
-            Assert.True(db.GetBarSection(1, ref sec));
-            sec.SectI.Stiffness.Area = 400 * 600;
             // The bar sizes the neutral file's design code carries (the sample leaves them out): mm, mm², kg/m.
             foreach (int d in new[] { 10, 12, 16, 20, 25 })
                 ParaManager.Instance.Rebars.Datas["P" + d] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
@@ -59,6 +54,11 @@ namespace NORBEVIA.Tests
                 Assert.Equal(5.28, ws.Cell(4, 3).GetDouble(), 6);
                 Assert.Equal(5.28, ws.Cell(9, 3).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(14, 3).GetDouble(), 6);
+                // The girders' form less their top (the section's perimeter less its width): 1.6 m x 22 m; form in column F.
+                Assert.Equal(35.2, ws.Cell(4, 6).GetDouble(), 6);
+                // Four 400 x 600 columns a floor, 3 m high, on 1F and on 2F: 0.24 m² x 12 m.
+                Assert.Equal(2.88, ws.Cell(10, 3).GetDouble(), 6);
+                Assert.Equal(2.88, ws.Cell(15, 3).GetDouble(), 6);
                 // 4 bars per girder over the spans less the columns (600 along X, 400 along Y), each end
                 // anchored into its column: the anchorage (1040 top, 730 bottom) is longer than the column
                 // less 80, so the bar runs to 80 short of the far face and is hooked (the default hooks have

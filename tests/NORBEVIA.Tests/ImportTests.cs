@@ -1,7 +1,10 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
 using DBMS.AppDB.DataClass.Model;
 using DBMS.AppDB.DataClass.Section;
+using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Dialog;
 using Xunit;
 
@@ -32,7 +35,47 @@ namespace NORBEVIA.Tests
             BarSection sec = null;
             Assert.True(db.GetBarSection(1, ref sec));
             Assert.Equal("SB", sec.Shape);
+            Assert.Equal(400 * 600, sec.SectI.Stiffness.Area, 6);
             Assert.Equal(4, floor.BemSpanKeys.Count);
+            // One slab on each floor above the ground, with its top and bottom bars in both directions.
+            T_Key_List slabs = new T_Key_List(), contours = new T_Key_List();
+            db.GetSlabAllKeys(ref slabs);
+            db.GetSlabContourAllKeys(ref contours);
+            Assert.Equal(new[] { 2, 3 }, slabs.Cast<int>().Select(Const.GetFloorFromUniqueID).OrderBy(f => f));
+            Assert.Equal(8, contours.Count);
+        }
+
+        // The keys of the floors, columns and beam spans.
+        static T_Key_List[] Members(DBManager db)
+        {
+            T_Key_List floors = new T_Key_List(), columns = new T_Key_List(), beams = new T_Key_List();
+            db.GetFloorAllKeys(ref floors);
+            db.GetColumnAllKeys(ref columns);
+            db.GetBemSpanAllKeys(ref beams);
+            return new[] { floors, columns, beams };
+        }
+
+        // File > Save As after the import (the dialog's "frame.mgd" names the file frame), then File > Open
+        // as OpenProject loads it after the licence check: the same floors, columns, beams and project name.
+        [Fact]
+        public void ImportedSampleSavedAsOpensWithTheSameModel()
+        {
+            DBManager db = DrawingTests.Frame();
+            T_Key_List[] imported = Members(db);
+            string path = Path.Combine(Model.Dir, "frame.mgd");
+            File.Delete(path);
+            // Either one tells of a failure in a message box: it is closed, so that the test fails instead of waiting.
+            using (PreCommandTests.WhenShown<Form>(f => { }, f => f.GetType().Name == "MessageBoxForm"))
+            {
+                Assert.True(db.SaveAsFile(Path.Combine(Model.Dir, "frame")));
+                ParaManager.Instance.ProjectInformation.ProjName.String1 = "";
+                Assert.True(db.LoadFile(path, false, false));
+            }
+            Assert.Equal(imported, Members(db));
+            Floor floor = null;
+            Assert.True(db.GetFloor(3, ref floor));
+            Assert.Equal("RF", floor.Name);
+            Assert.Equal("Two-storey frame", ParaManager.Instance.ProjectInformation.ProjName.String1);
         }
 
         [Fact]

@@ -46,7 +46,7 @@ namespace NORBEVIA.Tests
         }
 
         // Runs the modal dialog's test once it shows, then closes it; what it saw is read after the command.
-        static Timer WhenShown<T>(Action<T> look, Func<T, bool> match = null) where T : Form
+        internal static Timer WhenShown<T>(Action<T> look, Func<T, bool> match = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             int ticks = 0;
