@@ -40,14 +40,8 @@ namespace NORBEVIA.UIProcess.Dialog
             Grid.AddObject("General", p.PreferenceGeneral);
             Grid.AddObject("View", p.PreferenceView);
             // The development and splice tables of the current design material only, as the splice dialog shows them.
-            DBMS.AppDB.DataClass.Parameters.PrefDevelopSplice d = p.PreferenceDevelopSplice;
-            Grid.AddObject("DevelopSplice.RebarProductLength", d.RebarProductLength);
-            Grid.AddObject("DevelopSplice.StandardHooks", d.StandardHooksMap.CurrentData);
-            Grid.AddObject("DevelopSplice.DevTensionRebar", d.DevTensionRebarMap.CurrentData);
-            Grid.AddObject("DevelopSplice.SplTensionRebar", d.SplTensionRebarMap.CurrentData);
-            Grid.AddObject("DevelopSplice.DevCompressionRebar", d.DevCompressionRebarMap.CurrentData);
-            Grid.AddObject("DevelopSplice.SplCompressionRebar", d.SplCompressionRebarMap.CurrentData);
-            Grid.AddObject("DevelopSplice.DevTensionHook", d.DevTensionHookMap.CurrentData);
+            Grid.AddObject("DevelopSplice.RebarProductLength", p.PreferenceDevelopSplice.RebarProductLength);
+            RebarSpliceMethodDlg.AddCurrentLengths(Grid, "DevelopSplice.");
             Grid.AddObject("Drawing", p.PreferenceDrawing);
             Grid.AddObject("RebarSpace", p.PreferenceRebarSpace);
         }
@@ -60,17 +54,23 @@ namespace NORBEVIA.UIProcess.Dialog
         public RebarSpliceMethodDlg()
         {
             ParaManager p = ParaManager.Instance;
-            DBMS.AppDB.DataClass.Parameters.PrefDevelopSplice d = p.PreferenceDevelopSplice;
             Grid.AddObject("Beam", p.BeamCode, "RebarSpliceMethod");
             Grid.AddObject("Column", p.ColumnCode, "ColumnRebarSpliceMethod");
             Grid.AddObject("Column", p.ColumnCode, "BraceRebarSpliceMethod");
-            Grid.AddObject("StandardHooks", d.StandardHooksMap.CurrentData);
-            Grid.AddObject("DevTensionRebar", d.DevTensionRebarMap.CurrentData);
-            Grid.AddObject("SplTensionRebar", d.SplTensionRebarMap.CurrentData);
-            Grid.AddObject("DevCompressionRebar", d.DevCompressionRebarMap.CurrentData);
-            Grid.AddObject("SplCompressionRebar", d.SplCompressionRebarMap.CurrentData);
-            Grid.AddObject("DevTensionHook", d.DevTensionHookMap.CurrentData);
-            Grid.AddObject("ProductLength", d.RebarProductLength);
+            AddCurrentLengths(Grid, "");
+            Grid.AddObject("ProductLength", p.PreferenceDevelopSplice.RebarProductLength);
+        }
+
+        /// <summary>Adds each development, splice and hook map's tables of the current design material.</summary>
+        internal static void AddCurrentLengths(ObjectEditGrid grid, string prefix)
+        {
+            DBMS.AppDB.DataClass.Parameters.PrefDevelopSplice d = ParaManager.Instance.PreferenceDevelopSplice;
+            grid.AddObject(prefix + "StandardHooks", d.StandardHooksMap.CurrentData);
+            grid.AddObject(prefix + "DevTensionRebar", d.DevTensionRebarMap.CurrentData);
+            grid.AddObject(prefix + "SplTensionRebar", d.SplTensionRebarMap.CurrentData);
+            grid.AddObject(prefix + "DevCompressionRebar", d.DevCompressionRebarMap.CurrentData);
+            grid.AddObject(prefix + "SplCompressionRebar", d.SplCompressionRebarMap.CurrentData);
+            grid.AddObject(prefix + "DevTensionHook", d.DevTensionHookMap.CurrentData);
         }
     }
 
