@@ -271,27 +271,8 @@ namespace NORBEVIA.Tests
             int lineKey = Keys(k => db.GetColumnLineAllKeys(ref k)).Min();
             ColumnLine colLine = null; db.GetColumnLine(lineKey, ref colLine);
             foreach (int key in colLine.ColumnKeyList) ColumnBars(db, key);
-            var floors = Keys(k => db.GetFloorAllKeys(ref k));
-            int axisID = Keys(k => db.GetAxisAllKeys(ref k)).First(k => { Axis a = null; db.GetAxis(k, ref a); return a.NodeIDs.Contains(colLine.NodeID) && a.StartNode().X == a.EndNode().X; });
-            var info = new PartColLongSectGenerationInfo_Ex(lineKey, floors[0], floors[floors.Count - 1], axisID, "C1 LONG SECTION");
-
-            var control = new AxVDrawLib5.AxVDraw();
-            var da = new VCadDrawTool(control);
-            AxisSectDB sectDB;
-            DBMS.AppDB.DataClass.Types.T_Key_List colKeys, trimKeys, girderFrontKeys, braceFrontKeys;
-            Assert.True(new ColLongSectionDBGenerator_Ex(info).GenerateColSectionDB(out sectDB, out colKeys, out trimKeys, out girderFrontKeys, out braceFrontKeys));
-            AbsDrawSectHorizontalMemberMap cols, braces, girders;
-            AbsDrawSectVerticalMemberMap crossBack, crossFront;
-            System.Collections.Generic.Dictionary<int, NORBEVIA.MathLib.Point2DList> breakLines;
-            System.Collections.Generic.Dictionary<int, MainRebarDrawUnit> mainRebars;
-            System.Collections.Generic.Dictionary<int, ShearRebarDrawUnit> shearRebars;
-            Assert.True(new ColLongSectionDrawingObjectsGenerator_Ex(info, ref sectDB, ref colKeys, ref trimKeys, ref girderFrontKeys, ref braceFrontKeys)
-                .GenerateDrawingObjects(out cols, out crossBack, out crossFront, out braces, out girders, out breakLines, out mainRebars, out shearRebars));
-            var scale = new DrawingScale(1 / 50.0, da.GetDrawingScales(ParaManager.Instance.UnitLengthFactor), 1 / 50.0);
-            Assert.True(new ColLongSectionDrawer_Ex(da, info, scale, ref cols, ref crossBack, ref crossFront, ref braces, ref girders,
-                ref breakLines, ref mainRebars, ref shearRebars).DrawLongSect());
-
-            var all = Drawn(control);
+            VCadDrawTool da;
+            var all = Drawn(ColumnLongSection(db, out da));
             var texts = all.OfType<vdText>().Select(t => t.TextString).ToList();
             var lines = all.OfType<vdLine>().Select(l => new { a = Pt(da, l.StartPoint), b = Pt(da, l.EndPoint) }).ToList();
             Assert.Contains("C1 LONG SECTION", texts);
@@ -308,6 +289,35 @@ namespace NORBEVIA.Tests
             Assert.Contains(texts, t => t.StartsWith("10P20 L = "));
             Assert.Contains(texts, t => t.EndsWith("P10/100.0"));
             Assert.Contains(texts, t => t.EndsWith("P10/200.0"));
+        }
+
+        // The long section of the first column line over all floors, along the axis through its
+        // node that runs in Y, as the column long-section drop (023 DragDropColLongSectDlg)
+        // generates it, at 1:50.
+        internal static AxVDrawLib5.AxVDraw ColumnLongSection(DBManager db, out VCadDrawTool da)
+        {
+            int lineKey = Keys(k => db.GetColumnLineAllKeys(ref k)).Min();
+            ColumnLine colLine = null; db.GetColumnLine(lineKey, ref colLine);
+            var floors = Keys(k => db.GetFloorAllKeys(ref k));
+            int axisID = Keys(k => db.GetAxisAllKeys(ref k)).First(k => { Axis a = null; db.GetAxis(k, ref a); return a.NodeIDs.Contains(colLine.NodeID) && a.StartNode().X == a.EndNode().X; });
+            var info = new PartColLongSectGenerationInfo_Ex(lineKey, floors[0], floors[floors.Count - 1], axisID, "C1 LONG SECTION");
+
+            var control = new AxVDrawLib5.AxVDraw();
+            da = new VCadDrawTool(control);
+            AxisSectDB sectDB;
+            DBMS.AppDB.DataClass.Types.T_Key_List colKeys, trimKeys, girderFrontKeys, braceFrontKeys;
+            Assert.True(new ColLongSectionDBGenerator_Ex(info).GenerateColSectionDB(out sectDB, out colKeys, out trimKeys, out girderFrontKeys, out braceFrontKeys));
+            AbsDrawSectHorizontalMemberMap cols, braces, girders;
+            AbsDrawSectVerticalMemberMap crossBack, crossFront;
+            System.Collections.Generic.Dictionary<int, NORBEVIA.MathLib.Point2DList> breakLines;
+            System.Collections.Generic.Dictionary<int, MainRebarDrawUnit> mainRebars;
+            System.Collections.Generic.Dictionary<int, ShearRebarDrawUnit> shearRebars;
+            Assert.True(new ColLongSectionDrawingObjectsGenerator_Ex(info, ref sectDB, ref colKeys, ref trimKeys, ref girderFrontKeys, ref braceFrontKeys)
+                .GenerateDrawingObjects(out cols, out crossBack, out crossFront, out braces, out girders, out breakLines, out mainRebars, out shearRebars));
+            var scale = new DrawingScale(1 / 50.0, da.GetDrawingScales(ParaManager.Instance.UnitLengthFactor), 1 / 50.0);
+            Assert.True(new ColLongSectionDrawer_Ex(da, info, scale, ref cols, ref crossBack, ref crossFront, ref braces, ref girders,
+                ref breakLines, ref mainRebars, ref shearRebars).DrawLongSect());
+            return control;
         }
 
         // The slab-zone rebar plan of 2F (the slab-rebar drop, 023 DrawDropSlabRebarDlg): one slab

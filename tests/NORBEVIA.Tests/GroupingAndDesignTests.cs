@@ -164,6 +164,22 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { 840.0, 590.0, 880.0 }, new[] { connect[0].GetAnchorLength(0, 0), connect[0].GetAnchorLength(0, 1), connect[0].GetJointLength(1, 1) });
         }
 
+        // The designed column bars take the main bar grade the sample's column design records give
+        // (B450C), so the generated column long section laps the 1F bars into 2F by the column splice
+        // of the preference file: P12 in C25/30, 1.5 x (12/4)(450/1.15)/(2.25 x 1.197) = 654 -> 660,
+        // drawn rounded to 50 as 700 above the 3000 storey.
+        [Fact]
+        public void DesignedColumnBarsAreSplicedByTheLengthOfThePreferences()
+        {
+            DBManager db = DesignInput();
+            Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
+            Assert.True(ColAndBrDesigner.INST.DesignColumn());
+            NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+            DrawLib.VCadDrawTool da;
+            var texts = DrawingTests.ColumnLongSection(db, out da).ActiveDocument.ActiveLayOut.Entities.Cast<VDrawI5.vdFigure>().OfType<VDrawI5.vdText>().Select(t => t.TextString);
+            Assert.Contains("4P12 L = 3700.0", texts);
+        }
+
         // Column arrangement: the joint hoops take the next bar size, named as the table names the other bars.
         [Fact]
         public void ColumnJointHoopsAreNamedAsTheOtherBars()
