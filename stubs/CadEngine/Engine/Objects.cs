@@ -190,7 +190,7 @@ namespace MiviTro.Professional.vdObjects
             "LinearScaleFactor", "ScaleFactor", "PostString", "TextStyle", "TextColor", "DimLineColor", "ExtLineColor", "TextVerJust", "TextHorJust", "TextHorRotation",
             "DimLunit", "DimZin", "DimAunit", "DimAdec", "DimaZin", "DimTol", "DimTp", "DimTm" };
         /// <summary>A new style with this one's values and its own handle, in no table yet.</summary>
-        internal vdDimstyle Copy() { vdDimstyle d = (vdDimstyle)MemberwiseClone(); d.Wrapper = null; d.Handle = NewHandle(); d.XProperties = XProperties.Copy(); return d; }
+        internal vdDimstyle Copy() { return (vdDimstyle)CopyPrimary(); }
         internal override void Save(Props p) { base.Save(p); p["name"] = Name; foreach (string n in Names) p[n] = Convert.ToString(GetType().GetProperty(n).GetValue(this), Globals.Invariant); }
         internal override void Load(Props p)
         {

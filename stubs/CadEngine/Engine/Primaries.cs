@@ -38,6 +38,9 @@ namespace MiviTro.Professional.vdPrimaries
         public virtual void Update() { }
         public virtual void Invalidate() { }
 
+        /// <summary>A memberwise copy with its own handle and extended properties, wrapped by no COM object yet.</summary>
+        protected vdPrimary CopyPrimary() { vdPrimary c = (vdPrimary)MemberwiseClone(); c.Wrapper = null; c.Handle = NewHandle(); c.XProperties = XProperties.Copy(); return c; }
+
         internal virtual void Save(Props p) { if (xprops != null && xprops.Count > 0) p["xprops"] = xprops.ToText(); }
         internal virtual void Load(Props p) { if (p.Has("xprops")) XProperties = vdXProperties.FromText(p["xprops"]); }
     }
@@ -79,12 +82,9 @@ namespace MiviTro.Professional.vdPrimaries
 
         public vdFigure Clone(vdDocument document)
         {
-            vdFigure f = (vdFigure)MemberwiseClone();
-            f.Wrapper = null;
-            f.Handle = NewHandle();
+            vdFigure f = (vdFigure)CopyPrimary();
             f.Document = document ?? Document;
             f.penColor = new vdColor(penColor);
-            f.XProperties = XProperties.Copy();
             f.CopyParts();
             if (document != null && document != Document)
             {
