@@ -161,7 +161,7 @@ namespace NORBEVIA.Tests
             db.CommitTransaction();
         }
 
-        static System.Collections.Generic.List<vdFigure> Drawn(AxVDrawLib5.AxVDraw control)
+        internal static System.Collections.Generic.List<vdFigure> Drawn(AxVDrawLib5.AxVDraw control)
         {
             return control.ActiveDocument.ActiveLayOut.Entities.Cast<vdFigure>().ToList();
         }

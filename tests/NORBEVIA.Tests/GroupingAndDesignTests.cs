@@ -176,7 +176,7 @@ namespace NORBEVIA.Tests
             Assert.True(ColAndBrDesigner.INST.DesignColumn());
             NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
             DrawLib.VCadDrawTool da;
-            var texts = DrawingTests.ColumnLongSection(db, out da).ActiveDocument.ActiveLayOut.Entities.Cast<VDrawI5.vdFigure>().OfType<VDrawI5.vdText>().Select(t => t.TextString);
+            var texts = DrawingTests.Drawn(DrawingTests.ColumnLongSection(db, out da)).OfType<VDrawI5.vdText>().Select(t => t.TextString);
             Assert.Contains("4P12 L = 3700.0", texts);
         }
 
