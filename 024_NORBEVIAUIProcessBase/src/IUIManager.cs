@@ -50,6 +50,7 @@ namespace NORBEVIA.UIProcess.Base
         bool IsContinueWorkWhenCloseProject();
         void ClearUIAll();
         void ChangeLanguage(string language);
+        void SetPreferenceData();
 
         void ShowPanel(PANELTYPE panType);
         void UpdateAppTitle(bool isModify);

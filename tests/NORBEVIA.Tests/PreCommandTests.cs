@@ -187,6 +187,27 @@ namespace NORBEVIA.Tests
             p.PreferenceDevelopSplice.RebarProductLength.Beam[0] = 12;
         }
 
+        // An OK refused for a length that is no number writes none of the rows, so Cancel leaves the splice method as it was.
+        [Fact]
+        public void RebarSpliceMethodDialogRefusingOkWritesNoRowAndCancelKeepsTheMethod()
+        {
+            Model.New();
+            ParaManager p = ParaManager.Instance;
+            uint method = p.BeamCode.RebarSpliceMethod;
+            bool told = false;
+            using (var dlg = new SpliceMethod())
+            {
+                dlg.Rows.SetText("Beam.RebarSpliceMethod", method == 1 ? "2" : "1");
+                dlg.Rows.SetText("ProductLength.Beam[0]", "abc");
+                using (WhenShown<Form>(f => told = true, f => f.GetType().Name == "MessageBoxForm"))
+                    dlg.Ok();
+                Assert.True(told);
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                dlg.CancelButton.PerformClick();
+            }
+            Assert.Equal(method, p.BeamCode.RebarSpliceMethod);
+        }
+
         [Fact]
         public void DrawingSettingsSavedToAFileComeBackWhenLoaded()
         {

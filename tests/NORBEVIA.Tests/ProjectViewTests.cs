@@ -186,5 +186,16 @@ namespace NORBEVIA.Tests
             }
             finally { Close(ui); }
         }
+
+        // Tools > Preferences OK with a new auto-save interval sets the running auto-save timer at once.
+        [Fact]
+        public void PreferencesOkSetsTheRunningAutoSaveInterval()
+        {
+            UIManager ui = New();
+            int minutes = ParaManager.Instance.PreferenceGeneral.AutoSaveMinutes + 7;
+            using (Answer<PreferenceDlg>(d => { All(d).OfType<ObjectEditGrid>().First().SetText("General.AutoSaveMinutes", minutes.ToString()); d.AcceptButton.PerformClick(); }))
+                ui.MenuMgr.RunCommand("Preference");
+            Assert.Equal(minutes * 60, ui.GetAutoSaveSeconds());
+        }
     }
 }

@@ -98,10 +98,11 @@ namespace NORBEVIA.UIProcess.Dialog
             else AddMembers(name, value, depth + 1);
         }
 
-        /// <summary>Writes every changed value back to its object; false when a value cannot be read.</summary>
+        /// <summary>Writes every changed value back to its object once all are read; false, writing none, when a value cannot be read.</summary>
         public bool Apply()
         {
             EndEdit();
+            List<Action> writes = new List<Action>();
             foreach (DataGridViewRow gr in Rows)
             {
                 Row row = gr.Tag as Row;
@@ -118,11 +119,15 @@ namespace NORBEVIA.UIProcess.Dialog
                     MessageBoxEx.ShowError(string.Format("{0}: '{1}' is not a valid {2}.", gr.Cells[0].Value, text, row.Type.Name));
                     return false;
                 }
-                if (row.Member is FieldInfo f) f.SetValue(row.Owner, value);
-                else if (row.Member is PropertyInfo p) p.SetValue(row.Owner, value, null);
-                else ((IDictionary)row.Owner)[row.Key] = value;
-                row.Text = text;
+                writes.Add(() =>
+                {
+                    if (row.Member is FieldInfo f) f.SetValue(row.Owner, value);
+                    else if (row.Member is PropertyInfo p) p.SetValue(row.Owner, value, null);
+                    else ((IDictionary)row.Owner)[row.Key] = value;
+                    row.Text = text;
+                });
             }
+            writes.ForEach(w => w());
             return true;
         }
 

@@ -45,6 +45,13 @@ namespace NORBEVIA.UIProcess.Dialog
             Grid.AddObject("Drawing", p.PreferenceDrawing);
             Grid.AddObject("RebarSpace", p.PreferenceRebarSpace);
         }
+
+        /// <summary>Puts the auto-save and backup settings into the running program.</summary>
+        protected override bool OnApply()
+        {
+            if (_iDialogManager != null) _iDialogManager.Manager.SetPreferenceData();
+            return true;
+        }
     }
 
     /// <summary>The splice method of beam, column and brace bars (1 lap splice, 2 single splice) and the
