@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using ClosedXML.Excel;
 using DBMS.AppDB.DataClass;
-using DBMS.AppDB.DataClass.Codes;
 using DBMS.AppDB.DataClass.Rebar;
 using DBMS.AppDB.DataClass.Types;
 using NORBEVIA.UIProcess.Base;
@@ -18,10 +17,8 @@ namespace NORBEVIA.Tests
         [Fact]
         public void BomWorkbookHoldsTheBeamConcreteAndRebar()
         {
+            // The bar sizes and weights are those the import reads from the shipped rebar reference.
             DBManager db = DrawingTests.Frame();
-            // The bar sizes the neutral file's design code carries (the sample leaves them out): mm, mm², kg/m.
-            foreach (int d in new[] { 10, 12, 16, 20, 25 })
-                ParaManager.Instance.Rebars.Datas["P" + d] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
             // The beam design's record for every girder: 2-P20 top and 2-P20 bottom in all three zones, one layer.
             var keys = new T_Key_List();
             db.GetBemSpanAllKeys(ref keys);
@@ -62,10 +59,10 @@ namespace NORBEVIA.Tests
                 // 4 bars per girder over the spans less the columns (600 along X, 400 along Y), each end
                 // anchored into its column: the anchorage (1040 top, 730 bottom) is longer than the column
                 // less 80, so the bar runs to 80 short of the far face and is hooked (the default hooks have
-                // no tail): 4 x 2 x (5.4 + 4.6 + 2 x 0.52 + 2 x 0.32) = 93.44 m of P20 a floor, at 2.468 kg/m,
-                // weighed as the take-off does (kg/m x mm x 0.1 x 0.001).
-                Assert.Equal(2.468 * 93440 * 0.1 * 0.001, ws.Cell(4, 4).GetDouble(), 6);
-                Assert.Equal(2.468 * 93440 * 0.1 * 0.001, ws.Cell(9, 4).GetDouble(), 6);
+                // no tail): 4 x 2 x (5.4 + 4.6 + 2 x 0.52 + 2 x 0.32) = 93.44 m of P20 a floor, at 2.466 kg/m
+                // 230.4 kg, which the take-off gives in tonnes of 10 kN (N x 0.0001): 0.226.
+                Assert.Equal(2.466 * 93.44 * 9.80665 / 10000, ws.Cell(4, 4).GetDouble(), 6);
+                Assert.Equal(2.466 * 93.44 * 9.80665 / 10000, ws.Cell(9, 4).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(5, 4).GetDouble(), 6);
             }
         }
