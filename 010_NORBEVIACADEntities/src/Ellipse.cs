@@ -962,26 +962,28 @@ namespace NORBEVIA.CAD.Entities
         #region Draw
         /// <summary>
         /// Works out the starting minor length, then adds a new ellipse entity at centerPnt. It is
-        /// called once the major axis is known (askLevel 4 with axis ends); half the distance between
-        /// the axis ends is majorLength, so the ellipse starts as a circle.
+        /// called once the major axis is known (askLevel 4 with axis ends, 5 by centre); half the
+        /// distance between the axis ends, or the centre's distance to the axis end, is majorLength,
+        /// so the ellipse starts as a circle.
         /// </summary>
         public override void Draw()
         {
             #region 타원의 장축길이와 단축길이
             if ((inputOpt == 1 && askLevel == 4) || (inputOpt == 12 && askLevel == 4) || (drawOpt == "C" && askLevel == 5))
             {
-             if (DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2 > majorLength)
+             double halfAxis = drawOpt == "C" ? DrawArea.VirtualVdraw.Utility.geomDistance(centerPnt, AxisEnd2) : DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2;
+             if (halfAxis > majorLength)
                 {
                     // Changes the stored majorAngle as well, so later previews rotate from the
                     // swapped axis.
                     majorAngle += Math.PI / 2;
 
                     minorLength = majorLength;
-                    majorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2;
+                    majorLength = halfAxis;
                 }
                 else
                 {
-                    minorLength = DrawArea.VirtualVdraw.Utility.geomDistance(AxisEnd1, AxisEnd2) / 2;
+                    minorLength = halfAxis;
                 }
             }
             else if ( (inputOpt == 1 || inputOpt == 12) && (drawOpt != "C" && askLevel == 5) || askLevel == 6 )

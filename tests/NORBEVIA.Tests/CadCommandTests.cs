@@ -233,6 +233,18 @@ namespace NORBEVIA.Tests
             Assert.Equal(0.0, ellipse.MajorAngle, 6);
             Assert.Equal(50.0, ellipse.MajorLength, 6);
             Assert.Equal(20.0, ellipse.MinorLength, 6);
+            Assert.Equal(new[] { 700.0, -20.0, 800.0, 20.0 }, ((double[])ellipse.GetBoundingBox()).Take(4).Select(v => Math.Round(v, 6)));
+        }
+
+        [Fact]
+        public void EllipseByCentreAxisEndAndTheOtherHalfAxis()
+        {
+            Run(new Ellipse(_da), 1, "C", "0,0", "50,0", "20");
+
+            vdEllipse ellipse = Assert.Single(Figures<vdEllipse>());
+            Assert.Equal(new[] { 0.0, 0.0 }, Pt(ellipse.CenterPoint).Take(2));
+            Assert.Equal(50.0, ellipse.MajorLength, 6);
+            Assert.Equal(20.0, ellipse.MinorLength, 6);
         }
 
         [Fact]

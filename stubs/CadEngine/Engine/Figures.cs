@@ -188,7 +188,7 @@ namespace MiviTro.Professional.vdFigures
             double a1 = EndAngle; while (a1 <= StartAngle) a1 += 2 * Math.PI;
             for (int i = 0; i <= 72; i++)
             {
-                double t = StartAngle + (a1 - StartAngle) * i / 72, x = MajorLength / 2 * Math.Cos(t), y = MinorLength / 2 * Math.Sin(t);
+                double t = StartAngle + (a1 - StartAngle) * i / 72, x = MajorLength * Math.Cos(t), y = MinorLength * Math.Sin(t);
                 pts.Add(new gPoint(Center.x + x * Math.Cos(MajorAngle) - y * Math.Sin(MajorAngle), Center.y + x * Math.Sin(MajorAngle) + y * Math.Cos(MajorAngle), Center.z));
             }
             return pts;
