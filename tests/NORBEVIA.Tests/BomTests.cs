@@ -58,11 +58,12 @@ namespace NORBEVIA.Tests
                 Assert.Equal(2.88, ws.Cell(15, 3).GetDouble(), 6);
                 // 4 bars per girder over the spans less the columns (600 along X, 400 along Y), each end
                 // anchored into its column: the anchorage (1040 top, 730 bottom) is longer than the column
-                // less 80, so the bar runs to 80 short of the far face and is hooked (the default hooks have
-                // no tail): 4 x 2 x (5.4 + 4.6 + 2 x 0.52 + 2 x 0.32) = 93.44 m of P20 a floor, at 2.466 kg/m
-                // 230.4 kg, which the take-off gives in tonnes of 10 kN (N x 0.0001): 0.226.
-                Assert.Equal(2.466 * 93.44 * 9.80665 / 10000, ws.Cell(4, 4).GetDouble(), 6);
-                Assert.Equal(2.466 * 93.44 * 9.80665 / 10000, ws.Cell(9, 4).GetDouble(), 6);
+                // less 80, so the bar runs to 80 short of the far face and is hooked, with the 90 degree
+                // tail of the standard hooks (5 x 20 = 100): 4 x 2 x (5.4 + 4.6 + 2 x 0.52 + 2 x 0.32 + 4 x 0.1)
+                // = 96.64 m of P20 a floor, at 2.466 kg/m 238.3 kg, which the take-off gives in tonnes of
+                // 10 kN (N x 0.0001): 0.234.
+                Assert.Equal(2.466 * 96.64 * 9.80665 / 10000, ws.Cell(4, 4).GetDouble(), 6);
+                Assert.Equal(2.466 * 96.64 * 9.80665 / 10000, ws.Cell(9, 4).GetDouble(), 6);
                 Assert.Equal(0, ws.Cell(5, 4).GetDouble(), 6);
             }
         }

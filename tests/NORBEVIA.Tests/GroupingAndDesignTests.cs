@@ -180,6 +180,30 @@ namespace NORBEVIA.Tests
             Assert.Contains("4P12 L = 3700.0", texts);
         }
 
+        // The generated column schedule labels the designed P10 ties' and hoops' hooks with the standard hooks of the
+        // preference file (the sample's Eurocode 2:2004 key, EN 1992-1-1 Fig 8.5): 90 degree tail 10 x 10 = 100,
+        // 135 degree tail 5 x 10 = 50.
+        [Fact]
+        public void DesignedColumnHoopsShowTheHookTailsOfThePreferences()
+        {
+            DesignInput();
+            Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
+            Assert.True(ColAndBrDesigner.INST.DesignColumn());
+            NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+            var pages = new DBMS.AppDB.DataClass.Parameters.T_DwgItemStruc_Map();
+            NORBEVIA.RebarList.RetrieveData.Instance.PageAllCols(ref pages);
+            var control = new AxVDrawLib5.AxVDraw();
+            var da = new DrawLib.VCadDrawTool(control);
+            foreach (DBMS.AppDB.DataClass.Parameters.DwgItemStruc page in pages.Values)
+                Assert.True(NORBEVIA.RebarList.ListDrawer.Instance.DrawPage(da, page.ID1, page.ID2, page.NameInTree, page.NameInTree, 0, 0, 30, 30));
+            var texts = DrawingTests.Drawn(control).OfType<VDrawI5.vdText>().Select(t => t.TextString).ToList();
+            // The hoop detail after the section's label: a tie's 90 and 135 degree hooks, then the tie's
+            // length, ...; the hoop's bar, then its 135 degree hook.
+            int sect = texts.IndexOf("R400x600"), hoop = texts.IndexOf("STIRRUP_P10");
+            Assert.Equal(new[] { "100.0", "50.0" }, texts.Skip(sect + 1).Take(2));
+            Assert.Equal("50.0", texts[hoop + 1]);
+        }
+
         // Column arrangement: the joint hoops take the next bar size, named as the table names the other bars.
         [Fact]
         public void ColumnJointHoopsAreNamedAsTheOtherBars()
