@@ -49,14 +49,10 @@ namespace NORBEVIA.RebarList
         }
 
         #region Sheet form of the continuous-beam lists
-        /// <summary>Sheet form (DWG) of the lists, from the beam list style.</summary>
+        /// <summary>Sheet form (DWG) of the lists: the beam list style's paper file (its PaperName is the size's name).</summary>
         public string FormPath
         {
-            get
-            {
-                BeamListStyle style = ParaManager.Instance.BeamListStyle;
-                return System.IO.Path.Combine(style.PaperPath ?? string.Empty, style.PaperName ?? string.Empty);
-            }
+            get { return ParaManager.Instance.BeamListStyle.PaperPath ?? string.Empty; }
         }
 
         public double Scale_Form { get { return ParaManager.Instance.BeamListStyle.DrawingScale; } }

@@ -95,12 +95,12 @@ namespace NORBEVIA.Tests
         [Fact]
         public void DrawingListHasAPlanPerFloor()
         {
-            GroupingAndDesignTests.Frame();
+            DrawingTests.Frame();
             ParaManager.Instance.Init_OutputOption();
             GenerateCommand.GenerateDrawingList();
             var plans = ParaManager.Instance.GeneratedDwgs.Dwgs_Auto[1];
-            Assert.Equal(2, plans.Count);
-            Assert.Equal(new[] { 1, 2 }, plans.Values.Cast<DBMS.AppDB.DataClass.Parameters.DwgItemStruc>().Select(d => d.ID1).OrderBy(i => i));
+            Assert.Equal(3, plans.Count);
+            Assert.Equal(new[] { 1, 2, 3 }, plans.Values.Cast<DBMS.AppDB.DataClass.Parameters.DwgItemStruc>().Select(d => d.ID1).OrderBy(i => i));
         }
 
         [Fact]

@@ -238,21 +238,13 @@ namespace NORBEVIA.Tests
             Assert.Equal("2F|250|C25/30|B450C|P12@200|P10@250|2", Row(texts, "2F", 7));
         }
 
-        // The continuous-girder details, paged on sheet forms as the generation does. Only the girders' outlines and
-        // titles are checked: their bars need the anchorage tables of the bar sizes, which the sample's design code leaves out.
+        // The continuous-girder details, paged on the list style's default sheet form (the shipped A1 file) as the
+        // generation does; the girders' titles are checked.
         [Fact]
         public void GirderLateralScheduleDrawsEachContinuousGirder()
         {
             DrawingTests.Frame();
             NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
-            // The sheet form the details go on: an A1 border with its inner frame, saved as the CAD engine saves.
-            var form = new AxVDrawLib5.AxVDraw();
-            var fda = new VCadDrawTool(form);
-            fda.DrawRect(0, 0, 841, 594);
-            fda.DrawRect(25, 10, 806, 574);
-            form.ActiveDocument.SaveAs(System.IO.Path.Combine(Model.Dir, "A1.dwg"), VdConstFileVer.VdCadVer26);
-            ParaManager.Instance.BeamListStyle.PaperPath = Model.Dir;
-            ParaManager.Instance.BeamListStyle.PaperName = "A1.dwg";
             // The drawing view the forms are inserted through.
             var ui = new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>();
             ui.Setup(u => u.MainForm).Returns(new System.Windows.Forms.Form());
