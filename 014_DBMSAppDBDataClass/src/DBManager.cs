@@ -210,6 +210,8 @@ namespace DBMS.AppDB.DataClass
 
         public bool RemoveAllDB()
         {
+            // The continuous beams' connections are held beside the databases; they go with them.
+            ClearContRebarBeamConnect();
             return CDBMS.INSTANCE.RemoveAllDB();
         }
 

@@ -78,6 +78,19 @@ namespace NORBEVIA.Tests
             Assert.Equal("Two-storey frame", ParaManager.Instance.ProjectInformation.ProjName.String1);
         }
 
+        // The continuous beams' connections (worked out for the bill of materials, kept beside the model
+        // database) go with the model: the next project's lists are not drawn from the previous one's.
+        [Fact]
+        public void ANewModelKeepsNoBeamConnectionsOfThePreviousOne()
+        {
+            DrawingTests.Frame();
+            NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_ONLY);
+            NORBEVIA.Display.TwnBeamListDraw.ContRebarBeamConnectSetting.Instance.SetContRebarBeamConnectAllData();
+            Assert.NotEqual(0, DBManager.Instance.GetContRebarBeamConnectCount());
+            DrawingTests.Frame();
+            Assert.Equal(0, DBManager.Instance.GetContRebarBeamConnectCount());
+        }
+
         [Fact]
         public void AFileThatIsNotXmlIsRefusedAndLeavesTheModel()
         {
