@@ -82,8 +82,8 @@ namespace NORBEVIA.Tests
                 Assert.True(import.Import(ui, System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(DragDropTests).Assembly.Location), "..", "tests", "NORBEVIA.Tests", "data", "two-storey-frame.mgn"), true, false), import.ErrorMessage);
                 NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
                 NORBEVIA.Grouping.Auto_ColumnGrouping.GroupingColumn(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
-                Assert.True(NORBEVIA.DesgnRebar.BeamDesigner.INST.DesignConBeam());
-                Assert.True(NORBEVIA.DesgnRebar.ColAndBrDesigner.INST.DesignColumn());
+                Assert.True(NORBEVIA.DesgnRebar.BeamDesigner_IT.INST.DesignConBeam());
+                Assert.True(NORBEVIA.DesgnRebar.ColAndBrDesigner_IT.INST.DesignColumn());
                 // Generate, as its command does once its dialog is confirmed.
                 NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
                 ui.PanelMgr.DecoratePanelTree(NORBEVIA.UIProcess.Base.PANELTYPE._CAD_DWGTREE);

@@ -100,7 +100,8 @@ namespace NORBEVIA.Tests
         }
 
         // The tests' sample imported as the program does (its bar table and the required steel of its
-        // beams come from there) and its beams grouped as Model > Beam > Automatic grouping does.
+        // beams come from there) and its beams grouped as Model > Beam > Automatic grouping does. Its
+        // design code, Eurocode2:04, is arranged by the _IT designers, as the arrangement dialogs take them.
         static DBManager DesignInput()
         {
             DBManager db = DrawingTests.Frame();
@@ -120,7 +121,7 @@ namespace NORBEVIA.Tests
         public void BeamRebarArrangementCoversTheRequiredSteel()
         {
             DBManager db = DesignInput();
-            Assert.True(BeamDesigner.INST.DesignConBeam());
+            Assert.True(BeamDesigner_IT.INST.DesignConBeam());
             var tops = new List<Tuple<double, double>>();
             foreach (int span in DesignOrder(db))
             {
@@ -137,7 +138,8 @@ namespace NORBEVIA.Tests
                 tops.Add(Tuple.Create(required, left.GetTopBarTotalArea()));
             }
             Assert.Equal(8, tops.Count);
-            foreach (var a in tops) foreach (var b in tops) if (a.Item1 < b.Item1) Assert.True(a.Item2 < b.Item2);
+            // More steel asked never gets less: the code minimum (1.4/fy x B x H = 747) and 800 both take 2P16 + 3P14.
+            foreach (var a in tops) foreach (var b in tops) if (a.Item1 < b.Item1) Assert.True(a.Item2 <= b.Item2);
             // Model > Beam > rebar table lists the bars.
             int first = DesignOrder(db)[0];
             BeamRebar stored = null; db.GetBeamRebar(first, ref stored);
@@ -154,7 +156,7 @@ namespace NORBEVIA.Tests
         public void DesignedGirderBarsTakeTheirDevelopmentAndSpliceLengthsFromThePreferences()
         {
             DBManager db = DesignInput();
-            Assert.True(BeamDesigner.INST.DesignConBeam());
+            Assert.True(BeamDesigner_IT.INST.DesignConBeam());
             NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
             NORBEVIA.Display.TwnBeamListDraw.ContRebarBeamConnectSetting.Instance.SetContRebarBeamConnectAllData();
             var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
@@ -173,7 +175,7 @@ namespace NORBEVIA.Tests
         {
             DBManager db = DesignInput();
             Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
-            Assert.True(ColAndBrDesigner.INST.DesignColumn());
+            Assert.True(ColAndBrDesigner_IT.INST.DesignColumn());
             NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
             DrawLib.VCadDrawTool da;
             var texts = DrawingTests.Drawn(DrawingTests.ColumnLongSection(db, out da)).OfType<VDrawI5.vdText>().Select(t => t.TextString);
@@ -188,7 +190,7 @@ namespace NORBEVIA.Tests
         {
             DesignInput();
             Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
-            Assert.True(ColAndBrDesigner.INST.DesignColumn());
+            Assert.True(ColAndBrDesigner_IT.INST.DesignColumn());
             NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
             var pages = new DBMS.AppDB.DataClass.Parameters.T_DwgItemStruc_Map();
             NORBEVIA.RebarList.RetrieveData.Instance.PageAllCols(ref pages);
@@ -204,7 +206,7 @@ namespace NORBEVIA.Tests
             Assert.Equal("50.0", texts[hoop + 1]);
         }
 
-        // Column arrangement: the joint hoops take the next bar size, named as the table names the other bars.
+        // The base column designer: the joint hoops take the next bar size, named as the table names the other bars.
         [Fact]
         public void ColumnJointHoopsAreNamedAsTheOtherBars()
         {
@@ -247,7 +249,7 @@ namespace NORBEVIA.Tests
         public void ExistingRebarPromptAnswersTakeTheirOwnBranches(string answers, bool result, bool firstKept, bool secondKept)
         {
             DBManager db = DesignInput();
-            Assert.True(BeamDesigner.INST.DesignConBeam());
+            Assert.True(BeamDesigner_IT.INST.DesignConBeam());
             List<int> spans = DesignOrder(db);
             int span = spans[0], span2 = spans[1];
             Mark(db, span); Mark(db, span2);
@@ -267,7 +269,7 @@ namespace NORBEVIA.Tests
                 }
             };
             timer.Start();
-            try { Assert.Equal(result, BeamDesigner.INST.DesignConBeam()); }
+            try { Assert.Equal(result, BeamDesigner_IT.INST.DesignConBeam()); }
             finally { timer.Dispose(); }
             Assert.Single(queue);
             Assert.Equal(firstKept, Kept(db, span));

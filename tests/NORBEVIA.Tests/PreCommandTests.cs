@@ -20,6 +20,7 @@ namespace NORBEVIA.Tests
     {
         class GroupBeams : AutoGroupBeamDlg { public void Ok() => OnOK(); }
         class ArrangeBeams : ArrangeRebarAutoBeamDlg { public void Ok() => OnOK(); }
+        class ArrangeColumns : ArrangeRebarAutoColumnDlg { public void Ok() => OnOK(); }
         class ProjectInfo : ProjectInfoDlg
         {
             public ObjectEditGrid Rows => Grid;
@@ -125,6 +126,24 @@ namespace NORBEVIA.Tests
             BeamRebar br = null;
             Assert.True(db.GetBeamRebar(span, ref br));
             Assert.InRange(((BemSecRebarRec)br.SecBar_Left).GetTopBarTotalArea(), 1500, 2500);
+        }
+
+        // The sample's code (Eurocode2:04) arranges its columns with ColAndBrDesigner_IT: both floors raised to
+        // the seismic 1 % minimum, 1F's larger records over the six P14 that fit the 400 face, so both faces
+        // take their limit (6 and 11); 2F 6 and 7. The base designer gives 6 and 5 at 1F, 6 and 7 at 2F.
+        [Fact]
+        public void ArrangeRebarDialogDesignsWithTheDesignCodesDesigner()
+        {
+            DBManager db = DrawingTests.Frame();
+            Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
+            using (var dlg = new ArrangeColumns()) dlg.Ok();
+            var middle = new[] { db.GetColumnID(1, 1), db.GetColumnID(2, 5) }.SelectMany(key =>
+            {
+                ColumnRebar rebar = null;
+                Assert.True(db.GetColumnRebar(key, ref rebar));
+                return new[] { ((ColSecRebarRec)rebar.SecBar).MiddleBar_B.Num, ((ColSecRebarRec)rebar.SecBar).MiddleBar_H.Num };
+            });
+            Assert.Equal(new[] { 6, 11, 6, 7 }, middle);
         }
 
         [Fact]

@@ -78,11 +78,19 @@ namespace NORBEVIA.UIProcess.Dialog
 
     /// <summary>
     /// Automatic rebar arrangement of one member kind: shows the design settings it uses, OK
-    /// stores them and runs the designer over every member of the kind.
+    /// stores them and runs the designer of the current design code over every member of the kind.
     /// </summary>
     public abstract class ArrangeRebarAutoDlg : PreEditDlg
     {
         protected abstract bool Design();
+
+        /// <summary>NTC2008 and Eurocode2:04 design with the _IT designers, as FileImportDlg2 converts with
+        /// NeutralData_IT. ACI318 takes the _ACI ones where its command lets it reach the dialog (walls,
+        /// side bars); the beam, column and brace commands refuse it, their dialogs keep the base ones.</summary>
+        protected static bool IsIT
+        {
+            get { return ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.NTC2008 || ParaManager.Instance.CurrentDesignCode == DBMS.AppDB.DataClass.Settings.DesignCode.Eurocode2_04; }
+        }
 
         protected override bool OnApply()
         {
@@ -96,32 +104,32 @@ namespace NORBEVIA.UIProcess.Dialog
     public class ArrangeRebarAutoBeamDlg : ArrangeRebarAutoDlg
     {
         public ArrangeRebarAutoBeamDlg() { Grid.AddObject("Beam", ParaManager.Instance.BeamCode); }
-        protected override bool Design() { return BeamDesigner.INST.DesignConBeam(); }
+        protected override bool Design() { return IsIT ? BeamDesigner_IT.INST.DesignConBeam() : BeamDesigner.INST.DesignConBeam(); }
     }
 
     /// <summary>Beam arrangement with the side-bar method.</summary>
     public class ArrangeRebarMethodBeamDlg : ArrangeRebarAutoDlg
     {
         public ArrangeRebarMethodBeamDlg() { Grid.AddObject("Beam", ParaManager.Instance.BeamCode); }
-        protected override bool Design() { return BeamDesigner.INST.DesignConBeam_SideBar(); }
+        protected override bool Design() { return IsIT ? BeamDesigner_IT.INST.DesignConBeam_SideBar() : BeamDesigner_ACI.INST.DesignConBeam_SideBar(); }
     }
 
     public class ArrangeRebarAutoColumnDlg : ArrangeRebarAutoDlg
     {
         public ArrangeRebarAutoColumnDlg() { Grid.AddObject("Column", ParaManager.Instance.ColumnCode); }
-        protected override bool Design() { return ColAndBrDesigner.INST.DesignColumn(); }
+        protected override bool Design() { return IsIT ? ColAndBrDesigner_IT.INST.DesignColumn() : ColAndBrDesigner.INST.DesignColumn(); }
     }
 
     public class ArrangeRebarAutoBraceDlg : ArrangeRebarAutoDlg
     {
         public ArrangeRebarAutoBraceDlg() { Grid.AddObject("Column", ParaManager.Instance.ColumnCode); }
-        protected override bool Design() { return ColAndBrDesigner.INST.DesignBrace(); }
+        protected override bool Design() { return IsIT ? ColAndBrDesigner_IT.INST.DesignBrace() : ColAndBrDesigner.INST.DesignBrace(); }
     }
 
     public class ArrangeRebarAutoWallDlg : ArrangeRebarAutoDlg
     {
         public ArrangeRebarAutoWallDlg() { Grid.AddObject("Wall", ParaManager.Instance.WallCode); }
-        protected override bool Design() { return WallDesigner.INST.DesignWall(); }
+        protected override bool Design() { return IsIT ? WallDesigner_IT.INST.DesignWall() : WallDesigner_ACI.INST.DesignWall(); }
     }
 
     /// <summary>
