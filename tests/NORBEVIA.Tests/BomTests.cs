@@ -67,5 +67,30 @@ namespace NORBEVIA.Tests
                 Assert.Equal(0, ws.Cell(5, 4).GetDouble(), 6);
             }
         }
+
+        [Fact]
+        public void BomBeamRowsWeighTheMiddleBarsInTheirOwnSize()
+        {
+            // The sample designed as the arrangement does: 2F B1 ends top 2-P16 + 5-P14 (and 3-P12 above), bottom
+            // 2-P16 + 3-P14, centre top 2-P16, bottom 2-P16 + 5-P14; G1 ends top 2-P16 + 3-P14, bottom
+            // 2-P16 + 1-P14, centre top 2-P16, bottom 2-P16 + 3-P14.
+            GroupingAndDesignTests.DesignInput();
+            Assert.True(NORBEVIA.DesgnRebar.BeamDesigner_IT.INST.DesignConBeam());
+            string path = Path.Combine(Model.Dir, "bom-sizes.xlsx");
+            File.Delete(path);
+            Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
+
+            using (var wb = new XLWorkbook(path))
+            {
+                IXLWorksheet ws = wb.Worksheet(1);
+                // Sizes P10 to P16 in columns D to G; 2F's beams on row 9. The bars of a zone run alike: B1
+                // ends 1.95 m top and 1.1 m bottom, centre 2.7 and 4.4; G1 ends 1.55 and 0.85, centre 2.3 and
+                // 3.7. P16, 2 bars top and bottom: 2 x 4 x 12 m = 96 m; P14, two B1 and two G1:
+                // 2 x (2 x (5 x 1.95 + 3 x 1.1) + 5 x 4.4 + 2 x (3 x 1.55 + 0.85) + 3 x 3.7) = 140.4 m.
+                Assert.Equal("P14", ws.Cell(3, 6).GetString());
+                Assert.Equal(1.208 * 140.4 * 9.80665 / 10000, ws.Cell(9, 6).GetDouble(), 6);
+                Assert.Equal(1.578 * 96 * 9.80665 / 10000, ws.Cell(9, 7).GetDouble(), 6);
+            }
+        }
     }
 }

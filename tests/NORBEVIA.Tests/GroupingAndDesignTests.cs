@@ -102,7 +102,7 @@ namespace NORBEVIA.Tests
         // The tests' sample imported as the program does (its bar table and the required steel of its
         // beams come from there) and its beams grouped as Model > Beam > Automatic grouping does. Its
         // design code, Eurocode2:04, is arranged by the _IT designers, as the arrangement dialogs take them.
-        static DBManager DesignInput()
+        internal static DBManager DesignInput()
         {
             DBManager db = DrawingTests.Frame();
             Assert.True(Auto_BemGrouping.INST.GroupAllBeams(GroupingMethod.SEC_ONLY));

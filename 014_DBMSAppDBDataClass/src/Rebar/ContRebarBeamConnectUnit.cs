@@ -485,6 +485,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     ContRebarBeamUnitLayer unitLayer = null;
                     SetRebarConnectDataFor1Layer(ref unitLayer, sectPos, data, index, contBeamData, contBeamOutline, true);
+                    SetMiddleBarDia(unitLayer, trebar.CornerBar_Top[layer].Num, trebar.MiddleBar_Top[layer].Dia);
                     // Layer 0 has no spacing. Layer n uses the spacing stored at n-1, the gap to
                     // the layer below it.
                     unitLayer.Space = (layer == 0) ? 0 : trebar.TopBarSpace[layer - 1];
@@ -499,6 +500,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     ContRebarBeamUnitLayer unitLayer = null;
                     SetRebarConnectDataFor1Layer(ref unitLayer, sectPos, data, index, contBeamData, contBeamOutline, false);
+                    SetMiddleBarDia(unitLayer, crebar.CornerBar_Bot[layer].Num, crebar.MiddleBar_Bot[layer].Dia);
                     unitLayer.Space = (layer == 0) ? 0 : crebar.BotBarSpace[layer - 1];
                     unitSet.BotRebarUnitLayerList.Add(unitLayer);
                 }
@@ -838,6 +840,15 @@ namespace DBMS.AppDB.DataClass.Rebar
             }
         }
 
+        /// <summary>
+        /// The bars after a layer's corner bars are its middle bars, of their own size.
+        /// </summary>
+        private static void SetMiddleBarDia(ContRebarBeamUnitLayer unitLayer, int cornerNum, string middleDia)
+        {
+            for (int idx = cornerNum; idx < unitLayer.Count && ParaManager.Instance.Rebars.Contains(middleDia); ++idx)
+                unitLayer[idx].Dia = ParaManager.Instance.Rebars[middleDia].Dia;
+        }
+
         #region 기둥폭 계산 method
         private double GetColumnWidth(ContRebarBeam contBeamData, ContRebarBeamUnitOutline beamOutline, bool isLeft, bool isLower)
         {
@@ -1101,15 +1112,15 @@ namespace DBMS.AppDB.DataClass.Rebar
 
             if (pos == 0 && layer < rebar.CornerBar_Top.Count)
             {
-                // A top layer counts corner plus middle bars. A bottom layer counts corner bars
-                // only.
+                // A layer counts corner plus middle bars, at the corner bars' size (the middle bars
+                // take their own size in SetMiddleBarDia).
                 num = rebar.CornerBar_Top[layer].Num + rebar.MiddleBar_Top[layer].Num;
                 if (ParaManager.Instance.Rebars.Contains(rebar.CornerBar_Top[layer].Dia))
                     dia = ParaManager.Instance.Rebars[rebar.CornerBar_Top[layer].Dia].Dia;
             }
             else if (pos == 1 && layer < rebar.CornerBar_Bot.Count)
             {
-                num = rebar.CornerBar_Bot[layer].Num;
+                num = rebar.CornerBar_Bot[layer].Num + rebar.MiddleBar_Bot[layer].Num;
                 if (ParaManager.Instance.Rebars.Contains(rebar.CornerBar_Bot[layer].Dia))
                     dia = ParaManager.Instance.Rebars[rebar.CornerBar_Bot[layer].Dia].Dia;
             }
