@@ -470,7 +470,7 @@ namespace NORBEVIA.RebarList
             ColSecRebarRec bars = DBManager.Instance.GetColumnRebar(key, ref rebar) ? rebar.SecBar as ColSecRebarRec : null;
             if (bars != null && !steel)
             {
-                texts[7] = BarText(bars.CornerBar.Num + 2 * (bars.MiddleBar_B.Num + bars.MiddleBar_H.Num), bars.CornerBar.Dia);
+                texts[7] = BarsText(bars.CornerBar.Num, bars.CornerBar.Dia, 2 * (bars.MiddleBar_B.Num + bars.MiddleBar_H.Num), bars.MiddleBar_B.Dia);
                 texts[8] = HoopText(bars.HoopBar.Dia_Jnt, bars.HoopBar.Space_Jnt);
                 texts[9] = HoopText(bars.HoopBar.Dia_EndI, bars.HoopBar.Space_EndI);
                 texts[10] = HoopText(bars.HoopBar.Dia, bars.HoopBar.Space);
@@ -604,7 +604,7 @@ namespace NORBEVIA.RebarList
             ColSecRebarRec bars = !steel && DBManager.Instance.GetBraceRebar(key, ref rebar) ? rebar.SecBar as ColSecRebarRec : null;
             if (bars != null)
             {
-                unit.SetRow((int)eBraceListPosition.PS_RB, BarText(bars.CornerBar.Num + 2 * (bars.MiddleBar_B.Num + bars.MiddleBar_H.Num), bars.CornerBar.Dia));
+                unit.SetRow((int)eBraceListPosition.PS_RB, BarsText(bars.CornerBar.Num, bars.CornerBar.Dia, 2 * (bars.MiddleBar_B.Num + bars.MiddleBar_H.Num), bars.MiddleBar_B.Dia));
                 unit.SetRow((int)eBraceListPosition.PS_RP1, HoopText(bars.HoopBar.Dia_EndI, bars.HoopBar.Space_EndI));
                 unit.SetRow((int)eBraceListPosition.PS_RP2, HoopText(bars.HoopBar.Dia, bars.HoopBar.Space));
             }
@@ -652,6 +652,14 @@ namespace NORBEVIA.RebarList
             return num > 0 && !string.IsNullOrEmpty(dia) ? string.Format("{0}-{1}", num, dia) : "-";
         }
 
+        /// <summary>Corner and middle bars: one count when they are of one size, else each with its own size.</summary>
+        private static string BarsText(int cornerNum, string cornerDia, int middleNum, string middleDia)
+        {
+            if (cornerNum > 0 && middleNum > 0 && cornerDia != middleDia)
+                return BarText(cornerNum, cornerDia) + "+" + BarText(middleNum, middleDia);
+            return BarText(cornerNum + middleNum, cornerNum > 0 ? cornerDia : middleDia);
+        }
+
         private static string BarText(RebarStruc bar)
         {
             return bar == null ? "-" : BarText(bar.Num, bar.Dia);
@@ -673,10 +681,9 @@ namespace NORBEVIA.RebarList
             List<string> layers = new List<string>();
             for (int i = 0; i < Math.Max(corner.Count, middle.Count); i++)
             {
-                int num = (i < corner.Count ? corner[i].Num : 0) + (i < middle.Count ? middle[i].Num : 0);
-                string dia = i < corner.Count && corner[i].Num > 0 ? corner[i].Dia : (i < middle.Count ? middle[i].Dia : null);
-                if (num > 0)
-                    layers.Add(BarText(num, dia));
+                int num = i < corner.Count ? corner[i].Num : 0, middleNum = i < middle.Count ? middle[i].Num : 0;
+                if (num + middleNum > 0)
+                    layers.Add(BarsText(num, i < corner.Count ? corner[i].Dia : null, middleNum, i < middle.Count ? middle[i].Dia : null));
             }
             return layers.Count > 0 ? string.Join(",", layers.ToArray()) : "-";
         }

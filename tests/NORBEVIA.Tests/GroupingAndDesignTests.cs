@@ -182,11 +182,11 @@ namespace NORBEVIA.Tests
             Assert.Contains("4P12 L = 3700.0", texts);
         }
 
-        // The generated column schedule labels the designed P10 ties' and hoops' hooks with the standard hooks of the
+        // The generated column schedule names the designed main bars and labels the P10 ties' and hoops' hooks with the standard hooks of the
         // preference file (the sample's Eurocode 2:2004 key, EN 1992-1-1 Fig 8.5): 90 degree tail 10 x 10 = 100,
         // 135 degree tail 5 x 10 = 50.
         [Fact]
-        public void DesignedColumnHoopsShowTheHookTailsOfThePreferences()
+        public void DesignedColumnScheduleShowsTheBarsAndTheHookTailsOfThePreferences()
         {
             DesignInput();
             Auto_ColumnGrouping.GroupingColumn(GroupingMethod.SEC_REBAR);
@@ -204,6 +204,8 @@ namespace NORBEVIA.Tests
             int sect = texts.IndexOf("R400x600"), hoop = texts.IndexOf("STIRRUP_P10");
             Assert.Equal(new[] { "100.0", "50.0" }, texts.Skip(sect + 1).Take(2));
             Assert.Equal("50.0", texts[hoop + 1]);
+            // 1F's main bars: 4 P12 corners and 2 x (6 + 11) P14 middle bars, each named by its size.
+            Assert.Contains("4-P12+34-P14", texts);
         }
 
         // The base column designer: the joint hoops take the next bar size, named as the table names the other bars.
