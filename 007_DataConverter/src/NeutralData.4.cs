@@ -439,8 +439,7 @@ namespace DataConverter
                 System.Collections.ArrayList orders = ParaManager.Instance.GetCurrentRebarList();
                 int index = ParaManager.Instance.GetRebarIndexOf(neutralDia);
 
-                // This picks the next bar in the order, as the rectangular branch does, but stores
-                // the list entry directly without converting it to a neutral name.
+                // This picks the next bar in the order, as the rectangular branch does, by its neutral name.
                 result.HoopBar.Dia_Jnt = ParaManager.Instance.GetNeutralRebar((orders.Count > index + 1) ? (string)orders[index + 1] : (string)orders[index]);
                 result.HoopBar.Space_Jnt = result.HoopBar.Space_EndI;
 

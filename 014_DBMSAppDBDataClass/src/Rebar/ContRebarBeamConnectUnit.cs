@@ -845,8 +845,11 @@ namespace DBMS.AppDB.DataClass.Rebar
         /// </summary>
         private static void SetMiddleBarDia(ContRebarBeamUnitLayer unitLayer, int cornerNum, string middleDia)
         {
-            for (int idx = cornerNum; idx < unitLayer.Count && ParaManager.Instance.Rebars.Contains(middleDia); ++idx)
-                unitLayer[idx].Dia = ParaManager.Instance.Rebars[middleDia].Dia;
+            if (!ParaManager.Instance.Rebars.Contains(middleDia))
+                return;
+            int dia = ParaManager.Instance.Rebars[middleDia].Dia;
+            for (int idx = cornerNum; idx < unitLayer.Count; ++idx)
+                unitLayer[idx].Dia = dia;
         }
 
         #region 기둥폭 계산 method
