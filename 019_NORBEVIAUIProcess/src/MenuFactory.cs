@@ -623,6 +623,7 @@ namespace NORBEVIA.UIProcess
 
 			#region Beam SUB MENU
 			CreateCommand("preBeamArrRebarAuto", "ARRANGE_REBAR_AUTOMATICALLY", typeof(ModelBeamAutoArrangeRebarCommand), "preBeam", _menuManager.GetIcon("Arrange Beam Rebar Automatically(alt1)"));
+			CreateCommand("preBeamArrRebarMethod", "ARRANGE_REBAR_BY_METHOD", typeof(ModelBeamMethodArrangeRebarCommand), "preBeam", _menuManager.GetIcon("Arrange Beam Rebar Automatically(alt1)"));
 			CreateCommand("preModBeamRebarTable", TC._K("TableEditRebar"), typeof(ModBeamRebarTable), "preBeam", _menuManager.GetIcon("Modify Table of Beam Rebar Info"));
 			__Seperator__("preBeam");
 			CreateCommand("preBeamAutoGroup", "AUTOMATIC_GROUPING", typeof(ModelBeamAutoGroupingCommand), "preBeam", _menuManager.GetIcon("Automatic Beam Grouping"));

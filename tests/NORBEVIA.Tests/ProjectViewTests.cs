@@ -187,6 +187,37 @@ namespace NORBEVIA.Tests
             finally { Close(ui); }
         }
 
+        // Beam > arrangement by method, from the menu on the imported sample grouped and arranged: OK stores the
+        // side bars as one undo step; with no project open the item is off, as the automatic one is.
+        [Fact]
+        public void BeamArrangementByMethodFromTheMenuStoresTheSideBarsAsOneUndoStep()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                DBManager db = DBManager.Instance;
+                NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+                Assert.True(NORBEVIA.DesgnRebar.BeamDesigner_IT.INST.DesignConBeam());
+                using (Answer("ArrangeRebarMethodBeamDlg", f => f.AcceptButton.PerformClick()))
+                    ui.MenuMgr.RunCommand("preBeamArrRebarMethod");
+                var undos = new System.Collections.Specialized.StringCollection();
+                db.GetUndoList(undos);
+                Assert.Equal("Auto-Arrange SideBar", undos[undos.Count - 1]);
+                DBMS.AppDB.DataClass.Rebar.BeamRebar rebar = null;
+                Assert.True(db.GetBeamRebar(502000009, ref rebar));
+                Assert.Equal(1, ((DBMS.AppDB.DataClass.Rebar.BemSecRebarRec)rebar.SecBar_Center).SideBar.Num);
+
+                ui.MenuMgr.UpdateCommandStatus();
+                Assert.Equal(new[] { true, true }, Keys.Select(k => ui.MenuMgr.GetCommandStatus(k)));
+            }
+            finally { Close(ui); }
+            // The menus' rule with no project open, on the model menus (which Close Project takes off the bar).
+            ((MenuManager)ui.MenuMgr).VisibleCommands(true);
+            ui.MenuMgr.UpdateCommandStatus();
+            Assert.Equal(new[] { false, false }, Keys.Select(k => ui.MenuMgr.GetCommandStatus(k)));
+        }
+        static readonly string[] Keys = { "preBeamArrRebarAuto", "preBeamArrRebarMethod" };
+
         // Tools > Preferences OK with a new auto-save interval sets the running auto-save timer at once.
         [Fact]
         public void PreferencesOkSetsTheRunningAutoSaveInterval()
