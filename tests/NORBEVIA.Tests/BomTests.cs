@@ -92,5 +92,60 @@ namespace NORBEVIA.Tests
                 Assert.Equal(1.578 * 96 * 9.80665 / 10000, ws.Cell(9, 7).GetDouble(), 6);
             }
         }
+
+        // An ACI318-11 model with the ASTM(RC) bars (data/astm-frame.mgn: a 6 m girder 400 x 600 on two columns 600
+        // along it, concrete Grade C4000, Grade60): the bars of Rebar_ASTM(RC).xml, with the ACI lengths of the
+        // default preferences on their nominal diameters (#13 12.7 mm, #19 19.1 mm) under the model's material key.
+        [Fact]
+        public void AstmModelTakesTheA615MBarsTheirAciLengthsAndWeights()
+        {
+            DBManager db = DrawingTests.Frame("astm-frame.mgn");
+            ParaManager p = ParaManager.Instance;
+            Assert.Equal(13, p.Rebars["#13"].Dia);
+            Assert.Equal(129, p.Rebars["#13"].As, 6);
+            Assert.Equal(284, p.Rebars["#19"].As, 6);
+            uint fy = p.GetRebarFy("Grade60"), fc = p.GetConcFc("Grade C4000");
+            // ACI 318 12.2.2 ld = fy db / (2.1 sqrt(fc)), 4000 psi = 27.58 MPa: 483.7 and 727.4; 12.15.1 class B
+            // splice 1.3 ld; 90 degree hook: the 12 db tail (160, 230) and the bend round 6 db along the bar's axis
+            // (69.8, 105.0); each rounded up to 10.
+            Func<int, double[]> lengths = d =>
+            {
+                double bend = 0;
+                return new[] { RebarLengthCalcUtil.AnchorLength(RebarStress.Tension, RebarPos.General, fy, fc, d),
+                    RebarLengthCalcUtil.JointLength(RebarStress.Tension, RebarPos.General, RebarJointType.BGrade, fy, fc, d),
+                    RebarLengthCalcUtil.HookLength(RebarRole.MainRebar, d, RebarHookType.Hook90, ref bend) };
+            };
+            Assert.Equal(new double[] { 490, 630, 230 }, lengths(13));
+            Assert.Equal(new double[] { 730, 950, 340 }, lengths(19));
+
+            // The import leaves the members' bars to the design: the girder's design record, 2-#16 top and 2-#19
+            // bottom in all three zones.
+            var keys = new T_Key_List();
+            db.GetBemSpanAllKeys(ref keys);
+            var rebar = new BeamRebar("SB");
+            foreach (BemSecRebarRec bars in new[] { rebar.SecBar_Left, rebar.SecBar_Center, rebar.SecBar_Right })
+            {
+                bars.CornerBar_Top.Add(new RebarStruc("Grade60", "#16", 2));
+                bars.MiddleBar_Top.Add(new RebarStruc("Grade60", "#16", 0));
+                bars.CornerBar_Bot.Add(new RebarStruc("Grade60", "#19", 2));
+                bars.MiddleBar_Bot.Add(new RebarStruc("Grade60", "#19", 0));
+            }
+            db.BeginTransaction("beam rebar");
+            db.AddBeamRebar((int)keys[0], rebar);
+            db.CommitTransaction();
+            string path = Path.Combine(Model.Dir, "bom-astm.xlsx");
+            File.Delete(path);
+            Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
+
+            using (var wb = new XLWorkbook(path))
+            {
+                IXLWorksheet ws = wb.Worksheet(1);
+                // 2F's beam row, #16 in its P notation in column D. The top bars over the 5.4 m between the columns,
+                // hooked in them as in the first test (the anchorage 790 is longer than the column less 80) with the
+                // 200 tail of #16 (12 x 15.9): 2 x (5.4 + 2 x 0.52 + 2 x 0.2) = 13.68 m at 1.552 kg/m.
+                Assert.Equal("P16", ws.Cell(3, 4).GetString());
+                Assert.Equal(1.552 * 13.68 * 9.80665 / 10000, ws.Cell(4, 4).GetDouble(), 6);
+            }
+        }
     }
 }

@@ -20,15 +20,16 @@ namespace NORBEVIA.Tests
             get { return Path.Combine(Path.GetDirectoryName(typeof(DrawingTests).Assembly.Location), "..", "tests", "NORBEVIA.Tests", "data", "two-storey-frame.mgn"); }
         }
 
-        // The sample frame (6 x 5 m, columns at the corners, girders round each floor) imported as the program does.
-        internal static DBManager Frame()
+        // The sample frame (6 x 5 m, columns at the corners, girders round each floor), or another sample of the
+        // same folder, imported as the program does.
+        internal static DBManager Frame(string sample = "two-storey-frame.mgn")
         {
             DBManager db = Model.New();
             IUIManager ui = new Moq.Mock<IUIManager>().Object;
             MgrMediator.INSTANCE.ConnectMenuManager(ui);
             ParaManager.Instance.GetGssFileFromPreferenceSetting();
             var dlg = new NORBEVIA.UIProcess.Dialog.FileImportDlg2();
-            Assert.True(dlg.Import(ui, Sample, true, false), dlg.ErrorMessage);
+            Assert.True(dlg.Import(ui, Path.Combine(Path.GetDirectoryName(Sample), sample), true, false), dlg.ErrorMessage);
             return db;
         }
 

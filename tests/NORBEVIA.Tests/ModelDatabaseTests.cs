@@ -38,6 +38,11 @@ namespace NORBEVIA.Tests
             rr.RebarMatls = matls;
             ParaManager.Instance.RebarRefMap = new RebarRefCodeMap();
             ParaManager.Instance.RebarRefMap.Add(2, rr);
+            // The codes the program starts with (EN04 bars), which an earlier import (an ASTM one) may have changed.
+            ParaManager.Instance.CurrentRebarMaterialCode = 2;
+            ParaManager.Instance.CurrentConcreteMaterialCode = 2;
+            ParaManager.Instance.CurrentRebarSizeCode = DBMS.AppDB.DataClass.Settings.RebarSizeCode.kRebarBS_EN;
+            ParaManager.Instance.CurrentDesignCode = DBMS.AppDB.DataClass.Settings.DesignCode.NTC2008;
             ParaManager.Instance.ConcreteRefMap = new ConcreteRefCodeMap();
             ParaManager.Instance.ConcreteRefMap.Init();
             ParaManager.Instance.Init_Preference();
