@@ -14,34 +14,44 @@ namespace NORBEVIA.Tests
     [Collection("Model")]
     public class BomTests
     {
-        [Fact]
-        public void BomWorkbookHoldsTheBeamConcreteAndRebar()
+        // The beam design's record for every girder: 2 top and 2 bottom corner bars of the sizes given in all
+        // three zones, one layer.
+        static void GirderBars(DBManager db, string grade, string top, string bottom)
         {
-            // The bar sizes and weights are those the import reads from the shipped rebar reference.
-            DBManager db = DrawingTests.Frame();
-            // The beam design's record for every girder: 2-P20 top and 2-P20 bottom in all three zones, one layer.
             var keys = new T_Key_List();
             db.GetBemSpanAllKeys(ref keys);
             db.BeginTransaction("beam rebar");
             foreach (int key in keys)
             {
                 var rebar = new BeamRebar("SB");
-                foreach (BemSecRebar zone in new[] { rebar.SecBar_Left, rebar.SecBar_Center, rebar.SecBar_Right })
+                foreach (BemSecRebarRec bars in new[] { rebar.SecBar_Left, rebar.SecBar_Center, rebar.SecBar_Right })
                 {
-                    var bars = (BemSecRebarRec)zone;
-                    bars.CornerBar_Top.Add(new RebarStruc("B450C", "P20", 2));
-                    bars.MiddleBar_Top.Add(new RebarStruc("B450C", "P20", 0));
-                    bars.CornerBar_Bot.Add(new RebarStruc("B450C", "P20", 2));
-                    bars.MiddleBar_Bot.Add(new RebarStruc("B450C", "P20", 0));
+                    bars.CornerBar_Top.Add(new RebarStruc(grade, top, 2));
+                    bars.MiddleBar_Top.Add(new RebarStruc(grade, top, 0));
+                    bars.CornerBar_Bot.Add(new RebarStruc(grade, bottom, 2));
+                    bars.MiddleBar_Bot.Add(new RebarStruc(grade, bottom, 0));
                 }
                 db.AddBeamRebar(key, rebar);
             }
             db.CommitTransaction();
-            string path = Path.Combine(Model.Dir, "bom.xlsx");
+        }
+
+        // The bill of materials of the model, written to a new workbook of that name and opened.
+        static XLWorkbook Bom(string name)
+        {
+            string path = Path.Combine(Model.Dir, name);
             File.Delete(path);
             Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
-
-            using (var wb = new XLWorkbook(path))
+            return new XLWorkbook(path);
+        }
+        [Fact]
+        public void BomWorkbookHoldsTheBeamConcreteAndRebar()
+        {
+            // The bar sizes and weights are those the import reads from the shipped rebar reference.
+            DBManager db = DrawingTests.Frame();
+            // The beam design's record for every girder: 2-P20 top and 2-P20 bottom.
+            GirderBars(db, "B450C", "P20", "P20");
+            using (var wb = Bom("bom.xlsx"))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
                 // Floors from the top: RF on rows 4-8, beams first; concrete in column C (m³), P20 in column D.
@@ -76,11 +86,7 @@ namespace NORBEVIA.Tests
             // 2-P16 + 1-P14, centre top 2-P16, bottom 2-P16 + 3-P14.
             GroupingAndDesignTests.DesignInput();
             Assert.True(NORBEVIA.DesgnRebar.BeamDesigner_IT.INST.DesignConBeam());
-            string path = Path.Combine(Model.Dir, "bom-sizes.xlsx");
-            File.Delete(path);
-            Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
-
-            using (var wb = new XLWorkbook(path))
+            using (var wb = Bom("bom-sizes.xlsx"))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
                 // Sizes P10 to P16 in columns D to G; 2F's beams on row 9. The bars of a zone run alike: B1
@@ -120,24 +126,8 @@ namespace NORBEVIA.Tests
 
             // The import leaves the members' bars to the design: the girder's design record, 2-#16 top and 2-#19
             // bottom in all three zones.
-            var keys = new T_Key_List();
-            db.GetBemSpanAllKeys(ref keys);
-            var rebar = new BeamRebar("SB");
-            foreach (BemSecRebarRec bars in new[] { rebar.SecBar_Left, rebar.SecBar_Center, rebar.SecBar_Right })
-            {
-                bars.CornerBar_Top.Add(new RebarStruc("Grade60", "#16", 2));
-                bars.MiddleBar_Top.Add(new RebarStruc("Grade60", "#16", 0));
-                bars.CornerBar_Bot.Add(new RebarStruc("Grade60", "#19", 2));
-                bars.MiddleBar_Bot.Add(new RebarStruc("Grade60", "#19", 0));
-            }
-            db.BeginTransaction("beam rebar");
-            db.AddBeamRebar((int)keys[0], rebar);
-            db.CommitTransaction();
-            string path = Path.Combine(Model.Dir, "bom-astm.xlsx");
-            File.Delete(path);
-            Assert.True(new BOMOuter(new Moq.Mock<IUIManager>().Object).RunBOM(path, false));
-
-            using (var wb = new XLWorkbook(path))
+            GirderBars(db, "Grade60", "#16", "#19");
+            using (var wb = Bom("bom-astm.xlsx"))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
                 // 2F's beam row, #16 in its P notation in column D. The top bars over the 5.4 m between the columns,
