@@ -29,6 +29,12 @@ namespace NORBEVIA.BugTrackingMail
         [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
         static internal extern void ReleaseDC(IntPtr hdc);
 
+        [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+        private static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
+
+        [DllImport("gdi32.dll", EntryPoint = "BitBlt")]
+        private static extern bool BitBlt(IntPtr hdcDest, int x, int y, int cx, int cy, IntPtr hdcSrc, int x1, int y1, int rop);
+
         public static IntPtr hw_srvmsg1;
 
         public Bitmap btm_cputure;
@@ -209,9 +215,19 @@ namespace NORBEVIA.BugTrackingMail
             IntPtr ptrMDI = hw_srvmsg1;
             IntPtr dc1 = GetDC(ptrMDI);
 
-            //// Get the BITMAP from the HBITMAP
-            IntPtr hDrw = GetCurrentObject(dc1, 7/*OBJ_BITMAP*/);
-            btm_cputure = (Bitmap)Bitmap.FromHbitmap(hDrw);
+            //// Copy the DC contents into a BITMAP
+            Rectangle rc;
+            using (Graphics gSrc = Graphics.FromHdc(dc1))
+            {
+                rc = Rectangle.Round(gSrc.VisibleClipBounds);
+            }
+            btm_cputure = new Bitmap(rc.Width, rc.Height);
+            using (Graphics gDst = Graphics.FromImage(btm_cputure))
+            {
+                IntPtr hdcDst = gDst.GetHdc();
+                BitBlt(hdcDst, 0, 0, rc.Width, rc.Height, dc1, rc.X, rc.Y, 0x00CC0020/*SRCCOPY*/);
+                gDst.ReleaseHdc(hdcDst);
+            }
 
             if (btm_cputure != null)
             {
@@ -219,7 +235,7 @@ namespace NORBEVIA.BugTrackingMail
                 btm_cputure.Save(this._dpPath + this._prefix + "_bugCapture.jpg");
             }
 
-            ReleaseDC(dc1);
+            ReleaseDC(ptrMDI, dc1);
         }
         #endregion
 
@@ -271,13 +287,13 @@ namespace NORBEVIA.BugTrackingMail
                 }
 
                 // Memory 정보 가져오기
-                query = new ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
+                query = new ObjectQuery("SELECT * FROM Win32_OperatingSystem");
                 searcher = new ManagementObjectSearcher(ms, query);
                 queryCollection = searcher.Get();
                 foreach (ManagementObject m in queryCollection)
                 {
-                    this._report.SystemInfomation.RAM = formatSize(long.Parse(m["TotalPhysicalMemory"].ToString()), true) + ", "
-                                                        + formatSize(long.Parse(m["TotalVirtualMemory"].ToString()), true);
+                    this._report.SystemInfomation.RAM = formatSize(long.Parse(m["TotalVisibleMemorySize"].ToString()), true) + ", "
+                                                        + formatSize(long.Parse(m["TotalVirtualMemorySize"].ToString()), true);
                 }
             }
             catch (Exception ex)
