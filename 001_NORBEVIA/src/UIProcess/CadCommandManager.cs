@@ -251,7 +251,7 @@ namespace NORBEVIA.UIProcess
             {
                 lineNo++;
 
-                if (inStr.Length < 2)
+                if (inStr.TrimStart().Length < 2)
                 {
                     continue;
                 }
