@@ -2679,6 +2679,12 @@ namespace NORBEVIA.UIProcess
             // changed. Every path that sends BEGIN must also reach END.
             DrawArea.VirtualVdraw.CommandAction.Undo("BEGIN");
             this.CurrentEntity = this.GetCurrentEntity(objName);
+            if (this.CurrentEntity == null)
+            {
+                DrawArea.VirtualVdraw.CommandAction.Undo("END");
+                this.Manager.cadCmdMgr.CurrentCommand = String.Empty;
+                return;
+            }
             CurrentEntity._UIManager = this.Manager.Manager;
             // Run blocks until the command finishes or is cancelled, because the entity runs its
             // own point and line pick loops inside it. The state below is only cleared after that.
