@@ -62,6 +62,8 @@ namespace NORBEVIA.UIProcess
 		public void Remove(string value) 
 		{
 			List.Remove(value);
+			if(this.max>=List.Count)this.max=List.Count-1;
+			if(this.cursor>this.max+1)this.cursor=this.max+1;
 		}
 		public bool Contains(string value) 
 		{
