@@ -37,8 +37,8 @@ namespace NORBEVIA.UIProcess.Dialog
 
         private void UIStyleSetDlg_Load(object sender, EventArgs e)
         {
-            // Reset on each load so closing without Ok reports Cancel.
-            DialogResult = DialogResult.Cancel;
+            // Reset on each load; closing a modal dialog without Ok then reports Cancel.
+            DialogResult = DialogResult.None;
         }
     }
 }
