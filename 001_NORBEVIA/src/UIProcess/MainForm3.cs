@@ -1520,7 +1520,11 @@ namespace NORBEVIA.UIProcess
 		}
         public void UpdateCharPosition(int line, int col)
         {
-            uiStatusBar1.Panels["CharPosition"].Text = " Ln " + line + "     Col " + col;
+            Janus.Windows.UI.StatusBar.UIStatusBarPanel panel = uiStatusBar1.Panels["CharPosition"];
+            if (panel != null)
+            {
+                panel.Text = " Ln " + line + "     Col " + col;
+            }
         }
 		private void InitialIzeCommandMenu(Form main)
 		{
