@@ -453,8 +453,7 @@ namespace NORBEVIA.UIProcess
             string unseletedName = "Unselected Show Section View";
             string seletedName = "Selected Show Section View";
 
-            ArrayList sortKeys = new ArrayList();
-            Hashtable axisIdTable = new Hashtable();
+            List<KeyValuePair<string, int>> sortKeys = new List<KeyValuePair<string, int>>();
             int axisId = 0;
             DBMS.AppDB.DataClass.Model.Axis axis = null;
             int startPosition = DBMS.AppDB.DataClass.DBManager.Instance.GetAxisStartPosition();
@@ -463,20 +462,20 @@ namespace NORBEVIA.UIProcess
                 DBMS.AppDB.DataClass.DBManager.Instance.GetAxisNextData(ref startPosition, ref axisId, ref axis);
                 if (axis.Name.Length != 0)
                 {
-                    // The id is appended so that axes sharing a name still get distinct keys,
-                    // since Hashtable.Add throws on a duplicate key.
-                    string key = axis.Name + axisId.ToString();
-                    sortKeys.Add(key);
-                    axisIdTable.Add(key, axisId);
+                    // Name and id are kept as a pair, so axes sharing a name stay distinct.
+                    sortKeys.Add(new KeyValuePair<string, int>(axis.Name, axisId));
                 }
             }
-            // Keys sort as strings, so for axis X1, id 12 ("X112") comes before id 2 ("X12").
-            sortKeys.Sort();
+            // Pairs sort by name, and axes sharing a name sort by id.
+            sortKeys.Sort(delegate(KeyValuePair<string, int> a, KeyValuePair<string, int> b)
+            {
+                int c = string.Compare(a.Key, b.Key);
+                return c != 0 ? c : a.Value.CompareTo(b.Value);
+            });
 
             for (int j = 0; j < sortKeys.Count; j++)
             {
-                string key = (string)sortKeys[j];
-                axisId = (int)axisIdTable[key];
+                axisId = sortKeys[j].Value;
                 DBMS.AppDB.DataClass.DBManager.Instance.GetAxis(axisId, ref axis);
                 trView.AddTreeNode(axisId.ToString(), axis.Name, eType, unseletedName, seletedName, null);
             }
