@@ -304,7 +304,9 @@ namespace NORBEVIA.UIProcess
                                 if (type != PANELTYPE.COMMAND &&
                                     type != PANELTYPE.REBAR_TABLE)
                                 {
-                                    foreach (Control ctrl in _uiPanel.InnerContainer.Controls)
+                                    Control[] arCtrl = new Control[_uiPanel.InnerContainer.Controls.Count];
+                                    _uiPanel.InnerContainer.Controls.CopyTo(arCtrl, 0);
+                                    foreach (Control ctrl in arCtrl)
                                     {
                                         if (ctrl != null)
                                         {
@@ -316,6 +318,7 @@ namespace NORBEVIA.UIProcess
                                                 // REBAR_TABLE are skipped, so their command line and
                                                 // table controls remain.
                                                 _uiPanel.InnerContainer.Controls.Remove(ctrl);
+                                                ctrl.Dispose();
                                             }
                                             else
                                             {
