@@ -795,6 +795,12 @@ namespace NORBEVIA.UIProcess
                     RenderView.Instance.SetOpacity(nUnitKey, fShadeOpacity);
                 }
 
+                for (int i = 0; i < entites.Count; i++)
+                {
+                    nUnitKey = Draw3D.INST.GetUnitKey(entites[i]);
+                    RenderView.Instance.SetOpacity(nUnitKey, 1.0f);
+                }
+
                 T_Key_List LinkbeamList = null;
                 {
                     // An empty list skips the name lookup. Only the first entry's member kind is
