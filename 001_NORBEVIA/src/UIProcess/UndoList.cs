@@ -67,7 +67,7 @@ namespace NORBEVIA.UIProcess
 				tmpData.UndoName = "";
 				tmpData.LoopNum = 0;
                 cursor--;
-                if (cursor < -1) return null;
+                if (cursor < -1) { cursor = -1; return null; }
                 // Returns the step the cursor was on before moving back; cursor 2 becomes 1 and
                 // item 2 is returned.
                 return (UndoItem)(List[cursor + 1]);
