@@ -112,6 +112,10 @@ namespace SSubTimer6
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((null == this.@__Event_aEventSinkHelpers))
+                {
+                    return;
+                }
                 int count = this.@__Event_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1))
                 {
@@ -150,6 +154,26 @@ namespace SSubTimer6
         
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((null != this.@__Event_ConnectionPoint))
+                {
+                    int count = this.@__Event_aEventSinkHelpers.Count;
+                    for (int index = 0; (index < count); index = (index + 1))
+                    {
+                        __CTimer_SinkHelper tempSinkHelper = ((__CTimer_SinkHelper)(this.@__Event_aEventSinkHelpers[index]));
+                        this.@__Event_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.@__Event_ConnectionPoint);
+                    this.@__Event_ConnectionPoint = null;
+                    this.@__Event_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
