@@ -114,6 +114,7 @@ namespace DataConverter.After
 
                 //RightConnected
                 temp = beamKey;
+                membDir = GetBeamMemberDirection(beamKey);
                 while (GetRightConnectedMemb(floor, membDir, temp, contRebarBeam.Kind, ref nRightMembKey, ref isRightNode))
                 {
                     if (AppliedBeamKeyList.Contains(nRightMembKey))
@@ -152,6 +153,12 @@ namespace DataConverter.After
 
         private static void WriteTrace(string str)
         {
+        }
+
+        private static double GetAngleDiff(double a, double b)
+        {
+            double d = Math.Abs(a - b) % (2 * Math.PI);
+            return Math.Min(d, 2 * Math.PI - d);
         }
 
                 
@@ -202,7 +209,7 @@ namespace DataConverter.After
 
             // The current element must itself lie within 15° of membDir, otherwise the walk stops
             // here.
-            if (Math.Abs(targetMembDir.GetAngle() - membDir.GetAngle()) < dAngleRef)
+            if (GetAngleDiff(targetMembDir.GetAngle(), membDir.GetAngle()) < dAngleRef)
                 isLeftNode = true;
             else
                 return false;
@@ -282,7 +289,7 @@ namespace DataConverter.After
 
             NORBEVIA.MathLib.Vector2D targetMembDir = new NORBEVIA.MathLib.Vector2D(nextNode.X - node.X, nextNode.Y - node.Y);
 
-            if (Math.Abs(targetMembDir.GetAngle() - membDir.GetAngle()) < dAngleRef)
+            if (GetAngleDiff(targetMembDir.GetAngle(), membDir.GetAngle()) < dAngleRef)
                 isRightNode = true;
             else
                 return false;
