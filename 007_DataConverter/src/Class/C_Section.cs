@@ -418,9 +418,9 @@ namespace DataConverter.Class
             C_Section cSection = new C_Section();
             cSection.Get(key, ref sect);
             // Angles are reduced first by % 360, which keeps the sign. Any magnitude above 90 then
-            // becomes |a| - 90, so 135 becomes 45 and -135 also becomes 45.
+            // becomes 180 - |a|, so 135 becomes 45 and -135 also becomes 45.
             betaAngle %= 360;
-            betaAngle = (Math.Abs(betaAngle) <= 90) ? betaAngle : Math.Abs(betaAngle) - 90;
+            betaAngle = (Math.Abs(betaAngle) <= 90) ? betaAngle : 180 - Math.Abs(betaAngle);
             double maxLength = 0;
             if (sect.SType != 2)
             {
