@@ -63,9 +63,9 @@ namespace DataConverter
 				int maxBarIdx = 0;
 				// Adds whole layers of the governing section until their bar count reaches the
 				// requirement. maxBarIdx ends as the number of layers to copy. If the governing
-				// section has too few layers to reach the count, indexing runs past its layer
-				// list.
-				while (requiredRebarNum > cumulativeNum)
+				// section has too few layers to reach the count, all of its layers are used and
+				// the last one takes the remainder.
+				while (requiredRebarNum > cumulativeNum && maxBarIdx < refSecRebar_maxArea.CornerBar_Top.Count)
 				{
 					cumulativeNum += refSecRebar_maxArea.CornerBar_Top[maxBarIdx].Num + refSecRebar_maxArea.MiddleBar_Top[maxBarIdx].Num;
 					maxBarIdx++;
@@ -103,7 +103,7 @@ namespace DataConverter
 
 				int cumulativeNum = 0;
 				int maxBarIdx = 0;
-				while (requiredRebarNum > cumulativeNum)
+				while (requiredRebarNum > cumulativeNum && maxBarIdx < refSecRebar_maxArea.CornerBar_Bot.Count)
 				{
 					cumulativeNum += refSecRebar_maxArea.CornerBar_Bot[maxBarIdx].Num + refSecRebar_maxArea.MiddleBar_Bot[maxBarIdx].Num;
 					maxBarIdx++;
@@ -132,7 +132,7 @@ namespace DataConverter
 				int requiredRebarNum = (int)Math.Ceiling(checkTensileRebarArea / defaultSingleBarArea);
 				int cumulativeNum = 0;
 				int maxBarIdx = 0;
-				while (requiredRebarNum > cumulativeNum)
+				while (requiredRebarNum > cumulativeNum && maxBarIdx < refSecRebar_maxArea.CornerBar_Bot.Count)
 				{
 					cumulativeNum += refSecRebar_maxArea.CornerBar_Bot[maxBarIdx].Num + refSecRebar_maxArea.MiddleBar_Bot[maxBarIdx].Num;
 					maxBarIdx++;
