@@ -76,10 +76,10 @@ namespace DataConverter
                 }
                 
                 brace.IsSlope = true;
-                // The second test is |x| >= 0, which always holds, so every brace with exactly two
-                // floor keys takes this branch; only a brace whose floor key count is not two
-                // reaches the splitting branch below.
-                if (neutralData.floorKeys.Length == 2 && Math.Abs(neutralData.floorKeys[0].GetKeyInt() + 1 - neutralData.floorKeys[1].GetKeyInt()) >= 0)
+                // The second test passes when the two floor keys are at most one floor apart; a
+                // brace spanning more floors, or whose floor key count is not two, reaches the
+                // splitting branch below.
+                if (neutralData.floorKeys.Length == 2 && Math.Abs(neutralData.floorKeys[1].GetKeyInt() - neutralData.floorKeys[0].GetKeyInt()) <= 1)
                 { //부재의 층데이터가 모두 1층 차이가 나지 않는다 => 부재 단일 정보 등록
                     brace.AxisID = neutralData.axisId;
                     brace.NodeIDL = neutralData.nodeIDL;
@@ -125,8 +125,8 @@ namespace DataConverter
 
                     bool bRet;
                     // When byMember is false, bRet is overwritten by the section lookup, so the
-                    // result block depends on the section result only, while the rebar test still
-                    // reads rBrace.Data.
+                    // result block depends on the section result only, and the rebar test reads
+                    // the record that the branch converts.
                     bRet = cBrace.Get(rBrace.Key, ref rBrace.Data);
                     if (byMember == false)
                         bRet = cBraceSect.Get(rBraceSect.Key, ref rBraceSect.Data);
@@ -159,7 +159,7 @@ namespace DataConverter
                         }
 
                         // 철근배근 결과등록 : 철근배근을 체크한 경우이면서 철근 배근 결과(주철근)이 있는 경우 배근 결과 저장
-                        if ((isMatlTypeConcrete == false || isSelectBrace) && rBrace.Data.CornerBar.RebarName.Length > 0)
+                        if ((isMatlTypeConcrete == false || isSelectBrace) && (byMember ? rBrace.Data.CornerBar : rBraceSect.Data.CornerBar).RebarName.Length > 0)
                         {
                             DBMS.AppDB.DataClass.Rebar.BraceRebar rebar = new DBMS.AppDB.DataClass.Rebar.BraceRebar();
                             DBMS.AppDB.DataClass.Rebar.ColSecRebar secBar = null;
@@ -223,11 +223,11 @@ namespace DataConverter
                         brace.NodeIDR = virtualNodeIDs[i + 1];
                         brace.SecID = neutralData.sectID;
                         brace.MatID = neutralData.matlID;
-                        // Unlike the single-floor branch, eccentricity and end elevations are
-                        // stored here without the M_mm factor.
-                        brace.Ec = neutralData.ec;
-                        brace.ElvL = neutralData.elL;
-                        brace.ElvR = neutralData.elR;
+                        // As in the single-floor branch, eccentricity and end elevations are
+                        // scaled by M_mm.
+                        brace.Ec = neutralData.ec * this.M_mm;
+                        brace.ElvL = neutralData.elL * this.M_mm;
+                        brace.ElvR = neutralData.elR * this.M_mm;
                         brace.NodeLZ = virtualElvs[i];
                         brace.NodeRZ = virtualElvs[i + 1];
                         var anggle = neutralData.betaAngle;
@@ -468,9 +468,8 @@ namespace DataConverter
             DataConverter.Struct.S_WallMember_D d;
             d = new DataConverter.Struct.S_WallMember_D();
 
-            // A new, empty material collection is used here instead of this.cDesignMaterial, so
-            // the lookup reads from that new object.
-            DataConverter.Class.C_DesignMaterial cM = new DataConverter.Class.C_DesignMaterial();
+            // The material lookup reads from this.cDesignMaterial.
+            DataConverter.Class.C_DesignMaterial cM = this.cDesignMaterial;
             DataConverter.Record.R_DesignMaterial rM = new DataConverter.Record.R_DesignMaterial();
             DataConverter.Class.C_RcDesignWall cW = this.cRcDesignWall;
             DataConverter.Record.R_RcDesignWall rW = new DataConverter.Record.R_RcDesignWall();
@@ -546,10 +545,11 @@ namespace DataConverter
 
                 DBMS.AppDB.DataClass.Rebar.WallAs as_ = new DBMS.AppDB.DataClass.Rebar.WallAs();
 
-                // Lookup results are ignored, so a missing design result is converted from
-                // whatever the record already holds, including values left from the previous wall.
-                cW.Get(rW.Key, ref rW.Data);
-                cWT.Get(rWT.Key, ref rWT.Data);
+                // A wall whose design result is missing gets no result records.
+                bool bRetW = cW.Get(rW.Key, ref rW.Data);
+                bool bRetWT = cWT.Get(rWT.Key, ref rWT.Data);
+                if (!(byMember ? bRetW : bRetWT))
+                    continue;
 
                 if (byMember == true)
                     Convert_WallAs(rW.Data, rM.Data, ref as_);
