@@ -757,11 +757,11 @@ namespace DataConverter
                                 DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(selCNodeID, ref column);
                                 if (column.Name == groupName)
                                 {
-                                    // For columns the group key itself is returned as
-                                    // groupmembKey, unlike GetColumnGroupingInfo, which returns
-                                    // the member's node ID.
+                                    // For columns the member's node ID is returned as
+                                    // groupmembKey, as in GetColumnGroupingInfo.
                                     groupInfo = new GroupingInfo(tmpKey, tmpGroupInfo.DelegatedIDs);
-                                    groupmembKey = tmpKey;
+                                    DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(memberKey, ref column);
+                                    groupmembKey = column.NodeID;
                                     return true;
                                 }
                             }
