@@ -184,10 +184,8 @@ namespace DataConverter
             int wNum = 0;
             int cornerNum = 0;
 
-            // coverSize starts as the inner cover. It is switched to the outer cover for a
-            // boundary column and is never reset inside the loop. Every member processed after the
-            // first boundary column therefore also uses the outer cover, and this includes the
-            // braces.
+            // coverSize is set per column: the outer cover for a boundary column and the inner
+            // cover otherwise. Braces always use the inner cover.
             int coverSize = DBMS.AppDB.DataClass.ParaManager.Instance.ColumnCode.Cover_Inner;
             int cover = DBMS.AppDB.DataClass.ParaManager.Instance.ColumnCode.Cover_Inner;
 
@@ -211,6 +209,10 @@ namespace DataConverter
                 if (column.Boundary)
                 {
                     coverSize = DBMS.AppDB.DataClass.ParaManager.Instance.ColumnCode.Cover_Outer;
+                }
+                else
+                {
+                    coverSize = cover;
                 }
 
                 // Only section rebar of type ColSecRebarRec is handled. Any other rebar layout
@@ -286,6 +288,7 @@ namespace DataConverter
             }
 
             // 가새
+            coverSize = cover;
             DBMS.AppDB.DataClass.Types.T_Key_List bKeys = new DBMS.AppDB.DataClass.Types.T_Key_List();
 
             DBMS.AppDB.DataClass.DBManager.Instance.GetBraceRebarAllKeys(ref bKeys);
@@ -327,8 +330,8 @@ namespace DataConverter
 
                 hoopSturc = rec.HoopBar as DBMS.AppDB.DataClass.Rebar.HoopStruc1;
 
-                // The material passed in is the brace's own material, while coverSize carries over
-                // from the column loop.
+                // The material passed in is the brace's own material, and coverSize is the inner
+                // cover.
                 legs = NORBEVIA.Code.RebarCode_In.INST.StirrupMinLegs_Col(wDia, hDia, cornerDia, wNum, cornerNum, barSection.GetMaxWidth(), coverSize, brace.MatID);
                 if (!isMaxCount)
                 {
