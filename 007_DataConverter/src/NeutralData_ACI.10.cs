@@ -452,7 +452,7 @@ namespace DataConverter
         /// Looks up an existing group of the same kind whose representative member has the name
         /// groupName. Beams are split into footing girders, girders, footing beams and plain beams,
         /// and each of these is looked up per floor. Braces, walls and isolated footings use global
-        /// tables. For columns, groupmembKey is set to the group's key.
+        /// tables. For columns, groupmembKey is set to the node ID of the given member's column.
         /// </summary>
         private bool GetGroupingInfo(EntityKindEnum kind, string groupName, int floorKey, int memberKey, ref GroupingInfo groupInfo, ref int groupmembKey)
         {
@@ -497,7 +497,8 @@ namespace DataConverter
                         {
                             groupInfo = new GroupingInfo(key, tempGroupInfo.DelegatedIDs);
 
-                            groupmembKey = key;
+                            DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(memberKey, ref column);
+                            groupmembKey = column.NodeID;
 
                             return true;
                         }
