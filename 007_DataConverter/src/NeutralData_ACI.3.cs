@@ -59,7 +59,7 @@ namespace DataConverter
             pSlabRebar1.CoverDepth = 0.02;
             pSlabRebar1.DiaAdd1 = string.Empty;
             pSlabRebar1.DiaAdd2 = string.Empty;
-            pSlabRebar1.DiaAdd1 = ParaManager.Instance.GetCurrentRebar(ParaManager.Instance.GetRebarP(10u));
+            pSlabRebar1.DiaBasic = ParaManager.Instance.GetCurrentRebar(ParaManager.Instance.GetRebarP(10u));
 
             pSlabRebar1.RGB = 1000000;
             pSlabRebar1.SpaceAdd1 = 0.0;
@@ -520,8 +520,8 @@ namespace DataConverter
                 int i = 0;
                 // Walks the end's top layers until their cumulative bar count reaches the target
                 // count; i ends as the number of layers to copy. If the end has fewer bars than
-                // the target, the index runs past its layer arrays.
-                while (num > sum)
+                // the target, all its layers are copied and the last takes the remainder.
+                while (num > sum && i < bmRbSec.CornerBar_Top.Count && i < bmRbSec.MiddleBar_Top.Count)
                     sum = sum + bmRbSec.CornerBar_Top[i].Num + bmRbSec.MiddleBar_Top[i++].Num;
                 int sum2 = 0;
                 for (int ii = 0; ii < i; ii++)
@@ -550,7 +550,7 @@ namespace DataConverter
             if (Ast > LRebarSection.GetBotBarTotalArea())
             {
                 int num = (int)Math.Ceiling(Ast / AstLast); int sum = 0; int i = 0;
-                while (num > sum)
+                while (num > sum && i < bmRbSec.CornerBar_Bot.Count && i < bmRbSec.MiddleBar_Bot.Count)
                     sum = sum + bmRbSec.CornerBar_Bot[i].Num + bmRbSec.MiddleBar_Bot[i++].Num;
                 int sum2 = 0;
                 for (int ii = 0; ii < i; ii++)
@@ -573,7 +573,7 @@ namespace DataConverter
             if (Ast > RRebarSection.GetBotBarTotalArea())
             {
                 int num = (int)Math.Ceiling(Ast / AstLast); int sum = 0; int i = 0;
-                while (num > sum)
+                while (num > sum && i < bmRbSec.CornerBar_Bot.Count && i < bmRbSec.MiddleBar_Bot.Count)
                     sum = sum + bmRbSec.CornerBar_Bot[i].Num + bmRbSec.MiddleBar_Bot[i++].Num;
                 int sum2 = 0;
                 for (int ii = 0; ii < i; ii++)
