@@ -360,9 +360,9 @@ namespace DataConverter
 					// Every brace is stored as sloped.
 					brace.IsSlope = true;
 
-					// The absolute value is never negative, so any brace with exactly two floor
-					// keys takes this single-piece path.
-					if (ds.floorKeys.Length == 2 && Math.Abs(ds.floorKeys[0].GetKeyInt() + 1 - ds.floorKeys[1].GetKeyInt()) >= 0)
+					// A brace whose two floor keys are at most one floor apart takes this
+					// single-piece path; wider braces are split per floor below.
+					if (ds.floorKeys.Length == 2 && Math.Abs(ds.floorKeys[1].GetKeyInt() - ds.floorKeys[0].GetKeyInt()) <= 1)
 					{
 						brace.AxisID = ds.axisId;
 						brace.NodeIDL = ds.nodeIDL;
@@ -496,11 +496,10 @@ namespace DataConverter
 							brace.NodeIDR = linkNodeKeys[i + 1];
 							brace.SecID = ds.sectID;
 							brace.MatID = ds.matlID;
-							// Split pieces copy Ec and elevations without the M_mm scaling used
-							// for single-piece braces.
-							brace.Ec = ds.ec;
-							brace.ElvL = ds.elL;
-							brace.ElvR = ds.elR;
+							// Split pieces scale Ec and elevations by M_mm as single-piece braces do.
+							brace.Ec = ds.ec * M_mm;
+							brace.ElvL = ds.elL * M_mm;
+							brace.ElvR = ds.elR * M_mm;
 							brace.NodeLZ = linkNodeZ[i];
 							brace.NodeRZ = linkNodeZ[i + 1];
 							brace.Angle = ds.betaAngle;
@@ -540,9 +539,14 @@ namespace DataConverter
 							DBManager.Instance.AddBrace(v_MembKey, brace);
 
 							r_RcDesignBrace.Key.Value = k_BraceMember.Value;
-							// Split pieces look up only the member design record, so b_Get here
-							// does not depend on byMember.
+							// The section key is set here so the by-section lookup below can use it.
+							r_RcDesignBraceSect.Key.Value = (uint)ds.sectID;
 							bool b_Get = c_RcDesignBrace.Get(r_RcDesignBrace.Key, ref r_RcDesignBrace.Data);
+
+							if (!byMember)
+							{
+								b_Get = c_RcDesignBraceSect.Get(r_RcDesignBraceSect.Key, ref r_RcDesignBraceSect.Data);
+							}
 
 							if (b_Get)
 							{
