@@ -255,8 +255,8 @@ namespace DataConverter
     #region Common
     /// <summary>
     /// Splits a member that crosses several storeys at each storey in between. count is the
-    /// difference of the two storey keys, so the storeys in between are taken as keys
-    /// floorKeys[0]+1 ... floorKeys[0]+count-1. Example: keys 3 and 6 give count 3, four entries,
+    /// difference of the two storey keys, so the storeys in between are taken as the keys stepping
+    /// from floorKeys[0] toward floorKeys[1]. Example: keys 3 and 6 give count 3, four entries,
     /// and cut points at storeys 4 and 5. With equal keys there are no cuts and the right node
     /// overwrites index 0.
     /// </summary>
@@ -289,7 +289,7 @@ namespace DataConverter
 
       for (int i = 1; i < count; ++i)
       {
-        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].Value + i, ref floor);
+        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].Value + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i), ref floor);
         NORBEVIA.MathLib.Point3D tmpPnt = new NORBEVIA.MathLib.Point3D(0, 0, floor.Elevation);
         // A horizontal plane at the storey elevation. Where it meets the line between the two ends
         // is the cut point.
