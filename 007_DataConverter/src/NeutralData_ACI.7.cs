@@ -317,13 +317,19 @@ namespace DataConverter
             }
 
             // Top Middle.
-            for (int ii=0; ii<posRebar.TopMiddleBar.Length; ii++)
+            // One middle entry per kept corner layer, possibly with zero bars, so MiddleBar_Top
+            // stays index-aligned with CornerBar_Top.
+            for (int ii=0; ii<posRebar.TopCornerBar.Length; ii++)
             {
-			    if (posRebar.TopMiddleBar[ii].RebarName.Length == 0) continue;
+			    if (posRebar.TopCornerBar[ii].RebarName.Length == 0) continue;
 			    // Main Rebar
                 rs = new RebarStruc();
-                rs.Dia = posRebar.TopMiddleBar[ii].RebarName;
-			    rs.Num = posRebar.TopMiddleBar[ii].Number;
+                rs.Dia = posRebar.TopCornerBar[ii].RebarName;
+                if (ii < posRebar.TopMiddleBar.Length && posRebar.TopMiddleBar[ii].RebarName.Length > 0)
+                {
+                    rs.Dia = posRebar.TopMiddleBar[ii].RebarName;
+			        rs.Num = posRebar.TopMiddleBar[ii].Number;
+                }
 			    rs.Grade = matl.MainRebarMatlName;
 				d.MiddleBar_Top.Add(rs);
 
