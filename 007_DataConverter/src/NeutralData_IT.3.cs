@@ -623,7 +623,7 @@ namespace DataConverter
                     else
                     {
                         beamCenter.MiddleBar_Top[j].Num = beamMin.MiddleBar_Top[j].Num;
-                        assignedBarNum += beamCenter.CornerBar_Top[j].Num;
+                        assignedBarNum += beamCenter.MiddleBar_Top[j].Num;
                     }
 
                 }
@@ -632,9 +632,9 @@ namespace DataConverter
             beamMin = beamCenter;
 
             requiredArea = beamCenter.GetBotBarTotalArea() * 0.3;
-            // The requirement comes from the center bottom area but is compared with each end's
-            // top area, while the bars are written to the end's bottom layers.
-            if (requiredArea > beamLeft.GetTopBarTotalArea())
+            // The requirement comes from the center bottom area and is compared with each end's
+            // bottom area, and the bars are written to the end's bottom layers.
+            if (requiredArea > beamLeft.GetBotBarTotalArea())
             {
                 int barNum = (int)Math.Ceiling(requiredArea / barDia);
                 int checkBarNum = 0;
@@ -654,12 +654,12 @@ namespace DataConverter
                     else
                     {
                         beamLeft.MiddleBar_Bot[j].Num = beamMin.MiddleBar_Bot[j].Num;
-                        assignedBarNum += beamLeft.CornerBar_Bot[j].Num;
+                        assignedBarNum += beamLeft.MiddleBar_Bot[j].Num;
                     }
 
                 }
             }
-            if (requiredArea > beamRight.GetTopBarTotalArea())
+            if (requiredArea > beamRight.GetBotBarTotalArea())
             {
                 int barNum = (int)Math.Ceiling(requiredArea / barDia);
                 int checkBarNum = 0;
@@ -679,7 +679,7 @@ namespace DataConverter
                     else
                     {
                         beamRight.MiddleBar_Bot[j].Num = beamMin.MiddleBar_Bot[j].Num;
-                        assignedBarNum += beamRight.CornerBar_Bot[j].Num;
+                        assignedBarNum += beamRight.MiddleBar_Bot[j].Num;
                     }
 
                 }
