@@ -115,8 +115,8 @@ namespace DataConverter
                     col.NodeID = NodeKeyI;
                     col.SecID = Section;
                     col.MatID = Material;
-                    // Eccentricities are scaled by M_mm. The split-floor brace path does not apply
-                    // this factor, so both paths must be checked when units change.
+                    // Eccentricities are scaled by M_mm. The brace paths apply the same factor,
+                    // so all paths must be checked when units change.
                     col.Ex = Ex * M_mm; // unit convert
                     col.Ey = Ey * M_mm;
                     col.Angle = Angle;
@@ -422,10 +422,9 @@ namespace DataConverter
                     // Every brace is flagged as sloped, whatever its geometry.
                     brm.IsSlope = true;
 
-                    // Math.Abs(...) >= 0 is always true, so every brace with exactly two floor
-                    // keys takes this single-record path. The split path below is reached only
-                    // when the key count is not two.
-                    if( brmData.floorKeys.Length == 2 && Math.Abs( brmData.floorKeys[0].GetKeyInt() + 1 - brmData.floorKeys[1].GetKeyInt() ) >= 0 )
+                    // A brace with two floor keys that differ by at most one takes this
+                    // single-record path. Braces spanning more storeys are split below.
+                    if( brmData.floorKeys.Length == 2 && Math.Abs( brmData.floorKeys[0].GetKeyInt() - brmData.floorKeys[1].GetKeyInt() ) <= 1 )
                     {
                         /////////////////////////////////////////////////////////////////
                         // Convert each Floor of Brace
@@ -438,8 +437,8 @@ namespace DataConverter
                         brm.NodeLZ = brmData.nodeLZ;
                         brm.NodeRZ = brmData.nodeRZ;
 
-                        // Eccentricity and end elevations are scaled by M_mm here only. The split
-                        // path below copies them unscaled.
+                        // Eccentricity and end elevations are scaled by M_mm, as in the split
+                        // path below.
                         brm.Ec = brmData.ec * M_mm; // unit convert
                         brm.ElvL = brmData.elL * M_mm;
                         brm.ElvR = brmData.elR * M_mm;
@@ -571,10 +570,10 @@ namespace DataConverter
                         // spans entries ii and ii+1.
                         GetMadeNodesForBrace( brmData.floorKeys, brmData.nodeIDL, brmData.nodeIDR, brmData.nodeLZ, brmData.nodeRZ, ref NodeIDS, ref NodeLZRZ );
 
-                        // The piece count is the absolute floor-value difference. For example,
-                        // floor values 1 and 4 give 3 pieces, on floors 1, 2 and 3. Unlike
-                        // columns, no basement floor-0 skip is applied.
-                        int rgNum = Math.Abs( brmData.floorKeys[1].Value - brmData.floorKeys[0].Value );
+                        // The piece count is the absolute floor-key difference. For example,
+                        // floor values 1 and 4 give 3 pieces, on floors 1, 2 and 3. As for
+                        // columns, the nonexistent floor value 0 is skipped.
+                        int rgNum = Math.Abs( brmData.floorKeys[1].GetKeyInt() - brmData.floorKeys[0].GetKeyInt() );
                         for( int ii = 0; ii < rgNum; ii++ )
                         {
                             // Each piece gets a new Brace object, so pieces do not share state.
@@ -588,9 +587,9 @@ namespace DataConverter
                             brm.NodeIDR = NodeIDS[ii + 1];
                             brm.SecID = brmData.sectID;
                             brm.MatID = brmData.matlID;
-                            brm.Ec = brmData.ec;
-                            brm.ElvL = brmData.elL;
-                            brm.ElvR = brmData.elR;
+                            brm.Ec = brmData.ec * M_mm; // unit convert
+                            brm.ElvL = brmData.elL * M_mm;
+                            brm.ElvR = brmData.elR * M_mm;
 
                             brm.NodeLZ = NodeLZRZ[ii];
                             brm.NodeRZ = NodeLZRZ[ii + 1];
@@ -614,6 +613,10 @@ namespace DataConverter
                             brm.BreakInfoID = BreakID;
 
                             int Floor = brmData.floorKeys[0].Value + ii;
+                            if( Floor >= 0 && brmData.floorKeys[0].Value < 0 )
+                            {
+                                Floor++;
+                            }
                             int Key = DBManager.Instance.GetBraceID( Floor, (int)brmMembKey.Value );
                             rtList.Add( Key );
 
@@ -640,10 +643,15 @@ namespace DataConverter
                             /////////////////////////////////////////////////////////////////
                             bool isExist = false;
                             rcDesignBrace.Key.Value = brmMembKey.Value;
-                            // Only the per-member design record is looked up here, even in section
-                            // mode, so the section-mode As conversion reads rcDesignBraceSec left
-                            // over from an earlier brace.
+                            rcDesignBraceSec.Key.Value = (uint)brmData.sectID;
+                            // try first as member.
                             isExist = cDesignBrace.Get( rcDesignBrace.Key, ref rcDesignBrace.Data );
+
+                            if( !byMember )
+                            {
+                                // try again as section.
+                                isExist = cRcDsnBraceSec.Get( rcDesignBraceSec.Key, ref rcDesignBraceSec.Data );
+                            }
 
                             if( isExist )
                             {
