@@ -147,9 +147,8 @@ namespace DataConverter
 				}
 				DBManager.Instance.AddWallAs(uniqueKey, rRcWallAs);
 
-				// The rebar is copied only when the per-member record names a vertical bar, even
-				// in the thickness branch, which then reads its bars from the thickness record.
-				if (isSelectWall && !string.IsNullOrEmpty(rRcDesignWall.Data.VerticalRebar.RebarName))
+				// The rebar is copied only when the record used by the branch names a vertical bar.
+				if (isSelectWall && !string.IsNullOrEmpty(byMember ? rRcDesignWall.Data.VerticalRebar.RebarName : rRcDesignWallThik.Data.VerticalRebar.RebarName))
 				{
 					Rebar.WallRebar rRcWallRebar = new Rebar.WallRebar();
 					if (byMember)
