@@ -235,20 +235,25 @@ namespace DataConverter
 				int iRebarMinSpace	= (int)RebarCode_IT.INST.MainRebarMinSpace_Beam(iDia);
 				rebarRec.TopBarSpace.Add(iRebarMinSpace);
 			}
-			for (int i = 0; i < posRebar.TopMiddleBar.Length; i++)
+			// One middle entry per kept corner layer, possibly with zero bars, so MiddleBar_Top
+			// stays index-aligned with CornerBar_Top.
+			for (int i = 0; i < posRebar.TopCornerBar.Length; i++)
 			{
-				if(posRebar.TopMiddleBar[i].RebarName.Length == 0)	continue;
+				if(posRebar.TopCornerBar[i].RebarName.Length == 0)	continue;
 				rebarStruc			= new RebarStruc();
-				rebarStruc.Dia		= posRebar.TopMiddleBar[i].RebarName;
-				rebarStruc.Num		= posRebar.TopMiddleBar[i].Number;
+				rebarStruc.Dia		= posRebar.TopCornerBar[i].RebarName;
+				if (i < posRebar.TopMiddleBar.Length && posRebar.TopMiddleBar[i].RebarName.Length > 0)
+				{
+					rebarStruc.Dia	= posRebar.TopMiddleBar[i].RebarName;
+					rebarStruc.Num	= posRebar.TopMiddleBar[i].Number;
+				}
 				rebarStruc.Grade	= matl.MainRebarMatlName;
 				rebarRec.MiddleBar_Top.Add(rebarStruc);
 				totalSumTopRebar	+= rebarStruc.Num;
 			}
 
 			// A corner layer holding a single bar is emptied, and that bar is counted as one
-			// middle bar at the same layer index. This relies on the middle list having at least
-			// as many entries as the corner list.
+			// middle bar at the same layer index.
 			for( int i = 0 ; i < rebarRec.CornerBar_Top.Count ; i ++ )
 			{
 				RebarStruc structCor;
