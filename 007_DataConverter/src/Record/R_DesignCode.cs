@@ -53,6 +53,8 @@ namespace DataConverter.Record
 		    rebarList[10].Set("D38",	38,	8.950,	0.635,	0.3167);
 		    rebarList[11].Set("D41",	41,	10.500,	0.635,	0.3167);
 		    rebarList[12].Set("D51",	51,	15.900,	0.635,	0.3167);
+
+            this.Data.RebarList = rebarList;
         }
     }
 }
