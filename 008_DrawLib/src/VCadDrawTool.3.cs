@@ -659,6 +659,7 @@ namespace DrawLib
 
 
 
+            if (txt == null) { virtualVdraw.ActionValidates -= ValidateDefault; return null; }
             // Rotation is about the insertion point, and an Angle of 0 skips it.
             if (Angle != 0) txt.Rotate(PtToObject(x, y), M.RAD(Angle));
             txt.StyleName = style.StyleName;
