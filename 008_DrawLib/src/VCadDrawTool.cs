@@ -268,8 +268,8 @@ namespace DrawLib
 
                 printSetting[5] = 2;//비고 : 2 -> 종이 용지함(Lower)
 
-                // The copies count is set to 9.
-                printSetting[6] = 9;
+                // The copies count keeps the configured value.
+                printSetting[6] = nCopies;
                 document.Printer.Mode = printSetting;
             }
         }
