@@ -266,9 +266,9 @@ namespace NORBEVIA.CAD.Entities
 				if(extraCmd != "CANCEL")
 					cmdEdit.AppendText("\n" + label.Text + cmdLine.Text);
 				CheckOsnap(centerPnt);
-				// This checks endPnt, which was set earlier, not the centre just picked. With the
+				// This checks the centre just picked. With the
 				// angle option the arc is finished at level 6 instead of here.
-				if(endPnt == null) return;
+				if(centerPnt == null) return;
 				if(AngleOrLength == "A") return;
 				Draw(3);
 			}
@@ -394,9 +394,9 @@ namespace NORBEVIA.CAD.Entities
 					}
 					else if(AngleOrLength == "L")
 					{
-						// The length is turned into an angle as length/radius (arc length over
-						// radius), so with a radius of 10 a length of 5 adds 0.5 rad.
-						endAngle = startAngle + posDist/radius;
+						// The chord length is turned into the included angle 2*asin(length/(2*radius)),
+						// so with a radius of 10 a chord of 10 adds π/3.
+						endAngle = startAngle + 2 * Math.Asin(posDist / (2 * radius));
 						Draw(1);
 						DrawArea.VirtualVdraw.CommandAction.Cancel();
 					}
@@ -521,7 +521,7 @@ namespace NORBEVIA.CAD.Entities
 
 				Point2D	resultPnt	= new Point2D();
 				// The centre is the centre of the circle through all three points. For collinear
-				// points no centre is found, and the fields keep their earlier values.
+				// points no centre is found, and no arc is added.
 				if(Geo2D.GetCenterPointOfCircumscribedCircle(startP, middleP, endP, ref resultPnt))
 				{
 					startAngle			= Geo2D.GetAngle(Arc.Minus(startP,resultPnt));
@@ -531,6 +531,7 @@ namespace NORBEVIA.CAD.Entities
 					// start and end are swapped so the arc passes through the middle point.
 					start_secondAngle	= Geo2D.GetAngle(Arc.Minus(middleP,startP));
 					start_endAngle		= Geo2D.GetAngle(Arc.Minus(middleP,endP));
+					if(start_endAngle < start_secondAngle - Math.PI) start_endAngle += 2 * Math.PI;
 
 					if(start_endAngle > start_secondAngle && start_endAngle < start_secondAngle + Math.PI)
 					{
@@ -543,6 +544,7 @@ namespace NORBEVIA.CAD.Entities
 					radius				= Geo2D.GetDistance(middleP, resultPnt);
 					centerPnt			= DrawArea.PtToObject(resultPnt.x, resultPnt.y);
 				}
+				else return;
 			}
 			else if(opt == 2) endAngle		= DrawArea.VirtualVdraw.Utility.geomAngle(centerPnt, endPnt);
 			else if(opt == 3)
@@ -594,6 +596,7 @@ namespace NORBEVIA.CAD.Entities
 					endAngle			= Geo2D.GetAngle(Arc.Minus(endP,resultPnt));
 					start_secondAngle	= Geo2D.GetAngle(Arc.Minus(middleP,startP));
 					start_endAngle		= Geo2D.GetAngle(Arc.Minus(middleP,endP));
+					if(start_endAngle < start_secondAngle - Math.PI) start_endAngle += 2 * Math.PI;
 
 					if(start_endAngle > start_secondAngle && start_endAngle < start_secondAngle + Math.PI)
 					{
