@@ -124,6 +124,7 @@ namespace NORBEVIA.CAD.Entities
                     }
                     else
                     {
+                        extraCmd = "";
                         command = false;
                         break;
                     }
