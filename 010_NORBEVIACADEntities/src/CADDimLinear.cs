@@ -822,8 +822,8 @@ namespace NORBEVIA.CAD.Entities
                 vdCircle circle = (vdCircle)objfig;
                 ptcenter = DrawArea.GetObjectToPt(circle.CenterPoint);
                 ptc = new double[2];
-                // The rotation must equal exactly PI/2 or 0. For any other value, such as one with
-                // addRotation added, pte and ptf stay null and the definition points become null.
+                // PI/2 and 0 use the constructions below. Any other value, such as one with
+                // addRotation added, places the points along the rotation direction.
                 if (Rotation == Math.PI / 2)
                 {
                     // A point one radius right of the center, turned 90° and then 180°, gives the
@@ -842,6 +842,14 @@ namespace NORBEVIA.CAD.Entities
                     ptc[1] = ptcenter[1] + circle.Radius;
                     ptd = DrawArea.GetPtToObject(ptc[0], ptc[1]);
                     pte = NORBEVIA.MathLib.Geo2DOperations.Rotate(circle.CenterPoint, ptd, Math.PI / 2);
+                    ptf = NORBEVIA.MathLib.Geo2DOperations.Rotate(circle.CenterPoint, pte, Math.PI);
+                }
+                else
+                {
+                    ptc[0] = ptcenter[0] + circle.Radius;
+                    ptc[1] = ptcenter[1];
+                    ptd = DrawArea.GetPtToObject(ptc[0], ptc[1]);
+                    pte = NORBEVIA.MathLib.Geo2DOperations.Rotate(circle.CenterPoint, ptd, Rotation);
                     ptf = NORBEVIA.MathLib.Geo2DOperations.Rotate(circle.CenterPoint, pte, Math.PI);
                 }
                 firstPnt = pte;
