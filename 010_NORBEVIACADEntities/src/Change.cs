@@ -417,21 +417,22 @@ namespace NORBEVIA.CAD.Entities
 
             //Set New Rotation Angle
             askLevel = 15;
+            insRotation = initialIns.Rotation;
             AskOut();
             isDraw = true;
             Object rotAngPnt = GetLine(baseIns.InsertionPoint);
             isDraw = false;
 
             baseIns.Invalidate();
-            // If no point was picked, the rotation reverts to the value saved on entry. This also
-            // discards the angle the level-15 preview wrote into curIns.
+            // If no point was picked, the rotation is taken from insRotation, which starts at the
+            // value saved on entry. This also discards the angle the level-15 preview wrote into curIns.
             if (rotAngPnt != null)
             {
                 baseIns.Rotation = DrawArea.VirtualVdraw.Utility.geomAngle(baseIns.InsertionPoint, rotAngPnt);
             }
             else
             {
-                baseIns.Rotation = initialIns.Rotation;
+                baseIns.Rotation = insRotation;
             }
             baseIns.Update();
             DrawArea.VirtualVdraw.DrawEntity(baseIns,1);
@@ -894,7 +895,7 @@ namespace NORBEVIA.CAD.Entities
                 string s = CADCommand.CheckRegEx(cadCmd, tType);
                 if (s == "OK")
                 {
-                    int cn = Convert.ToInt16(cadCmd);
+                    double cn = Convert.ToDouble(cadCmd);
                     // Colour numbers from 0 to 256 inclusive are accepted, covering ByLayer (0)
                     // through ByBlock (256).
                     if (cn >= 0 && cn < 257)
@@ -1113,9 +1114,9 @@ namespace NORBEVIA.CAD.Entities
                 string s = this.GetComnandErr(cmdStr);
                 if (s == "OK")
                 {
-                    // An accepted entry at this level is forwarded as an empty string, not as the
-                    // typed text.
-                    DrawArea.VirtualVdraw.PostCommandString("");
+                    // A typed position is forwarded as is. Enter or "P" is forwarded as an empty
+                    // string.
+                    DrawArea.VirtualVdraw.PostCommandString(cmdStr == "P" ? "" : cmdStr);
                 }
                 else
                 {
@@ -1333,14 +1334,12 @@ namespace NORBEVIA.CAD.Entities
                 string s = this.GetComnandErr(cmdStr);
                 if (s == "OK")
                 {
-                    if (cmdStr == "")
+                    // Enter keeps insRotation at the rotation saved on entry, since the level-15
+                    // preview has already turned curIns.
+                    if (cmdStr != "")
                     {
-                        insRotation = curIns.Rotation;
-                    }
-                    else
-                    {
-                        // The converted block angle is kept in insRotation. ChangeBlock falls back
-                        // to the rotation saved on entry.
+                        // The converted block angle is kept in insRotation. ChangeBlock applies it
+                        // when no point is picked.
                         insRotation = DrawArea.VirtualVdraw.Utility.geomDegreesToRad(Convert.ToDouble(cmdStr));
                     }
                     DrawArea.VirtualVdraw.PostCommandString("");
@@ -1355,8 +1354,8 @@ namespace NORBEVIA.CAD.Entities
                 string s = this.GetComnandErr(cmdStr);
                 if (s == "OK")
                 {
-                    // Insertion-point levels forward an empty string whatever was typed.
-                    DrawArea.VirtualVdraw.PostCommandString("");
+                    // Insertion-point levels forward the typed text, or an empty string for Enter.
+                    DrawArea.VirtualVdraw.PostCommandString(cmdStr);
                 }
                 else
                 {
@@ -1368,7 +1367,7 @@ namespace NORBEVIA.CAD.Entities
                 string s = this.GetComnandErr(cmdStr);
                 if (s == "OK")
                 {
-                    DrawArea.VirtualVdraw.PostCommandString("");
+                    DrawArea.VirtualVdraw.PostCommandString(cmdStr);
                 }
                 else
                 {
