@@ -126,7 +126,13 @@ namespace NORBEVIA.CAD.Entities
 						string tmpCmdStr = CommaParsing(cmdStr);
 						string[] tmpCmd = tmpCmdStr.Split(',');
 
-						sPnt = DrawArea.GetPtToObject(Convert.ToDouble(tmpCmd[0]), Convert.ToDouble(tmpCmd[1]));
+						double px, py;
+						if (tmpCmd.Length < 2 || !double.TryParse(tmpCmd[0], out px) || !double.TryParse(tmpCmd[1], out py))
+						{
+							CADCommand.ErrorCommandOut(TC._K("COMMAND"));
+							return;
+						}
+						sPnt = DrawArea.GetPtToObject(px, py);
 						DrawArea.VirtualVdraw.PostCommandString(tmpCmdStr);
 					}
 				}
@@ -139,7 +145,13 @@ namespace NORBEVIA.CAD.Entities
 				{
 					string tmpCmdStr = CommaParsing(cmdStr);
 					string[] tmpCmd = tmpCmdStr.Split(',');
-					sPnt = DrawArea.GetPtToObject(Convert.ToDouble(tmpCmd[0]), Convert.ToDouble(tmpCmd[1]));
+					double px, py;
+					if (tmpCmd.Length < 2 || !double.TryParse(tmpCmd[0], out px) || !double.TryParse(tmpCmd[1], out py))
+					{
+						CADCommand.ErrorCommandOut(TC._K("COMMAND"));
+						return;
+					}
+					sPnt = DrawArea.GetPtToObject(px, py);
 					DrawArea.VirtualVdraw.PostCommandString(tmpCmdStr);					
 				}
 				else CADCommand.ErrorCommandOut(errStr);
