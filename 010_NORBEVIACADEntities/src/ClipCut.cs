@@ -136,7 +136,13 @@ namespace NORBEVIA.CAD.Entities
 					string[]		input	=	val.Split(',');
 					
 					// CommaParsing is expected to produce "x,y". Input with fewer than two parts
-					// throws here.
+					// is reported as an error.
+					double	num;
+					if(input.Length < 2 || !double.TryParse(input[0], out num) || !double.TryParse(input[1], out num))
+					{
+						ErrorCommandOut(TC._K("COMMAND"));
+						return;
+					}
 					this.sPnt		=	DrawArea.GetPtToObject(Convert.ToDouble(input[0]), Convert.ToDouble(input[1]));
 					DrawArea.VirtualVdraw.PostCommandString(val);
 				}
@@ -154,6 +160,12 @@ namespace NORBEVIA.CAD.Entities
 				{
 					string	val		=	CommaParsing(cmdStr);
 					string[]		input	=	val.Split(',');
+					double	num;
+					if(input.Length < 2 || !double.TryParse(input[0], out num) || !double.TryParse(input[1], out num))
+					{
+						ErrorCommandOut(TC._K("COMMAND"));
+						return;
+					}
 
 					this.sPnt		=	DrawArea.GetPtToObject(Convert.ToDouble(input[0]), Convert.ToDouble(input[1]));
 					DrawArea.VirtualVdraw.PostCommandString(val);
