@@ -167,11 +167,13 @@ namespace NORBEVIA.CAD.Entities
 
             this.RemoveGripSelSet();
 
+            vdFigure lastBeforePaste = DrawArea.VirtualVdraw.ActiveDocument.Entities.Last;
+
             DrawArea.VirtualVdraw.CommandAction.CmdClipPaste("USER");
 
             // 붙여넣은 마지막 객체가 블록이면 분해
             vdFigure pasteEnt = DrawArea.VirtualVdraw.ActiveDocument.Entities.Last;
-            if (pasteEnt != null && pasteEnt.Type == "VDINSERT")
+            if (pasteEnt != null && !object.ReferenceEquals(pasteEnt, lastBeforePaste) && pasteEnt.Type == "VDINSERT")
             {
                 pasteEnt.Explode(false);
                 DrawArea.Redraw();
