@@ -77,11 +77,13 @@ namespace NORBEVIA.CAD.Entities {
 			   vdFigure selEnt = DrawArea.VirtualVdraw.Utility.GetEntity(ref endPt);
 			   DrawArea.SetDefaultCursor();
 			   // The vertex is the intersection of both lines extended, so lines that do not touch
-			   // still give a vertex. If the second pick is not a line, cenPnt is left unset.
-			   if (selEnt.Type == "VDLINE") {
-				  this.lin2 = (vdLine)selEnt;
-				  this.cenPnt = this.lin1.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
+			   // still give a vertex. If nothing is picked or the second pick is not a line, the
+			   // command ends.
+			   if (selEnt == null || selEnt.Type != "VDLINE") {
+				  return;
 			   }
+			   this.lin2 = (vdLine)selEnt;
+			   this.cenPnt = this.lin1.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
 			   this.firPnt = pt1;
 			   this.secondPnt = endPt;
 			   this.isDrawing = true;
