@@ -70,6 +70,11 @@ namespace NORBEVIA.CAD.Entities
             // result is not applied.
             if (!ParaManager.Instance.FormEditStyleInCad.CurrentModifyMode) return;
 
+            // The cast yields null when the selected view is not an AbstractDrawingView, and the
+            // edit then ends before the old form is removed.
+            AbstractDrawingView drawingView = _UIMgr.ViewMgr.SelectedView as AbstractDrawingView;
+            if (drawingView == null) return;
+
             if (ParaManager.Instance.FormEditStyleInCad.CurrentModifyMode)
             {
                 string modifyName = ParaManager.Instance.FormEditStyleInCad.CurrentModifyName;
@@ -78,10 +83,6 @@ namespace NORBEVIA.CAD.Entities
                 DrawArea.RemoveFigure(modifyName);
                 ParaManager.Instance.FormEditStyleInCad.CurrentModifyMode = false;
             }
-
-            // The cast yields null when the selected view is not an AbstractDrawingView, and the
-            // next call then throws.
-            AbstractDrawingView drawingView = _UIMgr.ViewMgr.SelectedView as AbstractDrawingView;
 
             drawingView.SetAttachedData(ParaManager.Instance.FormEditStyleInCad.NewDrawingData);
             drawingView.InsertDWGForms();
