@@ -86,8 +86,8 @@ namespace NORBEVIA.CAD.Entities
                 {
                     insertBlock.InsertionPoint = insPnt;
                     double[] insPntArray = DrawArea.GetObjectToPt(insertBlock.InsertionPoint);
-                    insertBlock.Xscale = (insPntArray[0] - e.currentPoint.x) / this.insertScale;
-                    insertBlock.Yscale = (insPntArray[1] - e.currentPoint.y) / this.insertScale;
+                    insertBlock.Xscale = (e.currentPoint.x - insPntArray[0]) / this.insertScale;
+                    insertBlock.Yscale = (e.currentPoint.y - insPntArray[1]) / this.insertScale;
                     insertBlock.Rotation = rotation;
                     // Written back because SetScaleScreen discards the picked point. The last
                     // preview frame is the scale that Draw uses.
@@ -336,11 +336,13 @@ namespace NORBEVIA.CAD.Entities
                         return 0;
 
                     cmdEdit.AppendText("\n" + label.Text + cmdLine.Text);
-                    // Scale and rotation screen prompts run back to back here with a single cancel
-                    // check after both.
+                    // Scale and rotation screen prompts run back to back here, each followed by a
+                    // cancel check.
                     if (!isSacle)
                     {
                         SetScaleScreen();
+                        if (CheckCancel())
+                            return 0;
                     }
                     if (!isRotation)
                     {
@@ -774,8 +776,7 @@ namespace NORBEVIA.CAD.Entities
                 string err = GetComnandErr(cmdStr);
                 if (err == "OK")
                 {
-                    this.yScale = Convert.ToDouble(cmdStr) * this.insertScale;
-                    DrawArea.VirtualVdraw.PostCommandString("");
+                    DrawArea.VirtualVdraw.PostCommandString(this.CommaParsing(cmdStr));
                 }
                 else
                 {
