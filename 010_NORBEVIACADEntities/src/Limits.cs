@@ -67,8 +67,8 @@ namespace NORBEVIA.CAD.Entities
             while (isLoop)
             {
                 cmdEdit.AppendText("\n" + NORBEVIA.Resource.TC._K("RESETMODELSPACELIMITS"));//LIMITS를 재설정합니다.
-                // The prompts show the document's current limits as defaults, but an empty entry
-                // falls back to the static limits field, not to these values.
+                // The prompts show the document's current limits as defaults, and an empty entry
+                // falls back to these values.
                 double[] dimLimits = DrawArea.GetObjectToPt(DrawArea.VirtualVdraw.ActiveDocument.Limits);
 
                 label.Text = NORBEVIA.Resource.TC._K("LOWERLEFTCORNER") + " <" + string.Format("{0:F4}", dimLimits[0]) + "," + string.Format("{0:F4}", dimLimits[1]) + ">";//왼쪽 아래 모서리
@@ -83,8 +83,8 @@ namespace NORBEVIA.CAD.Entities
                     // applied.
                     if (extraCmd == "" || extraCmd == STR_ENTER)
                     {
-                        lowerLimits[0] = limits[0];
-                        lowerLimits[1] = limits[1];
+                        lowerLimits[0] = dimLimits[0];
+                        lowerLimits[1] = dimLimits[1];
                     }
                     else
                     {
@@ -109,8 +109,8 @@ namespace NORBEVIA.CAD.Entities
                 {
                     if (extraCmd == "" || extraCmd == STR_ENTER)
                     {
-                        upperLimits[0] = limits[2];
-                        upperLimits[1] = limits[3];
+                        upperLimits[0] = dimLimits[2];
+                        upperLimits[1] = dimLimits[3];
                     }
                     else
                     {
