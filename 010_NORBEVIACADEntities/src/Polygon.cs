@@ -464,11 +464,11 @@ namespace NORBEVIA.CAD.Entities
 						double xAngle=this.DrawArea.MeasureAngle(sPoint[0],sPoint[1],Convert.ToDouble(sPartation[0]),Convert.ToDouble(sPartation[1]));
 
 						double angle1=xAngle+hAngle;
-						// X is taken from Sin and Y from Cos here, unlike the Cos/Sin order in
+						// X is taken from Cos and Y from Sin here, the same order as in
 						// GetVertexList. The result depends on the angle convention of
 						// MeasureAngle.
-						this.centerX=sPoint[0]+Math.Sin(angle1)*radius;
-						this.centerY=sPoint[1]+Math.Cos(angle1)*radius;
+						this.centerX=sPoint[0]+Math.Cos(angle1)*radius;
+						this.centerY=sPoint[1]+Math.Sin(angle1)*radius;
 
 
 					}
@@ -532,9 +532,10 @@ namespace NORBEVIA.CAD.Entities
 			// outline. For n=4 that is 15 doubles.
 			double [] points=new double[(sideNum+1)*3];
 			double angle=(Math.PI*2)/sideNum;
+			double vertexDist=(script=='C'&&!this.isEdge)?this.radius/Math.Cos(angle/2):this.radius;
 			for(int i=0;i<=sideNum;i++)
 			{								
-				object ptPt1=this.DrawArea.AngleDistPoint(centerX,centerY,angle*i,this.radius);
+				object ptPt1=this.DrawArea.AngleDistPoint(centerX,centerY,angle*i,vertexDist);
 				double [] ptPt=this.DrawArea.GetObjectToPt(ptPt1);
 				points[i*3]=ptPt[0];
 				points[i*3+1]=ptPt[1];
