@@ -124,6 +124,13 @@ namespace NORBEVIA.CAD.Entities
 						if (extraCmd == "R")
 						{
 							bool isApplied = ActionReference(isNewAngle);
+							if (isReferAngle)
+							{
+								isReferAngle = false;
+								DrawArea.VirtualVdraw.FreezeDrawEvents(1);
+								DrawArea.VirtualVdraw.FreezeEntityEvents(1);
+								DrawArea.VirtualVdraw.CommandAction.CmdRotate(curSel,fromPnt,referAngle);
+							}
 							DrawArea.Redraw();
 							if ( isApplied == false )	goto rotateEnd;
 							DrawArea.SetDefaultCursor();
@@ -346,7 +353,7 @@ rotateEnd:
 						}
 					}
 					// Any input other than ENTER-by-right-click leaves the loop. A typed new angle
-					// has already been applied by PosCommandString at level 5.
+					// is stored by PosCommandString at level 5 and applied by Run.
 					break;
 				}
 			}
@@ -489,7 +496,7 @@ rotateEnd:
 					label.Text = Ask("");
 					cmdLine.Text = "";
 					cmdLine.Focus();
-					DrawArea.VirtualVdraw.PostCommandString("");
+					DrawArea.VirtualVdraw.PostCommandString(cmdStr == "" ? "" : (string)CommaParsing(cmdStr));
 					return;
 					
 				}
