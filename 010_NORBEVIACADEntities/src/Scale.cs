@@ -294,8 +294,8 @@ namespace NORBEVIA.CAD.Entities
                     // keeps.
                     return Resource.TC._K("SCALEFACTORREFERENCE") + " <" + scFactor + ">:";
                 case 4:
-                    // Level 4 does not raise the level, so the prompt for the factor or the R
-                    // keyword can repeat without moving on.
+                    // Raises the level to 5, where the reference length is read.
+                    askLevelUp();
                     return Resource.TC._K("REFERENCELENGTH") + " <" + referLength + ">:";
                 case 5:
                     // Raises the level to 6, where the new length is read and turned into a
@@ -425,10 +425,11 @@ namespace NORBEVIA.CAD.Entities
                     {
                         newLength = Convert.ToDouble(cmdStr);
                         // A reference length of 2 and a new length of 6 give a factor of 3. The
-                        // factor is posted as typed input, so it returns through the same path as
-                        // a typed scale factor.
+                        // factor takes the same path as a typed scale factor.
                         sFactor = (newLength / referLength);
-                        DrawArea.VirtualVdraw.PostCommandString(Convert.ToString(sFactor));
+                        scFactor = sFactor;
+                        isScaleNumber = true;
+                        DrawArea.VirtualVdraw.CommandAction.Cancel();
                         break;
                     }
                     ErrorCommandOut(error);
@@ -466,7 +467,8 @@ namespace NORBEVIA.CAD.Entities
             if (askLevel == 4)
             {
                 // An empty entry at level 4 means "keep the default factor", so it must pass.
-                if (cadCmd == CANCEL || cadCmd == "")
+                // The R keyword must pass as well, to reach the reference prompt.
+                if (cadCmd == CANCEL || cadCmd == "" || cadCmd == "R")
                 {
                     return "OK";
                 }
