@@ -961,10 +961,10 @@ namespace NORBEVIA.CAD.Entities
 
 				dlg.attDlg
 					.XrefBlock.Invalidate();
-				// The reference point at x 1.0 on the insertion line sets the zero direction used
-				// to measure the angle to the cursor.
+				// The reference point one unit to the right on the insertion line sets the zero
+				// direction used to measure the angle to the cursor.
 				dlg.attDlg.XrefBlock.Rotation = DrawArea.MeasureAngle(insPnt[0], insPnt[1],
-					1.0, insPnt[1], currPnt[0], currPnt[1]);
+					insPnt[0] + 1.0, insPnt[1], currPnt[0], currPnt[1]);
 				dlg.attDlg.XrefBlock.Invalidate();
 			}
 
