@@ -457,6 +457,7 @@ namespace NORBEVIA.CAD.Entities
 				label.Text = STR_OTHERCORNER;
 				DrawArea.VirtualVdraw.MousePointer = VdConstMouse.VDIDC_CROSS;
 				DrawArea.SetNullCursor();
+				firstSelPnt = pt;
 				isSelecting = true;
 				vdSelection tempSel = DrawArea.GetNowSelection();
 				bool isLoop = true;
