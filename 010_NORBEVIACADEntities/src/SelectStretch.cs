@@ -194,6 +194,8 @@ namespace NORBEVIA.CAD.Entities
                     // A picked point selects one entity under it, or starts a drag window from it
                     // when nothing is hit.
                     if (!SelectWindowRegion(pt, ref singleselected, ref curSel, isRemoveMode)) {
+                        DrawArea.SetOsnapMode(osnapvalue);
+                        curView.OsnapValue = osnapvalue;
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         if (curSel != null) {
                             curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
@@ -402,6 +404,7 @@ namespace NORBEVIA.CAD.Entities
 			    DrawArea.SetNullCursor();
 			    isSelecting = true;			    
 			    DrawArea.GetNowSelection();	
+			    firstSelPnt = pt;
 			    bool loop = true;
 			    int beforeCount = curSel.Count;
 			    int afterCount = 0;
