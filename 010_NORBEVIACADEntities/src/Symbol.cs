@@ -432,11 +432,13 @@ namespace NORBEVIA.CAD.Entities
 
 		/// <summary>
 		/// A label of digits only is stepped by arithmetic, e.g. "7" with increment 2 gives "9" and
-		/// "9" gives "11". Any other label is stepped one position at a time by IncreaceCharacter.
+		/// "9" gives "11". Any other non-empty label is stepped one position at a time by
+		/// IncreaceCharacter, and an empty label is returned as it is.
 		/// </summary>
 		private string GetSubscriptIncreasing(string str, int increment)
 		{
 			string returnStr = string.Empty;
+			if (str.Length == 0) return str;
 			if (NORBEVIA.MathLib.Constants.RegexUInt.IsMatch(str))
 			{
 				int number = System.Convert.ToInt32(str);
