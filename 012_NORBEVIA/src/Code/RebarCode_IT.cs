@@ -698,9 +698,9 @@ namespace NORBEVIA.Code
                     floor_fck = 1.6;
                 }
 
-                // Capped at 0.0015. Example: fck 30, fy 400 gives 0.25*2.9/400 ≈ 0.00181, so
-                // 0.0015 is returned.
-                minRho = Math.Min(0.25 * floor_fck / fy, 1.5E-3);
+                // Never less than 0.0015. Example: fck 30, fy 400 gives 0.25*2.9/400 ≈ 0.00181,
+                // which exceeds 0.0015 and is returned.
+                minRho = Math.Max(0.25 * floor_fck / fy, 1.5E-3);
             }
 
             return minRho;
