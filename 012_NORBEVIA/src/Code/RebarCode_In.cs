@@ -929,9 +929,8 @@ namespace NORBEVIA.Code
 
             if (bSeismic == true && bBoundary == true)//가장자리 부재로 
             {
-                // A seismic boundary returns 0.06, which is on a different scale from the other
-                // results, so callers must treat it separately.
-                ret = 0.06;//60mm //KDS 19.3.c와 같음.
+                // A seismic boundary returns 60, on the same mm scale as the other results.
+                ret = 60;//60mm //KDS 19.3.c와 같음.
             }
             else if (bSeismic == true)
             {
