@@ -69,10 +69,13 @@ namespace NORBEVIA.DB.Core.Base
 		/// <returns>return 'true' if success</returns>
 		public virtual bool Delete( object key )
 		{
-			// A missing key still counts as success; unlike Add and Modify, neither Delete nor
-			// Clear sets the dirty flag.
+			// A missing key still counts as success; like Add and Modify, a removal sets the
+			// dirty flag.
 			if(!Exist(key)) { return true; }
 			myDB.GetTable(tableName).Table.Remove(key);
+
+			// Mark the DBMS is dirty
+			DBMS.Instance.IsDirty = true;
 			return true;
 		}
 
@@ -156,6 +159,9 @@ namespace NORBEVIA.DB.Core.Base
 		public virtual void Clear()
 		{
 			myDB.GetTable(tableName).Table.Clear();
+
+			// Mark the DBMS is dirty
+			DBMS.Instance.IsDirty = true;
 		}
 
 		/// <summary>
