@@ -77,9 +77,10 @@ namespace NORBEVIA.DB.Core
 		}
 		public bool Save( string path )
 		{
-			// Cleared before writing, so a save that fails or throws still leaves the flag false.
+			// Cleared only after a successful write, so a save that fails or throws leaves the flag set.
+			if(!FileManager.Instance.Save(path)) { return false; }
 			IsDirty=false;
-			return FileManager.Instance.Save(path);
+			return true;
 		}
 		public bool SaveAs( string path )
 		{
