@@ -51,7 +51,7 @@ namespace NORBEVIA.DB.Core
 			IDictionaryEnumerator i = Table.GetEnumerator();
 			while(i.MoveNext())	{
 				Type type = i.Value.GetType();
-				if(type.IsSubclassOf(typeof(SerializableHashtableWrapper))) {
+				if(typeof(SerializableHashtableWrapper).IsAssignableFrom(type)) {
 					((SerializableHashtableWrapper)i.Value).Clear();
 				}
 			}
