@@ -845,9 +845,9 @@ namespace DBMS.AppDB.DataClass.Codes
             m_listSideBars_Beam.Write(myBinaryWriter);
             m_listSideBars_FBeam.Write(myBinaryWriter);
 
-            myBinaryWriter.Write(m_Dia_WidthSupportBarBeam);
+            myBinaryWriter.Write(m_Dia_WidthSupportBarBeam ?? string.Empty);
             myBinaryWriter.Write(m_Space_WidthSupportBarBeam);
-            myBinaryWriter.Write(m_Dia_WidthSupportBarFBeam);
+            myBinaryWriter.Write(m_Dia_WidthSupportBarFBeam ?? string.Empty);
             myBinaryWriter.Write(m_Space_WidthSupportBarFBeam);
 
             myBinaryWriter.Write(m_iRebarHookMethod);
