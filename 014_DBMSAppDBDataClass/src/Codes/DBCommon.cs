@@ -92,6 +92,8 @@ namespace DBMS.AppDB.DataClass.Codes
 			{	
 				rPos++;
 				Key = (int)iEn.Key;
+				if (rPos > Count)
+					rPos = 0;
 			}
 			else 
 				rPos = 0;	
