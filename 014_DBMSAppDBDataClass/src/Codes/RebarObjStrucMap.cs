@@ -86,7 +86,7 @@ namespace DBMS.AppDB.DataClass.Codes
 			return 1;
 		}
 		/// <summary>
-		/// Advances the shared enumerator. rPos becomes 0 once the enumeration is exhausted, which
+		/// Advances the shared enumerator. rPos becomes 0 with the last key, which
 		/// ends a caller's loop.
 		/// </summary>
 		public void GetNextKey(ref int rPos, ref string Key)
@@ -95,6 +95,7 @@ namespace DBMS.AppDB.DataClass.Codes
 			{
 				rPos = rPos + 1;
 				Key = (string)iEn.Key;
+				if( rPos >	Count ) rPos = 0;
 			}
 			else
 			{
@@ -252,8 +253,10 @@ namespace DBMS.AppDB.DataClass.Codes
 				= new XmlSerializer(typeof(RebarObjStruc));
 
 			r.Read();
+			r.MoveToContent();
+			bool isEmpty = r.IsEmptyElement;
 			r.ReadStartElement("dictionary", NS);
-			while(r.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(!isEmpty && r.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				r.ReadStartElement("item", NS);
 
@@ -271,6 +274,7 @@ namespace DBMS.AppDB.DataClass.Codes
 				r.ReadEndElement();
 				r.MoveToContent();
 			}
+			if(!isEmpty) r.ReadEndElement();
 			r.ReadEndElement();
 		}
 
