@@ -158,11 +158,11 @@ namespace DBMS.AppDB.DataClass
 			// The check uses the global file header, so this must run only while that file's
 			// header is loaded.
 			if(MGDFile.INST.FileHeader.FileVersion <= 2006080800)
-				uniqueId = iFloor * MODULUS_KINDID + iKind * MODULUS_FLRID + iEntityNum;
+				return iKind * MODULUS_KINDID + iFloor * MODULUS_FLRID + iEntityNum;
 
 			// Earlier files stored the floor in the high digits and the kind in the millions
-			// digits; this swaps them into the current layout. Keys from very old files go through
-			// both steps.
+			// digits; this swaps them into the current layout. Keys from very old files are
+			// converted straight to the current layout above.
 			if(MGDFile.INST.FileHeader.FileVersion < 2007021500)
 			{
 				int i100000000 = uniqueId / MODULUS_KINDID;
