@@ -106,10 +106,16 @@ namespace DBMS.AppDB.File
         {
             get
             {
-                // CrrentFileName is expected without extension here; after Load or SaveAs(string)
-                // it keeps the extension, giving for example "a.mgd.mgd".
+                // CrrentFileName is kept without the ".mgd" extension here.
                 return CrrentFilePath + "\\" + CrrentFileName + ".mgd";
             }
+        }
+
+        private static string NameWithoutMgdExt(FileInfo fileInfo)
+        {
+            if (string.Equals(fileInfo.Extension, ".mgd", StringComparison.OrdinalIgnoreCase))
+                return Path.GetFileNameWithoutExtension(fileInfo.Name);
+            return fileInfo.Name;
         }
 
 
@@ -239,8 +245,8 @@ namespace DBMS.AppDB.File
             }
 
 			FileInfo tFileInfo = new FileInfo(fileName);
-			// The name is stored with its extension, so Save then appends ".mgd" again.
-			myCrrentFileName = tFileInfo.Name;
+			// The name is stored without its ".mgd" extension, which Save appends.
+			myCrrentFileName = NameWithoutMgdExt(tFileInfo);
 			myCrrentFilePath = tFileInfo.DirectoryName;
 
 
@@ -267,7 +273,7 @@ namespace DBMS.AppDB.File
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     FileInfo tFileInfo = new FileInfo(dlg.FileName);
-                    myCrrentFileName = tFileInfo.Name;
+                    myCrrentFileName = NameWithoutMgdExt(tFileInfo);
                     myCrrentFilePath = tFileInfo.DirectoryName;
                     Directory.SetCurrentDirectory(myCrrentFilePath);
 
@@ -276,7 +282,7 @@ namespace DBMS.AppDB.File
                     DBManager.Instance.RemoveAllDB();
                     DBManager.Instance.CreateDB("MGD_DB");
 
-                    fileStream = new FileStream(CrrentFilePath + "\\" + CrrentFileName, FileMode.Open,
+                    fileStream = new FileStream(tFileInfo.FullName, FileMode.Open,
                        FileAccess.Read, FileShare.Read);
                     binaryReader = new BinaryReader(fileStream);
                     retVal = MGDFile.INST.Load(binaryReader, isRCOnly, isSteelOnly);
@@ -312,22 +318,23 @@ namespace DBMS.AppDB.File
             try
             {
                 FileInfo tFileInfo = new FileInfo(fileName);
-                myCrrentFileName = tFileInfo.Name;
+                myCrrentFileName = NameWithoutMgdExt(tFileInfo);
                 myCrrentFilePath = tFileInfo.DirectoryName;
                 Directory.SetCurrentDirectory(myCrrentFilePath);
 
                 DBManager.Instance.RemoveAllDB();
                 DBManager.Instance.CreateDB("MGD_DB");
 
-                fileStream = new FileStream(CrrentFilePath + "\\" + CrrentFileName, FileMode.Open,
+                fileStream = new FileStream(tFileInfo.FullName, FileMode.Open,
                    FileAccess.Read, FileShare.Read);
                 binaryReader = new BinaryReader(fileStream);
-                // The result of MGDFile.INST.Load is ignored and true is returned whenever no
-                // exception occurs.
-                MGDFile.INST.Load(binaryReader, isRCOnly, isSteelOnly);
-                retVal = true;
+                // The result of MGDFile.INST.Load is returned.
+                retVal = MGDFile.INST.Load(binaryReader, isRCOnly, isSteelOnly);
                 //20150825 need to update DB
-                DBManager.Instance.FileName = fileName;
+                if (true == retVal)
+                {
+                    DBManager.Instance.FileName = fileName;
+                }
 
             }
             catch (Exception e)
