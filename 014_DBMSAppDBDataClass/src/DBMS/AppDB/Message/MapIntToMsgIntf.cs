@@ -49,6 +49,7 @@ namespace DBMS.AppDB.Message
 			{
 				rPos = rPos + 1;
 				Key = (int)iEn.Key;
+				if( rPos >	Count ) rPos = 0;
 			}
 			else
 			{
