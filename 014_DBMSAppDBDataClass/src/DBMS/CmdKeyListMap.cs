@@ -63,6 +63,8 @@ namespace DBMS
 			{
 				rPos = rPos + 1;
 				Key = (int)iEn.Key;
+				if (rPos > Count)
+					rPos = 0;
 			}
 			else
 				rPos = 0;
