@@ -56,6 +56,7 @@ namespace DBMS
             {
                 this.Write(this.m_csPassword);
             }
+            this.m_nFileHdrSize = (int)this.GetPosition();
             return true;
         }
 
@@ -131,6 +132,7 @@ namespace DBMS
             int num1 = (int)this.GetLength();
             vdb_data_hdr.SP1 = num1 >> this.m_nFactor1;
             vdb_data_hdr.SP2 = num1 & this.m_nFactor2;
+            vdb_data_hdr.ID = ID;
             vdb_data_hdr.NOD = nCount;
             this.Write(vdb_data_hdr);
             this.m_nNewDataHdrPos = (int)this.GetPosition();
