@@ -392,6 +392,9 @@ namespace DBMS
 			{
 				rPos = rPos + 1;		
 				Key = (int) iEn.Key;
+
+				if(rPos > Count)
+					rPos = 0;
 			}
 			else
 				rPos = 0;
@@ -504,6 +507,9 @@ namespace DBMS
 			{
 				rPos = rPos + 1;		
 				Key = (int) iEn.Key;
+
+				if(rPos > Count)
+					rPos = 0;
 			}
 			else
 				rPos = 0;
