@@ -53,6 +53,7 @@ namespace DBMS
 			{
 				rPos = rPos + 1;
 				Key = (int)iEn.Key;
+				if( rPos >	Count ) rPos = 0;
 			}
 			else
 			{
