@@ -70,6 +70,11 @@ namespace DBMS
             {
                 rPos = rPos + 1;
                 Key = (int)iEn.Key;
+
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
             }
             else
             {
