@@ -90,6 +90,9 @@ namespace DBMS
             {
                 rPos = rPos + 1;
       		    Key = (string)( iEn.Key );
+
+                if( rPos > Count )
+                    rPos = 0;
             }
             else
                 rPos = 0;
