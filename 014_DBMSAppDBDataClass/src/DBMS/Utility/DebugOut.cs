@@ -86,8 +86,10 @@ namespace DBMS.Utility
 
 		public static void StartAnotherThread()
 		{
-			// Always builds a new window, even if one exists; INSTANCE returns this one
+			// Always builds a new window, closing any that exists first; INSTANCE returns this one
 			// afterwards.
+			if (_instance != null)
+				_instance.Dispose();
 			_instance = new DebugOut();
 		}
 
