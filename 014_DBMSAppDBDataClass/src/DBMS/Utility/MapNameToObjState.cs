@@ -50,6 +50,7 @@ namespace DBMS.Utility
 			{
 				rPos = rPos + 1;
 				Key = (string)iEn.Key;
+				if( rPos >	Count ) rPos = 0;
 			}
 			else
 			{
