@@ -1340,9 +1340,9 @@ namespace DBMS.AppDB.DataClass {
                 // Downward half depth: this is the bottom face of each top beam. For example, an
                 // 800-deep section gives -400 before the elevation is added.
                 elv_Top_temp = -0.5 * section.GetProjectedWidth_RC(bemEle.Angle, unitVerticalVector);
-                // The end is chosen by comparing against column.NodeID, the bottom node, and not
-                // TopNodeID. Any beam end that does not match reads ElvR.
-                if (column.NodeID == bemEle.NodeIDL) elv_Top_temp += bemEle.ElvL;
+                // The end is chosen by comparing against column.TopNodeID, the top node. Any beam
+                // end that does not match reads ElvR.
+                if (column.TopNodeID == bemEle.NodeIDL) elv_Top_temp += bemEle.ElvL;
                 else elv_Top_temp += bemEle.ElvR;
 
                 // Keep the lowest bottom face among the top beams.
@@ -1420,7 +1420,7 @@ namespace DBMS.AppDB.DataClass {
                 GetBarSection(bemEle.SecID, ref section);
                 // Upward half depth gives the top face of each top beam.
                 elv_Top_temp = 0.5 * section.GetProjectedWidth_RC(bemEle.Angle, unitVerticalVector);
-                if (column.NodeID == bemEle.NodeIDL) elv_Top_temp += bemEle.ElvL;
+                if (column.TopNodeID == bemEle.NodeIDL) elv_Top_temp += bemEle.ElvL;
                 else elv_Top_temp += bemEle.ElvR;
 
                 // Keep the highest top face among the top beams.
