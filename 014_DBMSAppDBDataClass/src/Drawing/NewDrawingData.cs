@@ -111,9 +111,8 @@ namespace DBMS.AppDB.DataClass.Drawing
 
         /// <summary>
         /// MemberwiseClone copies the title structures and revision list by reference, so each one
-        /// is cloned again to keep edits to the copy away from the source. _insertPnt is not
-        /// re-cloned, so the copy and the source share one array, and writes to InsertPnt elements
-        /// show up in both.
+        /// is cloned again to keep edits to the copy away from the source. _insertPnt is copied
+        /// into a new array, so writes to InsertPnt elements of the copy stay in the copy.
         /// </summary>
         public NewDrawingData Clone()
         {
@@ -124,6 +123,7 @@ namespace DBMS.AppDB.DataClass.Drawing
             cloned._fileName       = _fileName.Clone();
             cloned._projName       = _projName.Clone();
             cloned._revHistoryList = _revHistoryList.Clone();
+            cloned._insertPnt      = _insertPnt == null ? null : (double[])_insertPnt.Clone();
             return cloned;
         }
     }
