@@ -181,7 +181,7 @@ namespace DBMS.AppDB.DataClass.Model
         }
         /// <summary>
         /// Keys are appended to whatever raKey already holds, then the whole list is sorted; the
-        /// returned count stays 0 because nNum is never incremented.
+        /// returned count is the number of keys added by this call.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
         {
@@ -196,6 +196,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataAxis d = (DataAxis)pDBData;
                     raKey.Add(d.m_key);
+                    nNum++;
                 }
 
             }
