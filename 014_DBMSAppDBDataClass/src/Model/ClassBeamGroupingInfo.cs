@@ -439,11 +439,11 @@ namespace DBMS.AppDB.DataClass.Model
                 {						
 				    DataBeamGroupingInfo rData = (DataBeamGroupingInfo)pDBData;
                     raKey.Add(rData.m_key);
+                    iCount++;
                 }
             }
             raKey.Sort();
-	        // iCount is never incremented, so this always returns 0; callers should use
-	        // raKey.Count.
+	        // iCount is the number of keys added to raKey by this call.
 	        return iCount;
         }
         ///未排
