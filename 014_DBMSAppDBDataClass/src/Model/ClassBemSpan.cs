@@ -276,7 +276,7 @@ namespace DBMS.AppDB.DataClass.Model
 			if (raKey == null)
 			{return 0 ;}
 
-			// iCount is never updated, so this method always returns 0.
+			// iCount counts the keys found in this class.
 			int iCount = 0 ;
 
 			DB_CData pDBData = new DataBemSpan();
@@ -288,6 +288,7 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataBemSpan pData = (DataBemSpan)pDBData ;
 					raKey.Add(pData.m_key);
+					iCount ++;
 				}
 			}
 			// Keys are appended to the caller's list, and the whole list is then sorted.
