@@ -227,8 +227,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return 0;
             }
-            // nCount is never increased, so this returns 0; read raKey.Count for the number of
-            // keys.
+            // Returns the number of keys added by this call.
             int nCount = 0;
             DB_CData pData = new DataFloor();
             int pos = this.GetStartData();
@@ -239,6 +238,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataFloor pTemp = (DataFloor)pData;
                     raKey.Add(pTemp.m_key);
+                    nCount++;
                 }
             }
             // Keys come out in map order, so they are sorted here; keys already in raKey are kept
