@@ -547,7 +547,7 @@ namespace DBMS.AppDB.DataClass.Model
                 // Get replaces rData with the stored object, so each paData entry refers to the
                 // object held in the pool.
                 bool bReturn = Get(rKeyList[i], ref rData);
-                if (bReturn == true)
+                if (bReturn == true && paData != null)
                 {
                     paData[rKeyList[i]] = rData;
                 }
