@@ -51,12 +51,14 @@ namespace DBMS.AppDB.DataClass.Model
         public override Boolean Read(BinaryReader myBinaryReader)
         {
             //读取文件头
+            Int64 nStartPos = myBinaryReader.BaseStream.Position;
             String strBlockName = myBinaryReader.ReadString();
 
             //验证文件头是否正确
             if (strBlockName != "GIRDERGROUPINGINFO")
             {
                 //未读到梁组数据文件头，返回true，供其它链表读取数据
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
 
