@@ -286,8 +286,7 @@ namespace DBMS.AppDB.DataClass.Model
 			if (raKey == null)
 			{return 0 ;}
 
-			// iCount is never incremented, so this method always returns 0. Callers should read
-			// raKey.Count instead.
+			// iCount counts the keys added to raKey by this call.
 			int iCount = 0 ;
 
 			DB_CData pDBData = new DataIsoFooting();
@@ -299,6 +298,7 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataIsoFooting pData = (DataIsoFooting)pDBData ;
 					raKey.Add(pData.m_key);
+					iCount ++ ;
 				}
 			}
 			// Keys are appended to whatever raKey already holds, and the combined list is then
