@@ -522,6 +522,10 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(Int32 Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolIsoFootingGroupingInfo pDataPool = (DataPoolIsoFootingGroupingInfo)m_pDataPool;
+            if (pDataPool.m_pList == null)
+            {
+                return false;
+            }
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
 
