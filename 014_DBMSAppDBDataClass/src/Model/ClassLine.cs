@@ -240,7 +240,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 bool bResult = Get(raKey[i], ref pData);
 
-                if (bResult)
+                if (bResult && paData != null)
                 {
                     paData[raKey[i]] = pData;
                 }
@@ -250,7 +250,7 @@ namespace DBMS.AppDB.DataClass.Model
 
 
         /// <summary>
-        /// Writes keys by index, so raKey must already have room for every key in the pool; then it
+        /// Writes keys by index from 0, adding entries when raKey runs out of room; then it
         /// sorts them.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
@@ -265,7 +265,15 @@ namespace DBMS.AppDB.DataClass.Model
                 GetNextData(ref pos, ref pDBData);
 
                 DataLine pData = (DataLine)pDBData;
-                raKey[nCount++] = pData.m_key;
+                if (nCount < raKey.Count)
+                {
+                    raKey[nCount] = pData.m_key;
+                }
+                else
+                {
+                    raKey.Add(pData.m_key);
+                }
+                nCount++;
             }
             raKey.Sort();
             return nCount;
