@@ -232,7 +232,7 @@ namespace DBMS.AppDB.DataClass.Model
                 // Get replaces rData with the stored object, so each paData entry refers to the
                 // object held in the pool.
                 bool bReturn = Get(raKey[i], ref rData);
-                if (bReturn == true)
+                if (bReturn == true && paData != null)
                 {
                     paData[raKey[i]] = rData;
                 }
@@ -257,7 +257,15 @@ namespace DBMS.AppDB.DataClass.Model
 
                 // Keys are assigned by index and then sorted ascending, and the return value is
                 // the number of keys written.
-                raKey[i++] = rDataLine.m_key;
+                if (i < raKey.Count)
+                {
+                    raKey[i++] = rDataLine.m_key;
+                }
+                else
+                {
+                    raKey.Add(rDataLine.m_key);
+                    i++;
+                }
             }
             raKey.Sort();
             return i;
@@ -302,6 +310,7 @@ namespace DBMS.AppDB.DataClass.Model
             if (!DB_Insert(pDBData))
             {
                 RollbackTransaction();
+                return false;
             }
 
             return true;
