@@ -674,6 +674,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataColumn dbData = (DataColumn)pDBData;
                     raKey.Add(dbData.m_key);
+                    nCount++;
                 }
             }
             raKey.Sort();
