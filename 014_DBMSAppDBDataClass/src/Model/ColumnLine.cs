@@ -175,6 +175,11 @@ namespace DBMS.AppDB.DataClass.Model
             GetFloorColumnKeys(colLine.ColumnKeyList, ref compColKeyMap);
 
 
+            if (thisColKeyMap.Count != compColKeyMap.Count)
+            {
+                return false;
+            }
+
             // Floors are matched by floor number, and columns within a floor are paired by index.
             // The order of keys in ColumnKeyList therefore decides which columns are compared.
             foreach (KeyValuePair<int, T_Key_List> pair in thisColKeyMap)
@@ -396,7 +401,7 @@ namespace DBMS.AppDB.DataClass.Model
                             bool isExchange2 = (cmpColumn.Angle <= 45 || cmpColumn.Angle >= 135) ? true : false;
                             if (isExchange != isExchange2)
                             {
-                                thisRebar.ChangeBH();
+                                newRebar.ChangeBH();
                             }
                             DBManager.Instance.AddColumnRebar(cmpKey, newRebar);
                         }
