@@ -397,6 +397,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolConBemGroupingInfo pClsType = (DataPoolConBemGroupingInfo)m_pDataPool;
+            if (pClsType.m_pList == null)
+                return false;
             return pClsType.m_pList.GetList(Key, ref rpList);
         }
 
