@@ -389,6 +389,7 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataConBem data = (DataConBem) pDBData;
 					raKey.Add(data.m_key);
+					++nCount;
 				}
 			}
 			raKey.Sort();
