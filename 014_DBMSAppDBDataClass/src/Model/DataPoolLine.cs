@@ -174,6 +174,10 @@ namespace DBMS.AppDB.DataClass.Model
 
         public override bool Exist(int Key)
         {
+            if (m_pcmPool == null)
+            {
+                return false;
+            }
             return m_pcmPool.Contains(Key);
         }//Exist()..
 
