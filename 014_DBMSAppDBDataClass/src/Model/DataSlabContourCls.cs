@@ -405,10 +405,11 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataSlabContour pData = (DataSlabContour)pDBData;
                     raKey.Add( pData.m_key );
+                    nCount++;
                 }
             }
 			raKey.Sort();
-			// nCount is never incremented, so this always returns 0 even when keys were added.
+			// nCount is the number of keys added by this call.
 			return nCount;
 		}
 		public int GetAllDatas( ref T_SlabContour_Map mapData )
@@ -434,6 +435,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool GetAttrList( int Key, ref T_CMD_KEY_LIST rpList )
 		{
             DataPoolSlabContour  pDataPool = (DataPoolSlabContour)m_pDataPool;
+			if ( pDataPool.m_pList == null )
+				return false;
 			return pDataPool.m_pList.GetList( Key, ref rpList );
 		}
 		public int GetStartData()
