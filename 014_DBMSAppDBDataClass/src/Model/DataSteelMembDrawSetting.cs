@@ -20,13 +20,14 @@ namespace DBMS.AppDB.DataClass.Model
 		public DataSteelMembDrawSetting( Int32 Key, SteelMembDrawSetting rData ) { m_key = Key; m_data = rData; }
 		
 		/// <summary>
-		/// m_data is null after the first two constructors, and this call then throws
-		/// NullReferenceException.
+		/// m_data is null after the first two constructors, and this call then leaves
+		/// it null.
 		/// </summary>
 		public override void Initialize()
 		{
 			this.m_key = 0;
-			this.m_data.Initialize();
+			if ( this.m_data != null )
+				this.m_data.Initialize();
 		}//end of Initialize
 		
 		/// <summary>
