@@ -430,6 +430,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolWall pPool = (DataPoolWall)m_pDataPool;
+			if(pPool.m_pList == null)
+				return false;
 			return pPool.m_pList.GetList(Key, ref rpList);
 		}
 
