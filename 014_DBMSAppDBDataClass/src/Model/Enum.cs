@@ -255,13 +255,18 @@ namespace DBMS.AppDB.DataClass.Model
 		
 		/// <summary>
 		/// A missing section tag counts as success with nothing loaded, so older files without this
-		/// section still open. The tag string has already been consumed, though, so the reader is
-		/// not rewound.
+		/// section still open. On a seekable stream the reader is rewound to the tag, so the next
+		/// section can read it.
 		/// </summary>
 		public override bool Read(BinaryReader myBinaryReader)
 		{
+			long nTagPos = myBinaryReader.BaseStream.CanSeek ? myBinaryReader.BaseStream.Position : -1;
 			if (myBinaryReader.ReadString() != "COLUMNGROUPINGINFO")
+			{
+				if (nTagPos >= 0)
+					myBinaryReader.BaseStream.Position = nTagPos;
 				return true;
+			}
 			
 			int						nCount	= myBinaryReader.ReadInt32();
 			DataColumnGroupingInfo	pData	= null;
