@@ -312,6 +312,9 @@ namespace DBMS.AppDB.DataClass.Model.Enums
 				case EntityKindEnum.SC:
 					kind = EntityKindEnum.SBC;
 					break;
+				case EntityKindEnum.RC:
+					kind = EntityKindEnum.RBC;
+					break;
 				default:
 					break;
 			}
