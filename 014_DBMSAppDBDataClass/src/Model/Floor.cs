@@ -493,6 +493,7 @@ namespace DBMS.AppDB.DataClass.Model
             ConvertKeyList( ref BraceKeys );
             ConvertKeyList( ref WallEleKeys );
             ConvertKeyList( ref WallKeys );
+            ConvertKeyList( ref IsoFootingKeys );
 
             ConvertMapList( ref NodeBemEles );
             ConvertMapList( ref NodeBemSpans );
