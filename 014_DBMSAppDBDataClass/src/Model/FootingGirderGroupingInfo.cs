@@ -558,6 +558,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataFootingGirderGroupingInfo dbData = (DataFootingGirderGroupingInfo)pDBData;
                     raKey.Add(dbData.m_key);
+                    nCount++;
                 }
             }
             // The pool map's order is not relied on here, so the sort gives callers ascending
