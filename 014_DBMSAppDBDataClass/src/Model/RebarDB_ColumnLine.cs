@@ -467,12 +467,13 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataColumnLine pColumnLine = (DataColumnLine)pDBData;
                     raKey.Add(pColumnLine.m_key);
+                    nCount++;
                 }
             }
 
             raKey.Sort();
 
-            // Always 0; the sorted keys are appended to raKey.
+            // Number of keys appended; the sorted keys are in raKey.
             return nCount;
         }
 
