@@ -235,11 +235,16 @@ namespace DBMS.AppDB.DataClass.Model
         /*1.  读取文件数据 */
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long lStartPos = myBinaryReader.BaseStream.CanSeek ? myBinaryReader.BaseStream.Position : -1;
             String strID = myBinaryReader.ReadString();
             // A missing or different section tag leaves the stream where it is and counts as
             // success, so older files without this section still load.
             if (strID != "SLAB_OPENING")
+            {
+                if (lStartPos >= 0)
+                    myBinaryReader.BaseStream.Position = lStartPos;
                 return true;
+            }
             int nInfoN = myBinaryReader.ReadInt32();
             DataSlabOpening pData = null;
             try
