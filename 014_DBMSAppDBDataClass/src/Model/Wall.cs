@@ -150,6 +150,7 @@ namespace DBMS.AppDB.DataClass.Model
             }
 
             m_nReferenceMembKey = wall.m_nReferenceMembKey;
+            _secondarySeismicElement = wall._secondarySeismicElement;
         }
 
         /// <summary>
