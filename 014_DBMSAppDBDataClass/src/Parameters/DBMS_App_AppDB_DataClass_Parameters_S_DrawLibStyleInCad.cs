@@ -81,18 +81,23 @@ namespace DBMS.AppDB.DataClass.Parameters
 		}
 
         /// <summary>
-        /// Uses the current counter without incrementing it, so it names the same group with the
-        /// current insert position.
+        /// Uses the number in the current group name, or else the current counter without
+        /// incrementing it, so it names the same group with the current insert position.
         /// </summary>
         public string CurrentXPropGroupNameReflectedNewInsertPos
         {
             get
             {
+                int iGroupNum = m_iXPropGroupNum;
+                string strName = this.CurrentXPropGroupName;
+                int iEnd = (strName != null && strName.StartsWith("DWGLIB_")) ? strName.IndexOf('_', 7) : -1;
+                int iParsed;
+                if (iEnd > 7 && int.TryParse(strName.Substring(7, iEnd - 7), out iParsed)) iGroupNum = iParsed;
                 DrawLibStyleInCad tempData = new DrawLibStyleInCad();
                 tempData.SetXPropData(this.CurrentXPropGroupName, tempData);
                 tempData.m_dInsertPosX = m_dInsertPosX;
                 tempData.m_dInsertPosY = m_dInsertPosY;
-                string strTemp = string.Format("DWGLIB_{0}_{1}", m_iXPropGroupNum, tempData.GetXPropData());
+                string strTemp = string.Format("DWGLIB_{0}_{1}", iGroupNum, tempData.GetXPropData());
                 return XPropNameInfo.ConvertToValidData(strTemp);
             }
         }
