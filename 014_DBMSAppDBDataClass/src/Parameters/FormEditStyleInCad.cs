@@ -385,10 +385,11 @@ namespace DBMS.AppDB.DataClass.Parameters
 			string[] oneSplit;
 			temSplit = xpropData.Split(s1);
 
-			// An empty history string still splits into one empty entry, whose field lookups need
-			// five parts.
+			// An empty history string still splits into one empty entry, which is skipped.
 			foreach (string strTem in temSplit)
 			{
+				if (strTem.Length == 0)
+					continue;
 				oneSplit = strTem.Split(s2);
 				data.Add(new RevHistory(oneSplit[0],
 				                        oneSplit[1],
