@@ -477,9 +477,9 @@ namespace DBMS.AppDB.DataClass.Parameters
 			//XProperty Data변경할때 리스트에 추가해준다.
 			ArrayList list = new System.Collections.ArrayList();
 			if (m_iDrawType == 0)
-				list.Add(this.ColSelectedMemberListData.GetXPropData());
+				list.Add((this.ColSelectedMemberListData ?? new MemberListData(false, 0, string.Empty, string.Empty)).GetXPropData());
 			else
-				list.Add(this.GirSelectedMemberListData.GetXPropData());
+				list.Add((this.GirSelectedMemberListData ?? new MemberListData(false, 0, string.Empty, string.Empty)).GetXPropData());
 			list.Add(m_iDrawType);
 			list.Add(m_iGirSelectIndex);
 			list.Add(m_dGirTextHeight);
