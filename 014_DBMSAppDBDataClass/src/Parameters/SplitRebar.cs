@@ -24,8 +24,13 @@ namespace DBMS.AppDB.DataClass.Parameters
 
             T_FyRebarLength_Map pCmpObj = obj;
 
-            // Only checks that every key here exists in obj with an equal value. Extra keys in obj
-            // are not checked, so a.Equals(b) can differ from b.Equals(a).
+            // Maps of different size are unequal; otherwise every key here must exist in obj with
+            // an equal value.
+            if (pCmpObj.Count != this.Count)
+            {
+                return false;
+            }
+
             foreach (uint key in this.Keys)
             {
                 if (!pCmpObj.ContainsKey(key)
@@ -88,7 +93,12 @@ namespace DBMS.AppDB.DataClass.Parameters
 
             T_FcRebarLength_Map pCmpObj = obj;
 
-            // Same one-directional subset check as the outer map.
+            // Same size and key-by-key check as the outer map.
+            if (pCmpObj.Count != this.Count)
+            {
+                return false;
+            }
+
             foreach (uint key in this.Keys)
             {
                 if (!pCmpObj.ContainsKey(key)
