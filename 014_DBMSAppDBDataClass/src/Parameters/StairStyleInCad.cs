@@ -188,8 +188,9 @@ namespace DBMS.AppDB.DataClass.Parameters
 				targetData.m_dInsertPosY = m_dInsertPosY;
 				// The group number is reused, not incremented, so the rebuilt name still refers to
 				// the same stair group with only the insert point changed.
+				string strGroupNum = XPropNameInfo.Split(CurrentXPropGroupName)[0].Split('_')[2];
 				string xpropGroupName = string.Format("STAIR_{0}_{1}_{2}",
-					StairShapeName, this.m_iXPropGroupNum, targetData.GetXPropData());
+					StairShapeName, strGroupNum, targetData.GetXPropData());
 
 				// The shape name comes from this instance, not from the parsed data, so a shape
 				// changed since the name was built shows up here.
