@@ -924,7 +924,14 @@ namespace DBMS.AppDB.DataClass.Parameters
                     return;
 
                 //이미 추가된 제목은 지우고 재추가
-                base.Remove(value);
+                string strTitle = value.m_strTitle.ToUpper();
+                for (int i = this.Count - 1; i >= 0; i--)
+                {
+                    if (this[i].m_strTitle.ToUpper() == strTitle)
+                    {
+                        base.RemoveAt(i);
+                    }
+                }
             }
 
             base.Add(value);
