@@ -86,6 +86,10 @@ namespace DBMS.AppDB.DataClass.Parameters
             {
                 rPos = rPos + 1;               
                 Key = (string)iEn.Key;
+                if ( rPos > Count )
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
