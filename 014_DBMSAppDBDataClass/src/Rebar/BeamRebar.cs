@@ -237,12 +237,13 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// The hash comes from ToString, which includes the arrangement text that Equals ignores,
-        /// and it throws when any section is null.
+        /// The hash uses only the general-beam flag, which Equals compares, and is zero when all
+        /// sections are null.
         /// </summary>
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            if (IsRebarNull) return 0;
+            return m_bIsGeneralBeam.GetHashCode();
         }
 
         public bool CheckProperStirrup()
