@@ -19,11 +19,13 @@ namespace DBMS.AppDB.DataClass.Rebar
         #region equal method
 
         /// <summary>
-        /// Any two instances compare equal, and so does any object, null included.
+        /// Two instances compare equal when they have the same type and the same string form.
         /// </summary>
         public override bool Equals(object o)
         {
-            return true;
+            if (o == null || o.GetType() != GetType())
+                return false;
+            return ToString() == o.ToString();
         }
 
         #endregion
