@@ -39,11 +39,11 @@ using DBMS.AppDB.DataClass.Rebar;
 			set{m_strArrangeInfo = value;}
 		}
 		public override string ToString(){
-			return string.Format("{0}, {1}", m_SecBar.ToString(), m_strArrangeInfo);
+			return string.Format("{0}, {1}", m_SecBar, m_strArrangeInfo);
 		}
 		public override int GetHashCode()
 		{
-			return ToString().GetHashCode();
+			return (null == m_SecBar) ? 0 : m_SecBar.GetHashCode();
 		}
 
 		public override bool Equals(object o)
