@@ -305,14 +305,13 @@ namespace DBMS.AppDB.DataClass.Rebar
             bool result = DB_Insert(pDBData);
             if (!result)
             {
-                // A failed insert rolls back, but true is still returned when the rollback
-                // succeeds.
+                // A failed insert rolls back and false is returned.
                 if (!base.RollbackTransaction())
                 {
                     return false;
                 }
             }
-            return true;
+            return result;
         }
 
         internal bool PrivateDel(DataBraceRebar pDBData)
@@ -794,7 +793,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                     return false;
                 }
             }
-            return true;
+            return result;
         }
 
         internal bool PrivateDel(DataBraceRebar pDBData)
