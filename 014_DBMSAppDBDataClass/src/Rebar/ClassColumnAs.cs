@@ -209,6 +209,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     var pData = (DataColumnAs)pDBData;
                     raKey.Add(pData.m_key);
+                    nCount++;
                 }
             }
             raKey.Sort();
