@@ -456,11 +456,15 @@ namespace DBMS.AppDB.DataClass.Rebar
 
 		/// <summary>
 		/// Reads from the pool's key list, which is created in Initialize when the first record is
-		/// added. On a pool that has never had an add, m_pList is null.
+		/// added. On a pool that has never had an add, m_pList is null and false is returned.
 		/// </summary>
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolSFBeamRebar pDataPool= (DataPoolSFBeamRebar) m_pDataPool;
+			if (pDataPool.m_pList == null)
+			{
+				return false;
+			}
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
