@@ -118,8 +118,10 @@ namespace DBMS.AppDB.DataClass.Rebar {
 			int iDowelBar_H = this.m_CornerBar.Num / 2 + this.m_MiddleBar_H.Num;
 			// This expects HoopBar to be a HoopStruc1. Any other type leaves Hoop null here.
 			HoopStruc1 Hoop = this.HoopBar as HoopStruc1;
+			if(Hoop == null)
+				return true;
 			bool bFlagBLeg = (Hoop.Legs_B <= iDowelBar_B && Hoop.Legs_B_EndI <= iDowelBar_B && Hoop.Legs_B_EndJ <= iDowelBar_B);
-			bool bFlagHLeg = (Hoop.Legs_H <= iDowelBar_H && Hoop.Legs_H_EndJ <= iDowelBar_H && Hoop.Legs_H_EndJ <= iDowelBar_H);
+			bool bFlagHLeg = (Hoop.Legs_H <= iDowelBar_H && Hoop.Legs_H_EndI <= iDowelBar_H && Hoop.Legs_H_EndJ <= iDowelBar_H);
 			return (bFlagBLeg && bFlagHLeg);
 		}
 
