@@ -167,7 +167,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            return (null == m_SecBar) ? 0 : m_SecBar.GetHashCode();
         }
 
         public static ColumnRebar Read(BinaryReader myBinaryReader)
