@@ -313,12 +313,14 @@ namespace DBMS.AppDB.DataClass.Rebar
                                                     PrevRebarUnit.ExistJoint = true;
                                                     if (Constants.EqualLessthan(PrevDrawUnit.BeamHeight * 4 + dJointLength, GetMainSectionTotalLength(PrevDrawUnit, bTopRebar)))
                                                     {
-                                                        vtJointCount[j][k] = RebarUnit.RebarLength + GetColumnWidth(PrevDrawUnit, bTopRebar, false) / 2 +
+                                                        vtJointCount[j][k] = RebarUnit.RebarLength + GetMainSectionLength(DrawUnit, bTopRebar, 0, 1) +
+                                                            GetColumnWidth(PrevDrawUnit, bTopRebar, false) / 2 +
                                                             PrevDrawUnit.BeamHeight * 2 + dJointLength;
                                                     }
                                                     else
                                                     {
-                                                        vtJointCount[j][k] = RebarUnit.RebarLength + GetColumnWidth(PrevDrawUnit, bTopRebar, false) / 2 +
+                                                        vtJointCount[j][k] = RebarUnit.RebarLength + GetMainSectionLength(DrawUnit, bTopRebar, 0, 1) +
+                                                            GetColumnWidth(PrevDrawUnit, bTopRebar, false) / 2 +
                                                             GetMainSectionTotalLength(PrevDrawUnit, bTopRebar) / 2 + dJointLength / 2;
                                                     }
                                                 }
@@ -357,7 +359,10 @@ namespace DBMS.AppDB.DataClass.Rebar
                                         else if (1 == i)
                                         {
                                             PrevRebarUnit = GetContRebarBeamUnit(DrawUnit, j, k, bTopRebar, 0);
-                                            PrevRebarUnit.ExistJoint = true;
+                                            if (null != PrevRebarUnit)
+                                            {
+                                                PrevRebarUnit.ExistJoint = true;
+                                            }
                                             vtJointCount[j][k] = RebarUnit.RebarLength + GetMainSectionLength(DrawUnit, bTopRebar, 0) + GetColumnWidth(DrawUnit, bTopRebar, true) / 2 + dJointLength / 2;
                                         }
                                         else if (2 == i)
@@ -479,6 +484,11 @@ namespace DBMS.AppDB.DataClass.Rebar
                         {
                             ContRebarQuantManager.Instance.SummationRebarJointLength(DrawUnit.MyFloorID, nDia, dJointLength);
                         }
+                    }
+
+                    while (Constants.Greaterthan(dLength, dProductLength))
+                    {
+                        dLength -= dProductLength;
                     }
                 }
 
