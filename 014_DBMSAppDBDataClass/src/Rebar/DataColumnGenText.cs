@@ -358,9 +358,10 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataColumnGenText pData = (DataColumnGenText)pTmp;
                     raKey.Add(pData.m_key);
+                    nCount++;
                 }
             }
-            // The keys come back sorted, but the return value is nCount, which stays 0.
+            // The keys come back sorted, and the return value is the number of keys added.
             raKey.Sort();
             return nCount;
         }
