@@ -364,7 +364,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         public HoopStruc1(string grade, string dia, string dia_end, string dia_jnt, int space, int space_end, int space_jnt, int legs_b, int legs_h, int legs_b_end, int legs_h_end, int legs_b_jnt, int legs_h_jnt)
-            : base(grade, dia, dia_end, dia_jnt, space, space_end, space_jnt)
+            : base(grade, dia, dia_end, dia_end, dia_jnt, space, space_end, space_end, space_jnt)
         {
             this.Legs_B = legs_b;
             this.Legs_H = legs_h;
@@ -637,7 +637,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
         /// <summary>
         /// Leg fields are read after all base fields; joint legs from 2006120500 and J-end legs
-        /// from 2014040300. In older files the J-end legs stay at their prior values.
+        /// from 2014040300. In older files the J-end legs copy the I-end legs.
         /// </summary>
         public override void Read(BinaryReader myBinaryReader)
         {
@@ -656,6 +656,11 @@ namespace DBMS.AppDB.DataClass.Rebar
             {
                 this.Legs_B_EndJ = myBinaryReader.ReadInt32();
                 this.Legs_H_EndJ = myBinaryReader.ReadInt32();
+            }
+            else
+            {
+                this.Legs_B_EndJ = this.Legs_B_EndI;
+                this.Legs_H_EndJ = this.Legs_H_EndI;
             }
         }
 
