@@ -188,7 +188,11 @@ namespace DBMS.AppDB.DataClass.Rebar
 		}
 		public override int GetHashCode()
 		{
-			return ToString().GetHashCode();
+			return string.Format("{0}|{1}|{2}|{3}|{4}|{5}",
+									m_BotWidthRebar, m_BotLengthRebar,
+									m_TopWidthRebar, m_TopLengthRebar,
+									m_TopSkewRebar == null ? 0 : m_TopSkewRebar.GetHashCode(),
+									m_BotSkewRebar == null ? 0 : m_BotSkewRebar.GetHashCode()).GetHashCode();
 		}
 		/// <summary>
 		/// 判断长度方向和宽度方向的配筋较大，返回true，否则返回false
