@@ -71,11 +71,15 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// The hash uses ToString, which covers only the count and the diameter. The grade is left
-        /// out, so equal sets always get equal hashes.
+        /// Any set with a count of 0 hashes to 0. Otherwise the hash uses ToString, which covers
+        /// only the count and the diameter. The grade is left out, so equal sets always get equal hashes.
         /// </summary>
         public override int GetHashCode()
         {
+            if (this.m_iNum == 0)
+            {
+                return 0;
+            }
             return this.ToString().GetHashCode();
         }
 
