@@ -182,9 +182,9 @@ namespace DBMS.AppDB.DataClass.Rebar {
 			if (Space_H == 0) {
 				return 0;
 			}
-			// 1000 / Space_H is integer division, so a spacing of 300 gives 3 bars per metre (not
-			// 3.33) and any spacing over 1000 gives 0.
-			area = ParaManager.Instance.Rebars[Dia_H].As * (1000 / Space_H);
+			// 1000.0 / Space_H is floating-point division, so a spacing of 300 gives 3.33 bars per
+			// metre and a spacing over 1000 gives a fraction of a bar.
+			area = ParaManager.Instance.Rebars[Dia_H].As * (1000.0 / Space_H);
 			return area;
 		}
 
@@ -196,7 +196,7 @@ namespace DBMS.AppDB.DataClass.Rebar {
 			if (Space_V == 0) {
 				return 0;
 			}
-			area = ParaManager.Instance.Rebars[Dia_V].As * (1000 / Space_V);
+			area = ParaManager.Instance.Rebars[Dia_V].As * (1000.0 / Space_V);
 			return area;
 		}
 
