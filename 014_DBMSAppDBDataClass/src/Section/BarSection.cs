@@ -471,6 +471,7 @@ namespace DBMS.AppDB.DataClass.Section
 				{
 					DataBarSection pTmp = (DataBarSection)data;
 					raKey.Add(pTmp.m_key);
+					nCnt++;
 				}
 			}
 
