@@ -53,10 +53,10 @@ namespace DBMS.AppDB.DataClass.Settings
 
         public PlanDimStyle(PlanDimStyle dimStruc)
         {
-            // The dimension styles are assigned directly rather than rebuilt.
-            Dim_Axis = dimStruc.Dim_Axis;
-            Dim_Inner = dimStruc.Dim_Inner;
-            Dim_Leader = dimStruc.Dim_Leader;
+            // The dimension styles are rebuilt so the copy does not share them with the source.
+            Dim_Axis = dimStruc.Dim_Axis == null ? null : new NormalDimStruc(dimStruc.Dim_Axis);
+            Dim_Inner = dimStruc.Dim_Inner == null ? null : new NormalDimStruc(dimStruc.Dim_Inner);
+            Dim_Leader = dimStruc.Dim_Leader == null ? null : new LeaderDimStruc(dimStruc.Dim_Leader);
             Left = dimStruc.Left;
             Right = dimStruc.Right;
             Up = dimStruc.Up;
