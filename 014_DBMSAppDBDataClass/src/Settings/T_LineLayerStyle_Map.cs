@@ -61,6 +61,10 @@ namespace DBMS.AppDB.DataClass.Settings
             {
                 rPos++;
                 Key = (int)this.iEn.Key;
+                if (rPos > this.Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
