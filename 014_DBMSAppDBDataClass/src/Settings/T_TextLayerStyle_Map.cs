@@ -117,6 +117,10 @@ namespace DBMS.AppDB.DataClass.Settings
             {
                 rPos = rPos + 1;
                 Key = (int)iEn.Key;
+                if (rPos > this.Count)
+                {
+                    rPos = 0;
+                }
             }
             else
                 rPos = 0;
