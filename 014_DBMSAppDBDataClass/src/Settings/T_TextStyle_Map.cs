@@ -145,6 +145,10 @@ namespace DBMS.AppDB.DataClass.Settings
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
