@@ -44,11 +44,14 @@ namespace DBMS.AppDB.DataClass.Types
         /// <param name="Key">  値を得ることの出来るキー </param>
         public void GetNextKey(ref int rPos, ref int Key)
         {
-            // Returns rPos 0 once the entries run out, which ends the caller loop.
+            // Returns rPos 0 together with the last key, which ends the caller loop.
             if (iEn.MoveNext())
             {
                 rPos = rPos + 1;
                 Key = (int)(iEn.Key);
+
+                if (rPos > Count)
+                    rPos = 0;
             }
             else
                 rPos = 0;
