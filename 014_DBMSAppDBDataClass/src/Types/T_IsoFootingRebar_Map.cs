@@ -32,9 +32,14 @@ namespace DBMS.AppDB.DataClass.Types
         {
             if(iEn.MoveNext())
             {
-                // The position counts returned entries, so after the last one it equals Count.
+                // The position runs one ahead of the returned entries and is reset to 0 after the last one.
                 rPos++;
                 Key = (int)iEn.Key;
+
+				if(rPos > Count)
+				{
+					rPos = 0;
+				}
             }
 			else
 			{
