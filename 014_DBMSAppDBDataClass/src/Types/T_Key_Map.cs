@@ -120,8 +120,8 @@ namespace DBMS.AppDB.DataClass.Types
             return 1;
         }
         /// <summary>
-        /// Returns keys only and sets rPos to 0 when the walk is finished; unlike GetNextAssoc, it
-        /// never checks rPos against Count.
+        /// Returns keys only and sets rPos to 0 when the walk is finished; like GetNextAssoc, it
+        /// sets rPos to 0 once it passes Count.
         /// </summary>
         public void GetNextKey(ref int rPos, ref int Key)
         {
@@ -129,6 +129,10 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
@@ -181,6 +185,10 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
@@ -243,6 +251,10 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
@@ -296,6 +308,10 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count)
+                {
+                    rPos = 0;
+                }
                 return;
             }
             rPos = 0;
