@@ -60,6 +60,10 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int) this.iEn.Key;
+                if (rPos > base.Count)
+                {
+                    rPos = 0;
+                }
             }
             else
             {
