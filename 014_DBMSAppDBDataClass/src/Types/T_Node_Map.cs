@@ -31,6 +31,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos ++;
 				Key = (int)iEn.Key;
+				if (rPos > this.Count) rPos = 0;
 			} else rPos = 0;
 		}
 	
