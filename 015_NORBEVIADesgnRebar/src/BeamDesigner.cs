@@ -835,9 +835,9 @@ namespace NORBEVIA.DesgnRebar {
             if(iKKK == 1) {
                 bemRebar = beamrebar.SecBar_Left as BemSecRebarRec;
             } else if(iKKK == 3) {
-                bemRebar = beamrebar.SecBar_Right as BemSecRebarRec;
-            } else if(iKKK == 2) {
                 bemRebar = beamrebar.SecBar_Center as BemSecRebarRec;
+            } else if(iKKK == 2) {
+                bemRebar = beamrebar.SecBar_Right as BemSecRebarRec;
             }
 
 
@@ -1334,12 +1334,12 @@ namespace NORBEVIA.DesgnRebar {
             nTempMainMaxNum = iMainMaxNum_LayRest;
             dybarAs = dOneMainBarAs_LayRest;
 
-            // From here on d1LayerDist is reduced by the first-layer spacing. The loop below
+            // From here on d1LayerDist is increased by the first-layer spacing. The loop below
             // measures its layers from this adjusted value, and so does the fallback.
-            d1LayerDist = d1LayerDist - dSpaceMin_Lay1;
+            d1LayerDist = d1LayerDist + dSpaceMin_Lay1;
 
             dSpaceMin_Lay1 = dSpaceMin_LayRest;
-            for(int i = 0; i < iLayerNum; i++) {
+            for(int i = 0; i < iLayerNum - 1; i++) {
                 nTensileBarNumOnLayer = nTempTensBarAreaRemain / nTempMainMaxNum > 0 ? nTempMainMaxNum : nTempTensBarAreaRemain;
                 dTempTensileBarArea = dybarAs * nTensileBarNumOnLayer;
                 dHAvailable = H - d1LayerDist - dSpaceMin_Lay1 * i;
