@@ -1411,14 +1411,14 @@ namespace NORBEVIA.DesgnRebar
             dTotMomentArm += dOwnAs * dOwnDist;
             dTotAvailMomentArm += dOwnAs;
 
-            d1LayerDist -= dSpaceMin_Lay1;
+            d1LayerDist += dSpaceMin_Lay1;
 
             iAvailRebarNum_L = iAvailRebarNum2;
             iMainMaxNum_L = iMainMaxNum_LayRest;
             dOneMainBarAs_L = dOneMainBarAs_LayRest;
             dSpaceMin_Lay1 = dSpaceMin_LayRest;
 
-            for (int iLay = 0; iLay < iLayer; iLay++)
+            for (int iLay = 0; iLay < iLayer && iAvailRebarNum_L > 0; iLay++)
             {
                 iOwnMainNum = iAvailRebarNum_L / iMainMaxNum_L > 0 ? iMainMaxNum_L : iAvailRebarNum_L;
                 dOwnAs = dOneMainBarAs_L * iOwnMainNum;
@@ -2026,7 +2026,7 @@ namespace NORBEVIA.DesgnRebar
             double decreasSpacing = 25;
 
             double space = dMaxStirrSpace;
-            while (space >= minSpace)
+            while (space > minSpace)
             {
                 // Each try is snapped to the preference list before checking.
                 space = GetListHoopSpace(space);
@@ -2048,9 +2048,9 @@ namespace NORBEVIA.DesgnRebar
             // 간격으로 모두 해도 안될 경우, 다리수 늘려주기.
             if (!checkFind)
             {
-                // If no spacing works, the spacing drops to minSpace (0). Leg counts from 2 up to
-                // nMaxStirrupLegs are then tried.
-                double newSpacing = minSpace;
+                // If no spacing works, the spacing drops to the smallest preference-list entry.
+                // Leg counts from 2 up to nMaxStirrupLegs are then tried.
+                double newSpacing = _spcingList[0];
                 dStirrupSpace = newSpacing;
 
                 // Only even leg counts are tried.
@@ -2313,6 +2313,7 @@ namespace NORBEVIA.DesgnRebar
                             iMainRebarNumTop_LayRest = iLayerCorner1 * _iMainRebarMaxNum_MiddleLay1 + iMainRebarNumTop_CornerLay1_2;
                         }
 
+                        _bModified = true;
                         // Existing top layers are cleared so the builder appends from an empty
                         // list and the three lists stay aligned.
                         bemsecRebarRec.TopBarSpace.Clear();
@@ -2414,6 +2415,7 @@ namespace NORBEVIA.DesgnRebar
 
                         INST.DesignMainBotBarByNum_Rectangle(iMainRebarNumBot_CornerLay1, iMainRebarNumBot_MiddleLay1, _iMainRebarMaxNum_CornerLay1, iMainRebarNumBot_LayRest, _iMainRebarMaxNum_MiddleLay1, strMainGrade,
                                          strMainDia_CornerLay1, strMainDia_MiddleLay1, strMainBot_CornerLay1_2, 20, ref bemsecRebarRec);
+                        _bModified = true;
                         #endregion 주근
                     }
                 }
@@ -2495,6 +2497,7 @@ namespace NORBEVIA.DesgnRebar
 
                         INST.DesignMainBotBarByNum_Rectangle(iMainRebarNumBot_CornerLay1, iMainRebarNumBot_MiddleLay1, _iMainRebarMaxNum_CornerLay1, iMainRebarNumBot_LayRest, _iMainRebarMaxNum_MiddleLay1, strMainGrade,
                                          strMainDia_CornerLay1, strMainDia_MiddleLay1, strMainBot_CornerLay1_2, 20, ref bemsecRebarRec);
+                        _bModified = true;
 
                         #endregion 주근
                     }
@@ -2579,6 +2582,7 @@ namespace NORBEVIA.DesgnRebar
                             iMainRebarNumTop_LayRest = iLayerCorner1 * _iMainRebarMaxNum_MiddleLay1 + iMainRebarNumTop_CornerLay1_2;
                         }
 
+                        _bModified = true;
                         bemsecRebarRec.TopBarSpace.Clear();
                         bemsecRebarRec.CornerBar_Top.Clear();
                         bemsecRebarRec.MiddleBar_Top.Clear();
@@ -2610,6 +2614,7 @@ namespace NORBEVIA.DesgnRebar
                 {
                     // Missing first-layer bars are added as middle bars; corner counts stay as
                     // they are.
+                    _bModified = true;
                     bemsecRebarRec.MiddleBar_Top[0].Num = iMainRebarMaxNum_CornerLay1 - bemsecRebarRec.CornerBar_Top[0].Num;
                 }
 
@@ -2622,6 +2627,7 @@ namespace NORBEVIA.DesgnRebar
 
                 if (iMainCornerNumber2 < iMainRebarMaxNum_CornerLay1_Bot)
                 {
+                    _bModified = true;
                     bemsecRebarRec.MiddleBar_Bot[0].Num = iMainRebarMaxNum_CornerLay1_Bot - bemsecRebarRec.CornerBar_Bot[0].Num;
                 }
 
