@@ -667,13 +667,13 @@ namespace NORBEVIA.DesgnRebar
                 int n_H = (int)System.Math.Ceiling(minHas / main_As);
                 int n_Corner = (int)System.Math.Ceiling(minCornerAs / corner_As);
 
-                // If either face falls short, both faces are reset to their minimums, which can
-                // also lower the other face. The maximum check runs after this one, so when a
-                // minimum exceeds a maximum the maximum wins.
+                // If either face falls short, each face is raised to at least its minimum, and a
+                // face already above its minimum keeps its count. The maximum check runs after this
+                // one, so when a minimum exceeds a maximum the maximum wins.
                 if (n_B < n_min_B || n_H < n_min_H)
                 {
-                    n_B = n_min_B;
-                    n_H = n_min_H;
+                    n_B = System.Math.Max(n_B, n_min_B);
+                    n_H = System.Math.Max(n_H, n_min_H);
                     strArrangeInformation += string.Format("Waring: {0} {1}", colString, entityID) + ConstString.MAINBARSPACELIMITATION_MIN;
                 }
 
