@@ -593,12 +593,13 @@ namespace NORBEVIA.DesgnRebar
                 int nBarNumB = (int)Math.Ceiling(As_H / MBarSa);
                 int nBarNumCorner = (int)Math.Ceiling(As_Corner / CBarSa);
 
-                // If either face is under its minimum, both faces are set to their minimums. The
-                // maximum check follows, so when a minimum exceeds the maximum, the maximum wins.
+                // If either face is under its minimum, each face is raised to at least its
+                // minimum. The maximum check follows, so when a minimum exceeds the maximum, the
+                // maximum wins.
                 if (nBarNumH < nMinMainBarNum_H || nBarNumB < nMinMainBarNum_B)
                 {
-                    nBarNumH = nMinMainBarNum_H;
-                    nBarNumB = nMinMainBarNum_B;
+                    nBarNumH = Math.Max(nBarNumH, nMinMainBarNum_H);
+                    nBarNumB = Math.Max(nBarNumB, nMinMainBarNum_B);
                     strArrangeInformation += string.Format("Waring: {0} {1}", strKind, entityID) + ConstString.MAINBARSPACELIMITATION_MIN;
                 }
 
@@ -1147,7 +1148,7 @@ namespace NORBEVIA.DesgnRebar
                 if (height > width)
                 {
                     Wx = width;
-                    Wy = width;
+                    Wy = height;
                 }
                 else
                 {
@@ -1208,7 +1209,7 @@ namespace NORBEVIA.DesgnRebar
 
                 double ratioMin = nUseSeismic == 0 ? ParaManager.Instance.ColumnCode.MainBarRoNonSeismic_Min : ParaManager.Instance.ColumnCode.MainBarRo_Min;
 
-                double As_Min = ratioMin * Wy * height;
+                double As_Min = ratioMin * width * height;
 
                 //current As
                 double As_Main = pRebarRec.GetMainBarTotalArea();
@@ -1232,12 +1233,12 @@ namespace NORBEVIA.DesgnRebar
                 if (As_Main < As_Min)
                 {
                     // The face share is halved because it covers two opposite faces. Example: 600
-                    // / 201 / 2 = 1.49 gives 2 bars. These counts replace the current ones.
+                    // / 201 / 2 = 1.49 gives 2 bars. These counts replace the current ones when larger.
                     int MBarNum_H_Mod = (int)Math.Ceiling(As_B_Mod / MBarSa_H / 2);
                     int MBarNum_B_Mod = (int)Math.Ceiling(As_H_Mod / MBarSa_B / 2);
 
-                    pRebarRec.MiddleBar_H.Num = MBarNum_H_Mod;
-                    pRebarRec.MiddleBar_B.Num = MBarNum_B_Mod;
+                    pRebarRec.MiddleBar_H.Num = Math.Max(pRebarRec.MiddleBar_H.Num, MBarNum_H_Mod);
+                    pRebarRec.MiddleBar_B.Num = Math.Max(pRebarRec.MiddleBar_B.Num, MBarNum_B_Mod);
 
                     bReAutoRebar = true;
                 }
