@@ -131,9 +131,8 @@ namespace NORBEVIA.DesgnRebar
                         }
                     }
                 }
-                // After No to all, every later wall is skipped, including walls that have no
-                // existing rebar.
-                if (bNoAll == true)
+                // After No to all, every later wall that has existing rebar is skipped.
+                if (bNoAll == true && DBManager.Instance.ExistWallRebar(wallID))
                 {
                     return false;
                 }
