@@ -124,10 +124,10 @@ namespace NORBEVIA.Display
 
             Vector2D dirUseNew = new Vector2D(axisStartPoint, axisEndPoint);
             Vector2D dirUseOld = new Vector2D(oldNodeIPt, oldNodeJPt);
-            // The sign compares exact angles: an offset pointing the same way as the axis gives a
+            // The sign compares directions: an offset pointing the same way as the axis gives a
             // negative eccentricity, any other direction gives a positive one. A zero-length
             // offset has no reliable angle.
-            double s = dirUseNew.GetRad2PI == dirUseOld.GetRad2PI ? -1.0 : +1.0;
+            double s = (dirUseNew.x * dirUseOld.x + dirUseNew.y * dirUseOld.y) > 0.0 ? -1.0 : +1.0;
 
             _eL = Geo2D.GetDistance(oldNodeIPt, oldNodeJPt) * s;
             // A column offset is uniform, so both ends get the same value.
