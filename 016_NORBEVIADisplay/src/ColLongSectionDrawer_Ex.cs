@@ -682,11 +682,8 @@ namespace NORBEVIA.Display
                             eachRebarOutline = _mapMainRebarDrawUnit[(Int32)iColKey].MainRebarBendInwardmark[foundIdx];
                             foreach (var point in eachRebarOutline)
                             {
-                                // The result of OffsetX is discarded here, so whether the mark
-                                // circles move depends on whether OffsetX changes the point in
-                                // place.
-                                point.OffsetX(firstCorrection);
-                                DrawCircle(point, radius, 1); // fill mode = 1
+                                // The mark circles are moved by the same shift as the outline.
+                                DrawCircle(point.OffsetX(diffCorrection).OffsetX(firstCorrection), radius, 1); // fill mode = 1
                             }
 
                             count++;
