@@ -1198,10 +1198,13 @@ namespace NORBEVIA.Display
                 index = index + 1 <= elemKeyList.Count - 1 ? index + 1 : 0;
                 // The search ends once it has come all the way around to the starting member.
                 if (index == elemIndex) //한바퀴 다 돌았지만 다음 대상을 찾지 못했으면 break
+                {
+                    nextDrawObject = null;
                     break;
+                }
 
-                // The filter tests the starting element, elemKeyList[elemIndex], not the
-                // candidate.
+                // For main members the filter tests the starting element, elemKeyList[elemIndex],
+                // so a column can be the partner; for columns it tests the candidate.
                 switch (memberTypeOnly)
                 {
                     case MemberType.MainMember:     //메인부재에서만 고려하는 경우 기둥 건너 뛰기
@@ -1209,7 +1212,7 @@ namespace NORBEVIA.Display
                             continue;
                         break;
                     case MemberType.Column:         //기둥 끼리만 고려하는 경우 기둥이 아니면 건너뛰기
-                        if (!AxisSectDrawFrame.IsColumn(elemKeyList[elemIndex]))
+                        if (!AxisSectDrawFrame.IsColumn(elemKeyList[index]))
                             continue;
                         break;
                     default:                        //모든 경우 건너 뛰지 않음
@@ -1223,7 +1226,7 @@ namespace NORBEVIA.Display
                 bLoop = !drawObject.isPossibleConnect(nextDrawObject.MaterialType);
 
             } while (bLoop);
-            // The result is true whenever any candidate object was fetched during the search.
+            // The result is true only when a connectable candidate was found during the search.
             return nextDrawObject != null;
         }
 
