@@ -710,6 +710,7 @@ namespace DrawLib
                     break;
             }
 
+            if (txt == null) { virtualVdraw.ActionValidates -= ValidateDefault; return null; }
             // This overload sets no style name and no width factor, so both stay at the text's
             // defaults.
             if (Angle != 0) txt.Rotate(PtToObject(x, y), M.RAD(Angle));
@@ -745,6 +746,7 @@ namespace DrawLib
                     txt = entities.AddText(Text, PtToObject(x, y), style.Height);
                     break;
             }
+            if (txt == null) { virtualVdraw.ActionValidates -= ValidateDefault; return null; }
             if (Angle != 0) txt.Rotate(PtToObject(x, y), M.RAD(Angle));
             txt.StyleName = style.StyleName;
             txt.HorJustify = GetHorJusity(justify / 10);
@@ -778,6 +780,7 @@ namespace DrawLib
                     txt = entities.AddText(Text, PtToObject(subPtX, subPtY), style.Height * heightRatio);
                     break;
             }
+            if (txt == null) { virtualVdraw.ActionValidates -= ValidateDefault; return null; }
             if (Angle != 0) txt.Rotate(PtToObject(subPtX, subPtY), M.RAD(Angle));
             txt.StyleName = style.StyleName;
             txt.HorJustify = GetHorJusity(justify / 10);
