@@ -140,6 +140,18 @@ namespace NORBEVIA.Tests
             Assert.Equal(1, da.GetCrossCount(pick, outline));
             Assert.Equal(2, da.GetCrossCount(da.PtToObject(150, 50), outline));
         }
+        // The default printer set on paper source 1: 11x17 from the lower tray, the copies as they were set.
+        [Fact]
+        public void DefaultPrinterKeepsTheCopies()
+        {
+            AxVDrawLib5.AxVDraw control;
+            VCadDrawTool da = NewDrawing(out control);
+            control.ActiveDocument.Printer.Mode = new[] { 0, 0, 0, 0, 9, 1, 2, 0 };
+            da.SetPrinterDefault();
+            int[] mode = (int[])control.ActiveDocument.Printer.Mode;
+            Assert.Equal(new[] { 3, 2, 2 }, new[] { mode[4], mode[5], mode[6] });
+        }
+
         [Fact]
         public void RectanglesEllipsesAndBlockContentsAreDrawn()
         {
