@@ -148,6 +148,14 @@ namespace NORBEVIA.Tests
                     table.Controls.OfType<ObjectEditGrid>().Single().GetText("BeamRebar[" + first + "].SecBar_Left.CornerBar_Top[0].Dia"));
         }
 
+        // 012: the model code's beam minimum is 0.25 fctm/fy, never less than 0.0015: C30 (fctm 2.9) with
+        // fy 400 gives 0.00181.
+        [Fact]
+        public void ModelCodeBeamMinimumRatioIsNotCappedAtItsFloor()
+        {
+            Assert.Equal(0.25 * 2.9 / 400, NORBEVIA.Code.RebarCode_IT.INST.GetBeamMinRho(400, 30, (int)NORBEVIA.Code.SeismicCodeTypeConstants.SCT_KDS_MODEL), 9);
+        }
+
         // The development and splice lengths of the designed girder bars (P16 B450C in C25/30, the sample's
         // Eurocode 2:2004 key) from the shipped preference file, as the generated beam details read them:
         // lb,rqd = (16/4)(450/1.15)/(2.25 x 1.197) = 581 -> 590 (bottom, compression), top bars (eta1 0.7)
