@@ -63,7 +63,7 @@ namespace DataConverter
             rebar.CoverDepth = (0.02);
             rebar.DiaAdd1 = "";
             rebar.DiaAdd2 = "";
-            rebar.DiaAdd1 = ParaManager.Instance.GetCurrentRebar(ParaManager.Instance.GetRebarP(10));
+            rebar.DiaBasic = ParaManager.Instance.GetCurrentRebar(ParaManager.Instance.GetRebarP(10));
             rebar.RGB = (1000000);
             rebar.SpaceAdd1 = (0);
             rebar.SpaceAdd2 = (0);
