@@ -607,8 +607,8 @@ namespace DataConverter
                 int checkBarNum = 0;
                 int i = 0;
                 // This walks the layers of the reference section until their bar count covers
-                // barNum. i must stay within the number of layers it has.
-                while (barNum > checkBarNum)
+                // barNum, or until its layers run out; the last copied layer takes the remainder.
+                while (barNum > checkBarNum && i < beamMin.CornerBar_Top.Count)
                 {
                     checkBarNum += beamMin.CornerBar_Top[i].Num + beamMin.MiddleBar_Top[i].Num;
                     i++;
@@ -639,7 +639,7 @@ namespace DataConverter
                 int barNum = (int)Math.Ceiling(requiredArea / barDia);
                 int checkBarNum = 0;
                 int i = 0;
-                while (barNum > checkBarNum)
+                while (barNum > checkBarNum && i < beamMin.CornerBar_Bot.Count)
                 {
                     checkBarNum += beamMin.CornerBar_Bot[i].Num + beamMin.MiddleBar_Bot[i].Num;
                     i++;
@@ -664,7 +664,7 @@ namespace DataConverter
                 int barNum = (int)Math.Ceiling(requiredArea / barDia);
                 int checkBarNum = 0;
                 int i = 0;
-                while (barNum > checkBarNum)
+                while (barNum > checkBarNum && i < beamMin.CornerBar_Bot.Count)
                 {
                     checkBarNum += beamMin.CornerBar_Bot[i].Num + beamMin.MiddleBar_Bot[i].Num;
                     i++;
