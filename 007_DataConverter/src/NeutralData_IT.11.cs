@@ -69,9 +69,10 @@ namespace DataConverter
 							if (column.Name == groupName)
 							{
 								groupInfo = new NORBEVIA.Grouping.GroupingInfo(delegatedID, columnGroupingInfo.DelegatedIDs);
-								// Only the column branch sets groupmembKey; every other branch
-								// leaves the caller's value unchanged.
-								groupmembKey = delegatedID;
+								// Only the column branch sets groupmembKey, to the member's column
+								// node ID; every other branch leaves the caller's value unchanged.
+								DBManager.Instance.GetColumn(memberKey, ref column);
+								groupmembKey = column.NodeID;
 								return true;
 							}
 						}
