@@ -420,12 +420,18 @@ namespace DataConverter
                 rebarRec.CornerBar_Top.Add(rebarStruc);
                 rebarRec.TopBarSpace.Add((int)RebarCode_IT.INST.MainRebarMinSpace_Beam(ParaManager.Instance.Rebars[rebarStruc.Dia].Dia));
             }
-            for (int i = 0; i < posRebar.TopMiddleBar.Length; i++)
+            // One middle entry per kept corner layer, possibly with zero bars, so MiddleBar_Top
+            // stays index-aligned with CornerBar_Top.
+            for (int i = 0; i < posRebar.TopCornerBar.Length; i++)
             {
-                if (posRebar.TopMiddleBar[i].RebarName.Length == 0) continue;
+                if (posRebar.TopCornerBar[i].RebarName.Length == 0) continue;
                 RebarStruc rebarStruc = new RebarStruc();
-                rebarStruc.Dia = posRebar.TopMiddleBar[i].RebarName;
-                rebarStruc.Num = posRebar.TopMiddleBar[i].Number;
+                rebarStruc.Dia = posRebar.TopCornerBar[i].RebarName;
+                if (i < posRebar.TopMiddleBar.Length && posRebar.TopMiddleBar[i].RebarName.Length > 0)
+                {
+                    rebarStruc.Dia = posRebar.TopMiddleBar[i].RebarName;
+                    rebarStruc.Num = posRebar.TopMiddleBar[i].Number;
+                }
                 rebarStruc.Grade = matl.MainRebarMatlName;
                 rebarRec.MiddleBar_Top.Add(rebarStruc);
             }
