@@ -209,7 +209,7 @@ namespace DataConverter
                     #endregion
                     // One segment is made per floor step; floor keys 3 and 6 give three segments
                     // joining four nodes, matching the arrays filled by GetMadeNodesForBrace.
-                    int floorDistance = Math.Abs(neutralData.floorKeys[1].Value - neutralData.floorKeys[0].Value);
+                    int floorDistance = Math.Abs(neutralData.floorKeys[1].GetKeyInt() - neutralData.floorKeys[0].GetKeyInt());
                     for (int i = 0; i < floorDistance; i++)
                     {
                         #region NorbeviaDB 등록
@@ -248,7 +248,10 @@ namespace DataConverter
                         brace.BreakInfoID = nodeBreakInfoID;
 
                         // DBMS에 입력
-                        int floorPrev = neutralData.floorKeys[0].Value + i;
+                        // Steps by storey key from the first floor key toward the second, so the
+                        // nonexistent floor value 0 is skipped; each piece goes on its lower storey.
+                        int floorPrev = neutralData.floorKeys[0].GetKeyInt() + ((neutralData.floorKeys[0].Value > neutralData.floorKeys[1].Value) ? -i - 1 : i);
+                        floorPrev = floorPrev > 100 ? floorPrev - 100 : floorPrev - 101;
                         int uniqueKey = DBMS.AppDB.DataClass.DBManager.Instance.GetBraceID(floorPrev, (int)k.Value);
                         keyList.Add(uniqueKey);
                         DBMS.AppDB.DataClass.Model.Floor floor = new DBMS.AppDB.DataClass.Model.Floor();
@@ -736,7 +739,7 @@ namespace DataConverter
             double eps = 0.0001;
             // The arrays hold one entry per floor boundary, including both ends; floors 2 and 5
             // give four entries.
-            int floorIntervalCount = Math.Abs(floorKeys[0].Value - floorKeys[1].Value);
+            int floorIntervalCount = Math.Abs(floorKeys[0].GetKeyInt() - floorKeys[1].GetKeyInt());
 
             NORBEVIA.MathLib.Point3D p1;
             p1 = new NORBEVIA.MathLib.Point3D();
@@ -768,7 +771,9 @@ namespace DataConverter
             // 중간 노드
             for (int j = 1; j < floorIntervalCount; j++)
             {
-                DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].Value + j, ref f);
+                // Steps from floorKeys[0] toward floorKeys[1]; storey keys skip floor value 0.
+                int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -j : j);
+                DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref f);
                 // The horizontal plane at each middle floor's elevation is intersected with the
                 // line between the two end points to find the made node.
                 NORBEVIA.MathLib.Point3D pZero = new NORBEVIA.MathLib.Point3D(0, 0, f.Elevation);
