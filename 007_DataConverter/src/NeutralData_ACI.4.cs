@@ -482,9 +482,9 @@ namespace DataConverter
 						// runs from linkNodeKeys[i] to linkNodeKeys[i + 1].
 						GetMadeNodesForBrace(ds.floorKeys, ds.nodeIDL, ds.nodeIDR, ds.nodeLZ, ds.nodeRZ, out linkNodeKeys, out linkNodeZ);
 
-						// Piece count is the floor value distance, so the link arrays must hold
+						// Piece count is the storey key distance, so the link arrays must hold
 						// linkRange + 1 entries.
-						int linkRange = Math.Abs(ds.floorKeys[1].Value - ds.floorKeys[0].Value);
+						int linkRange = Math.Abs(ds.floorKeys[1].GetKeyInt() - ds.floorKeys[0].GetKeyInt());
 						for (int i = 0; i < linkRange; i++)
 						{
 							brace = new Brace();
@@ -517,8 +517,10 @@ namespace DataConverter
 
 							brace.BreakInfoID = brkInfoID;
 
-							// Unlike columns, brace floor values are not shifted past zero.
-							int v_FlrKey = ds.floorKeys[0].Value + i;
+							// Steps by storey key from the first floor key toward the second, so
+							// the nonexistent floor value 0 is skipped; each piece goes on its lower storey.
+							int v_FlrKey = ds.floorKeys[0].GetKeyInt() + ((ds.floorKeys[0].Value > ds.floorKeys[1].Value) ? -i - 1 : i);
+							v_FlrKey = v_FlrKey > 100 ? v_FlrKey - 100 : v_FlrKey - 101;
 							int v_MembKey = DBManager.Instance.GetBraceID(v_FlrKey, (int)k_BraceMember.Value);
 
 							allKeysIDs.Add(v_MembKey);
