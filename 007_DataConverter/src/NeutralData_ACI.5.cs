@@ -263,7 +263,7 @@ namespace DataConverter
     private void GetMadeNodesForBrace(S_Floor_K[] floorKeys, int nodeIDL, int nodeIDR, double nodeLZ, double nodeRZ, out int[] nodeIDs, out double[] elevations)
     {
       double Tolerance = 0.0001;
-      int count = Math.Abs(floorKeys[0].Value - floorKeys[1].Value);
+      int count = Math.Abs(floorKeys[0].GetKeyInt() - floorKeys[1].GetKeyInt());
 
       NORBEVIA.MathLib.Point3D nodeLPnt3D = new NORBEVIA.MathLib.Point3D();
       NORBEVIA.MathLib.Point3D nodeRPnt3D = new NORBEVIA.MathLib.Point3D();
@@ -289,7 +289,9 @@ namespace DataConverter
 
       for (int i = 1; i < count; ++i)
       {
-        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].Value + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i), ref floor);
+        // Storey keys skip the nonexistent floor value 0.
+        int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i);
+        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref floor);
         NORBEVIA.MathLib.Point3D tmpPnt = new NORBEVIA.MathLib.Point3D(0, 0, floor.Elevation);
         // A horizontal plane at the storey elevation. Where it meets the line between the two ends
         // is the cut point.
