@@ -245,9 +245,9 @@ namespace DataConverter
 			double tol = 0.0001;
 
 			// One node per floor boundary is needed: floors 3 and 6 give floorCount 3 and four
-			// slots, the two end nodes plus two made at floors 4 and 5. Floor keys are taken as
-			// consecutive integers.
-			int floorCount = Math.Abs(floorKeys[0].Value - floorKeys[1].Value);
+			// slots, the two end nodes plus two made at floors 4 and 5. Floors are counted by
+			// storey key, so the nonexistent floor value 0 is skipped.
+			int floorCount = Math.Abs(floorKeys[0].GetKeyInt() - floorKeys[1].GetKeyInt());
 
 			Point3D leftPoint = new Point3D();
 			Point3D rightPoint = new Point3D();
@@ -275,7 +275,9 @@ namespace DataConverter
 			// elevation; the cut point becomes a node.
 			for (int i = 1; i < floorCount; i++)
 			{
-				DBManager.Instance.GetFloor(floorKeys[0].Value + i , ref floor);
+				// Steps from floorKeys[0] toward floorKeys[1].
+				int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i);
+				DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref floor);
 				Point3D leftPointOfPlane = new Point3D(0, 0, floor.Elevation);
 				Point3D xDirPoint = leftPointOfPlane.OffsetX(1);
 				Point3D yDirPoint = leftPointOfPlane.OffsetY(1);
