@@ -131,8 +131,11 @@ namespace DataConverter
 				cRcDesignMaterial.Get(rRcDesignMaterial.Key, ref rRcDesignMaterial.Data);
 				Rebar.WallAs rRcWallAs = new Rebar.WallAs();
 
-				cRcDesignWall.Get(rRcDesignWall.Key, ref rRcDesignWall.Data);
-				cRcDesignWallThik.Get(rRcDesignWallThik.Key, ref rRcDesignWallThik.Data);
+				// A wall whose design result is missing gets no result records.
+				bool bRetW = cRcDesignWall.Get(rRcDesignWall.Key, ref rRcDesignWall.Data);
+				bool bRetWT = cRcDesignWallThik.Get(rRcDesignWallThik.Key, ref rRcDesignWallThik.Data);
+				if (!(byMember ? bRetW : bRetWT))
+					continue;
 
 				// By member, the required areas come from the per-member design record; otherwise
 				// from the record keyed by the wall's thickness ID, so walls sharing a thickness
