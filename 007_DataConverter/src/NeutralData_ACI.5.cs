@@ -112,8 +112,11 @@ namespace DataConverter
         cMaterial.Get(mRcd.Key, ref mRcd.Data);
 
         DBMS.AppDB.DataClass.Rebar.WallAs wallAs = new DBMS.AppDB.DataClass.Rebar.WallAs();
-        cRcWall.Get(mRcWall.Key, ref mRcWall.Data);
-        cRcWallThik.Get(mRcWallThik.Key, ref mRcWallThik.Data);
+        // A wall whose design result is missing gets no result records.
+        bool bRetW = cRcWall.Get(mRcWall.Key, ref mRcWall.Data);
+        bool bRetWT = cRcWallThik.Get(mRcWallThik.Key, ref mRcWallThik.Data);
+        if (!(byMember ? bRetW : bRetWT))
+          continue;
         if (byMember)
         {
           this.Convert_WallAs(mRcWall.Data, mRcd.Data, ref wallAs);
@@ -125,9 +128,8 @@ namespace DataConverter
 
         DBMS.AppDB.DataClass.DBManager.Instance.AddWallAs(uniqueKey, wallAs);
 
-        // The rebar layout is written only when the member record has a vertical bar name. This
-        // test also applies when the layout itself is taken from the thickness record.
-        if (isSelectWall && mRcWall.Data.VerticalRebar.RebarName.Length > 0)
+        // The rebar layout is written only when the record used by the branch names a vertical bar.
+        if (isSelectWall && (byMember ? mRcWall.Data.VerticalRebar.RebarName : mRcWallThik.Data.VerticalRebar.RebarName).Length > 0)
         {
           DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar = new DBMS.AppDB.DataClass.Rebar.WallRebar();
 
