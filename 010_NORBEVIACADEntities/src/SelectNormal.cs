@@ -245,6 +245,8 @@ namespace NORBEVIA.CAD.Entities
                     // A cancel while dragging a box from a clicked point drops the whole set.
                     if (!SelectWindowRegion(ptWorld1, ref figure, ref curSel, removeMode))
                     {
+                        DrawArea.SetOsnapMode(oldOsnapvalue);
+                        curView.OsnapValue = oldOsnapvalue;
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         if (curSel != null)
                         {
