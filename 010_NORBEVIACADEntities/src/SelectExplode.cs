@@ -581,6 +581,7 @@ namespace NORBEVIA.CAD.Entities
 
 				DrawArea.SetNullCursor();
 
+				firstSelPnt = pt;
 				isSelecting = true;
 				bool selectOk = true;
 				// cnt1 is the count before a removing window, so cnt1 - cnt2 is the number
