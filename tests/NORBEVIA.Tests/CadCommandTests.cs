@@ -538,6 +538,19 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { 0.0, 0.0, 841 * 50.0, 594 * 50.0 }, box.Take(4));
         }
 
+        [Fact]
+        public void ScaleByTypedReferenceAndNewLength()
+        {
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            // R, then the reference length 2 and the new length 6: a factor of 3 about 0,0.
+            _da.GetSelection().AddItem(line);
+            Run(new Scale(_da), 1, "0,0", "R", "2", "6");
+
+            Assert.Empty(_refused);
+            Assert.Equal(new[] { 300.0, 0.0 }, Pt(line.EndPoint).Take(2));
+        }
+
         /// <summary>Shows the dialog modally; act runs once it is up.</summary>
         private static void ShowDialog(Form dlg, Action<Form> act)
         {
