@@ -551,6 +551,19 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { 300.0, 0.0 }, Pt(line.EndPoint).Take(2));
         }
 
+        [Fact]
+        public void RotateByTypedReferenceAndNewAngle()
+        {
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            // R, then the reference angle 30 and the new angle 90: a turn of 60 degrees about 0,0.
+            _da.GetSelection().AddItem(line);
+            Run(new Rotate(_da), 1, "0,0", "R", "30", "90");
+
+            Assert.Equal(50.0, Pt(line.EndPoint)[0], 6);
+            Assert.Equal(86.60254, Pt(line.EndPoint)[1], 4);
+        }
+
         /// <summary>Shows the dialog modally; act runs once it is up.</summary>
         private static void ShowDialog(Form dlg, Action<Form> act)
         {
