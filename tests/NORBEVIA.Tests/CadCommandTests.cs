@@ -564,6 +564,17 @@ namespace NORBEVIA.Tests
             Assert.Equal(86.60254, Pt(line.EndPoint)[1], 4);
         }
 
+        [Fact]
+        public void AngularDimensionEndsWhenTheSecondPickMissesALine()
+        {
+            _ax.ActiveDocument.Entities.AddLine(new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 });
+
+            // The first line, then a click on empty space at the second-line prompt.
+            Run(new DimAngular(_da), 1, "!60,0", "!50,80");
+
+            Assert.Empty(Figures<vdDimension>());
+        }
+
         /// <summary>Shows the dialog modally; act runs once it is up.</summary>
         private static void ShowDialog(Form dlg, Action<Form> act)
         {
