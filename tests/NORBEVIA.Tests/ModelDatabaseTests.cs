@@ -92,6 +92,28 @@ namespace NORBEVIA.Tests
             Assert.Equal(db.GetNodeID(2), ele.NodeIDR);
         }
 
+        // File > Open of a project saved in a newer format: the user answers No to reading it on, so the
+        // project does not open (as Open through the dialog reports).
+        [Fact]
+        public void ANewerProjectTheUserDeclinesDoesNotOpen()
+        {
+            DBManager db = Model.New();
+            Model.AddBeam(db);
+            string path = Path.Combine(Model.Dir, "newer.mgd");
+            Assert.True(db.SaveAsFile(path));
+            using (var fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite))
+            {
+                var reader = new BinaryReader(fs);
+                reader.ReadString(); reader.ReadString(); reader.ReadInt32();
+                int version = reader.ReadInt32();
+                fs.Seek(-4, SeekOrigin.Current);
+                new BinaryWriter(fs).Write(version + 1);
+            }
+            using (PreCommandTests.WhenShown<System.Windows.Forms.Form>(f => f.DialogResult = System.Windows.Forms.DialogResult.No,
+                       f => f.GetType().Name == "MessageBoxForm"))
+                Assert.False(db.LoadFile(path, false, false));
+        }
+
         [Fact]
         public void UndoAndRedoReplayATransactionAndRollbackLeavesNoTrace()
         {
