@@ -230,7 +230,7 @@ namespace DBMS.AppDB.DataClass.Model
             return paData.Count;
         }
         /// <summary>
-        /// Appends keys in sorted order but always returns 0; read the count from raKey.
+        /// Appends keys in sorted order and returns the number of keys appended.
         /// </summary>
         public int GetKeyList( ref T_Key_List raKey )
         {
@@ -248,6 +248,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataBrace p = (DataBrace)pDBData;
                     raKey.Add(p.m_key);
+                    nSize++;
                 }
             }
 
