@@ -223,10 +223,11 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataBraceGroupingInfo pTmpData = (DataBraceGroupingInfo)pData;
 					raKey.Add(pTmpData.m_key);
+					nKey++;
 				}
 			}
 			// Keys come out in pool iteration order, so they are sorted here; the return value is
-			// always 0, not the key count.
+			// the number of keys added.
 			raKey.Sort();
 
 			return nKey;
