@@ -149,8 +149,8 @@ namespace DBMS.AppDB.DataClass.Model
         }
 
         /// <summary>
-        /// Fills raKey with every stored key in ascending order. It always returns 0, not the
-        /// count.
+        /// Fills raKey with every stored key in ascending order and returns the number of keys
+        /// added.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
         {
@@ -158,6 +158,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return 0;
             }
+            int nCount = 0;
             int nextPos = 0;
             DB_CData pDBData = new DataColumnBreakInfo();
             for (int pos = this.GetStartData(); pos > 0; pos = nextPos)
@@ -167,11 +168,12 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataColumnBreakInfo info = (DataColumnBreakInfo) pDBData;
                     raKey.Add(info.m_key);
+                    nCount++;
                 }
                 nextPos = pos;
             }
             raKey.Sort();
-            return 0;
+            return nCount;
         }
 
         /// <summary>
