@@ -285,8 +285,7 @@ namespace DBMS.AppDB.DataClass.Model
             return paData.Count;
         }
         /// <summary>
-        /// Appends all keys to raKey and sorts them in place. The return value stays 0 whatever was
-        /// found.
+        /// Appends all keys to raKey and sorts them in place. Returns the number of keys appended.
         /// </summary>
         public int GetKeyList(ref DBMS.AppDB.DataClass.Types.T_Key_List raKey)
         {
@@ -304,6 +303,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataFootingBeamGroupingInfo info2 = (DataFootingBeamGroupingInfo)rAssoc;
                     raKey.Add(info2.m_key);
+                    num++;
                 }
             }
             raKey.Sort();
