@@ -486,11 +486,12 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataIsoFootingGroupingInfo _pData = (DataIsoFootingGroupingInfo)pData;
                     raKey.Add(_pData.m_key);
+                    nCount++;
                 }
             }
 
             raKey.Sort();
-            // Always 0; the sorted keys are in raKey.
+            // The number of keys added; the sorted keys are in raKey.
             return nCount;
         }
 
