@@ -288,12 +288,13 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataMaterial _pData = (DataMaterial)pData;
                     raKey.Add(_pData.m_key);
+                    nCount++;
                 }
             }
 
             // Keys are appended to whatever raKey already holds and then sorted together with it.
             raKey.Sort();
-            // Always returns 0; callers should read raKey.Count instead.
+            // Returns the number of keys added.
             return nCount;
         }
 
