@@ -231,13 +231,14 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataSlab pSlab = (DataSlab)pDBData;
                     raKey.Add(pSlab.m_key);
+                    nCount++;
                 }
             }
 
             raKey.Sort();
 
-            // Always returns 0; the collected keys are in raKey, sorted ascending, appended to
-            // whatever it already held.
+            // Returns the number of keys collected; they are in raKey, sorted ascending, appended
+            // to whatever it already held.
             return nCount;
         }
 
