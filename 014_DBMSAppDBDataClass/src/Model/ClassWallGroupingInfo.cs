@@ -223,8 +223,8 @@ namespace DBMS.AppDB.DataClass.Model
         }
 
         /// <summary>
-        /// Appends every stored key to raKey and sorts the whole list; the returned value always
-        /// stays 0, so read the list count instead.
+        /// Appends every stored key to raKey and sorts the whole list; returns the number of keys
+        /// appended.
         /// </summary>
         public int GetKeyList(ref DBMS.AppDB.DataClass.Types.T_Key_List raKey)
         {
@@ -240,6 +240,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataWallGroupingInfo pData = (DataWallGroupingInfo)dataItem;
                     raKey.Add(pData.m_key);
+                    nCount++;
 		        }
             }
             raKey.Sort();
