@@ -367,10 +367,11 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataConBemGroupingInfo rData = (DataConBemGroupingInfo)pDBData;
                     raKey.Add(rData.m_key);
+                    nCount++;
                 }
             }
             raKey.Sort();
-            // Always 0. The sorted keys are returned through raKey.
+            // The number of keys added. The sorted keys are returned through raKey.
             return nCount;
         }
 
