@@ -394,11 +394,11 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataNode data = (DataNode) pDBData;
 					raKey.Add(data.m_key);
+					nCount++;
 				}
 			}
 			raKey.Sort();
-			// nCount is never incremented, so this always returns 0. Callers should read
-			// raKey.Count instead.
+			// nCount is the number of keys added by this call.
 			return nCount;
 		}
 		
