@@ -428,7 +428,7 @@ namespace DBMS.AppDB.DataClass.Model
 		
 		/// <summary>
 		/// Keys are appended to what raKey already holds and then sorted. The returned count is
-		/// never increased, so it is always 0; callers must read raKey.Count.
+		/// the number of keys appended.
 		/// </summary>
 		public		int		GetKeyList(ref T_Key_List raKey)
 		{
@@ -447,6 +447,7 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataColumnGroupingInfo	pData	= (DataColumnGroupingInfo)pDBData;
 					raKey.Add(pData.m_key);
+					nCount++;
 				}
 			}
 			
@@ -1014,7 +1015,8 @@ namespace DBMS.AppDB.DataClass.Model
 		}
 		
 		/// <summary>
-		/// The returned count is always 0. Results are appended to raKey and then sorted.
+		/// The returned count is the number of keys appended. Results are appended to raKey and
+		/// then sorted.
 		/// </summary>
 		public		int		GetKeyList(ref T_Key_List raKey)
 		{
@@ -1033,6 +1035,7 @@ namespace DBMS.AppDB.DataClass.Model
 				{
 					DataBraceBreakInfo	pData	= (DataBraceBreakInfo)pDBData;
 					raKey.Add(pData.m_key);
+					nCount++;
 				}
 			}
 			
