@@ -393,11 +393,12 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     DataSlabOpening rData = (DataSlabOpening)pDBData;
                     raKey.Add(rData.m_key);
+                    nCount++;
                 }
             }
             raKey.Sort();
-            // nCount is never incremented, so this always returns 0. The keys are returned through
-            // raKey, sorted in ascending order.
+            // nCount is the number of keys added. The keys are returned through raKey, sorted in
+            // ascending order.
             return nCount;
         }
 
