@@ -301,6 +301,10 @@ namespace DBMS.AppDB.DataClass.Model
         
         public override bool Exist(int Key)
         {
+            if (m_pcmPool == null)
+            {
+                return false;
+            }
             return m_pcmPool.Contains(Key);
         }
                 
@@ -571,7 +575,15 @@ namespace DBMS.AppDB.DataClass.Model
                 DataFloorLoadBoundary pData = (rData as DataFloorLoadBoundary);
                 // Keys are assigned by index and then sorted ascending, and the return value is
                 // the number of keys written.
-                raKey[i++] = pData.m_key;
+                if (i < raKey.Count)
+                {
+                    raKey[i++] = pData.m_key;
+                }
+                else
+                {
+                    raKey.Add(pData.m_key);
+                    i++;
+                }
             }
             raKey.Sort();
             return i;
