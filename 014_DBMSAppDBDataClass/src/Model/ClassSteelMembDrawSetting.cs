@@ -235,9 +235,8 @@ namespace DBMS.AppDB.DataClass.Model
         }
 
         /// <summary>
-        /// Returns 0 only when both arguments are null. A null paData with keys present would fail
-        /// at the indexer. Keys are appended to paKey, so any keys the caller passes in are kept
-        /// and counted again.
+        /// Returns 0 only when both arguments are null. A null paData only collects the keys.
+        /// Keys are appended to paKey, so any keys the caller passes in are kept and counted again.
         /// </summary>
         public int GetList(T_Key_List paKey, ref T_SteelMembDrawSetting_List paData)
         {
@@ -259,7 +258,7 @@ namespace DBMS.AppDB.DataClass.Model
             for (int i = 0; i < nCount; i++)
             {
                 bool bSuccess = Get(aKey[i], ref rData);
-                if (bSuccess)
+                if (bSuccess && paData != null)
                 {
                     // The same rData instance is reused on each pass, and Get reassigns the ref
                     // with each stored value.
