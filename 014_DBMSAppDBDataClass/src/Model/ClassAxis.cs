@@ -43,11 +43,15 @@ namespace DBMS.AppDB.DataClass.Model
         }
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             String strName = myBinaryReader.ReadString();
             // A missing "AXIS" tag is treated as an empty section and counts as success; the
-            // string has already been consumed from the stream, so the reader is no longer at its
-            // starting position.
-            if (strName != "AXIS") return true;
+            // reader goes back to its starting position for the next section.
+            if (strName != "AXIS")
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
+                return true;
+            }
             // The count comes from the file; each record is an Int32 key followed by an Axis
             // payload, matching the order Write emits.
             Int32 nCount = myBinaryReader.ReadInt32();
@@ -638,6 +642,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolAxis pPool = (DataPoolAxis)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
         public int GetStartData()
