@@ -37,9 +37,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // m_data is not null-checked here; the default and key-only constructors leave it
-            // null, so Initialize on such an object throws.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         /// <summary>
@@ -281,11 +280,15 @@ namespace DBMS.AppDB.DataClass.Model
         }
         public override bool Read(System.IO.BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string head=myBinaryReader.ReadString();
             // A different or missing header is treated as "nothing to load" and returns success
             // without reading anything more.
             if(head != "BEAMGROUPINGINFO")
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
+            }
             
             int count = myBinaryReader.ReadInt32();
 
@@ -471,6 +474,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
 	        DataPoolBeamGroupingInfo pDataPool = (DataPoolBeamGroupingInfo)m_pDataPool;
+	        if (pDataPool.m_pList == null)
+	            return false;
 	        return pDataPool.m_pList.GetList(Key, ref rpList);
         }
         public int GetStartData()
