@@ -68,9 +68,11 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             // A section tag other than "BEMELE" is treated as nothing to load and returns true,
-            // but that string has already been consumed from the stream.
+            // and the reader goes back to that string for the next section.
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "BEMELE")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             Int32 nNum = myBinaryReader.ReadInt32();
@@ -358,6 +360,8 @@ namespace DBMS.AppDB.DataClass.Model
             // Assumes m_pDataPool is a DataPoolBemEle; any other pool type throws
             // InvalidCastException here.
             DataPoolBemEle dataPool = (DataPoolBemEle)m_pDataPool;
+            if (dataPool.m_pList == null)
+                return false;
             return dataPool.m_pList.GetList(Key, ref rpList);
         }
         /// <summary>
