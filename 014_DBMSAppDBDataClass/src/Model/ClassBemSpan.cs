@@ -52,10 +52,12 @@ namespace DBMS.AppDB.DataClass.Model
 		public override bool Read(BinaryReader myBinaryReader)
 		{
 			// read the class name
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			if (myBinaryReader.ReadString() != "BEMSPAN")
 			{
-				// A section name that does not match is skipped silently, and the name has already
-				// been consumed from the stream.
+				// A section name that does not match is skipped silently, and the reader goes back
+				// to the name for the next section.
+				myBinaryReader.BaseStream.Position = nStartPos;
 				return true;
 			}
 
@@ -332,6 +334,8 @@ namespace DBMS.AppDB.DataClass.Model
 		{
 			// This cast assumes the pool was created by ClassBemSpanInfo.
 			DataPoolBemSpan pDataPool = (DataPoolBemSpan)m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
