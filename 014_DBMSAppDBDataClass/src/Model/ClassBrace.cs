@@ -74,10 +74,14 @@ namespace DBMS.AppDB.DataClass.Model
         /// </summary>
         public override bool Read(System.IO.BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string refBuffer = myBinaryReader.ReadString();
 
             if (refBuffer != "BRACE")
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
+            }
 
             int nCount = myBinaryReader.ReadInt32();
             DataBrace brace = null;
@@ -286,6 +290,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolBrace pPool = (DataPoolBrace)this.m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
         
