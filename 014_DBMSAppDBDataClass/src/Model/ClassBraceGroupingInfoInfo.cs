@@ -63,11 +63,12 @@ namespace DBMS.AppDB.DataClass.Model
 		public override bool	Read(BinaryReader myBinaryReader)
 		{
 			string sKeyword;
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			sKeyword = myBinaryReader.ReadString();
 
-			// A different keyword means this section is absent; the string is already consumed and
-			// the read still reports success with an empty table.
-			if(sKeyword != "BRACEGROUPINGINFO") { return true; }
+			// A different keyword means this section is absent; the reader goes back to the string
+			// and the read still reports success with an empty table.
+			if(sKeyword != "BRACEGROUPINGINFO") { myBinaryReader.BaseStream.Position = nStartPos; return true; }
 
 		    Int32 iSize = myBinaryReader.ReadInt32();
 
@@ -258,6 +259,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool	GetAttrList(Int32 Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolBraceGroupingInfo	pDataPool = (DataPoolBraceGroupingInfo)m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
