@@ -140,6 +140,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolColumnBreakInfo dataPool = (DataPoolColumnBreakInfo) this.m_pDataPool;
+            if (dataPool.m_pList == null)
+                return false;
             return dataPool.m_pList.GetList(Key, ref rpList);
         }
 
@@ -259,12 +261,14 @@ namespace DBMS.AppDB.DataClass.Model
 
         /// <summary>
         /// A file section that does not start with this tag is taken as empty and still counts as
-        /// success. The string read has already moved the stream past it.
+        /// success. The stream is moved back to the tag for the next section.
         /// </summary>
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "COLUMNEBREAKINFO")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             int count = myBinaryReader.ReadInt32();
