@@ -151,8 +151,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws when m_data is null, as after the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         // 复制
