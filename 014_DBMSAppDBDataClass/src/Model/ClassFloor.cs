@@ -61,9 +61,11 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             string strTag;
+            long nStartPos = myBinaryReader.BaseStream.Position;
             strTag = myBinaryReader.ReadString();
             if (strTag != "FLOOR")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             int i, nCount;
@@ -270,6 +272,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolFloor pPool = (DataPoolFloor)this.m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
         public int GetStartData()
