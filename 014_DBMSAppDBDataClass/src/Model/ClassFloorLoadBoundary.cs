@@ -145,8 +145,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // This requires m_data to be set, because the one-argument constructors leave it null.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
@@ -377,10 +377,12 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             //  Identify The File
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "FLOORLOADBOUNDARY")
             {
                 // A stream whose ident is not "FLOORLOADBOUNDARY" counts as success with nothing
-                // loaded, but the ident string has already been consumed.
+                // loaded, and the reader goes back to the ident.
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             // The count comes straight after the ident, as Write emits it.
@@ -625,6 +627,8 @@ namespace DBMS.AppDB.DataClass.Model
         {
             // This assumes the pool behind this class is a DataPoolFloorLoadBoundary.
             DataPoolFloorLoadBoundary pool = (DataPoolFloorLoadBoundary)m_pDataPool;
+            if (pool.m_pList == null)
+                return false;
             return pool.m_pList.GetList(Key, ref rpList);
         }
         #endregion
