@@ -133,6 +133,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolFootingBeamGroupingInfo pDataPool = (DataPoolFootingBeamGroupingInfo) this.m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
         public override int GetClassID()
@@ -156,14 +158,16 @@ namespace DBMS.AppDB.DataClass.Model
             return this.DB_GetStart();
         }
         /// <summary>
-        /// A section whose tag does not match is treated as absent and counts as success. The tag
-        /// string has already been consumed either way.
+        /// A section whose tag does not match is treated as absent and counts as success. The
+        /// reader then goes back to the tag string.
         /// </summary>
         public override bool Read(System.IO.BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string text = myBinaryReader.ReadString();
             if (text != "FOOTINGBEAMGROUPINGINFO")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             int num = myBinaryReader.ReadInt32();
