@@ -335,6 +335,8 @@ namespace DBMS.AppDB.DataClass.Model
         public Boolean GetAttrList(Int32 Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolGirderGroupingInfo aDataPool = (DataPoolGirderGroupingInfo)m_pDataPool;
+            if (aDataPool.m_pList == null)
+                return false;
             return aDataPool.m_pList.GetList(Key, ref rpList);
         }
 
