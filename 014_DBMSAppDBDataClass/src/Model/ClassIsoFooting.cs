@@ -54,10 +54,12 @@ namespace DBMS.AppDB.DataClass.Model
 		public override bool Read(BinaryReader myBinaryReader)
 		{
 			// read the class name
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			if (myBinaryReader.ReadString() != "ISOFOOTING")
 			{
-				// A different section name is not treated as an error. The name has already been
-				// consumed from the stream, so the caller continues reading after it.
+				// A different section name is not treated as an error. The reader goes back to the
+				// name, so the caller continues reading from it.
+				myBinaryReader.BaseStream.Position = nStartPos;
 				return true;
 			}
 
@@ -75,9 +77,9 @@ namespace DBMS.AppDB.DataClass.Model
 					
 					// read data key
 					pDBData = new DataIsoFooting();
-					// The key is stored as read, with no conversion. BemSpan keys, by contrast, go
-					// through Const.ConvertEntityKey.
-					pDBData.m_key = myBinaryReader.ReadInt32();
+					// Stored keys go through Const.ConvertEntityKey, as BemSpan keys and the floor's
+					// footing keys do.
+					pDBData.m_key = Const.ConvertEntityKey(myBinaryReader.ReadInt32());
 
 					// read data
 					pDBData.m_data = new IsoFooting();
@@ -346,6 +348,8 @@ namespace DBMS.AppDB.DataClass.Model
 			// This assumes the pool for this class is a DataPoolIsoFooting, which the class info
 			// is expected to supply.
 			DataPoolIsoFooting pDataPool = (DataPoolIsoFooting)m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
