@@ -51,8 +51,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data was never set, as after the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         // 复制
@@ -300,8 +300,12 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             //检测标志
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "ISOFOOTINGGROUPINGINFO")
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
+            }
 
             // 读取数量
             int nCount = myBinaryReader.ReadInt32();
