@@ -55,11 +55,13 @@ namespace DBMS.AppDB.DataClass.Model
         {
             const string lpszKeyHeader = "LINE";
 
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string strHeader = myBinaryReader.ReadString(); //Read Header
 
             // A missing "LINE" header counts as an empty section, not an error.
             if (strHeader != lpszKeyHeader)
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;    //읽을 데이터가 없음(데이터 클래스가 없는 파일)
             }
 
@@ -283,6 +285,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolLine pDataPool = (DataPoolLine)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
                 
