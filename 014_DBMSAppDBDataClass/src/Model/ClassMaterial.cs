@@ -73,10 +73,11 @@ namespace DBMS.AppDB.DataClass.Model
         public bool Read(BinaryReader myBinaryReader, bool isRCOnly, bool isSteelOnly)
         {
             // 读取类标志
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "MATERIAL")
             {
-                // A missing tag returns true, but the tag string has already been consumed from
-                // the stream.
+                // A missing tag returns true, and the reader goes back to the tag string.
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
 
@@ -327,6 +328,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(Int32 Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolMaterial pDataPool = (DataPoolMaterial)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
 
