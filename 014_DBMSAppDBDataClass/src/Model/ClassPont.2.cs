@@ -62,10 +62,12 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             //  Identify The File
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString()!="PONT")
             {
-                // A stream whose ident is not "PONT" counts as success with nothing loaded, but
-                // the ident string has already been consumed.
+                // A stream whose ident is not "PONT" counts as success with nothing loaded, and
+                // the reader goes back to the ident.
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             // The record count comes straight after the ident, as Write emits it, and each record
@@ -274,6 +276,8 @@ namespace DBMS.AppDB.DataClass.Model
         {
             // This assumes the pool behind this class is a DataPoolPont.
             DataPoolPont pool = (DataPoolPont)m_pDataPool;
+            if (pool.m_pList == null)
+                return false;
             return pool.m_pList.GetList(Key, ref rpList);
         }
 		#endregion
