@@ -47,11 +47,12 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(BinaryReader myBinaryReader)
         {
             // A section tagged with another class name is not an error: the method reports success
-            // having consumed only the tag string, so the caller's stream is no longer at the
-            // section start.
+            // and puts the caller's stream back at the section start.
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string sClassName = myBinaryReader.ReadString();
             if (sClassName != "SLAB")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
 
@@ -270,6 +271,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolSlab pPool = (DataPoolSlab)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
         
