@@ -74,9 +74,11 @@ namespace DBMS.AppDB.DataClass.Model
         /// </summary>
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             String strHeader = myBinaryReader.ReadString();
             if (strHeader != "STEELMEMBDRAWSETTING")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
 
@@ -293,6 +295,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolSteelMembDrawSetting pDataPool = (DataPoolSteelMembDrawSetting)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
 		
