@@ -45,9 +45,11 @@ namespace DBMS.AppDB.DataClass.Model {
 		}
 
 		public override bool Read(BinaryReader myBinaryReader) {
-			// A different tag counts as success with nothing loaded; the tag string has been
-			// consumed from the stream either way.
+			// A different tag counts as success with nothing loaded; the reader goes back to the
+			// tag string.
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			if (myBinaryReader.ReadString() != "WALLELE") {
+				myBinaryReader.BaseStream.Position = nStartPos;
 				return true;
 			}
 
@@ -229,6 +231,8 @@ namespace DBMS.AppDB.DataClass.Model {
 			// m_pDataPool must be a DataPoolWallEle; otherwise "as" yields null and the next line
 			// throws NullReferenceException.
 			DataPoolWallEle pDataPool = m_pDataPool as DataPoolWallEle;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
