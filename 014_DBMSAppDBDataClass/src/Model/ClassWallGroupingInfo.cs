@@ -61,12 +61,14 @@ namespace DBMS.AppDB.DataClass.Model
 
         /// <summary>
         /// A different section tag returns true without reading, so a missing section is not an
-        /// error; the tag string has already been consumed from the stream.
+        /// error; the reader goes back to the tag string.
         /// </summary>
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "WALLGROUPINGINFO")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
             int Count = myBinaryReader.ReadInt32();
@@ -272,6 +274,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolWallGroupingInfo pPool = (DataPoolWallGroupingInfo)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
 
