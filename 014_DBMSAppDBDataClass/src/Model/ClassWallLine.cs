@@ -67,12 +67,14 @@ namespace DBMS.AppDB.DataClass.Model
         {
             const string lpszKeyHeader = "WALLLINE";
 
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string strHeader = myBinaryReader.ReadString(); //Read Header
 
             // A different header means this file has no wall-line block; that counts as success,
-            // not as an error. The header string has already been consumed either way.
+            // not as an error; the reader goes back to the header for the next block.
             if (strHeader != lpszKeyHeader)
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;    //읽을 데이터가 없음(데이터 클래스가 없는 파일)
             }
 
@@ -328,6 +330,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolWallLine pDataPool = (DataPoolWallLine)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
 
