@@ -34,7 +34,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             this.m_key = 0;
-            this.m_data.Initialize();
+            if (this.m_data != null)
+                this.m_data.Initialize();
         }
 
         // Implementation ----------------------------
