@@ -203,7 +203,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         /// <summary>
@@ -465,12 +466,14 @@ namespace DBMS.AppDB.DataClass.Model
 
         /// <summary>
         /// Section layout is a "COLUMN" tag, an Int32 count, then count pairs of (Int32 key, Column
-        /// fields). A different tag returns true with nothing read beyond the tag.
+        /// fields). A different tag returns true with nothing read.
         /// </summary>
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "COLUMN")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;		//... Invalid data type
             }
 
@@ -709,6 +712,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolColumn poolColumn = (DataPoolColumn)m_pDataPool;
+            if (poolColumn.m_pList == null)
+                return false;
             return poolColumn.m_pList.GetList(Key, ref rpList);
         }
 
