@@ -40,7 +40,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate() { return new DataConBemGroupingInfo(m_key, m_data); }
@@ -219,11 +220,15 @@ namespace DBMS.AppDB.DataClass.Model
         /*1.  读取文件数据 */
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             String strID = myBinaryReader.ReadString();
-            // If the section tag does not match, nothing is consumed beyond the tag and the read
-            // still counts as success.
+            // If the section tag does not match, nothing is consumed and the read still counts
+            // as success.
             if (strID != "CONBEMGROUPINGINFO")
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
+            }
             int nInfoN = myBinaryReader.ReadInt32();
             DataConBemGroupingInfo pData = null;
             try
