@@ -40,8 +40,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public override void Initialize()
 		{
 			m_key = 0;
-			// This throws if m_data is null, for example on a wrapper built with only a key.
-			m_data.Initialize();
+			if (m_data != null)
+				m_data.Initialize();
 		}
 
 		/// <summary>
