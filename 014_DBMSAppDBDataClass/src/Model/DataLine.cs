@@ -40,9 +40,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // m_data must be set first; after the key-only constructors it is null and this
-            // throws.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         } //Initialize().....
 
 
