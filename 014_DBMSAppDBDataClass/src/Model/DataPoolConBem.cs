@@ -40,7 +40,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public override void Initialize()
 		{
 			this.m_key = 0;
-			this.m_data.Initialize();
+			if (this.m_data != null)
+				this.m_data.Initialize();
 		}
 		
 		public override DB_CData Duplicate()
@@ -237,8 +238,13 @@ namespace DBMS.AppDB.DataClass.Model
 		}
 		public override bool Read(System.IO.BinaryReader myBinaryReader)
 		{
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			string strTemp = myBinaryReader.ReadString();
-			if (strTemp != "CONBEM") return true;
+			if (strTemp != "CONBEM")
+			{
+				myBinaryReader.BaseStream.Position = nStartPos;
+				return true;
+			}
 			int nCount = myBinaryReader.ReadInt32();
 			DataConBem data = null;
 			try
@@ -421,6 +427,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolConBem pPool = (DataPoolConBem) this.m_pDataPool;
+			if (pPool.m_pList == null)
+				return false;
 			return pPool.m_pList.GetList(Key, ref rpList);
 		}
 		
