@@ -219,10 +219,15 @@ namespace DBMS.AppDB.DataClass.Model
 		
 		public override bool Read(System.IO.BinaryReader myBinaryReader)
 		{
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			string strTemp = myBinaryReader.ReadString();
-			// A section with a different tag is taken as absent and counts as success. Its tag
-			// string has already been read from the stream by this point.
-			if (strTemp != "NODE") return true;
+			// A section with a different tag is taken as absent and counts as success; the
+			// reader goes back to its tag string.
+			if (strTemp != "NODE")
+			{
+				myBinaryReader.BaseStream.Position = nStartPos;
+				return true;
+			}
 			int nCount = myBinaryReader.ReadInt32();
 			
 			DataNode data = null;
@@ -434,6 +439,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolNode pPool = (DataPoolNode) this.m_pDataPool;
+			if (pPool.m_pList == null)
+				return false;
 			return pPool.m_pList.GetList(Key, ref rpList);
 		}
 		
