@@ -31,8 +31,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public override void Initialize()
 		{
 			m_key = 0;
-			// This throws if m_data was never assigned, as happens with the key-only constructors.
-			m_data.Initialize();
+			if (m_data != null)
+				m_data.Initialize();
 		}
 
 		public override DB_CData Duplicate()
