@@ -28,9 +28,9 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws when m_data is null, as after the parameterless or key-only constructor;
-            // clears only the slab's lists.
-            m_data.Initialize();
+            // Clears only the slab's lists.
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
