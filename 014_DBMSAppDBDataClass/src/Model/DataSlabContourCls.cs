@@ -35,8 +35,8 @@ namespace DBMS.AppDB.DataClass.Model
     	public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data was never set, as with the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
@@ -254,11 +254,15 @@ namespace DBMS.AppDB.DataClass.Model
         } 
         public override bool Read( System.IO.BinaryReader myBinaryReader )
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string sTag = myBinaryReader.ReadString();
-            // A different tag is treated as no slab data and reported as success, but the string
-            // has already been consumed from the stream.
+            // A different tag is treated as no slab data and reported as success, and the reader
+            // goes back to the string.
             if ( sTag != "MESHED_SLAB_GROUP" )
+            {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
+            }
             int   nCount= myBinaryReader.ReadInt32();
             DataSlabContour pData = null;
             try
