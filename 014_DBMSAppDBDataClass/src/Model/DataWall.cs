@@ -248,10 +248,14 @@ namespace DBMS.AppDB.DataClass.Model
 		public override bool Read(BinaryReader myBinaryReader)
 		{
 			
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			string struralMemberTypeName = myBinaryReader.ReadString();
 			// A block tagged with any other type name is left unread and treated as success.
 			if(struralMemberTypeName != "WALL")
+			{
+				myBinaryReader.BaseStream.Position = nStartPos;
 				return true;
+			}
       
 			int nCount = myBinaryReader.ReadInt32();
 			DataWall pDBData = null;
