@@ -25,8 +25,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data is null, as it is after the parameterless or key-only constructor.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
