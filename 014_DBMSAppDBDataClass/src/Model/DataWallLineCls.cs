@@ -37,8 +37,8 @@ namespace DBMS.AppDB.DataClass.Model
     	public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data was never set, as with the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
