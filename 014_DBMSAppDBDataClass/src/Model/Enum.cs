@@ -855,13 +855,17 @@ namespace DBMS.AppDB.DataClass.Model
 		}
 		
 		/// <summary>
-		/// A different section tag returns true with nothing loaded, and leaves the tag string
-		/// consumed.
+		/// A different section tag returns true with nothing loaded, and the reader goes back to
+		/// the tag string.
 		/// </summary>
 		public override bool Read(BinaryReader myBinaryReader)
 		{
+			long nStartPos = myBinaryReader.BaseStream.Position;
 			if (myBinaryReader.ReadString() != "BRACEBREAKINFO")
+			{
+				myBinaryReader.BaseStream.Position = nStartPos;
 				return true;
+			}
 			
 			int					nCount	= myBinaryReader.ReadInt32();
 			DataBraceBreakInfo	pData	= null;
