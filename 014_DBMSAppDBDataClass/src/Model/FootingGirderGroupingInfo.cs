@@ -65,8 +65,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // m_data must be set before this is called, because a null m_data throws here.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         /// <summary>
@@ -351,8 +351,10 @@ namespace DBMS.AppDB.DataClass.Model
         /// </summary>
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             if (myBinaryReader.ReadString() != "FOOTINGGIRDERGROUPINGINFO")
             {
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;		//... Invalid data type
             }
 
@@ -600,6 +602,8 @@ namespace DBMS.AppDB.DataClass.Model
         {
             DataPoolFootingGirderGroupingInfo poolFootingGirderGroupingInfo
                 = (DataPoolFootingGirderGroupingInfo)m_pDataPool;
+            if (poolFootingGirderGroupingInfo.m_pList == null)
+                return false;
             return poolFootingGirderGroupingInfo.m_pList.GetList(Key, ref rpList);
         }
 
