@@ -66,7 +66,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         /// <summary>
