@@ -43,8 +43,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data was never set, as with the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         public override DB_CData Duplicate()
@@ -290,11 +290,12 @@ namespace DBMS.AppDB.DataClass.Model
 
         public override bool Read(BinaryReader myBinaryReader)
         {
+            long nStartPos = myBinaryReader.BaseStream.Position;
             string sClassName = myBinaryReader.ReadString();
             if (sClassName != "COLUMNLINE")
             {
-                // A different section tag returns success with only the tag consumed, leaving the
-                // stream past it.
+                // A different section tag returns success, with the stream back at the tag.
+                myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
 
@@ -504,6 +505,8 @@ namespace DBMS.AppDB.DataClass.Model
         {
             // Casts the pool to DataPoolColumnLine; m_pList is null until the pool's first Add.
             DataPoolColumnLine pPool = (DataPoolColumnLine)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
 
