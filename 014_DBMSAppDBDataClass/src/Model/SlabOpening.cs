@@ -40,8 +40,8 @@ namespace DBMS.AppDB.DataClass.Model
         public override void Initialize()
         {
             m_key = 0;
-            // Throws if m_data was never set, as with the key-only constructors.
-            m_data.Initialize();
+            if (m_data != null)
+                m_data.Initialize();
         }
 
         /// <summary>
@@ -427,6 +427,8 @@ namespace DBMS.AppDB.DataClass.Model
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolSlabOpening pClsType = (DataPoolSlabOpening)m_pDataPool;
+            if (pClsType.m_pList == null)
+                return false;
             return pClsType.m_pList.GetList(Key, ref rpList);
         }
 
