@@ -55,8 +55,7 @@ namespace DBMS.AppDB.DataClass.Model
         /// <summary>
         /// True only if every wall here has a wall on the same floor in the other line with an
         /// equal thickness section and equal wall rebar. Any missing floor or failed lookup gives
-        /// false. Floors found only in the other line are not checked, so a.CompareEqual(b) can
-        /// differ from b.CompareEqual(a). An empty list here gives true.
+        /// false, and so do floors found only in the other line.
         /// </summary>
         public bool CompareEqual(WallLine wallLine)
         {
@@ -68,6 +67,9 @@ namespace DBMS.AppDB.DataClass.Model
             WallRebar rebarUpper = null, rebarLower = null;
             Dictionary<int, int> floorWallKey = new Dictionary<int, int>();
             GetFloorWallKey(wallLine.WallKeyList, ref floorWallKey);
+            Dictionary<int, int> thisFloorWallKey = new Dictionary<int, int>();
+            GetFloorWallKey(this.WallKeyList, ref thisFloorWallKey);
+            if (thisFloorWallKey.Count != floorWallKey.Count) return false;
             foreach (int nKeyUpper in this.WallKeyList)
             {
                 int floor = Const.GetFloorFromUniqueID(nKeyUpper);
@@ -176,6 +178,9 @@ namespace DBMS.AppDB.DataClass.Model
             Thickness secUpper = null, secLower = null;
             Dictionary<int, int> floorWallKey = new Dictionary<int, int>();
             GetFloorWallKey(wallLine.WallKeyList, ref floorWallKey);
+            Dictionary<int, int> thisFloorWallKey = new Dictionary<int, int>();
+            GetFloorWallKey(this.WallKeyList, ref thisFloorWallKey);
+            if (thisFloorWallKey.Count != floorWallKey.Count) return false;
             foreach (int nKeyUpper in this.WallKeyList)
             {
                 int floor = Const.GetFloorFromUniqueID(nKeyUpper);
