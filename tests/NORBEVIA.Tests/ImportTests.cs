@@ -91,6 +91,14 @@ namespace NORBEVIA.Tests
             Assert.Equal(0, DBManager.Instance.GetContRebarBeamConnectCount());
         }
 
+        // The converters store a column that is not fixed at both ends as a buttress: an SRC column (RC) as an SRC buttress.
+        [Fact]
+        public void AnSrcColumnNotFixedAtBothEndsBecomesAnSrcButtress()
+        {
+            Assert.Equal(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RBC,
+                DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.ConvertColumnKindToButtress(DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.RC));
+        }
+
         [Fact]
         public void AFileThatIsNotXmlIsRefusedAndLeavesTheModel()
         {
