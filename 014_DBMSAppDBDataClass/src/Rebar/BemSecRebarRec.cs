@@ -332,13 +332,12 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// The hash comes from ToString, which includes every list in full. Two objects that Equals
-        /// treats as equal, but that differ in trailing zero layers or spacing lengths, can still
-        /// hash differently.
+        /// The hash comes from the stirrup alone, which Equals compares exactly; the bar lists are
+        /// left out, since Equals ignores trailing zero layers and spacing lengths.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            return this.m_StirrupBar.GetHashCode();
         }
 
         /// <summary>
