@@ -259,7 +259,8 @@ namespace DBMS.AppDB.DataClass.Rebar {
 		/// 重置GetHashCode函数
 		/// </summary>
 		public override int GetHashCode(){
-			return this.ToString().GetHashCode();
+			// Equals also matches B and H middle bars exchanged, so only the corner bars are hashed.
+			return (null == this.m_CornerBar) ? 0 : this.m_CornerBar.GetHashCode();
 		}
 
 		/// <summary>
