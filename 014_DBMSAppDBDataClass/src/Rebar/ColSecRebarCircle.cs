@@ -62,7 +62,7 @@ namespace DBMS.AppDB.DataClass.Rebar {
 		}
 
 		public override int GetHashCode(){
-			return this.ToString().GetHashCode();
+			return (null == this.m_MainBar) ? 0 : this.m_MainBar.GetHashCode();
 		}
 
 		public override bool MoreThan(ColSecRebar rebar){
