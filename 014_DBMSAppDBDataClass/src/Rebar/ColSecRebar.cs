@@ -32,12 +32,13 @@ namespace DBMS.AppDB.DataClass.Rebar
 		}
 
 		/// <summary>
-		/// The base version treats any two objects as equal, so hash-based collections depend on
-		/// GetHashCode alone.
+		/// Two instances compare equal when they have the same type and the same string form.
 		/// </summary>
 		public override bool Equals(object o)
 		{
-			return true;
+			if (o == null || o.GetType() != GetType())
+				return false;
+			return ToString() == o.ToString();
 		}
 
 		/// <summary>
