@@ -108,7 +108,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
         public override string ToString()
         {
-            return string.Format("{0}, {1}", m_SecBar.ToString(), m_strArrangeInfo);
+            return string.Format("{0}, {1}", m_SecBar, m_strArrangeInfo);
         }
 
         public override bool Equals(Object o)
