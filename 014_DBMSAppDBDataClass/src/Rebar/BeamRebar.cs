@@ -175,9 +175,9 @@ namespace DBMS.AppDB.DataClass.Rebar
         public override string ToString()
         {
             return string.Format("Left: {0}; Center: {1}; Right: {2}; IsGeneralBeam: {3}; {4}",
-                m_SecBar_Left.ToString(),
-                m_SecBar_Center.ToString(),
-                m_SecBar_Right.ToString(),
+                m_SecBar_Left,
+                m_SecBar_Center,
+                m_SecBar_Right,
                 m_bIsGeneralBeam,
                 m_strArrangeInfo);
         }
