@@ -527,8 +527,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 			return paData.Count;
 		}
 		/// <summary>
-		/// Appends all keys sorted ascending. The return value is always 0, so callers must read
-		/// raKey.Count.
+		/// Appends all keys sorted ascending and returns the number of keys added.
 		/// </summary>
 		public int GetKeyList(ref DBMS.AppDB.DataClass.Types.T_Key_List raKey)
 		{
@@ -536,7 +535,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 			{
 				return 0;
 			}
-			const int iCount = 0;
+			int iCount = 0;
 			DB_CData pData = new DataBraceAs();
 			int iPos = GetStartData();
 			while(iPos > 0)
@@ -547,6 +546,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataBraceAs pData2 = (DataBraceAs)pData;
 					raKey.Add(pData2.m_key);
+					iCount++;
 				}
 			}
 			raKey.Sort();
