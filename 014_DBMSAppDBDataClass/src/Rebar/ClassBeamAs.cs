@@ -216,6 +216,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataBeamAs pData = (DataBeamAs)cData;
 					raKey.Add(pData.m_key);
+					nCount++;
 				}
 			}
 
