@@ -209,6 +209,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 					DataBeamGenText pDB = (DataBeamGenText)pDBData;
 
 					raKey.Add(pDB.m_key);
+					nCount++;
 				}
 			}
 
