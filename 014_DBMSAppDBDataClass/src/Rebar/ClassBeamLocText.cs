@@ -359,6 +359,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataBeamLocText clsData=(DataBeamLocText)pData;			
 					raKey.Add(clsData.m_key);
+					nCount++;
 				}
 			}
 
