@@ -253,8 +253,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 		}
 
 		/// <summary>
-		/// The collected keys are sorted ascending, but the return value is always 0 and never the
-		/// number of keys.
+		/// The collected keys are sorted ascending; the return value is the number of keys added.
 		/// </summary>
 		public int GetKeyList(ref T_Key_List raKey)
 		{
@@ -271,6 +270,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataBeamRebar dataBeamRebar = (DataBeamRebar) tempDBData;
 					raKey.Add(dataBeamRebar.m_key);
+					nCounts++;
 				}
 			}
 			raKey.Sort();
