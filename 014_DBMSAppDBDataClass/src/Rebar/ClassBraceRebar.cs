@@ -220,8 +220,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// Appends keys to raKey and sorts the combined list. The count returned is always 0, not
-        /// the number of keys added.
+        /// Appends keys to raKey and sorts the combined list. The count returned is the number of
+        /// keys added.
         /// </summary>
         public int GetKeyList(ref DBMS.AppDB.DataClass.Types.T_Key_List raKey)
         {
@@ -240,6 +240,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataBraceRebar p = (DataBraceRebar)pData;
                     raKey.Add(p.m_key);
+                    nNum++;
                 }
             }
             raKey.Sort();
@@ -732,6 +733,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataBraceRebar p = (DataBraceRebar)pData;
                     raKey.Add(p.m_key);
+                    nNum++;
                 }
             }
             raKey.Sort();
