@@ -132,8 +132,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 			return paData.Count;
 		}
 		/// <summary>
-		/// Appends the keys to raKey and sorts the whole list. The returned count stays 0, so
-		/// callers should read raKey.Count.
+		/// Appends the keys to raKey and sorts the whole list. The returned count is the number of
+		/// keys added.
 		/// </summary>
 		public int GetKeyList(ref T_Key_List raKey)
 		{
@@ -150,6 +150,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					var pData = (DataColumnLocText)pDBData;
 					raKey.Add(pData.m_key);
+					nCount++;
 				}
 			}
 			raKey.Sort();
