@@ -209,7 +209,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// Appends keys to raKey and sorts it. The return value stays 0 whatever is added.
+        /// Appends keys to raKey and sorts it. The return value is the number of keys added.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
         {
@@ -227,6 +227,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataColumnRebar Data = (DataColumnRebar)pData;
                     raKey.Add(Data.m_key);
+                    num++;
                 }
             }
             raKey.Sort();
