@@ -292,10 +292,11 @@ namespace DBMS.AppDB.DataClass.Rebar
 					DataIsoFootingRebar pDB = (DataIsoFootingRebar)pDBData;
 
 					raKey.Add(pDB.m_key);
+					nCount++;
 				}
 			}
 
-			// Keys are sorted ascending; the return value is always 0, not the number of keys.
+			// Keys are sorted ascending; the return value is the number of keys added.
 			raKey.Sort();
 
 			return nCount;
