@@ -411,7 +411,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 		}
 
 		/// <summary>
-		/// The return value is always 0, so use raKey.Count for the number of keys found.
+		/// The return value is the number of keys added.
 		/// </summary>
 		public int GetKeyList(ref T_Key_List raKey)
 		{
@@ -428,6 +428,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataBeamRebar dataBeamRebar = (DataBeamRebar) tempDBData;
 					raKey.Add(dataBeamRebar.m_key);
+					nCounts++;
 				}
 			}
 			raKey.Sort();
