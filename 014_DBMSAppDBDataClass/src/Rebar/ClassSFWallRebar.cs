@@ -232,11 +232,10 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataWallRebar pData = (DataWallRebar)xData;
                     raKey.Add(pData.m_key);
+                    nCount++;
                 }
             }
             raKey.Sort();
-            // nCount is never incremented, so the return value is always 0; read raKey.Count
-            // instead.
             return nCount;
         }
 
