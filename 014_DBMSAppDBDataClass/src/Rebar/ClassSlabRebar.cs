@@ -261,10 +261,11 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataSlabRebar Data = (DataSlabRebar)pDBData;
 					raKey.Add(Data.m_key);
+					count++;
 				}
 			}
-			// Keys are appended to what raKey already holds and the whole list is sorted, but the
-			// return value is always 0.
+			// Keys are appended to what raKey already holds and the whole list is sorted; the
+			// return value is the number of keys added.
 			raKey.Sort();
 
 			return count;
