@@ -210,6 +210,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataSlabZone pData = (DataSlabZone)pTmp;
                     raKey.Add(pData.m_key);
+                    nCount++;
                 }
             }
             // Keys come back in ascending order whatever the pool order, but the return value is
