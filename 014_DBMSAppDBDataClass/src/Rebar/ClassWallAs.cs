@@ -446,10 +446,10 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataWallAs rData = (DataWallAs)rpData;
                     raKey.Add(rData.m_key);
+                    iCount++;
                 }
             }
             raKey.Sort();
-            // The returned count is never incremented, so it is always zero.
             return iCount;
         }
         /// <summary>
