@@ -213,6 +213,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				{
 					DataWallRebar dat = (DataWallRebar)pDBData;
 					raKey.Add(dat.m_key);
+					nCount++;
 				}
 			}
 			raKey.Sort();
