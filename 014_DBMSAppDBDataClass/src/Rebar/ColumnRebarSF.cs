@@ -379,7 +379,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// The returned count is always 0. Callers should use raKey.Count instead.
+        /// The returned count is the number of keys added.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
         {
@@ -397,6 +397,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataColumnRebar Data = (DataColumnRebar)pData;
                     raKey.Add(Data.m_key);
+                    num++;
                 }
             }
             raKey.Sort();
