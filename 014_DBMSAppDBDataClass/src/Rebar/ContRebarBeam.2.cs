@@ -402,7 +402,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
         /// <summary>
         /// Keys are appended to what raKey already holds and the whole list is sorted. The return
-        /// value is always zero; read raKey.Count instead.
+        /// value is the number of keys added.
         /// </summary>
         public int GetKeyList(ref T_Key_List raKey)
         {
@@ -419,6 +419,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                 {
                     DataContRebarBeam pData = (DataContRebarBeam)data;
                     raKey.Add(pData.m_key);
+                    nNum++;
                 }
             }
             raKey.Sort();
