@@ -215,6 +215,7 @@ namespace DBMS.AppDB.DataClass.Section
 				{
 					DataIsoFootingType clsData = (DataIsoFootingType)pData;			
 					raKey.Add(clsData.m_key);
+					nCount++;
 				}
 			}
 
