@@ -431,8 +431,7 @@ namespace DBMS.AppDB.DataClass.Section
 			return paData.Count;
 		}
 		/// <summary>
-		/// Appends all keys to raKey sorted ascending. The return value is always 0, so callers
-		/// must read raKey.Count.
+		/// Appends all keys to raKey sorted ascending and returns the number of keys added.
 		/// </summary>
 		public int GetKeyList(ref DBMS.AppDB.DataClass.Types.T_Key_List raKey)
 		{
@@ -440,7 +439,7 @@ namespace DBMS.AppDB.DataClass.Section
 			{
 				return 0;
 			}
-			const int iCount = 0;
+			int iCount = 0;
 			DB_CData pData = new DataThickness();
 			int iPos = GetStartData();
 			while(iPos > 0)
@@ -450,6 +449,7 @@ namespace DBMS.AppDB.DataClass.Section
 				{
 					DataThickness pTData = (DataThickness)pData;
 					raKey.Add(pTData.m_key);
+					iCount++;
 				}
 			}
 			raKey.Sort();
