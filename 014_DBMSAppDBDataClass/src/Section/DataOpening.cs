@@ -438,11 +438,10 @@ namespace DBMS.AppDB.DataClass.Section
 				{
 					DataOpening data = (DataOpening) pDBData;
 					raKey.Add( data.m_key );
+					nCount++;
 				}
 			}
 			raKey.Sort();
-			// Always returns 0 even when keys were added, so callers should use raKey.Count
-			// instead.
 			return nCount;
 		}
 		
