@@ -250,6 +250,8 @@ namespace DBMS.AppDB.DataClass.Rebar
       public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolBeamAs pDataPool = (DataPoolBeamAs)this.m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);//得到链表 - 与节点key相关的所有构件key List
         }
 
