@@ -250,6 +250,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolBeamGenText DataPoolBeamGenTextTemp = (DataPoolBeamGenText)(m_pDataPool);
+			if (DataPoolBeamGenTextTemp.m_pList == null)
+				return false;
 			return DataPoolBeamGenTextTemp.m_pList.GetList(Key, ref rpList);
 		}
 
