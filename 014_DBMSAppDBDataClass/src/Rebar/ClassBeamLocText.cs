@@ -400,6 +400,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		{			
 			// 주어진 Key에 대한 상관 Data를 저장하기 위한 함수!			
 			DataPoolBeamLocText clsPoolFD = (DataPoolBeamLocText)m_pDataPool;
+			if (clsPoolFD.m_pList == null)
+				return false;
 			return clsPoolFD.m_pList.GetList( Key, ref rpList );
 		}
 		#endregion
