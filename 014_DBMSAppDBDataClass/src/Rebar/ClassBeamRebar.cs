@@ -304,6 +304,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolBeamRebar pDataPool= (DataPoolBeamRebar) m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
