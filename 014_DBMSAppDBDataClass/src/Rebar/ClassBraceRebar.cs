@@ -279,6 +279,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolBraceRebar pDataPool = (DataPoolBraceRebar)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return (pDataPool.m_pList.GetList(Key, ref rpList));
         }
 
@@ -764,6 +766,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPooSFBraceRebar pDataPool = (DataPooSFBraceRebar)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return (pDataPool.m_pList.GetList(Key, ref rpList));
         }
 
