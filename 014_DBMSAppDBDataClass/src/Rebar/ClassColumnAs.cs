@@ -237,6 +237,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolColumnAs pPool = (DataPoolColumnAs)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
         public int GetStartData()
