@@ -334,6 +334,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolIsoFootingRebar DataPoolIsoFootingRebarTemp = (DataPoolIsoFootingRebar)(m_pDataPool);
+			if (DataPoolIsoFootingRebarTemp.m_pList == null)
+				return false;
 			return DataPoolIsoFootingRebarTemp.m_pList.GetList(Key, ref rpList);
 		}
 
