@@ -264,6 +264,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         {
             // Returns the command history recorded for one key in the pool's key list.
             DataPoolSFWallRebar pDataPool = (DataPoolSFWallRebar)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
         #endregion
