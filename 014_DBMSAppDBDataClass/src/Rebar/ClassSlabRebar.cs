@@ -297,6 +297,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool GetAttrList(Int32 Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolSlabRebar pDataPool = (DataPoolSlabRebar)m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
