@@ -480,6 +480,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolWallAs pPool = (DataPoolWallAs)m_pDataPool;
+            if (pPool.m_pList == null)
+                return false;
             return pPool.m_pList.GetList(Key, ref rpList);
         }
 
