@@ -245,6 +245,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{	
 			DataPoolWallRebar pDBPool = (DataPoolWallRebar)m_pDataPool;
+			if (pDBPool.m_pList == null)
+				return false;
 			return pDBPool.m_pList.GetList(Key, ref rpList);
 		}
 
