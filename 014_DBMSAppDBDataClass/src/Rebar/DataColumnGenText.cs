@@ -386,6 +386,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
         {
             DataPoolColumnGenText pDataPool = (DataPoolColumnGenText)m_pDataPool;
+            if (pDataPool.m_pList == null)
+                return false;
             return pDataPool.m_pList.GetList(Key, ref rpList);
         }
         public int GetStartData()
