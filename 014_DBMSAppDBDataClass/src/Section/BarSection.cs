@@ -507,6 +507,8 @@ namespace DBMS.AppDB.DataClass.Section
 		public bool	GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolBarSection pDataPool = (DataPoolBarSection)m_pDataPool;
+			if (pDataPool.m_pList == null)
+				return false;
 			return pDataPool.m_pList.GetList(Key, ref rpList);
 		}
 
