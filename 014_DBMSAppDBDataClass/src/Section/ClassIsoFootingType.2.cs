@@ -258,6 +258,8 @@ namespace DBMS.AppDB.DataClass.Section
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolIsoFootingType clsPoolISG = (DataPoolIsoFootingType)m_pDataPool;
+			if (clsPoolISG.m_pList == null)
+				return false;
 			return clsPoolISG.m_pList.GetList(Key,ref rpList);
 		}
 
