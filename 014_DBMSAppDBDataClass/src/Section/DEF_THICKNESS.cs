@@ -479,11 +479,13 @@ namespace DBMS.AppDB.DataClass.Section
 			return mapData.Count;
 		}
 		/// <summary>
-		/// Throws if the pool is not a DataPoolThickness or its key list is not created yet.
+		/// Throws if the pool is not a DataPoolThickness; false while its key list is not created yet.
 		/// </summary>
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolThickness pPool = (DataPoolThickness)m_pDataPool;
+			if (pPool.m_pList == null)
+				return false;
 			return pPool.m_pList.GetList(Key, ref rpList);
 		}
 		public int GetStartData()
