@@ -469,6 +469,8 @@ namespace DBMS.AppDB.DataClass.Section
 		public bool GetAttrList(int Key, ref T_CMD_KEY_LIST rpList)
 		{
 			DataPoolOpening	DataPool = (DataPoolOpening)m_pDataPool;
+			if (DataPool.m_pList == null)
+				return false;
 			return ( DataPool.m_pList.GetList( Key, ref rpList ));
 		}
 
