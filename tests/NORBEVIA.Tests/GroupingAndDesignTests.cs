@@ -236,6 +236,21 @@ namespace NORBEVIA.Tests
             }
         }
 
+        // A wall's mesh steel per metre, which the wall designer checks against the minimum and the similar-floor
+        // rebar compares: P10 at 300 is 1000/300 = 3.33 bars a metre, and P10 at 150 holds more than at 160.
+        [Fact]
+        public void WallMeshSteelCountsThePartBarsOfAMetre()
+        {
+            DrawingTests.Frame();
+            double as10 = ParaManager.Instance.Rebars["P10"].As;
+            var at300 = new WallRebar { Grade = "B450C", Dia_H = "P10", Space_H = 300, Dia_V = "P10", Space_V = 300 };
+            Assert.Equal(as10 * 1000 / 300, at300.GetVtBarTotalArea(), 6);
+            Assert.Equal(as10 * 1000 / 300, at300.GetHzBarTotalArea(), 6);
+            var at150 = new WallRebar { Grade = "B450C", Dia_H = "P10", Space_H = 150, Dia_V = "P10", Space_V = 150 };
+            var at160 = new WallRebar { Grade = "B450C", Dia_H = "P10", Space_H = 160, Dia_V = "P10", Space_V = 160 };
+            Assert.True(at150.MoreThan(at160));
+        }
+
         static void Mark(DBManager db, int span)
         {
             BeamRebar br = null; db.GetBeamRebar(span, ref br);
