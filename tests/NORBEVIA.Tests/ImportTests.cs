@@ -55,6 +55,19 @@ namespace NORBEVIA.Tests
             return new[] { floors, columns, beams };
         }
 
+        // The import lists the columns whose ties have more legs on a face than bars there: 4 corner bars and no
+        // middle bars give 2 bars a face, so 3 legs along H at the I end is too many, as it is at the J end.
+        [Fact]
+        public void ColumnTiesWithMoreLegsThanBarsAtTheIEndAreFound()
+        {
+            Model.New();
+            var sec = new DBMS.AppDB.DataClass.Rebar.ColSecRebarRec(1) { CornerBar = new DBMS.AppDB.DataClass.Rebar.RebarStruc("B450C", "P16", 4) };
+            sec.HoopBar = new DBMS.AppDB.DataClass.Rebar.HoopStruc1("B450C", "P10", 150, 2, 2);
+            Assert.True(new DBMS.AppDB.DataClass.Rebar.ColumnRebar(sec).CheckProperStirrup());
+            ((DBMS.AppDB.DataClass.Rebar.HoopStruc1)sec.HoopBar).Legs_H_EndI = 3;
+            Assert.False(new DBMS.AppDB.DataClass.Rebar.ColumnRebar(sec).CheckProperStirrup());
+        }
+
         // File > Save As after the import (the dialog's "frame.mgd" names the file frame), then File > Open
         // as OpenProject loads it after the licence check: the same floors, columns, beams and project name.
         [Fact]
