@@ -153,8 +153,8 @@ namespace DBMS.AppDB.DataClass.Parameters
 		}
 
 		/// <summary>
-		/// Rebuilds the current name with this instance's insert position and keeps the current
-		/// counter rather than taking a new one. The other settings come from parsing the stored
+		/// Rebuilds the current name with this instance's insert position and keeps the group
+		/// number of the current name rather than taking a new one. The other settings come from parsing the stored
 		/// name into a scratch instance, so unsaved edits other than the insert position are not
 		/// carried into the result.
 		/// </summary>
@@ -168,7 +168,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 				data.InsertPosY = this.InsertPosY;
 				
 				string strGroupName = string.Format("GUIDEMAP_{0}_{1}_{2}", DrawTypeName,
-					 m_iXPropGroupNum, data.GetXPropData());
+					 XPropNameInfo.Split(this.CurrentXPropGroupName)[0].Split('_')[2], data.GetXPropData());
 				return XPropNameInfo.ConvertToValidData(strGroupName);
 			}
 		}
