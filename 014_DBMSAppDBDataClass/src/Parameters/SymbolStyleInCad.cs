@@ -193,13 +193,13 @@ namespace DBMS.AppDB.DataClass.Parameters
             get
             {
                 // A fresh instance is decoded from the current name so that the stored settings
-                // are kept and only the insert position is replaced. The number is not incremented
-                // here, so the group keeps its identity.
+                // are kept and only the insert position is replaced. The number is taken from the
+                // current name, so the group keeps its identity.
                 SymbolStyleInCad tempStyle = new SymbolStyleInCad();
                 this.SetXPropData(this.CurrentXPropGroupName, tempStyle); //현재명으로 재설정 후
                 tempStyle.m_dInsertPosX = this.m_dInsertPosX; //INSERT값을 바뀐 값으로 재설정
                 tempStyle.m_dInsertPosY = this.m_dInsertPosY;
-                string xpropName = string.Format("SYMBOL_{0}_{1}_{2}", this.DrawTypeName, this.m_iXPropGroupNum, tempStyle.GetXPropData()); //생성
+                string xpropName = string.Format("SYMBOL_{0}_{1}_{2}", this.DrawTypeName, XPropNameInfo.Split(this.CurrentXPropGroupName)[0].Split('_')[2], tempStyle.GetXPropData()); //생성
                 return XPropNameInfo.ConvertToValidData(xpropName); //명 반환
             }
         }
