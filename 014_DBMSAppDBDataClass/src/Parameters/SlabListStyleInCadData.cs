@@ -156,10 +156,10 @@ namespace DBMS.AppDB.DataClass.Parameters
                 SetXPropData(this.CurrentXPropGroupName, temp);
                 temp.m_dInsertPosX = this.m_dInsertPosX;// 새로움 InstertPos만 덮어씌운다.
                 temp.m_dInsertPosY = this.m_dInsertPosY;
-                // This reuses the current serial without incrementing it, so the rebuilt name
+                // This reuses the current name's serial without incrementing it, so the rebuilt name
                 // keeps its number and only the insert position changes.
                 strReturn = String.Format("SLAB_{0}_{1}_{2}", DrawTypeName
-                    , m_iXPropGroupNum, temp.GetXPropData());
+                    , XPropNameInfo.Split(this.CurrentXPropGroupName)[0].Split('_')[2], temp.GetXPropData());
                 strReturn = XPropNameInfo.ConvertToValidData(strReturn);
                 return strReturn;
             }
