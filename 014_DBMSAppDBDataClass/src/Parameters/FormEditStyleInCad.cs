@@ -160,7 +160,7 @@ namespace DBMS.AppDB.DataClass.Parameters
 				tempFormEditStyle.m_dInsertPosY = this.m_dInsertPosY;
 
 				string strNewXPropGroupName = 
-					string.Format("FORMEDIT_{0}_{1}", m_iXPropGroupNum, tempFormEditStyle.GetXPropData());
+					string.Format("FORMEDIT_{0}_{1}", XPropNameInfo.Split(CurrentXPropGroupName)[0].Split('_')[1], tempFormEditStyle.GetXPropData());
 				return XPropNameInfo.ConvertToValidData(strNewXPropGroupName);
 			}
 		}
