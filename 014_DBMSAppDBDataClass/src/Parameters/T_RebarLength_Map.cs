@@ -9,8 +9,8 @@ namespace DBMS.AppDB.DataClass.Parameters
     public class T_RebarLength_Map : System.Collections.Generic.SortedDictionary<uint, double>
     {
         /// <summary>
-        /// Checks only this map's keys against obj, so a larger obj holding extra keys still counts
-        /// as equal. Values are compared with NotEquals, not ==.
+        /// Maps of different size are unequal; otherwise each key here must exist in obj with an
+        /// equal value. Values are compared with NotEquals, not ==.
         /// </summary>
         public bool Equals(T_RebarLength_Map obj)
         {
@@ -19,7 +19,7 @@ namespace DBMS.AppDB.DataClass.Parameters
                 return false;
             }
             T_RebarLength_Map pMapinst = (T_RebarLength_Map)obj;
-            if (pMapinst == null)
+            if (pMapinst == null || pMapinst.Count != this.Count)
             {
                 return false;
             }
