@@ -124,8 +124,8 @@ namespace DBMS.AppDB.DataClass.Parameters
     public class T_RebarHook_Map : Dictionary<uint, RebarHook>
     {
         /// <summary>
-        /// Only checks that each key of this table exists in the other with an equal hook; extra
-        /// keys in the other table are not noticed, so a.Equals(b) can differ from b.Equals(a).
+        /// Tables of different size are unequal; otherwise each key of this table must exist in
+        /// the other with an equal hook.
         /// </summary>
         public bool Equals(T_RebarHook_Map obj)
         {
@@ -136,6 +136,8 @@ namespace DBMS.AppDB.DataClass.Parameters
                 return false;
 
             T_RebarHook_Map rebarHook_map = obj as T_RebarHook_Map;
+            if (rebarHook_map.Count != this.Count)
+                return false;
             foreach (uint k in this.Keys)
             {
                 if (!rebarHook_map.ContainsKey(k)
