@@ -100,6 +100,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos++;
 				Key = (int)this.iEn.Key;
+				if (rPos > Count) rPos = 0;
 				return;
 			}
 			rPos = 0;
@@ -149,6 +150,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos++;
 				Key = (int)this.iEn.Key;
+				if (rPos > Count) rPos = 0;
 				return;
 			}
 			rPos = 0;
@@ -202,6 +204,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos++;
 				Key = (int)this.iEn.Key;
+				if (rPos > Count) rPos = 0;
 				return;
 			}
 			rPos = 0;
@@ -251,6 +254,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos++;
 				Key = (int)this.iEn.Key;
+				if (rPos > Count) rPos = 0;
 				return;
 			}
 			rPos = 0;
