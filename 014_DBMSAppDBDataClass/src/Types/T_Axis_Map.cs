@@ -37,6 +37,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos = rPos + 1;
                 Key = iEn.Current.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             // The walk ends here with rPos 0 and the enumerator disposed; start again with
