@@ -38,6 +38,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos = rPos + 1;               
                 Key = (Int32)iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             rPos = 0;
