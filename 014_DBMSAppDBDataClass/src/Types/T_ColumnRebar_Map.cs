@@ -39,6 +39,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos = rPos + 1;               
                 Key = (Int32)iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             rPos = 0;
