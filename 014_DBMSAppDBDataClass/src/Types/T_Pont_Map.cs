@@ -56,6 +56,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos += 1;
 				Key = ( int )iEn.Key;
+				if (rPos > Count) rPos = 0;
 			}
 			else
 			{
