@@ -42,6 +42,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int)iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             rPos = 0;
