@@ -48,6 +48,7 @@ namespace DBMS.AppDB.DataClass.Types
             if (iEn.MoveNext())
             {
                 rPos = rPos + 1; Key = (int)(iEn.Key);
+                if (rPos > Count) rPos = 0;
             }
             else
             {
