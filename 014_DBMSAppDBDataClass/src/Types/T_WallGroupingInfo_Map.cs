@@ -36,6 +36,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				rPos ++;
 				Key = (int)iEn.Key;
+				if (rPos > Count) rPos = 0;
 			} else rPos = 0;
 		}
 	
