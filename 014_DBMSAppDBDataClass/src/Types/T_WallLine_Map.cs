@@ -59,6 +59,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos++;
                 Key = (int) this.iEn.Key;
+                if (rPos > Count) rPos = 0;
             }
             else
             {
