@@ -42,6 +42,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos=rPos + 1;
                 Key = (int)iEn.Key;
+                if (rPos > Count) rPos = 0;
             }
             else
                 rPos = 0;
