@@ -43,6 +43,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos += 1;
                 Key = (Int32)iEn.Key;
+                if (rPos > Count) rPos = 0;
             }
             else
             {
