@@ -39,6 +39,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos = rPos + 1;
                 Key = (int)iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             // A position of 0 signals to the caller that the walk is over.
