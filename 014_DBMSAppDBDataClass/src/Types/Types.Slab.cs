@@ -38,6 +38,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 rPos = rPos + 1;
                 Key = (int)iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             rPos = 0;
