@@ -403,6 +403,21 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void MovedStairOfAnEarlierSessionKeepsItsGroupNumber()
+        {
+            // The group name a stair of an earlier session carries in the drawing, loaded for
+            // modification; the move renames it with the new insert point only.
+            string name = new DBMS.AppDB.DataClass.Parameters.StairStyleInCad().NextXPropGroupName;
+            var style = new DBMS.AppDB.DataClass.Parameters.StairStyleInCad();
+            style.LoadData(name);
+            style.InsertPosX = 500;
+            string moved = style.CurrentXPropGroupNameReflectedNewInsertPos;
+            Assert.Equal(DBMS.AppDB.DataClass.Parameters.XPropNameInfo.Split(name)[0],
+                DBMS.AppDB.DataClass.Parameters.XPropNameInfo.Split(moved)[0]);
+            Assert.Equal("500", DBMS.AppDB.DataClass.Parameters.XPropNameInfo.Split(moved)[47]);
+        }
+
+        [Fact]
         public void EngineCommandInputTakesTypedPointsKeywordsAndSnapKeywords()
         {
             // 011's command base on the .NET engine: a waiting input takes the text the view
