@@ -51,8 +51,7 @@ namespace DBMS.AppDB.DataClass.Codes
         }
 
         /// <summary>
-        /// Unlike GetNextAssoc, rPos is reset only when MoveNext fails, so after the last key one
-        /// more call is needed to get 0, and that call leaves Key unchanged.
+        /// As in GetNextAssoc, rPos is reset to 0 with the last key.
         /// </summary>
         public void GetNextKey(ref int rPos, ref string Key)
         {
@@ -60,6 +59,7 @@ namespace DBMS.AppDB.DataClass.Codes
             {
                 rPos += 1;
                 Key = (string) iEn.Key;
+                if (rPos > Count) rPos = 0;
                 return;
             }
             else
