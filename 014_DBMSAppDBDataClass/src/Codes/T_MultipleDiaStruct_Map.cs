@@ -101,6 +101,7 @@ namespace DBMS.AppDB.DataClass.Codes
 			{
 				rPos = rPos + 1;
 				Key = (int)iEn.Key;
+				if( rPos >	Count ) rPos = 0;
 			}
 			else
 			{
