@@ -771,9 +771,9 @@ namespace NORBEVIA.DesgnRebar {
 
                     if(KKK == 1) {
                         bemRebar = _br.SecBar_Left as BemSecRebarRec;
-                    } else if(KKK == 2) {
-                        bemRebar = _br.SecBar_Center as BemSecRebarRec;
                     } else if(KKK == 3) {
+                        bemRebar = _br.SecBar_Center as BemSecRebarRec;
+                    } else if(KKK == 2) {
                         bemRebar = _br.SecBar_Right as BemSecRebarRec;
                     }
 
