@@ -1893,7 +1893,7 @@ namespace NORBEVIA.DesgnRebar
 
             // Each try is snapped to the list first, so only list spacings or multiples of 50 are
             // tested, stepping down 25 between tries.
-            while (dClearSpace >= minSpace)
+            while (dClearSpace > minSpace)
             {
                 dClearSpace = GetListHoopSpace(dClearSpace);
 
@@ -1909,7 +1909,7 @@ namespace NORBEVIA.DesgnRebar
 
             if (bStirrupRuleApply == false)
             {
-                double dArrangeSpace = minSpace;
+                double dArrangeSpace = _spcingList[0];
                 dStirrupSpace = dArrangeSpace;
                 nStirrupLegs = nStirrupLegs - nStirrupLegs % 2;
                 for (int i = nStirrupLegs; i <= nMaxStirrupLegs; i+=2)
