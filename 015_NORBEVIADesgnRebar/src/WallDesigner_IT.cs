@@ -142,9 +142,9 @@ namespace NORBEVIA.DesgnRebar
                         bNoAll = true;
                     } 
                 }
-                // This is checked even when no prompt was shown. After NoAll, every later wall is
-                // skipped, with or without an existing layout, until Initialize clears the flag.
-                if (bNoAll == true)
+                // This is checked even when no prompt was shown. After NoAll, every later wall
+                // that has rebar is skipped until Initialize clears the flag.
+                if (bNoAll == true && DBMS.AppDB.DataClass.DBManager.Instance.ExistWallRebar(wallID))
                 {
                     return false;
                 }
