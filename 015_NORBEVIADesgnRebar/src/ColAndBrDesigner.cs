@@ -554,13 +554,13 @@ namespace NORBEVIA.DesgnRebar
                 int MiddleNumOfRebarBars_H = (int)Math.Ceiling(AsMin_H / mainAs);
                 int MiddleNumOfRebarBars_B = (int)Math.Ceiling(AsMin_B / mainAs);
 
-                // Both faces are reset together to the code counts whenever the B count falls
-                // outside either face's range. The maximum check runs second, so it wins if the
-                // minimum count exceeds the maximum.
+                // Whenever the B count falls below either face's minimum, each face is raised to at
+                // least its code count. The maximum check runs second, so it wins if the minimum
+                // count exceeds the maximum.
                 if (MiddleNumOfRebarBars_B < iMinAs_B || MiddleNumOfRebarBars_B < iMinAs_H)
                 {
-                    MiddleNumOfRebarBars_B = iMinAs_B;
-                    MiddleNumOfRebarBars_H = iMinAs_H;
+                    MiddleNumOfRebarBars_B = Math.Max(MiddleNumOfRebarBars_B, iMinAs_B);
+                    MiddleNumOfRebarBars_H = Math.Max(MiddleNumOfRebarBars_H, iMinAs_H);
 
                     strArrangeInformation = strArrangeInformation + string.Format("Waring: {0} {1}", strEntityKind, entityID) + ConstString.MAINBARSPACELIMITATION_MIN;
                 }
