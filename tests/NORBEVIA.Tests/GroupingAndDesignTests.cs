@@ -300,5 +300,31 @@ namespace NORBEVIA.Tests
             Assert.Equal(firstKept, Kept(db, span));
             Assert.Equal(secondKept, Kept(db, span2));
         }
+
+        // The base beam designer (the arrangement dialog's designer for the codes the _IT ones do not
+        // take) starts each section's stirrups from that section's own: 1 left end, 2 right end, 3 center.
+        [Fact]
+        public void BeamStirrupsStartFromTheSectionTheyDesign()
+        {
+            Model.New();
+            var br = new BeamRebar("SB");
+            foreach (var sec in new[] { br.SecBar_Left, br.SecBar_Right }) { ((BemSecRebarRec)sec).StirrupBar.Legs = 2; ((BemSecRebarRec)sec).StirrupBar.Space = 200; }
+            ((BemSecRebarRec)br.SecBar_Center).StirrupBar.Legs = 4; ((BemSecRebarRec)br.SecBar_Center).StirrupBar.Space = 100;
+            int legs = 0; double space = 0; string info = string.Empty;
+            BeamDesigner designer = BeamDesigner.INST;
+            designer.DesignStirrup(br, 300, 540, "P16", "P16", "P10", 4, false, 3, ref legs, ref space, ref info);
+            Assert.Equal(4, legs);
+            designer.DesignStirrup(br, 300, 540, "P16", "P16", "P10", 4, false, 2, ref legs, ref space, ref info);
+            Assert.Equal(2, legs);
+        }
+
+        // Its effective depth: 6 bars of 314 with 4 to a layer, bar centres 60 from the face and
+        // layers 50 apart in a 600 deep beam: 4 at 540 and 2 at 490 give (4 x 540 + 2 x 490) / 6.
+        [Fact]
+        public void BeamEffectiveDepthPutsTheSecondLayerAboveTheFirst()
+        {
+            Model.New();
+            Assert.Equal(523.333, BeamDesigner.INST.GetEffectiveHeight(600, 6 * 314, 314, 314, 4, 4, 60, 50, 50), 3);
+        }
     }
 }
