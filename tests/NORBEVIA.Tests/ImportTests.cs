@@ -127,5 +127,37 @@ namespace NORBEVIA.Tests
             Floor floor = null;
             Assert.True(db.GetFloor(1, ref floor));
         }
+
+        // A brace from the base to the roof is cut at 2F into one piece a storey, and each piece goes on its storey
+        // as a one-storey sloped brace does (that of its top end), whichever way the brace runs in plan.
+        [Theory]
+        [InlineData("Eurocode2:04")]
+        [InlineData("ACI318-11")]
+        public void ABraceOverTwoStoreysBecomesOnePieceAStorey(string code)
+        {
+            string elem = "<Pair><Key xsi:type=\"S_Element_K\"><Value>{0}</Value></Key><Value xsi:type=\"S_Element_D\"><ElemType>2</ElemType><MaterialKey><Value>1</Value></MaterialKey><SectionKey><Value>1</Value></SectionKey><NodeKey><S_Node_K><Value>{1}</Value></S_Node_K><S_Node_K><Value>{2}</Value></S_Node_K></NodeKey></Value></Pair>";
+            string memb = "<Pair><Key xsi:type=\"S_BraceMember_K\"><Value>{0}</Value></Key><Value xsi:type=\"S_BraceMember_D\"><MemberType>BR</MemberType><ElementKeys><S_Element_K><Value>{0}</Value></S_Element_K></ElementKeys></Value></Pair>";
+            // Braces 17 from node 1 (0, 0, 0) to 11 (6, 5, 6) and 19 from 3 (6, 5, 0) to 9 (0, 0, 6); 18 from 4 (0, 5, 0) to 6 (6, 0, 3).
+            string text = File.ReadAllText(Sample)
+                .Replace("T_BraceMember\" Version=\"100\"><Pairs />", "T_BraceMember\" Version=\"100\"><Pairs>" + string.Format(memb, 17) + string.Format(memb, 18) + string.Format(memb, 19) + "</Pairs>")
+                .Replace("T_Element\" Version=\"100\"><Pairs>", "T_Element\" Version=\"100\"><Pairs>" + string.Format(elem, 17, 1, 11) + string.Format(elem, 18, 4, 6) + string.Format(elem, 19, 3, 9));
+            if (code == "ACI318-11")
+                text = text.Replace("Eurocode2:04", code).Replace("EN04(RC)", "ASTM(RC)").Replace("C25/30", "Grade C4000").Replace("B450C", "Grade60");
+            DBManager db = Model.New();
+            string path = Path.Combine(Model.Dir, "braces.mgn");
+            File.WriteAllText(path, text);
+            ParaManager.Instance.GetGssFileFromPreferenceSetting();
+            var dlg = new FileImportDlg2();
+            Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, path, true, false), dlg.ErrorMessage);
+            T_Key_List keys = new T_Key_List();
+            db.GetBraceAllKeys(ref keys);
+            Assert.Equal(new[] { "17 on 2: 0,0,0 - 3000,2500,3", "17 on 3: 3000,2500,3 - 6000,5000,6", "18 on 2: 0,5000,0 - 6000,0,3",
+                "19 on 2: 3000,2500,3 - 6000,5000,0", "19 on 3: 0,0,6 - 3000,2500,3" }, keys.Cast<int>().Select(k =>
+            {
+                Brace b = null; Node l = null, r = null;
+                db.GetBrace(k, ref b); db.GetNode(b.NodeIDL, ref l); db.GetNode(b.NodeIDR, ref r);
+                return string.Format("{0} on {1}: {2},{3},{4} - {5},{6},{7}", b.Num, Const.GetFloorFromUniqueID(k), l.X, l.Y, b.NodeLZ, r.X, r.Y, b.NodeRZ);
+            }).OrderBy(s => s));
+        }
     }
 }
