@@ -250,8 +250,7 @@ namespace DataConverter
                         // DBMS에 입력
                         // Steps by storey key from the first floor key toward the second, so the
                         // nonexistent floor value 0 is skipped; each piece goes on its lower storey.
-                        int floorPrev = neutralData.floorKeys[0].GetKeyInt() + ((neutralData.floorKeys[0].Value > neutralData.floorKeys[1].Value) ? -i - 1 : i);
-                        floorPrev = floorPrev > 100 ? floorPrev - 100 : floorPrev - 101;
+                        int floorPrev = neutralData.floorKeys[0].StepToward(neutralData.floorKeys[1], (neutralData.floorKeys[0].Value > neutralData.floorKeys[1].Value) ? i + 1 : i);
                         int uniqueKey = DBMS.AppDB.DataClass.DBManager.Instance.GetBraceID(floorPrev, (int)k.Value);
                         keyList.Add(uniqueKey);
                         DBMS.AppDB.DataClass.Model.Floor floor = new DBMS.AppDB.DataClass.Model.Floor();
@@ -772,8 +771,7 @@ namespace DataConverter
             for (int j = 1; j < floorIntervalCount; j++)
             {
                 // Steps from floorKeys[0] toward floorKeys[1]; storey keys skip floor value 0.
-                int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -j : j);
-                DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref f);
+                DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].StepToward(floorKeys[1], j), ref f);
                 // The horizontal plane at each middle floor's elevation is intersected with the
                 // line between the two end points to find the made node.
                 NORBEVIA.MathLib.Point3D pZero = new NORBEVIA.MathLib.Point3D(0, 0, f.Elevation);

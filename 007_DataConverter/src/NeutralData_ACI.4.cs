@@ -519,8 +519,7 @@ namespace DataConverter
 
 							// Steps by storey key from the first floor key toward the second, so
 							// the nonexistent floor value 0 is skipped; each piece goes on its lower storey.
-							int v_FlrKey = ds.floorKeys[0].GetKeyInt() + ((ds.floorKeys[0].Value > ds.floorKeys[1].Value) ? -i - 1 : i);
-							v_FlrKey = v_FlrKey > 100 ? v_FlrKey - 100 : v_FlrKey - 101;
+							int v_FlrKey = ds.floorKeys[0].StepToward(ds.floorKeys[1], (ds.floorKeys[0].Value > ds.floorKeys[1].Value) ? i + 1 : i);
 							int v_MembKey = DBManager.Instance.GetBraceID(v_FlrKey, (int)k_BraceMember.Value);
 
 							allKeysIDs.Add(v_MembKey);

@@ -292,8 +292,7 @@ namespace DataConverter
       for (int i = 1; i < count; ++i)
       {
         // Storey keys skip the nonexistent floor value 0.
-        int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i);
-        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref floor);
+        DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKeys[0].StepToward(floorKeys[1], i), ref floor);
         NORBEVIA.MathLib.Point3D tmpPnt = new NORBEVIA.MathLib.Point3D(0, 0, floor.Elevation);
         // A horizontal plane at the storey elevation. Where it meets the line between the two ends
         // is the cut point.

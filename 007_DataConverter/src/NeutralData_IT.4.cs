@@ -614,8 +614,7 @@ namespace DataConverter
 
                             // Steps by storey key from the first floor key toward the second, so
                             // the nonexistent floor value 0 is skipped; each piece goes on its lower storey.
-                            int Floor = brmData.floorKeys[0].GetKeyInt() + ( ( brmData.floorKeys[0].Value > brmData.floorKeys[1].Value ) ? -ii - 1 : ii );
-                            Floor = ( Floor > 100 ) ? Floor - 100 : Floor - 101;
+                            int Floor = brmData.floorKeys[0].StepToward( brmData.floorKeys[1], ( brmData.floorKeys[0].Value > brmData.floorKeys[1].Value ) ? ii + 1 : ii );
                             int Key = DBManager.Instance.GetBraceID( Floor, (int)brmMembKey.Value );
                             rtList.Add( Key );
 

@@ -279,8 +279,7 @@ namespace DataConverter
 			for (int i = 1; i < floorCount; i++)
 			{
 				// Steps from floorKeys[0] toward floorKeys[1].
-				int floorKey = floorKeys[0].GetKeyInt() + ((floorKeys[0].Value > floorKeys[1].Value) ? -i : i);
-				DBManager.Instance.GetFloor(floorKey > 100 ? floorKey - 100 : floorKey - 101, ref floor);
+				DBManager.Instance.GetFloor(floorKeys[0].StepToward(floorKeys[1], i), ref floor);
 				Point3D leftPointOfPlane = new Point3D(0, 0, floor.Elevation);
 				Point3D xDirPoint = leftPointOfPlane.OffsetX(1);
 				Point3D yDirPoint = leftPointOfPlane.OffsetY(1);

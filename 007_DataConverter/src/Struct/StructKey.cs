@@ -70,6 +70,15 @@ namespace DataConverter.Struct
 			return 101+key;
 		}
 		/// <summary>
+		/// The story that lies steps storeys from this one toward other, counted by GetKeyInt, so
+		/// story 0 is skipped: from story 1 toward -2, one step gives -1.
+		/// </summary>
+		public int StepToward(S_Floor_K other, int steps)
+		{
+			int k = GetKeyInt() + (key > other.key ? -steps : steps);
+			return k > 100 ? k - 100 : k - 101;
+		}
+		/// <summary>
 		/// Sorts floors by their shifted key, so basements come before story 1.
 		/// </summary>
 		public int Compare(Object a, Object b) 
