@@ -137,13 +137,13 @@ namespace NORBEVIA.CAD.Entities
 					
 					// CommaParsing is expected to produce "x,y". Input with fewer than two parts
 					// is reported as an error.
-					double	num;
-					if(input.Length < 2 || !double.TryParse(input[0], out num) || !double.TryParse(input[1], out num))
+					double	px, py;
+					if(input.Length < 2 || !double.TryParse(input[0], out px) || !double.TryParse(input[1], out py))
 					{
 						ErrorCommandOut(TC._K("COMMAND"));
 						return;
 					}
-					this.sPnt		=	DrawArea.GetPtToObject(Convert.ToDouble(input[0]), Convert.ToDouble(input[1]));
+					this.sPnt		=	DrawArea.GetPtToObject(px, py);
 					DrawArea.VirtualVdraw.PostCommandString(val);
 				}
 				else
@@ -160,14 +160,14 @@ namespace NORBEVIA.CAD.Entities
 				{
 					string	val		=	CommaParsing(cmdStr);
 					string[]		input	=	val.Split(',');
-					double	num;
-					if(input.Length < 2 || !double.TryParse(input[0], out num) || !double.TryParse(input[1], out num))
+					double	px, py;
+					if(input.Length < 2 || !double.TryParse(input[0], out px) || !double.TryParse(input[1], out py))
 					{
 						ErrorCommandOut(TC._K("COMMAND"));
 						return;
 					}
 
-					this.sPnt		=	DrawArea.GetPtToObject(Convert.ToDouble(input[0]), Convert.ToDouble(input[1]));
+					this.sPnt		=	DrawArea.GetPtToObject(px, py);
 					DrawArea.VirtualVdraw.PostCommandString(val);
 				}
 				else
