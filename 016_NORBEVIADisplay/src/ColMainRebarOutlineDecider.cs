@@ -127,6 +127,7 @@ namespace NORBEVIA.Display
 			for(int i = 0; i < canExtend.Count; i++)
 			{
 				Point2D ecc = canExtend[i].PosEcc;
+				outline = GetFirstFaceExtendedOutlineType();
 
 				// 디테일오프셋 존재
 				if(!ecc.Equals(canExtedWith[i].PosEcc))
@@ -287,6 +288,7 @@ namespace NORBEVIA.Display
 			for(int i = 0; i < canExtend.Count; i++)
 			{
 				Point2D ecc = canExtend[i].PosEcc;
+				outline = GetOppFaceExtendedOutlineType();
 
 				// 디테일오프셋 존재
 				if(!ecc.Equals(canExtedWith[i].PosEcc))
