@@ -77,10 +77,10 @@ namespace NORBEVIA.Display
             // face.
             for (int i = 0; i < _iNumMiddleBar_H / 2; i++)
             {
-                ptResult.Add(new Point2D(x + i * (dSumCoverMiddleBar + _dDiaMiddleBar_H / 2), _dCoverOuter + _dDiaMiddleBar_H));
-                ptResult.Add(new Point2D(_dH - x - i * (dSumCoverMiddleBar + _dDiaMiddleBar_H / 2), _dCoverOuter + _dDiaMiddleBar_H));
-                ptResult.Add(new Point2D(x + i * (dSumCoverMiddleBar + _dDiaMiddleBar_H / 2), _dB - (_dCoverOuter + _dDiaMiddleBar_H)));
-                ptResult.Add(new Point2D(_dH - x - i * (dSumCoverMiddleBar + _dDiaMiddleBar_H / 2), _dB - (_dCoverOuter + _dDiaMiddleBar_H)));
+                ptResult.Add(new Point2D(x + i * (dSumCoverMiddleBar + _dDiaMiddleBar_H), _dCoverOuter + _dDiaMiddleBar_H / 2));
+                ptResult.Add(new Point2D(_dH - x - i * (dSumCoverMiddleBar + _dDiaMiddleBar_H), _dCoverOuter + _dDiaMiddleBar_H / 2));
+                ptResult.Add(new Point2D(x + i * (dSumCoverMiddleBar + _dDiaMiddleBar_H), _dB - (_dCoverOuter + _dDiaMiddleBar_H / 2)));
+                ptResult.Add(new Point2D(_dH - x - i * (dSumCoverMiddleBar + _dDiaMiddleBar_H), _dB - (_dCoverOuter + _dDiaMiddleBar_H / 2)));
             }
             Utils.Offset(ref ptResult, -_ptSectionCenter.x, -_ptSectionCenter.y);
 			return ptResult;
