@@ -22,6 +22,7 @@ namespace NORBEVIA.Display
         Point2DList _listShearRebarPtsProjectedOnRightBoundary;
 
         List<ColSectPart> _listShearRebarColSectPart;
+        bool _equalHoopSpacingInClearDepth;
 
         /// <summary>
         /// 전단철근 캡션을 위한 모서리 축 출력 선분<br/>
@@ -90,8 +91,8 @@ namespace NORBEVIA.Display
             if(!Utils.GetPointsAtIndex(ptsLists, 1, out _listShearRebarPtsProjectedOnRightBoundary))
                 throw new System.Exception("Unable to retrieve shear rebar end points from list of lines");
 
-            // This list is built independently of the strings above, so a maintainer must keep
-            // both with the same region order and count.
+            // This list is built after the strings above and reuses their clear-depth decision,
+            // so a maintainer must keep both with the same region order and count.
             _listShearRebarColSectPart = this.GetShearRebarSectPartList(iColKey);
         }
 
@@ -127,8 +128,9 @@ namespace NORBEVIA.Display
         }
 
         /// <summary>
-        /// The order is EndJ, Middle, EndI and then BeamColumnConn, or Middle and then
-        /// BeamColumnConn when the hoop spacing is equal over the clear depth. Callers pair these
+        /// The order is EndI, Middle, EndJ and then BeamColumnConn, or Middle and then
+        /// BeamColumnConn when the hoop spacing is equal over the clear depth, or Middle alone
+        /// when it is equal throughout. Callers pair these
         /// entries by index with the label strings.
         /// </summary>
         private List<ColSectPart> GetShearRebarSectPartList(int iColKey)
@@ -141,23 +143,23 @@ namespace NORBEVIA.Display
 
             // colBar is not checked after the lookup, so a missing rebar record fails here with a
             // null reference.
-            if (colBar.SecBar.HoopBar.EqualHoopInClearDepth())
+            if (_equalHoopSpacingInClearDepth || colBar.SecBar.HoopBar.EqualHoopThroughout())
             {
                 listShearRebarSectPart.Add(ColSectPart.Middle);
             }
             else
             {
-                listShearRebarSectPart.Add(ColSectPart.EndJ);
-                listShearRebarSectPart.Add(ColSectPart.Middle);
                 listShearRebarSectPart.Add(ColSectPart.EndI);
+                listShearRebarSectPart.Add(ColSectPart.Middle);
+                listShearRebarSectPart.Add(ColSectPart.EndJ);
             }
-            listShearRebarSectPart.Add(ColSectPart.BeamColumnConn);
+            if (!colBar.SecBar.HoopBar.EqualHoopThroughout())
+                listShearRebarSectPart.Add(ColSectPart.BeamColumnConn);
             return listShearRebarSectPart;
         }
 
         /// <summary>
-        /// Builds "diameter/spacing" captions in the same region order as
-        /// GetShearRebarSectPartList.
+        /// Builds "diameter/spacing" captions from the hoop data alone, EndJ before EndI.
         /// </summary>
         private List<string> GetShearRebarStringList(int iColKey)
         {
@@ -323,6 +325,7 @@ namespace NORBEVIA.Display
 
             // 전단철근 기본지역 길이가 기둥 길이보다 길면 
             equalHoopSpacingInClearDepth = equalHoopSpacingInClearDepth || ((oSectionMaxWidth * 3) > oLen);
+            _equalHoopSpacingInClearDepth = equalHoopSpacingInClearDepth;
 
             double unfactored_shearRebar_length_criticalRegion_I = colBar.SecBar.HoopBar.Length_EndJ;
             double unfactored_shearRebar_length_criticalRegion_J = colBar.SecBar.HoopBar.Length_EndI;
