@@ -98,7 +98,7 @@ namespace NORBEVIA.Display
                     var pt1Start = (outline[3] + outline[4]) / 2;
                     var pt1End = (outline[10] + outline[9]) / 2;
 
-                    var pt2Start = (outline[17] + outline[17]) / 2;
+                    var pt2Start = (outline[16] + outline[17]) / 2;
                     var pt2End = (outline[23] + outline[22]) / 2;
 
                     DA.DrawDimension(pt1End.x, pt1End.y,
@@ -844,8 +844,8 @@ namespace NORBEVIA.Display
         /// </summary>
         private double GetTopPosition(double yTop, double dDimScale, bool bCol, bool bCircleType)
         {
-            bool visibleDim = bCol ? ParaManager.Instance.BeamListStyle.BeamDimVisible
-                                  : ParaManager.Instance.ColumnListStyle.ColumnDimVisible;
+            bool visibleDim = bCol ? ParaManager.Instance.ColumnListStyle.ColumnDimVisible
+                                  : ParaManager.Instance.BeamListStyle.BeamDimVisible;
             _dCenterOffsetDist_Y = 0;
             if (visibleDim)
             {
