@@ -28,7 +28,7 @@ namespace NORBEVIA.Display
                 return;
             }
             string txtRebarLow = string.Format("{0}{1}+{2}{3}", rebarCount, DBMS.AppDB.DataClass.ParaManager.Instance.GetCurrentRebar(rebarDia),
-                rebarCount2, rebarDia2);
+                rebarCount2, DBMS.AppDB.DataClass.ParaManager.Instance.GetCurrentRebar(rebarDia2));
             // The label is anchored 100 converted length units to the left of x, so callers pass
             // the section-side position rather than the text start.
             vdText txt = DA.DrawText(
@@ -85,7 +85,10 @@ namespace NORBEVIA.Display
             // height.
             double yTopRebarSp = yTopSp - Bh * dScale;
             if (rbRec == null || !rbRec.ExistRebar())
+            {
+                DA.SetActiveLayer(layerCurr);
                 return false;
+            }
             LineLayerStyle llStyle2 = DBMS.AppDB.DataClass.ParaManager.Instance.LineLayerStyle_List[2];
             short colorLayerF = this._isModifyMode ? (short)7
                 : llStyle2.LineColor;
