@@ -49,7 +49,10 @@ namespace NORBEVIA.Display
             // The contour layer is added before this check, so an empty record still leaves that
             // layer in the drawing.
             if (rbRec == null || rbRec.ExistRebar() == false)
+            {
+                DA.SetActiveLayer(activeLayer); //跳回
                 return false;
+            }
 
             // ----------------------------
             // 画钢筋截面
@@ -72,13 +75,13 @@ namespace NORBEVIA.Display
                     botSecondaryNum = rbRec.CornerBar_Bot[1].Num + rbRec.MiddleBar_Bot[1].Num;
 
                 // The row with more bars drives the layout. When the first and second rows hold
-                // equal counts, the second-row entries are chosen at 68 to 71.
+                // equal counts and a second row exists, the second-row entries are chosen below.
                 int topNum = topPrimaryNum > topSecondaryNum ? topPrimaryNum : topSecondaryNum;
                 int bottomNum = botPrimaryNum > botSecondaryNum ? botPrimaryNum : botSecondaryNum;
-                RebarStruc rbTxCheck = (topPrimaryNum > topSecondaryNum ? rbRec.CornerBar_Top[0] : rbRec.CornerBar_Top[1]);
-                RebarStruc rbTmCheck = (topPrimaryNum > topSecondaryNum ? rbRec.MiddleBar_Top[0] : rbRec.MiddleBar_Top[1]);
-                RebarStruc rbBxCheck = (botPrimaryNum > botSecondaryNum ? rbRec.CornerBar_Bot[0] : rbRec.CornerBar_Bot[1]);
-                RebarStruc rbBmCheck = (botPrimaryNum > botSecondaryNum ? rbRec.MiddleBar_Bot[0] : rbRec.MiddleBar_Bot[1]);
+                RebarStruc rbTxCheck = (topPrimaryNum > topSecondaryNum || rbRec.CornerBar_Top.Count <= 1 ? rbRec.CornerBar_Top[0] : rbRec.CornerBar_Top[1]);
+                RebarStruc rbTmCheck = (topPrimaryNum > topSecondaryNum || rbRec.CornerBar_Top.Count <= 1 ? rbRec.MiddleBar_Top[0] : rbRec.MiddleBar_Top[1]);
+                RebarStruc rbBxCheck = (botPrimaryNum > botSecondaryNum || rbRec.CornerBar_Bot.Count <= 1 ? rbRec.CornerBar_Bot[0] : rbRec.CornerBar_Bot[1]);
+                RebarStruc rbBmCheck = (botPrimaryNum > botSecondaryNum || rbRec.CornerBar_Bot.Count <= 1 ? rbRec.MiddleBar_Bot[0] : rbRec.MiddleBar_Bot[1]);
 
                 T_Int_List arrSTPIndex = new T_Int_List();
                 T_Double_List arrRbPos = new T_Double_List();
