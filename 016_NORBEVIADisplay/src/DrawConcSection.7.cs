@@ -131,8 +131,7 @@ namespace NORBEVIA.Display
 		/// <summary>
 		/// Same hoop forms as DrawRectHoop. Only nType 1 writes labels: width below the bottom
 		/// side, height beside the right side, bar size above the top side, and the A180 hook
-		/// length at the hook tip. For nType 0, 1 and 2 the polyline is built but never drawn here.
-		/// For nType 3 only the first piece is drawn.
+		/// length at the hook tip. Every form's outline is drawn, and nType 3 as two pieces.
 		/// </summary>
 		public void DrawRectHoopWidthSize(DrawLib.VCadDrawTool DA, double x0, double y0,
 			double dWidth, double dHeight, double rad, int nType, double width, double height, string rebarDia, string textStyle)
@@ -247,6 +246,8 @@ namespace NORBEVIA.Display
 				polyline.AddVertex(polyline.EndPoint.OffsetY(-rad) - vector * rad, rad, true);
 				polyline.AddVertex(polyline.EndPoint + vector.RotateR90 * (rad * 2));
 			}
+			if (nType != 1)
+				DA.DrawPolyLine(polyline, 0, 0);
 		}
 
 		/// <summary>
