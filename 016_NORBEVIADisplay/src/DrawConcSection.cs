@@ -65,7 +65,7 @@ namespace NORBEVIA.Display
             int j = 0;
             for (int ij = 0; ij < pCount; ij++)
             {
-                int n = count[0];
+                int n = count[ij];
                 double[] x = new double[n];
                 double[] y = new double[n];
 
