@@ -64,7 +64,7 @@ namespace NORBEVIA.Display
                 DrawCircleAsTranslatedCoord(DrawArea, MovePoint, gap, myP, scale, addVal);
             }
 
-            if (!this.IsDrawBraceLeftSymbol)
+            if (!this.IsDrawBraceRightSymbol)
             {
                 // Here the symbol is placed from the right midpoint back toward the left.
                 MovePoint = MathLib.Geo2D.GetMovePointInLine(mpR, mpL, gap);
