@@ -473,7 +473,7 @@ namespace NORBEVIA.Display
                     int someIdx = stIdx + 1;
                     Point2D p = PointList[someIdx];
 
-                    if (IsInsidePoint(true, upCol, p))
+                    if (!IsInsidePoint(true, upCol, p))
                     {
                         int tmpIdx = stIdx;
                         stIdx = endIdx;
