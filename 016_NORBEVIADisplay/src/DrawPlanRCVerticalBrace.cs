@@ -111,8 +111,8 @@ namespace NORBEVIA.Display
                 {
                     col.GetOutLinePoints(false, ref colPts);
                 }
-                Point2D sPt = LU;
-                Point2D targetPt = RU;
+                Point2D sPt = RU;
+                Point2D targetPt = LU;
 
                 GetCrossPointWidthColumn(isCircleColumn, colPts, sPt, ref targetPt);
                 LU = targetPt;
