@@ -576,21 +576,19 @@ namespace NORBEVIA.Display
 
         /// <summary>
         /// The right corners come from the last segment when its edge list is not empty. An empty
-        /// list means it was merged into segment 0 by CalcParallelBeamElement, so segment 0 holds
-        /// the end point.
+        /// list means it was merged forward by CalcParallelBeamElement, so the nearest earlier
+        /// segment with a non-empty list holds the end point.
         /// </summary>
         public override void GetLU2RU(ref Point2D[] LU2RU)
         {
             LU2RU[0] = _concs[0].LU;
             LU2RU[1] = _concs[0].LD;
-            if (_concs[_concs.Length - 1].List_D.Count > 0)
-                LU2RU[2] = _concs[_concs.Length - 1].RD;
-            else
-                LU2RU[2] = _concs[0].RD;
-            if (_concs[_concs.Length - 1].List_U.Count > 0)
-                LU2RU[3] = _concs[_concs.Length - 1].RU;
-            else
-                LU2RU[3] = _concs[0].RU;
+            int d = _concs.Length - 1;
+            while (d > 0 && _concs[d].List_D.Count == 0) d--;
+            LU2RU[2] = _concs[d].RD;
+            int u = _concs.Length - 1;
+            while (u > 0 && _concs[u].List_U.Count == 0) u--;
+            LU2RU[3] = _concs[u].RU;
 
         }
 
