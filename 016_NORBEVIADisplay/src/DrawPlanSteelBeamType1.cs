@@ -1153,7 +1153,7 @@ namespace NORBEVIA.Display
         private bool IsParallel(DrawPlanSteelBeamType2 m2)
         {
             Point2D pt = new Point2D();
-            return Geo2D.GetIntersectPointByExtendedBothLine(_lpt, _rpt, m2.LPt, m2.RPt, ref pt);
+            return !Geo2D.GetIntersectPointByExtendedBothLine(_lpt, _rpt, m2.LPt, m2.RPt, ref pt);
         }
 
         /// <summary>
