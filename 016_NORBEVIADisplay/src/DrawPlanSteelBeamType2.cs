@@ -1082,10 +1082,10 @@ namespace NORBEVIA.Display
                     }
                     else
                     {
-                        sPt = this.RPt;
+                        sPt = leftPt;
                     }
-                    // Unlike the left side, sPt here is reset to RPt when the marks are skipped,
-                    // so the final line runs from RPt.
+                    // When the marks are skipped, sPt is the incoming point, so the final line
+                    // runs from it.
                     DrawEndRight(sPt, isDrawConnect, da, myP, scale, addVal, isDownward, lineType, lineTypeScale);
                     break;
 
