@@ -1119,7 +1119,7 @@ namespace NORBEVIA.Display
                     }
                     else
                     {
-                        rightPt = this.RPt;
+                        rightPt = leftPt;
                     }
 
                     this.DrawEndRight(rightPt, isDrawConnect, da, myP, scale, addVal,
