@@ -102,7 +102,7 @@ namespace NORBEVIA.Display
                     // outer run. Closure comes from wrapping back to index 0.
                     for (int j = seed; j < finalCount - 1; j++)
                     {
-                        _ptList_in[i].Add(new Point2D(arrX[j], arrY[j]));
+                        _ptList_in[i].Add(new Point2D(arrX[j], arrY[j]).Rotate(center, rotAngle));
                         _dispOptionList_in[i].Add(0);
                     }                    
                     seed = finalCount;
@@ -161,6 +161,10 @@ namespace NORBEVIA.Display
             }
             return result;
         }
+        private Point2DList GetStoredPtList(int ptListIndex)
+        {
+            return ptListIndex == 0 ? _ptList : _ptList_in[ptListIndex - 1];
+        }
         /// <summary>
         /// 해당되는 리스트의 디스플레이 옵션 리스트 반환
         /// </summary>
@@ -209,7 +213,7 @@ namespace NORBEVIA.Display
         }
         public override void Insert(int ptListIndex, int index, Point2D pt)
         {
-            Point2DList list1 = GetPtList(ptListIndex);
+            Point2DList list1 = GetStoredPtList(ptListIndex);
             list1.Insert(index, pt);
             T_Int_List tList = GetDispOptionList(ptListIndex);
             // The new vertex splits an existing edge, so it inherits that edge's display option.
@@ -238,7 +242,7 @@ namespace NORBEVIA.Display
                     if (index2 != 0)
                     {
                         // 라인의 끝점이 아닌 중간점 일 때
-                        Insert(index2, insertPt);
+                        Insert(ptListIndex, index2, insertPt);
                     }
                     else
                     {
@@ -332,7 +336,7 @@ namespace NORBEVIA.Display
 
         public override void RemoveAt(int ptListIndex, int index)
         {
-            Point2DList list1 = GetPtList(ptListIndex);
+            Point2DList list1 = GetStoredPtList(ptListIndex);
             list1.RemoveAt(index);
             T_Int_List tList = GetDispOptionList(ptListIndex);
             tList.RemoveAt(index);
@@ -390,7 +394,7 @@ namespace NORBEVIA.Display
 
         public override void Add(int ptListIndex, Point2D pt, int option)
         {
-            Point2DList list1 = GetPtList(ptListIndex);
+            Point2DList list1 = GetStoredPtList(ptListIndex);
             T_Int_List tList = GetDispOptionList(ptListIndex);
             list1.Add(pt);
             tList.Add(option);
