@@ -283,11 +283,11 @@ namespace NORBEVIA.Display
                     // lineType[0].
                     if (_dispOptionList[i] == 2) // covered to be deleted by the above structure
                     {
-                        DrawLineAsTranslatedCoord(da, pt, nPt, myP, scale, addVal, lineType[1], lineTypeScale[0]);
+                        DrawLineAsTranslatedCoord(da, pt, nPt, myP, scale, addVal, lineType[1], lineTypeScale[1]);
                     }
                     else
                     {
-                        DrawLineAsTranslatedCoord(da, pt, nPt, myP, scale, addVal, lineType[0], lineTypeScale[1]);
+                        DrawLineAsTranslatedCoord(da, pt, nPt, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     }
                 }
             }
