@@ -103,7 +103,7 @@ namespace NORBEVIA.Display
 
 		public Point2D LeftNodePoint
 		{
-			get { return _concs[_concs.Length - 1].LeftNodePoint; }
+			get { return _concs[0].LeftNodePoint; }
 		}
 		public Point2D RightNodePoint
 		{
@@ -180,6 +180,10 @@ namespace NORBEVIA.Display
 			if (axisSectDB.GetHorzMember(membKey, ref ent))
 			{
 				_steel = new DrawSectSteelBeam(axisSectDB, membKey, ent, subDisplayMethod, depthScale);
+			}
+			else
+			{
+				_steel = new DrawSectSteelBeam();
 			}
 			_steel.MaterialType = "SRC";
 		}
