@@ -65,7 +65,9 @@ namespace NORBEVIA.Display {
         public DrawSectSRCColumn(AxisSectDB axisSectDB, int columnKey, AxisSectVcEntity col)
             : base(axisSectDB, columnKey, col)
         {
-
+            this._steel = new DrawSectSteelColumn(axisSectDB, columnKey, col); // SRC지만 강재 기둥만을 위해 타입 구분
+            this._conc = new DrawSectRCColumn(axisSectDB, columnKey, col); // SRC지만 콘크리트 기둥만을 위해 타입 구분
+            this._materialType = "SRC";
         }
 
         /// <summary>
