@@ -1850,7 +1850,7 @@ namespace NORBEVIA.Display
 				{
 					if(isExtendedTier)
 					{
-						if(memb._memb.AbstractEntity.NodeIDL == curNodeKey)
+						if(m2.AbstractEntity.NodeIDL == curNodeKey)
 						{
 							_memb.TierDistance = m2.SteelBeam.Member.LeftSegDistance;
 							_memb.ConnectTypeTier = m2.SteelBeam.Member.ConnectTypeInnL;
@@ -1862,7 +1862,7 @@ namespace NORBEVIA.Display
 						}
 					}
 				}
-				if(!isTopLeftColAbove)	// 하부에 기둥이 그려진 경우
+				if(!isTopLeftColAbove && memb != null)	// 하부에 기둥이 그려진 경우
 				{
 					// A lower column snaps this end's height to the partner's matching end point
 					// and keeps its own x, so both columns meet on one level.
