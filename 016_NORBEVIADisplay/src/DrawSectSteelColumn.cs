@@ -69,7 +69,7 @@ namespace NORBEVIA.Display {
             // A section with no polygons leaves every list untouched, so an earlier outline stays
             // in place.
             if (polyCount == 0) return;
-            else if (polyCount >= 2) // 내부 경계 라인이 있다면
+            else // 내부 경계 라인 개수 (단일 다각형이면 0)
                 _innerListCount = polyCount - 1;
 
             // The outer polygon always occupies the first outerCount entries of pws/pvs; inner
