@@ -319,7 +319,7 @@ namespace NORBEVIA.Display
             ptZoneEnd = new Point2D();
             sShearRebarString = String.Empty;
             colSecpart = ColSectPart.Middle;
-            if (_listShearRebarString.Count < zoneIndex)
+            if (_listShearRebarString.Count <= zoneIndex)
                 return false;
             colSecpart = _listColSectPart[zoneIndex];
             sShearRebarString = _listShearRebarString[zoneIndex];
@@ -332,7 +332,7 @@ namespace NORBEVIA.Display
         public bool GetZoneDrawInfoProjectedOnLeftBoundary(int zoneIndex, out Point2D ptZoneCenter)
         {
             ptZoneCenter = new Point2D();
-            if (_listShearRebarString.Count < zoneIndex)
+            if (_listShearRebarString.Count <= zoneIndex)
                 return false;
             ptZoneCenter = Utils.GetCenter(_listShearRebarPtsProjectedOnLeftBoundary[zoneIndex], _listShearRebarPtsProjectedOnLeftBoundary[zoneIndex + 1]);
             return true;
@@ -355,7 +355,7 @@ namespace NORBEVIA.Display
         public bool GetZoneDrawInfoProjectedOnRightBoundary(int zoneIndex, out Point2D ptZoneCenter)
         {
             ptZoneCenter = new Point2D();
-            if (_listShearRebarString.Count < zoneIndex)
+            if (_listShearRebarString.Count <= zoneIndex)
                 return false;
             ptZoneCenter = Utils.GetCenter(_listShearRebarPtsProjectedOnRightBoundary[zoneIndex], _listShearRebarPtsProjectedOnRightBoundary[zoneIndex + 1]);
             return true;
