@@ -570,6 +570,7 @@ namespace NORBEVIA.Display
 			if(!floor.BemEleBemSpanMap.Contains(beamKey))
 			{
 				NORBEVIA.UIProcess.Base.MessageBoxEx.Show("The beam member key is not found! ");
+				return;
 			}
 			BemEle bem=new BemEle();
 			BemSpan span=new BemSpan();
