@@ -29,7 +29,7 @@ namespace NORBEVIA.Display
             int lowNodeKey = brace.NodeIDR;
             // Order the ends by height so upNodeKey is the higher end. On equal Z the left node
             // stays the upper one.
-            if (brace.NodeLZ > brace.NodeRZ)
+            if (brace.NodeLZ < brace.NodeRZ)
             {
                 upNodeKey = brace.NodeIDR;
                 lowNodeKey = brace.NodeIDL;
