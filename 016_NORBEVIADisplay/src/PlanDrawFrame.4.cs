@@ -35,7 +35,7 @@ namespace NORBEVIA.Display
             DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(colKey, ref column);
 
 
-            // MaterialType --> RC, S, SRC, CFT 
+            // MaterialType --> C, S, SRC, CFT 
             string curMatType = column.GetMaterialType();
 
             // A steel column that meets any non-steel beam may be replaced by the column below it,
@@ -843,7 +843,7 @@ namespace NORBEVIA.Display
                     AbsDrawPlanVerticalMember drawColumn = (AbsDrawPlanVerticalMember)colItem.Value;
 
                     if (!GetLayerStyleByKind(drawColumn.AbstractEntity.Kind, out lyStyle, out tyStyle))
-                        return;
+                        continue;
 
                     DrawArea.AddLayer(lyStyle.Name, lyStyle.LineType_Visable,
                                       lyStyle.LineColor, lyStyle.LineWeight);                    
