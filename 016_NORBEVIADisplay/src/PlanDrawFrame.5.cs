@@ -41,7 +41,7 @@ namespace NORBEVIA.Display
                     // upper or lower line. Merged-away pieces have empty lists and are skipped.
                     foreach (int key in keyList) 
                     {
-                        if( drawTable[key].List_U != null && drawTable[key].List_U.Count != 0 ) 
+                        if( drawTable.Contains(key) && drawTable[key].List_U != null && drawTable[key].List_U.Count != 0 ) 
                         { 
                             LU2RU[0] = drawTable[key].LU; 
                             isSucceedPoints = true; 
@@ -52,7 +52,7 @@ namespace NORBEVIA.Display
                     // the array.
                     foreach (int key in keyList)
                     {
-                        if (drawTable[key].List_D != null && drawTable[key].List_D.Count != 0)
+                        if (drawTable.Contains(key) && drawTable[key].List_D != null && drawTable[key].List_D.Count != 0)
                         { 
                             LU2RU[1] = drawTable[key].LD; 
                             isSucceedPoints = true; 
@@ -64,7 +64,7 @@ namespace NORBEVIA.Display
                     keyList.Reverse();
                     foreach (int key in keyList) 
                     {
-                        if (drawTable[key].List_D != null && drawTable[key].List_D.Count != 0)
+                        if (drawTable.Contains(key) && drawTable[key].List_D != null && drawTable[key].List_D.Count != 0)
                         {
                             LU2RU[2] = drawTable[key].RD;
                             isSucceedPoints = true;
@@ -73,7 +73,7 @@ namespace NORBEVIA.Display
                     }
                     foreach (int key in keyList)
                     {
-                        if (drawTable[key].List_U != null && drawTable[key].List_U.Count != 0)
+                        if (drawTable.Contains(key) && drawTable[key].List_U != null && drawTable[key].List_U.Count != 0)
                         {
                             LU2RU[3] = drawTable[key].RU;
                             isSucceedPoints = true;
