@@ -438,9 +438,8 @@ namespace NORBEVIA.Display
                     for (int j = 0; j < p.Count; j++)
                     {
                         Point3D point = p[j];
-                        // Slab coordinates are truncated to int after translation, so slab
-                        // outlines lose the fractional part.
-                        m_Alist.Add(new System.Drawing.Point((int)TranslateCoordinateX(point.x), (int)TranslateCoordinateY(point.y)));
+                        // Slab coordinates keep their fractional part after translation.
+                        m_Alist.Add(new Point2D(TranslateCoordinateX(point.x), TranslateCoordinateY(point.y)));
                     }
 
                     vdPolyline polyline = DrawArea.DrawPolyLine(m_Alist);
