@@ -35,6 +35,7 @@ namespace NORBEVIA.Display
             _vecSpliceOffsetDir = GetSpliceOffsetDir();
             _dHookDevLength = ParaManager.Instance.PreferenceDevelopSplice.StandardHooksMap.CurrentData.MainRebar[_BarDia].A90;
             _dAddRebarLength = ParaManager.Instance.ColumnCode.EndRebarLength;
+            _dMainRebarEndDistanceFromFloor = GetRebarOutlineStopDistance();
             listRebarInwardBendMark = new Point2DList();
             CreateRebarOutlinePoints(out listRebarOutlinePoints);
         }
@@ -548,6 +549,26 @@ namespace NORBEVIA.Display
             listRebarOutlinePoints.Add(pt3);
             listRebarOutlinePoints.Add(pt4);
             listRebarOutlinePoints.Add(pt5);
+        }
+
+        protected override void GetRebarLengthList(out T_Double_List rebarLengthList)
+        {
+            rebarLengthList = new T_Double_List();
+
+            rebarLengthList.Add(0);
+            // A single length covers the whole bar: this column from the start distance to the
+            // top, plus the end distance in the next column; no lap is added.
+            rebarLengthList.Add(_ptDrColumnTopCenter.GetDistance(_ptDrColumnBotCenter)
+                - _dMainRebarStartDistanceFromFloor + _dMainRebarEndDistanceFromFloor);
+            rebarLengthList.Add(0);
+            rebarLengthList.Add(0);
+        }
+
+        protected override void GetRebarCutOffPoints(out Point2DList listPoints, out string sCutoffLength)
+        {
+            // No lap, so there is no cut-off to mark; the list and label stay empty.
+            listPoints = new Point2DList();
+            sCutoffLength = string.Empty;
         }
     }
 
