@@ -109,12 +109,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                     int partSum = _contBeamCount - count + 1;
                     do
                     {
-                        // If even one beam is wider than limitWidth2, partSum reaches 0 and count
-                        // never advances, so a single beam must always fit limitWidth2.
+                        // If even one beam is wider than limitWidth2, the search stops at one beam,
+                        // so that part is wider than the limit but count still advances.
                         partSum--;
                         GetPartialContBeamBoundary(count, partSum, out width, out height);
 
-                    } while (limitWidth2 < width);
+                    } while (limitWidth2 < width && partSum > 1);
                     partCountList.Add(partSum);
                     partWidthList.Add(width);
                     partHeightList.Add(height);
@@ -350,7 +350,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 
             // An inner start shows the gap to the previous beam plus the omit symbol, and the
             // first beam of the run gets only the end extension. Here _beamDist is divided by
-            // UnitLengthFactor; MaxX adds it without that division.
+            // UnitLengthFactor, as it is in MaxX.
             if (index > 0)
                 minX -= _beamDist / ParaManager.Instance.UnitLengthFactor + OmitSymbolVertLength;
             else
@@ -457,7 +457,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
             // Only the last beam of the whole list gets the end extension, and any earlier end
             // gets the gap plus the omit symbol.
             if (index < contBeam.ContBeamList.Count - 1)
-                maxX += _beamDist + OmitSymbolVertLength;
+                maxX += _beamDist / ParaManager.Instance.UnitLengthFactor + OmitSymbolVertLength;
             else
                 maxX += OmitExtendLength;
 
