@@ -502,9 +502,8 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 				else
 				{
 					// A base point between the lowest and highest marks moves to the midpoint of
-					// the first two points. This needs at least two points, although only an empty
-					// list is rejected.
-					leadLineBasePt = (leadLinePntList[0] + leadLinePntList[1]) / 2;
+					// the first two points, or onto the only point when the list holds just one.
+					leadLineBasePt = leadLinePntList.Count > 1 ? (leadLinePntList[0] + leadLinePntList[1]) / 2 : leadLinePntList[0];
 
 
 					DrawLine(DA, leadLinePntList.Ymin, leadLinePntList.Ymax);
