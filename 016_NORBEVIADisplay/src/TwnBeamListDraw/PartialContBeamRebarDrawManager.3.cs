@@ -129,10 +129,10 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 
                 if (idx == contRebarInfo.IndexEnd)
                 {
-                    // On the last span the beam height is taken off, and the end-member length is
-                    // added just below. The beam length is taken off again below when the bar
+                    // On the last span the beam length is taken off, and the end-member length is
+                    // added just below. The beam length is taken off below instead when the bar
                     // covers only one beam.
-                    beamRebarLength_Start -= beamHeight;
+                    beamRebarLength_Start -= beamLength2;
                 }
             }
 
@@ -276,10 +276,10 @@ namespace NORBEVIA.Display.TwnBeamListDraw
             {
                 //정착길이 비교 
                 double sumLength = beamRebarLength_Start;
-                // The indices 3 and 4 are fixed, not based on IndexStart, so this check always
-                // reads the same list positions whatever span the bar starts on.
-                double spanLength = memberLengthList[3];
-                double beaml = memberLengthList[4];
+                // The indices follow IndexStart: the column right of the start beam and the next
+                // beam.
+                double spanLength = memberLengthList[contRebarInfo.IndexStart * 2 + 2];
+                double beaml = memberLengthList[contRebarInfo.IndexStart * 2 + 3];
                 // First interior check: the start length plus the next column and half the next
                 // beam, plus half the lap, compared against oneSideDevLength.
                 if (sumLength + spanLength + beaml / 2 + fd / 2 > oneSideDevLength)
@@ -313,7 +313,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                     sumLength = fd / 2 + beamLength3 / 2;
                 }
                 //마지막 여유 보장
-                double XXdelete = memberLengthList[memberLengthList.Count - 3];
+                double XXdelete = memberLengthList[contRebarInfo.IndexEnd * 2];
                 sumLength += XXdelete;
                 sumLength += beamRebarLength_End;
 
@@ -443,8 +443,8 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                 }
                 if (idx == contRebarInfo.IndexEnd)
                 {
-                    // On the last span the beam height is taken off, as in the bottom-only method.
-                    beamRebarLength_Start -= beamHeight;
+                    // On the last span the beam length is taken off, as in the bottom-only method.
+                    beamRebarLength_Start -= beamLength2;
                 }
             }
 
