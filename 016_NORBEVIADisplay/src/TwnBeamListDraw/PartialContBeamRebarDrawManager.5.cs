@@ -347,12 +347,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            pointMark1 = unitOutlineStart.MainSect_BL + dCoverOuter * vSwayAxisNor + (unitOutlineStart.MainSect_BR + vSwayAxisNor * dCoverOuter / 2);
+                            pointMark1 = (unitOutlineStart.MainSect_BL + unitOutlineStart.MainSect_BR) / 2 + vSwayAxisNor * dCoverOuter;
                         }
                     }
                     else
                     {
-                        pointMark1 = unitOutlineStart.Column_LD + vSwayAxisNor * dCoverOuter + (unitOutlineStart.Beam_LD + vSwayAxisNor * dCoverOuter / 2);
+                        pointMark1 = (unitOutlineStart.Column_LD + unitOutlineStart.Beam_LD) / 2 + vSwayAxisNor * dCoverOuter;
                     }
 
                     DrawSpliceSymbol(DA, laybyer, connectInfoStart.LeftBarEndConnect.BotRebarUnitLayerList, dBeamJointLength, pointMark1.OffsetY(dOffsetY), vBeamAxisNor, false);
@@ -590,12 +590,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            pointMark1 = unitOutlineEnd.MainSect_BL + dCoverOuter * vSwayAxisNor + (unitOutlineEnd.MainSect_BR + vSwayAxisNor * dCoverOuter / 2);
+                            pointMark1 = (unitOutlineEnd.MainSect_BL + unitOutlineEnd.MainSect_BR) / 2 + vSwayAxisNor * dCoverOuter;
                         }
                     }
                     else
                     {
-                        pointMark1 = unitOutlineEnd.Column_RD + vSwayAxisNor * dCoverOuter + (unitOutlineEnd.Beam_LD + vSwayAxisNor * dCoverOuter / 2);
+                        pointMark1 = (unitOutlineEnd.Column_RD + unitOutlineEnd.Beam_RD) / 2 + vSwayAxisNor * dCoverOuter;
                     }
 
                     // The beam axis is negated so the right splice symbol faces the opposite way
