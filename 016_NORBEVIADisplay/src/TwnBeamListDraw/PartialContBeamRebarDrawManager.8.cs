@@ -263,14 +263,14 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                             centerSymbolPt = (drawBeam.MainSect_BL.OffsetY(myHelper.dBeamLay) +
                                 drawBeam.MainSect_BR.OffsetY(myHelper.dBeamLay)) / 2;
 
-                            centerSymbolPt = drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
-                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay / 2);
+                            centerSymbolPt = (drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
+                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay)) / 2;
                         }
                     }
                     else
                     {
-                        centerSymbolPt = drawBeam.Column_LD + v7 * myHelper.dBeamLay +
-                            (drawBeam.Beam_LD + v7 * myHelper.dBeamLay / 2);
+                        centerSymbolPt = (drawBeam.Column_LD + v7 * myHelper.dBeamLay +
+                            (drawBeam.Beam_LD + v7 * myHelper.dBeamLay)) / 2;
                     }
 
                     DrawSpliceSymbol(DA, idx, beamConnect.LeftBarEndConnect.BotRebarUnitLayerList,
@@ -497,14 +497,14 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            centerSymbolPt = drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
-                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay / 2);
+                            centerSymbolPt = (drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
+                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay)) / 2;
                         }
                     }
                     else
                     {
-                        centerSymbolPt = drawBeam.Column_RD + v7 * myHelper.dBeamLay
-                            + (drawBeam.Beam_LD + v7 * myHelper.dBeamLay / 2);
+                        centerSymbolPt = (drawBeam.Column_RD + v7 * myHelper.dBeamLay
+                            + (drawBeam.Beam_RD + v7 * myHelper.dBeamLay)) / 2;
                     }
 
                     DrawSpliceSymbol(DA, idx, beamConnect.RightBarEndConnect.BotRebarUnitLayerList,
