@@ -239,7 +239,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                                 }
                             }
 
-                            DrawArc(DA, refLHStartPoint, refLHEndPoint, refLHInterPoint);
+                            DrawArc(DA, refLHStartPoint, refLHInterPoint, refLHEndPoint);
 
                             pntList.Add(refLHEndPoint);
 
@@ -468,7 +468,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                                                                     -myHelper.dBeamLay * refVertical.y);
 
                     // 이제 필요한 도형만으로 작도작업을 진행한다.
-                    pntList.Add(drawBeam.MainSect_TR + (refVertical * myHelper.dBeamLay), false);
+                    pntList.Add(ptMainSect_TRValid + (refVertical * myHelper.dBeamLay), false);
 
                     Vector2D refLeftColnVector = new Vector2D(refRUCol_CenterPoint, refRDCol_CenterPoint).Normalize;
                     double lineAngle = new Vector2D(drawBeam.Beam_LU, drawBeam.Beam_RU).GetAngle();
