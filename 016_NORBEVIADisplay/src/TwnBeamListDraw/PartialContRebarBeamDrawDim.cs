@@ -202,9 +202,9 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			TextStyle txtStyle_DimText = ParaManager.Instance.TextStyle_Section[14];	// 02.치수선문자
 			LineLayerStyle lineStyle_Dim = ParaManager.Instance.LineLayerStyle_Section[1];	// 02.치수선
 			TextLayerStyle txtStyle_DimText2 = ParaManager.Instance.TextLayerStyle_Section[26]; // 08.치수선문자
-			// The format string has no placeholder, so the scale argument is ignored and every
-			// scale shares one style name.
-			_axisDimStyleName = string.Format("AxisSectFrmDimStyle", Math.Round(_scale_Detail * 100));	// 축치수선스타일 명칭
+			// The style name carries the rounded detail scale, so each scale gets its own
+			// style name.
+			_axisDimStyleName = string.Format("AxisSectFrmDimStyle{0}", Math.Round(_scale_Detail * 100));	// 축치수선스타일 명칭
 			charH = TranslateSize(txtStyle_DimText.Height);	// 치수선 문자 높이
 			string txtStyleName = txtStyle_DimText.Name;
 			// If a text style of this name already exists with a different height, a new name is
