@@ -1335,7 +1335,7 @@ namespace NORBEVIA.Grouping
                 if (DBManager.Instance.GetBemSpan(iBemKey, ref curBeam))
                 {
                     strNode = string.Format("{0}/{1}", curBeam.NodeIDL, curBeam.NodeIDR);
-                    mapBeam.Add(strNode, iBemKey);
+                    mapBeam[strNode] = iBemKey;
                 }
             }
             foreach (int iBemKey in compFloor.BemSpanKeys)
