@@ -132,6 +132,7 @@ namespace NORBEVIA.Grouping
             catch
             {
                 DBManager.Instance.RollbackTransaction();
+                return false;
             }
 
             return true;
