@@ -136,6 +136,7 @@ namespace NORBEVIA.Grouping
             catch
             {
                 DBManager.Instance.RollbackTransaction();
+                return false;
             }
             return true;
         }
