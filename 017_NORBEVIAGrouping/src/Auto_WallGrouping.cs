@@ -146,6 +146,7 @@ namespace NORBEVIA.Grouping
             catch
             {
                 DBManager.Instance.RollbackTransaction();
+                return false;
             }
 
             return true;
@@ -380,6 +381,9 @@ namespace NORBEVIA.Grouping
                     ref nWallLineKey,
                     ref wallLine);
 
+                if (wallLine.WallKeyList.Count == 0)
+                    continue;
+
                 // A line with at most one wall per floor becomes one group unchanged.
                 if (!ExistSameFloorWall(wallLine.WallKeyList))
                 {
@@ -511,8 +515,10 @@ namespace NORBEVIA.Grouping
                 }
 
                 // compare wall's shear rebar
-                DBManager.Instance.GetWallRebar(map.Value, ref rebarWall1);
-                DBManager.Instance.GetWallRebar(group2Map[map.Key], ref rebarWall2);
+                if (!DBManager.Instance.GetWallRebar(map.Value, ref rebarWall1))
+                    rebarWall1 = new WallRebar();
+                if (!DBManager.Instance.GetWallRebar(group2Map[map.Key], ref rebarWall2))
+                    rebarWall2 = new WallRebar();
                 if (!rebarWall1.Equals(rebarWall2))
                     return (UInt16)GroupingStatus.DIFFERENT_WALL_REBAR;
             }
@@ -608,11 +614,13 @@ namespace NORBEVIA.Grouping
                     nWallKey = floorContain[nFloor];
                     DBManager.Instance.GetWall(nWallKey, ref wall1);
                     DBManager.Instance.GetThickness(wall1.SecID, ref thick1);
-                    DBManager.Instance.GetWallRebar(nWallKey, ref rebar1);
+                    if (!DBManager.Instance.GetWallRebar(nWallKey, ref rebar1))
+                        rebar1 = new WallRebar();
 
                     DBManager.Instance.GetWall(wallKey, ref wall2);
                     DBManager.Instance.GetThickness(wall2.SecID, ref thick2);
-                    DBManager.Instance.GetWallRebar(wallKey, ref rebar2);
+                    if (!DBManager.Instance.GetWallRebar(wallKey, ref rebar2))
+                        rebar2 = new WallRebar();
                     if (!NORBEVIA.MathLib.GMU2D.IsZero(thick1.Data - thick2.Data))
                     {
                         remainWallKeys.Add(wallKey);
