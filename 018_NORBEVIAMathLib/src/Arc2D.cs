@@ -198,9 +198,9 @@ namespace NORBEVIA.MathLib
 				double absEndAng = this.StartAng + this.SweepAng;
 				//sweepang>0
 				Rect2D rect = new Rect2D(this.SttPoint,this.EndPoint);
-				// Runs to 4π because the end angle can go past 2π; every quarter-turn axis point
-				// inside the sweep widens the rectangle.
-				for(double ang=0; ang<4*Math.PI;ang+=Math.PI/2)
+				// Runs from the quarter-turn at or below the start angle up to the end angle; every
+				// quarter-turn axis point inside the sweep widens the rectangle.
+				for(double ang=Math.Floor(StartAng/(Math.PI/2))*(Math.PI/2); ang<=absEndAng;ang+=Math.PI/2)
 				{
 					if(StartAng<=ang && ang<=absEndAng)
 					{
