@@ -121,8 +121,8 @@ namespace NORBEVIA.MathLib
 			Point3D center = this.Plane.GetCoord(centerPt);
 			Point3D sp, ep;
             // Angles are in degrees measured from the plane's local X axis around the center.
-            sp = center.OffsetX(radius).RotateTransformByZaxis(M.RAD(startAngle));
-            ep = center.OffsetX(radius).RotateTransformByZaxis(M.RAD(endAngle));
+            sp = center.OffsetX(radius).RotateTransformByZaxis(center, M.RAD(startAngle));
+            ep = center.OffsetX(radius).RotateTransformByZaxis(center, M.RAD(endAngle));
 
             this.sPoint = this.Plane.GetCoordInGlobal(sp);
 			this.ePoint = this.Plane.GetCoordInGlobal(ep);
@@ -170,8 +170,8 @@ namespace NORBEVIA.MathLib
 			Vector v2 = new Vector(pts[4], pts[2]).VectorProduct(new Vector(pts[4], pts[4].OffsetZ(1.0)));
 		    Plane3D plane2 = new Plane3D(pts[4], v2, new Vector(0.0, 0.0, 1.0));
 		    Point3D centPt = plane2.GetIntersectPoint(pts[3], v1);
-		    double ang1 = GeometricOperations.GetAngle(Vector.PosXAxis, new Vector(centPt, arcPnts[0]).Normalize);
-		    double ang2 = GeometricOperations.GetAngle(Vector.PosXAxis, new Vector(centPt, arcPnts[2]).Normalize);
+		    double ang1 = GeometricOperations.GetAngle(Vector.PosXAxis, new Vector(centPt, pts[0]).Normalize);
+		    double ang2 = GeometricOperations.GetAngle(Vector.PosXAxis, new Vector(centPt, pts[2]).Normalize);
 		    this.center = this.Plane.GetCoordInGlobal(centPt);
 			// The point with the smaller angle from +X becomes the start, so the stored direction
 			// can differ from the input order.
