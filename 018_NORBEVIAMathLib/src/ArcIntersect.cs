@@ -18,9 +18,9 @@ namespace NORBEVIA.MathLib
             get
             {
                 double ang = GeometricOperations.GetAngle(new Vector(Cent, Pnt1), new Vector(Cent, Pnt2));
-                // Uses the supplement of the angle between the two radius vectors, so ang = π/2
-                // gives 90° and a quarter circle, and ang = 0 gives a half circle.
-                return 2 * Math.PI * Radius * (180 - Math.Abs(ang) * 180 / Math.PI) / 360.0;
+                // Uses the angle between the two radius vectors, so ang = π/2
+                // gives 90° and a quarter circle, and ang = 0 gives zero length.
+                return 2 * Math.PI * Radius * (Math.Abs(ang) * 180 / Math.PI) / 360.0;
             }
         }
         public Arc3D ToArc3D { get { return new Arc3D(Cent, Pnt1, Pnt2); } }
