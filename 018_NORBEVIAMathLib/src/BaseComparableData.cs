@@ -18,9 +18,8 @@ namespace NORBEVIA.MathLib
             if (o == null) return false; // 排除对象为NULL
 
             BaseComparableData tempList;
-            // Only the exact type matches, so a derived instance never equals a base one, even
-            // when both are of the same derived type.
-            if (o.GetType() == typeof(BaseComparableData)) // 对象类型是否是BaseComparableData
+            // Only the exact runtime type matches, so a derived instance never equals a base one.
+            if (o.GetType() == GetType()) // 对象类型是否与当前对象相同
             {
                 tempList = (BaseComparableData)o;
             }
@@ -79,11 +78,9 @@ namespace NORBEVIA.MathLib
             string temp;
             foreach (PropertyInfo property in properties)
             {
-                // MemberType.GetType() is the type of the MemberTypes enum, which is a value type,
-                // so this test is true for every property.
-                if (property.MemberType.GetType().IsValueType)
+                // Indexed properties are skipped, since no index arguments are passed.
+                if (property.GetIndexParameters().Length == 0)
                 {
-                    // Throws for an indexed property, since no index arguments are passed.
                     temp = string.Format("{0}:{1}", property.Name, property.GetValue(this, null));
                     result += temp;
                 }
