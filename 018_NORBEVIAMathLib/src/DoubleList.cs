@@ -153,9 +153,8 @@ namespace NORBEVIA.MathLib
 			{
 				for(int i=0;i<delta;i++)
 				{
-					// Padding items are plain objects, not doubles, so reading them through the
-					// indexer throws an InvalidCastException.
-					this.arrayList.Add(new object());
+					// Padding items are zero-valued doubles.
+					this.arrayList.Add(0.0);
 				}
 			}
 			else
@@ -459,8 +458,11 @@ namespace NORBEVIA.MathLib
 			{
 				str += (string)list[j] + ",";
 			}
-			// An empty list throws here, because list.Count-1 is -1.
-			str += (string)list[list.Count-1];
+			// An empty list leaves the result empty.
+			if (list.Count > 0)
+			{
+				str += (string)list[list.Count-1];
+			}
 			return str;
 		}
 
