@@ -1050,6 +1050,12 @@ namespace NORBEVIA.MathLib
                 }
             }
 
+            // Clockwise angles fall along the arc, so they are negated to make the ascending sort
+            // follow the arc from its start.
+            if (!isCCW)
+                for (i = 0; i < pointList.Count; i++)
+                    pointList.SetDouble(i, -pointList.GetDouble(i));
+
             pointList.Sort();
             // Points whose angles are closer than EPSILON1 are merged.
             pointList.Optimize(M.EPSILON1);
@@ -1389,13 +1395,18 @@ namespace NORBEVIA.MathLib
             Point2D[] retList = new Point2D[2];
             Point2D iPoint = new Point2D();
 
-            // When both ends are outside, the inner piece lies between the first two boundary
-            // crossings. These are ordered from the segment start.
+            // When both ends are outside, the inner piece is the first span between neighbouring
+            // boundary crossings, ordered from the segment start, whose midpoint lies inside.
             if (includeFirstPt == !POINT_IN && includeSecondPt == !POINT_IN)
             {
                 if (IsIntersect2D(polygon, firstPoint, secondPoint, ref retList))
                 {
                     ArrangePoints(firstPoint, ref retList);
+                    Point2D[] piece = null;
+                    for (int k = 1; k < retList.Length && piece == null; k++)
+                        if (IsWithin2DByAngle(polygon, (retList[k - 1] + retList[k].ToVector) / 2.0))
+                            piece = new Point2D[] { retList[k - 1], retList[k] };
+                    retList = piece;
                 }
                 else
                 {
@@ -1668,20 +1679,18 @@ namespace NORBEVIA.MathLib
         }
 
         /// <summary>
-        /// 두 점을 기준점으로부터 가까운 순서로 정렬한다.
+        /// 점들을 기준점으로부터 가까운 순서로 정렬하고 겹치는 점을 제거한다.
         /// </summary>
         /// <param name="pt">Point</param>
-        /// <param name="pts">pt로 부터 거리에 대해 정렬된 두점</param>
+        /// <param name="pts">pt로 부터 거리에 대해 정렬된 점들</param>
         private static void ArrangePoints(Point2D pt, ref Point2D[] pts)
         {
-            double l1 = pt.GetDistance(pts[0]);
-            double l2 = pt.GetDistance(pts[1]);
-            if (l1 > l2)
-            {
-                Point2D p = pts[0];
-                pts[0] = pts[1];
-                pts[1] = p;
-            }
+            List<Point2D> list = new List<Point2D>(pts);
+            list.Sort((a, b) => pt.GetDistance(a).CompareTo(pt.GetDistance(b)));
+            for (int i = list.Count - 1; i > 0; i--)
+                if (list[i].Equals(list[i - 1], M.EPSILON2))
+                    list.RemoveAt(i);
+            pts = list.ToArray();
         }
         #endregion
 
@@ -1839,6 +1848,9 @@ namespace NORBEVIA.MathLib
 
 			// 교차Point의 x값 구하기
 			double xValue = ((p3.y-p1.y)*(p2.x-p1.x)*(p4.x-p3.x)+p1.x*(p2.y-p1.y)*(p4.x-p3.x)-p3.x*(p4.y-p3.y)*(p2.x-p1.x))/temp;
+			double yValue = ((p3.x-p1.x)*(p2.y-p1.y)*(p4.y-p3.y)+p1.y*(p2.x-p1.x)*(p4.y-p3.y)-p3.y*(p4.x-p3.x)*(p2.y-p1.y))/(-temp);
+			if((p1.x == p2.x && (Math.Min(p1.y, p2.y) > yValue || yValue > Math.Max(p1.y, p2.y))) || (p3.x == p4.x && (Math.Min(p3.y, p4.y) > yValue || yValue > Math.Max(p3.y, p4.y))))
+				return false;
 			if((p1.x <= xValue && xValue <= p2.x) && (p3.x <= xValue && xValue <= p4.x))
 				return true;			
 			else
@@ -2501,11 +2513,12 @@ namespace NORBEVIA.MathLib
         public static bool IsIntersectBoundary(double[] bound1, double[] bound2)
         {
             // Each condition checks whether an edge of bound2 falls inside the span of bound1 on
-            // one axis.
-            bool condition1_1 = (bound1[0] <= bound2[0]) && (bound1[2] >= bound2[0]);
+            // one axis. The _1 conditions also hold when the lower edge of bound1 falls inside
+            // bound2.
+            bool condition1_1 = (bound1[0] <= bound2[0]) && (bound1[2] >= bound2[0]) || (bound2[0] <= bound1[0]) && (bound2[2] >= bound1[0]);
             bool condition1_2 = (bound1[0] <= bound2[2]) && (bound1[2] >= bound2[2]);
 
-            bool condition2_1 = (bound1[1] <= bound2[1]) && (bound1[3] >= bound2[1]);
+            bool condition2_1 = (bound1[1] <= bound2[1]) && (bound1[3] >= bound2[1]) || (bound2[1] <= bound1[1]) && (bound2[3] >= bound1[1]);
             bool condition2_2 = (bound1[1] <= bound2[3]) && (bound1[3] >= bound2[3]);
 
             if (condition1_1 == false && condition1_2 == false || condition2_1 == false && condition2_2 == false)
