@@ -256,9 +256,8 @@ namespace NORBEVIA.MathLib
             {
                 for (int i = 0; i < dif; i++)
                 {
-                    // Padding elements are plain objects, not ints, so the indexer, Sum, Sort and
-                    // the other int casts throw on them until they are overwritten.
-                    arrayList.Add(new object());
+                    // Padding elements are zeros.
+                    arrayList.Add((int)0);
                 }
             }
             else
@@ -284,8 +283,8 @@ namespace NORBEVIA.MathLib
         /// <param name="val">插入的数值</param>
         public void InsertAt(int index, double val)
         {
-            // Stores a boxed double, so later int casts on this element throw.
-            arrayList.Insert(index, val);
+            // Stores the value as an int, truncated toward zero.
+            arrayList.Insert(index, (int)val);
         }
 
         /// <summary>
@@ -366,8 +365,7 @@ namespace NORBEVIA.MathLib
         /// </summary>
         public int[] ConvertToIntArray()
         {
-            // Throws if any element is not a boxed int, as with SetSize padding or InsertAt
-            // doubles.
+            // Throws if any element is not a boxed int.
             int[] arrs = (int[])arrayList.ToArray(typeof(int));
             return arrs;
         }
@@ -587,7 +585,7 @@ namespace NORBEVIA.MathLib
             {
                 try
                 {
-                    string text = arrList[i].ToString();
+                    string text = arrList[i] == null ? null : arrList[i].ToString();
 
                     // Text that does not parse becomes 0 and a null element becomes 0; an
                     // out-of-range number still throws OverflowException.
@@ -675,10 +673,13 @@ namespace NORBEVIA.MathLib
                 return false;
             }
 
-            // Lists are compared by the hash of their text form, so two lists with equal hashes
-            // count as equal.
-            if (this.GetHashCode() == tempList.GetHashCode()) return true;
-            else return false;
+            // Lists are compared element by element through the text form of each element.
+            if (this.Count != tempList.Count) return false;
+            for (int i = 0; i < this.Count; i++)
+            {
+                if (System.Convert.ToString(arrayList[i]) != System.Convert.ToString(tempList.arrayList[i])) return false;
+            }
+            return true;
         }
 
         /// <summary>
@@ -747,8 +748,8 @@ namespace NORBEVIA.MathLib
         /// <returns>相应数列的HASH值</returns>
         public override int GetHashCode()
         {
-            // Equal lists give equal text and so equal hashes; a change to ToString changes both
-            // hashing and equality.
+            // Equal lists give equal text and so equal hashes; a change to ToString changes
+            // hashing.
             return ToString().GetHashCode();
         }
 
@@ -763,7 +764,7 @@ namespace NORBEVIA.MathLib
             for (int i = 0; i < intList.Count; i++)
             {
                 // Values are joined with no separator, so 1,23 and 12,3 both print as
-                // "IntList:123" and compare equal.
+                // "IntList:123".
                 text += intList[i].ToString();
             }
             return String.Format("IntList:{0}", text);
