@@ -68,7 +68,9 @@ namespace NORBEVIA.MathLib
 		{
 			double[,] tempMatrix = (double[,])matrix.Clone();
 			double[] tempRhs = (double[])rhs.Clone();
-			// Row swaps act on the caller's matrix and rhs directly; only the temp copies are left
+			matrix = (double[,])matrix.Clone();
+			rhs = (double[])rhs.Clone();
+			// Row swaps act on local copies of matrix and rhs; the temp copies are left
 			// untouched until the fallback replaces the local references.
 			for (int i=0;i<N;i++)
 			{
