@@ -16,7 +16,7 @@ namespace NORBEVIA.MathLib
         /// </summary>
         public static double M_DEG_TO_RAD = Math.PI / 180.0 ;
 		public static double M_RAD_TO_DEG = 180.0 / Math.PI ;
-		public static double M_INCH_TO_MM = 25.399        ;
+		public static double M_INCH_TO_MM = 25.4          ;
 		public static double EPSILON1     = 1.0e-12       ;
 		public static double EPSILON2     = 1.0e-9        ;
 		public static double EPSILON3     = 1.0e-6        ;
