@@ -93,8 +93,9 @@ public class MathTool
     }
     public static int RoundNumber(float v)
     {
-        // Only the first decimal digit decides: 2.5 gives 3 and 2.49 gives 2. For negative v the
-        // remainder is zero or negative, so the value is truncated toward zero: -2.7 gives -2.
+        // Only the first decimal digit decides: 2.5 gives 3 and 2.49 gives 2. Negative v is
+        // rounded by its magnitude, so -2.7 gives -3.
+        if (v < 0) return -RoundNumber(-v);
         int x = ((int)(v * 10)) % 10;
         if (x < 5)
             return (int)v;
@@ -523,6 +524,7 @@ public class MathTool
                     tr = y0[i]; y0[i] = y0[j]; y0[j] = tr;
                     tr = xp[i]; xp[i] = xp[j]; xp[j] = tr;
                     tr = yp[i]; yp[i] = yp[j]; yp[j] = tr;
+                    R1 = R2;
                 }
             }
         }
@@ -964,8 +966,8 @@ public class MathTool
             xc[i] = xp[i];
             yc[i] = yp[i];
         }
-        // A closing point is appended only when both its x and its y differ from the first point.
-        if (xp[np - 1] != xp[0] && yp[np - 1] != yp[0])
+        // A closing point is appended only when the last point differs from the first point.
+        if (xp[np - 1] != xp[0] || yp[np - 1] != yp[0])
         {
             xc[np] = xp[0];
             yc[np] = yp[0];
@@ -1286,6 +1288,11 @@ public class MathTool
             {
                 arrxs.Add(x3);
                 arrys.Add(y3);
+                if (if_Arc1 == 2)
+                {
+                    arrxs.Add(x4);
+                    arrys.Add(y4);
+                }
             }
         }
         double stx, sty, edx, edy;
@@ -1293,12 +1300,6 @@ public class MathTool
         sty = yc + (r * Math.Sin(degs * Math.PI / 180));
         edx = xc + (r * Math.Cos(dege * Math.PI / 180));
         edy = yc + (r * Math.Sin(dege * Math.PI / 180));
-        arrxs.Sort();
-        arrys.Sort();
-        if (stx>edx)
-            arrxs.Reverse();
-        if (sty>edy)
-            arrys.Reverse();
         nc = arrxs.Count;
         int  nh = 0;
         foreach (double d in arrxs)
@@ -1310,6 +1311,7 @@ public class MathTool
         {
             ys[nh++] = d;
         }
+        MathTool.ArrangePontsByLine(nc, ref xs, ref ys, stx, sty, edx, edy);
         return nc;
     }// MathTool.ArcAndPoly */
     public static int ArcAndArc(ref double x1, ref double y1, double r1, double degs1, double dege1, ref double x2, ref double y2, double r2, double degs2, double dege2, double dte)
