@@ -176,8 +176,11 @@ namespace  NORBEVIA.MathLib
 				a._12 * (a._21 * a._33 - a._23 * a._31) +
 				a._13 * (a._21 * a._32 - a._22 * a._31);
 
-			// A singular 3x3 part gives Det 0 and infinite or NaN entries; there is no check for
-			// it and true is still returned.
+			// A singular 3x3 part gives Det 0; false is returned and this instance is left as
+			// identity.
+			if(Det == 0)
+				return false;
+
 			double invDet = 1/Det;
 
 			// Inverse of the upper 3x3 as adjugate times 1/Det.
