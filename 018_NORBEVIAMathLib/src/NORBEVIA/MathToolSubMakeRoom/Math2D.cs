@@ -822,6 +822,8 @@ namespace NORBEVIA.MathToolSubMakeRoom
                                 double u = xP[temP[fs[j, kk]]], v = yP[temP[fs[j, kk]]];
                                 if (Math2D.IsPointInPoly(u, v, steps[i], xPs, yPs) > 0)
                                 {
+                                    cRoodNum--;
+                                    allPNum -= steps[i];
                                     steps[i] = 0;
                                     break;
                                 }
@@ -833,8 +835,7 @@ namespace NORBEVIA.MathToolSubMakeRoom
                 }
             }
 
-            // cRoodNum and allPNum still count loops dropped by the containment pass, so the tails
-            // of the arrays may stay 0 while the return value overstates the number written.
+            // cRoodNum and allPNum count only the loops that survived the containment pass.
             Rooms_P = new int[cRoodNum + allPNum];
             Rooms_E = new int[cRoodNum + allPNum];
 
