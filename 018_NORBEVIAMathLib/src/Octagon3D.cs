@@ -13,9 +13,9 @@ namespace NORBEVIA.MathLib
 		}
 		public Octagon3D(Point3D[] octaPnts)
 		{
-		    // Exactly six points are accepted; any other count shows a message and leaves the
+		    // Exactly eight points are accepted; any other count shows a message and leaves the
 		    // object without a plane or outline.
-		    if (octaPnts == null || octaPnts.Length != 6)
+		    if (octaPnts == null || octaPnts.Length != 8)
 		    {
 		        System.Windows.Forms.MessageBox.Show("Error : Hexagon을 생성하기 위해서는 8개의 점이 필요합니다.");
 		        return;
@@ -23,11 +23,12 @@ namespace NORBEVIA.MathLib
 
 			try
 			{
-			    // The first three points fix the plane; the remaining three must lie on it or the
+			    // The first three points fix the plane; the remaining five must lie on it or the
 			    // object stays unbuilt.
 			    Plane3D plane = new Plane3D(octaPnts[0], octaPnts[1], octaPnts[2]);
 
-			    if (!plane.Contain(octaPnts[3]) || !plane.Contain(octaPnts[4]) || !plane.Contain(octaPnts[5]))
+			    if (!plane.Contain(octaPnts[3]) || !plane.Contain(octaPnts[4]) || !plane.Contain(octaPnts[5])
+			        || !plane.Contain(octaPnts[6]) || !plane.Contain(octaPnts[7]))
 			    {
 			        System.Windows.Forms.MessageBox.Show("Error : 8개의 점이 같은 Plane에 존재하지 않습니다.");
                     return;
