@@ -47,23 +47,24 @@ namespace NORBEVIA.MathLib
 
                 for (int i = 3; i < polyPnts.Length; i++)
                 {
-                    // Any later point off the plane aborts with a message, leaving Plane and
-                    // outline unset.
+                    // Any later point off the plane aborts with a message and an exception, leaving
+                    // Plane and outline unset.
                     if (!tmpPlane.Contain(polyPnts[i]))
                     {
                         string strMessageBox =
                         string.Format("Error : {0}개의 점이 같은 Plane에 존재하지 않습니다.",
                         polyPnts.Length);
                         MessageBox.Show(strMessageBox);
-                        return;
+                        throw new System.ArgumentException(strMessageBox, "polyPnts");
                     }
                 }
                 Plane = tmpPlane;
                 outline = new Point3DList(polyPnts);
             }
-            catch
+            catch (System.Exception ex) when ((ex as System.ArgumentException)?.ParamName != "polyPnts")
             {
                 MessageBox.Show("Error : Plane을 생성할 수 없습니다.");
+                throw;
             }
 
         }
