@@ -629,9 +629,8 @@ namespace NORBEVIA.MathLib
       for (int i = 0; i < VertexCount; i++)
       {
         SetPoint(i, GetPoint(i) * scale);
-        // The comment holds for the shape only when scaling about the origin: bulge is
-        // tan(sweep/4) and sweep does not change under uniform scaling. Scaling the bulge by the
-        // factor, as this line does, changes the arcs.
+        // Bulge here is the arc height above the chord (Geo2D.GetBulge), a length, so it scales
+        // with the points.
         SetBulge(i, GetBulge(i) * scale); // 크기 비율은 Bulge와 같음. 
       }
     }
@@ -691,7 +690,6 @@ namespace NORBEVIA.MathLib
       }
 
       this.vertexList = reversePLine.vertexList;
-      this.close = reversePLine.close;
     }
   #endregion
 
