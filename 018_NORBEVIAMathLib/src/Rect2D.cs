@@ -148,10 +148,10 @@ namespace NORBEVIA.MathLib
 		{
 			Point2D[] res=new Point2D[4];
 			
-			res[0].SetValue(Top, Left);
-			res[1].SetValue(Top, Right);
-			res[2].SetValue(Bottom, Right);
-			res[3].SetValue(Bottom, Left);
+			res[0].SetValue(Left, Top);
+			res[1].SetValue(Right, Top);
+			res[2].SetValue(Right, Bottom);
+			res[3].SetValue(Left, Bottom);
 			return res;          
 		}
 
