@@ -59,9 +59,9 @@ namespace NORBEVIA.MathLib
             Point3D p = this.Plane.GetCoord(basePnt);
             this.outline.Add(p);
             this.outline.Add(p.OffsetY(height));
+            this.outline.Add(p.OffsetY(height).OffsetX(width));
+            // Each offset is from the base p, so the corners are p, p+h in y, p+w in x and h in y, p+w in x.
             this.outline.Add(p.OffsetX(width));
-            // Each offset is from the base p, so the corners are p, p+h in y, p+w in x, p-h in y.
-            this.outline.Add(p.OffsetY(-height));
 
             // center기준이면 좌표를(local기준) offset
             if (isBasePntCenter)
