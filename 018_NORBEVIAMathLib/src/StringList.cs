@@ -228,18 +228,17 @@ namespace NORBEVIA.MathLib
 		}
 
 		/// <summary> Collection의 크기만큼 List의 크기 변환 
-		/// 작을경우 삭제, 클 경우 new object 추가 </summary>
+		/// 작을경우 삭제, 클 경우 빈 문자열 추가 </summary>
 		public void SetSize(int size)
 		{
-			// Positive difference grows the list with plain objects that are not strings, so the
-			// string indexer will throw an invalid cast on them.
+			// Positive difference grows the list with empty strings.
 			int cutnum = size - arrayList.Count;
 			//크면
 			if(cutnum > 0)
 			{
 				for(int i=0;i<cutnum;i++)
 				{
-					arrayList.Add(new object());
+					arrayList.Add(string.Empty);
 				}
 			}
 			//작으면
@@ -344,9 +343,10 @@ namespace NORBEVIA.MathLib
 				// ordinal string order.
 				string s2 = GetDigitString(s1);
 				numList.Add(s2);
-				// Two names that pad to the same key collide here; only the last one survives, so
-				// the list can shrink while numList still holds both keys.
-				hashtable[s2] = s1;
+				// Names that pad to the same key are queued under that key in their original order.
+				if(hashtable[s2] == null)
+					hashtable[s2] = new Queue();
+				((Queue)hashtable[s2]).Enqueue(s1);
 			}
 
 			// Plain culture string sort of padded keys; runs of four or more digits are not padded
@@ -356,7 +356,7 @@ namespace NORBEVIA.MathLib
 			this.RemoveAll();
 			for(int i=0;i<numList.Count;i++)
 			{
-				string sortedStr = (string)hashtable[numList[i]];
+				string sortedStr = (string)((Queue)hashtable[numList[i]]).Dequeue();
 				// Add forces duplicates in, so equal original strings come back once per key
 				// occurrence.
 				this.Add(sortedStr);
@@ -367,7 +367,7 @@ namespace NORBEVIA.MathLib
 		/// </summary>
 		public void SortReverse()
 		{
-			 // Reverse of the natural order; inherits Sort's collision behaviour.
+			 // Reverse of the natural order.
 			 Sort();
 			 arrayList.Reverse();
 		}
@@ -391,8 +391,8 @@ namespace NORBEVIA.MathLib
 					// A digit that ends its run and starts it alone (a one-digit run) gets two
 					// zeros: "7" becomes "007".
 					if(
-						((i + 1 == str.Length) && ((i == 0) || (!digitList.Contains(str[i - 1])))) ||
-						((i + 1 < str.Length) && (!digitList.Contains(str[i + 1])))
+						((i == 0) || (!digitList.Contains(str[i - 1]))) &&
+						((i + 1 == str.Length) || (!digitList.Contains(str[i + 1])))
 						)
 					{
 						s2 = s2 + "00" + str[i];
@@ -402,9 +402,9 @@ namespace NORBEVIA.MathLib
 						((i + 1  < str.Length) && (digitList.Contains(str[i + 1])))
 						)
 						&& (
-						((i + 2 >= str.Length) && ((i == 0) || (!digitList.Contains(str[i - 1] ))))
-						||
-						((i + 2 < str.Length)	&& (!digitList.Contains(str[i + 2]) )))
+						((i == 0) || (!digitList.Contains(str[i - 1] ))))
+						&&
+						((i + 2 >= str.Length)	|| (!digitList.Contains(str[i + 2]) ))
 						)
 					{
 						// First digit of a two-digit run gets one zero: "42" becomes "042".
@@ -558,11 +558,16 @@ namespace NORBEVIA.MathLib
 				return false;
 			}
 
-			//해쉬비교
-			if(GetHashCode() == a.GetHashCode())
-				return true;
+			//항목비교
+			if(Count != a.Count)
+				return false;
+			for(int i=0;i<Count;i++)
+			{
+				if(!object.Equals(arrayList[i], a.arrayList[i]))
+					return false;
+			}
 
-			return false;
+			return true;
 		}
 		/// <summary>
 		/// Returns true when at least one argument is null and sets equal; false means both are
@@ -610,8 +615,7 @@ namespace NORBEVIA.MathLib
 			string s = "";
 			for(int i=0;i<stringList.Count;i++)
 			{
-				// Items are joined with no separator, which is what makes different splits collide
-				// in Equals.
+				// Items are joined with no separator, so different splits give the same text.
 				s += stringList[i].ToString();
 			}
 
