@@ -113,9 +113,9 @@ namespace NORBEVIA.MathLib
 
                     for (int i = 0; i < alistArrayNotation.Count; i++)
                     {
-                        // Negative repeat values are dropped silently here, though plain tokens
-                        // are not filtered; no scale is applied in this method.
-                        if ((double)alistArrayNotation[i] >= 0)
+                        // Negative repeat values are kept when negatives are allowed, as plain
+                        // tokens are; no scale is applied in this method.
+                        if (!isPositive || (double)alistArrayNotation[i] >= 0)
                         {
                             alist.Add((double)alistArrayNotation[i]);
                         }
