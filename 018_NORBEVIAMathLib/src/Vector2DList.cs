@@ -50,7 +50,9 @@ namespace NORBEVIA.MathLib
 		/// </summary>
 		public Vector2DList Clone()
 		{
-			return (Vector2DList)MemberwiseClone();
+			Vector2DList copy = new Vector2DList();
+			copy.AddRange(this);
+			return copy;
 		}
 	}
 }
