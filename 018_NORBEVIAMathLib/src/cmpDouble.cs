@@ -18,8 +18,8 @@ namespace NORBEVIA.MathLib
     }
 
 	/// <summary>
-	/// Equality uses a 0.05 tolerance, but GetHashCode uses the exact value. Two values that
-	/// compare equal can therefore hash differently.
+	/// Equality uses a 0.05 tolerance, so GetHashCode returns a constant. Two values that
+	/// compare equal therefore always hash alike.
 	/// </summary>
 	public override bool Equals(object obj)
 	{
@@ -28,7 +28,7 @@ namespace NORBEVIA.MathLib
 	
 	public override int GetHashCode()
 	{
-		return this._value.GetHashCode();
+		return 0;
 	}
   }
 }
