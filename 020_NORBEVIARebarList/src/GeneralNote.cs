@@ -230,8 +230,9 @@ namespace NORBEVIA.RebarList
 					} // if (bDraw)
 					
 					// The row step happens outside the bDraw test, so both passes give the same
-					// height. The intro line lowers yBase only when drawing, so the measuring pass
-					// comes out one line short whenever item 0 is checked.
+					// height. The intro line is also counted when measuring, so the measuring pass
+					// matches the drawn height whenever item 0 is checked.
+					if (i == 0 && !bDraw) yBase -= hTxtLine;
 					yBase -= hTxtLine;
 				}
 			}
