@@ -1105,7 +1105,7 @@ namespace NORBEVIA.RebarList
             RetrieveData.Instance.GenerateAllLateralListInDBManager(DA);
             
             // Saves the user's steel display settings. The settings meant for the rebar list are
-            // applied while drawing, and the saved values are put back at the end of a full draw.
+            // applied while drawing, and the saved values are put back at the end of either pass.
             bool existFormAfterDraw = ParaManager.Instance.SRCCode.IsDisplaySteelSection;
             bool hiddenLineFormAfterDraw = ParaManager.Instance.SRCCode.IsDisplaySteelAsHiddenLine;
             
@@ -1136,6 +1136,10 @@ namespace NORBEVIA.RebarList
 
                 this._formSize = this.InsertDWGForms(DA, insertPnt, iRowNum, iColNum, countBeams, pageDisplayList);
                 SetStatusBarProgress(15);
+
+                // Restore steel section setting
+                ParaManager.Instance.SRCCode.IsDisplaySteelSection = existFormAfterDraw;
+                ParaManager.Instance.SRCCode.IsDisplaySteelAsHiddenLine = hiddenLineFormAfterDraw;
             }
             else
             {
