@@ -164,7 +164,7 @@ namespace NORBEVIA.RebarList
                 // The position list can be shorter than the tie count, or stay empty when fewer
                 // than two main bars are given, so the loop stops instead of indexing past its
                 // end.
-                if (arrSTPPos.Count < i)
+                if (arrSTPPos.Count <= i)
                 {
                     break;
                 }
