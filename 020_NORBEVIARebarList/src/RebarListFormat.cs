@@ -247,7 +247,7 @@ namespace NORBEVIA.RebarList
 				case (int)Rebar.TYPE.COL:
 					// For columns not drawn as one section, two stacked sections are laid out, so
 					// the unit height is doubled. Example: a unit of 100 becomes 200, then the
-					// repeated name row and, without joint parts, the second main-rebar row are
+					// repeated name row and, without joint parts, the skipped hoop-head row are
 					// subtracted.
 					if (!bDrawOneSect)
 						hUnit *= 2.0;
@@ -255,10 +255,10 @@ namespace NORBEVIA.RebarList
 					// removed from the doubled height.
 					if (bDrawName && !bDrawOneSect)
 						hUnit -= GetHeight((int)COL_ROW.NAME);
-					// When joint parts are hidden, the row subtracted here is COL_ROW.MAIN rather
-					// than the hoop-head row that is skipped during drawing.
+					// When joint parts are hidden, the hoop-head row that is skipped during
+					// drawing is subtracted.
 					if (bDrawRebar && !bDrawJointPart)
-						hUnit -= GetHeight((int)COL_ROW.MAIN);
+						hUnit -= GetHeight((int)COL_ROW.HOOP_HEAD);
 					break;
 				case (int)Rebar.TYPE.GIR:
 					break;
@@ -304,6 +304,8 @@ namespace NORBEVIA.RebarList
 							GetWidth((int)WALL_COL.RIGHTOPEN_2);
 					if (!bDrawEndPart)
 						wTotal -= GetWidth((int)WALL_COL.ENDPART_2);
+					if (!bDrawNumLay)
+						wTotal -= GetWidth((int)WALL_COL.NUMLAY);
 				}
 			}
 
@@ -916,8 +918,8 @@ namespace NORBEVIA.RebarList
 			}
 			else
 			{
-				// Only the closed lines are drawn here; the text still held in strFlrItem after
-				// the loop is not added to this array.
+				// The text still held in strFlrItem after the loop is added as the last line.
+				lstFlrItem.Add(strFlrItem);
 				string[] vstrFlrItem = lstFlrItem.ToArray();
 				DrawHeadingCell(DA, left_x0, left_y0, wLeft, hFlrItem, vstrFlrItem,
 					TextStyleNameFlr, HeightTxtFlr, ListLayerEnum.RL_FLOOR);
@@ -989,22 +991,22 @@ namespace NORBEVIA.RebarList
 				DrawHeadingCell(DA, left_x0, ref left_y0, wRight, posHeadings[(int)COL_POS.MID],
 						(int)COL_ROW.POS);
 				if (bDrawSize)
-					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.SIZE);
+					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)COL_ROW.SIZE);
 				if (bDrawSteel)
 				{
-					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.STEELX);
-					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.STEELY);
+					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)COL_ROW.STEELX);
+					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)COL_ROW.STEELY);
 				}
 				if (bDrawRebar)
 				{
-					// These offsets from STEELY stand for the brace rows after the steel rows, and
-					// they must stay consecutive in the brace row enum.
-					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.STEELY + 1);
-					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.STEELY + 2);
+					// The main and end hoop rows follow the steel rows. UnitCol.Draw gives the end
+					// hoop cell of this section the height of the main row, so the heading does too.
+					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)COL_ROW.MAIN);
+					DrawHeadingCell(DA, left_x0, ref left_y0, wRight, headings[(int)COL_ROW.HOOP_END], (int)COL_ROW.MAIN);
 				}
 
 				SetDrawFrameOption(false, false);
-				DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)BRC_ROW.STEELY + 3);
+				DrawHeadingCell(DA, left_x0, ref left_y0, wRight, (int)COL_ROW.HOOP_CENT);
 			}
 
 			return wLeft + wRight;
@@ -1144,6 +1146,7 @@ namespace NORBEVIA.RebarList
 			}
 			else
 			{
+				lstFlrItem.Add(strFlrItem);
 				string[] vstrFlrItem = lstFlrItem.ToArray();
 				DrawHeadingCellText(DA, left_x0, left_y0, wLeft, hFlrItem, vstrFlrItem,
 					TextStyleNameFlr, HeightTxtFlr, ListLayerEnum.RL_FLOOR);
@@ -1199,7 +1202,7 @@ namespace NORBEVIA.RebarList
 
 			y0 = y_start + hUnit;
 			// This loop depends on NAME, POS and SECT being consecutive in the row enum.
-			for (int i = (int)GRD_ROW.NAME; i <= (int)GRD_ROW.SECT; i++)
+			for (int i = bDrawName ? (int)GRD_ROW.NAME : (int)GRD_ROW.SECT; i <= (int)GRD_ROW.SECT; i++)
 				DrawHeadingCell(DA, x0, ref y0, wRight, i);
 
 			if (bDrawSize)
