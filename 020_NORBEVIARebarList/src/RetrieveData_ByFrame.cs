@@ -861,7 +861,7 @@ namespace NORBEVIA.RebarList
             T_PartialContRebarBeamDrawInfo_List infoList = new T_PartialContRebarBeamDrawInfo_List();
 
             T_Double_Map maxGirderElevationMap;
-            GetMaxGirderElevation(out maxGirderElevationMap, pageHeight, distGapY, distMembY, internalPart);
+            GetMaxGirderElevation(out maxGirderElevationMap, pageHeight, distMembY, distGapY, internalPart);
 
             foreach (int key in keyList)
             {
