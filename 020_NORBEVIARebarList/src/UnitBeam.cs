@@ -130,8 +130,8 @@ namespace NORBEVIA.RebarList
 				if ((itemsL[BmList.SHAPE] == null) || (itemsM[BmList.SHAPE] == null) || (itemsR[BmList.SHAPE] == null))
 					if ((itemsL[BmList.SIZES] == null) || (itemsM[BmList.SIZES] == null) || (itemsR[BmList.SIZES] == null))
 						return false;
-				return (itemsL[BmList.SHAPE].Length > 1) && (itemsM[BmList.SHAPE].Length > 1) && (itemsR[BmList.SHAPE].Length > 1)
-						|| (itemsL[BmList.SIZES].Length > 1) && (itemsM[BmList.SIZES].Length > 1) && (itemsR[BmList.SIZES].Length > 1);
+				return (itemsL[BmList.SHAPE]?.Length > 1) && (itemsM[BmList.SHAPE]?.Length > 1) && (itemsR[BmList.SHAPE]?.Length > 1)
+						|| (itemsL[BmList.SIZES]?.Length > 1) && (itemsM[BmList.SIZES]?.Length > 1) && (itemsR[BmList.SIZES]?.Length > 1);
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace NORBEVIA.RebarList
                     // The ETC row gets an inner divider only when the left ETC text has real
                     // content. The divider sits one row height to the right of the cell's left
                     // edge.
-                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC].Length > 1)
+                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC]?.Length > 1)
                     {
                         double sep = px + formatter.GetHeight(grpCode);
                         L.AddLineLayer(DA, ListLayerEnum.LP01);
@@ -444,7 +444,7 @@ namespace NORBEVIA.RebarList
                     L.DrawCellFrame(DA, px + pw, py, pw, formatter.GetHeight(grpCode), true);
                     // The divider goes into both columns. Whether it is drawn depends only on the
                     // left ETC text.
-                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC].Length > 1)
+                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC]?.Length > 1)
                     {
                         double sep = px + formatter.GetHeight(grpCode);
                         L.AddLineLayer(DA, ListLayerEnum.LP01);
@@ -650,7 +650,7 @@ namespace NORBEVIA.RebarList
                     L.DrawCellFrame(DA, px, py, pw, formatter.GetHeight(grpCode), true, true);
                     L.DrawCellFrame(DA, px + pw, py, pw, formatter.GetHeight(grpCode), true, true);
                     L.DrawCellFrame(DA, px + pw * 2, py, pw, formatter.GetHeight(grpCode), true);
-                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC].Length > 1)
+                    if (grpCode == BmList.ETC && ElemID != -1 && itemsL[BmList.ETC]?.Length > 1)
                     {
                         double sep = px + formatter.GetHeight(BmList.ETC);
                         L.AddLineLayer(DA, ListLayerEnum.LP01);
@@ -689,9 +689,9 @@ namespace NORBEVIA.RebarList
                 py -= formatter.GetHeight(BmList.SECTION);
                 // The end headings use positional headings for girders or when the unit row is
                 // still "-". Otherwise they are built from that section's unit text plus a suffix.
-                string strLeftHeading = (formatter.IsGirder() || itemsL[BmList.UNIT].Equals("-")) ?
+                string strLeftHeading = (formatter.IsGirder() || "-".Equals(itemsL[BmList.UNIT])) ?
                     formatter.GetPosHeading(RebarItemInfo.LEFT) : itemsL[BmList.UNIT] + formatter.etcHeadings[RebarItemInfo.LEFT];
-                string strRightHeading = (formatter.IsGirder() || itemsR[BmList.UNIT].Equals("-")) ?
+                string strRightHeading = (formatter.IsGirder() || "-".Equals(itemsR[BmList.UNIT])) ?
                     formatter.GetPosHeading(RebarItemInfo.RIGHT) : itemsR[BmList.UNIT] + formatter.etcHeadings[RebarItemInfo.LEFT];
                 L.DrawCellText(DA, px, py, pw, formatter.GetHeight(BmList.SECTION), strLeftHeading,
                     formatter.TextStyleNameItem, formatter.HeightTxtItem, ListLayerEnum.Text02);
