@@ -106,7 +106,7 @@ namespace NORBEVIA.RebarList
             get
             {
                 if (ElemID == -1) return false;
-                return this.HasSteelData && !this.IsRCType;
+                return this.HasSteelData && !this.HasSizeData;
             }
         }
 
