@@ -6,8 +6,8 @@ namespace NORBEVIA.UICommandCad
     {        
         public override bool Run()
         {
-            // Throws if no view is selected.
-            CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView.Close();      
+            // Does nothing if no view is selected.
+            CadCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView?.Close();      
             return true;
         }
     }
