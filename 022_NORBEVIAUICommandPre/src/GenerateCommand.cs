@@ -638,8 +638,8 @@ namespace NORBEVIA.UICommandPre
         /// <summary>
         /// If the shared record exists, the longitudinal bars come from whichever section MoreThan
         /// picks. Each hoop zone (general, joint, end I, end J) is then taken from this column when
-        /// its area is strictly larger; otherwise the zone stays as it came with the chosen
-        /// section. A column with no rebar changes nothing.
+        /// its area is strictly larger; otherwise the zone is taken from the shared record.
+        /// A column with no rebar changes nothing.
         /// </summary>
         private static void CalcMaxColumnRebar(int refColKey, int key)
         {
@@ -659,15 +659,23 @@ namespace NORBEVIA.UICommandPre
 
                     if (refColRebar.SecBar.HoopBar.GetHoopArea() < colRebar.SecBar.HoopBar.GetHoopArea())
                         colRebar.SecBar.HoopBar.GetHoopStruc(ref maxColRebar.SecBar.HoopBar);
+                    else
+                        refColRebar.SecBar.HoopBar.GetHoopStruc(ref maxColRebar.SecBar.HoopBar);
 
                     if (refColRebar.SecBar.HoopBar.GetHoopArea_Jnt() < colRebar.SecBar.HoopBar.GetHoopArea_Jnt())
                         colRebar.SecBar.HoopBar.GetHoopStruc_Jnt(ref maxColRebar.SecBar.HoopBar);
+                    else
+                        refColRebar.SecBar.HoopBar.GetHoopStruc_Jnt(ref maxColRebar.SecBar.HoopBar);
 
                     if (refColRebar.SecBar.HoopBar.GetHoopArea_EndI() < colRebar.SecBar.HoopBar.GetHoopArea_EndI())
                         colRebar.SecBar.HoopBar.GetHoopStruc_EndI(ref maxColRebar.SecBar.HoopBar);
+                    else
+                        refColRebar.SecBar.HoopBar.GetHoopStruc_EndI(ref maxColRebar.SecBar.HoopBar);
 
                     if (refColRebar.SecBar.HoopBar.GetHoopArea_EndJ() < colRebar.SecBar.HoopBar.GetHoopArea_EndJ())
                         colRebar.SecBar.HoopBar.GetHoopStruc_EndJ(ref maxColRebar.SecBar.HoopBar);
+                    else
+                        refColRebar.SecBar.HoopBar.GetHoopStruc_EndJ(ref maxColRebar.SecBar.HoopBar);
 
                     // The recomputed maximum replaces the shared record under the reference column
                     // key.
@@ -901,8 +909,8 @@ namespace NORBEVIA.UICommandPre
                     else
                     {
                         // If the reference has no opening rebar, this wall's opening bars are
-                        // assigned as they are. Only the bars are assigned; the reference's
-                        // OpeningRebar flag is not changed here.
+                        // assigned as they are, and the reference's OpeningRebar flag is set.
+                        refWallRebar.OpeningRebar = true;
                         refWallRebar.OpeningRebar_H = wallRebar.OpeningRebar_H;
                         refWallRebar.OpeningRebar_S = wallRebar.OpeningRebar_S;
                         refWallRebar.OpeningRebar_V = wallRebar.OpeningRebar_V;
