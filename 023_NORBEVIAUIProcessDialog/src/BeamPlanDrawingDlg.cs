@@ -706,6 +706,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
 			this.Text = "Draw Beam Plan";
+			this.Load += new System.EventHandler(this.DrawSlabListDlg_Load);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
 			this.grpNameSetting.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.spinBeamNum)).EndInit();
