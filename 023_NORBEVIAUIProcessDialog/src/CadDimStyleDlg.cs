@@ -566,6 +566,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			this.txtGap.TabIndex = 43;
 			this.txtGap.ZeroAcceptable = true;
 			this.txtGap.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtGap_KeyDown);
+			this.txtGap.Leave += new System.EventHandler(this.txtGap_Leave);
 			// 
 			// lblGap
 			// 
