@@ -5,6 +5,7 @@ namespace NORBEVIA.UIProcess.Dialog
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using System.Text.RegularExpressions;
 	using NORBEVIA.UIProcess.Base;
 	using DrawLib;
 	using DBMS.AppDB.DataClass;
@@ -336,6 +337,8 @@ namespace NORBEVIA.UIProcess.Dialog
             curCnt = 0;
             startIndex = 0;
             findList.Clear();
+            isNotNext = false;
+            buttonFind.Text = Resource.TC._K("FIND1");
 
             if (cboFindName.Text.Trim().Length == 0)
             {
@@ -416,6 +419,7 @@ namespace NORBEVIA.UIProcess.Dialog
         private void buttonReplaceAll_Click(object sender, System.EventArgs e)        
         {
             string findString = cboFindName.Text.Trim();
+            findList.Clear();
 
             vdSelection findFigs = FindFilter();           
             
@@ -440,7 +444,7 @@ namespace NORBEVIA.UIProcess.Dialog
             
             int num = 0;
             
-            // ReplaceAll appends to findList without clearing it first, and resets curCnt to 0
+            // ReplaceAll rebuilds findList, and resets curCnt to 0
             // before and after the loop.
             curCnt = 0;
             
@@ -458,13 +462,11 @@ namespace NORBEVIA.UIProcess.Dialog
                 
                 if (txtIndex >= 0)
                 {
-                    // The match check above respects chkCase, but string.Replace is ordinal and
-                    // case-sensitive. When case is ignored, a text can be counted as a match yet
-                    // have no occurrences replaced.
-                    string newRep = txt.Replace(findString, rep);
+                    // The replacement respects chkCase in the same way as the match check above.
+                    string newRep = Regex.Replace(txt, Regex.Escape(findString), rep.Replace("$", "$$"), chkCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase);
                     // The count comes from the text before replacement and includes overlapping
                     // occurrences, as findNum steps one character at a time.
-                    num += findNum(txt, findString);
+                    num += findNum(txt1, txt2);
                     txtDoc.TextString = newRep;
                     curCnt++;
                 }
@@ -476,6 +478,11 @@ namespace NORBEVIA.UIProcess.Dialog
             }
             
             curCnt = 0;
+            findList.Clear();
+            startIndex = 0;
+            isNotNext = false;
+            buttonFind.Text = Resource.TC._K("FIND1");
+            buttonZoom.Enabled = false;
             txtMsg.Text = "";
             txtMsg.Text = (num) + Resource.TC._K("REOF") + "'" + findString + "' " + Resource.TC._K("RETO") + "'" + rep + "'" + Resource.TC._K("REREPLACE");
 
