@@ -695,6 +695,7 @@ namespace NORBEVIA.UIProcess.Dialog
             {
                 insertPntX = System.Convert.ToDouble(this.insertX.Text);
                 insertPntY = System.Convert.ToDouble(this.insertY.Text);
+                insertPntZ = System.Convert.ToDouble(this.insertZ.Text);
                 isInsScreen = false;
             }
             if (chkScaScreen.Checked)
