@@ -396,15 +396,15 @@ namespace NORBEVIA.UIProcess.Dialog
             // 
             this.spinRectTypeWidth.Location = new System.Drawing.Point(93, 45);
             this.spinRectTypeWidth.Maximum = new decimal(new int[] {
-            10,
+            2000,
             0,
             0,
             0});
             this.spinRectTypeWidth.Minimum = new decimal(new int[] {
-            10,
             0,
             0,
-            -2147483648});
+            0,
+            0});
             this.spinRectTypeWidth.Name = "spinRectTypeWidth";
             this.spinRectTypeWidth.Size = new System.Drawing.Size(72, 21);
             this.spinRectTypeWidth.TabIndex = 5;
@@ -423,15 +423,15 @@ namespace NORBEVIA.UIProcess.Dialog
             // 
             this.spinCircleTypeDia.Location = new System.Drawing.Point(219, 45);
             this.spinCircleTypeDia.Maximum = new decimal(new int[] {
-            10,
+            2000,
             0,
             0,
             0});
             this.spinCircleTypeDia.Minimum = new decimal(new int[] {
-            10,
             0,
             0,
-            -2147483648});
+            0,
+            0});
             this.spinCircleTypeDia.Name = "spinCircleTypeDia";
             this.spinCircleTypeDia.Size = new System.Drawing.Size(72, 21);
             this.spinCircleTypeDia.TabIndex = 5;
