@@ -300,10 +300,10 @@ namespace NORBEVIA.UIProcess.Dialog
 					lvXref.Items.Add(item.Name);
 					lvXref.Items[lvItemIndex].SubItems.Add("status");
 					Path = item.XrefPath;
-					// FileInfo.Length throws when the file at the xref path does not exist, which
-					// stops the whole fill.
+					// FileInfo.Length throws when the file at the xref path does not exist, so the
+					// size is left empty for a missing file.
 					info = new System.IO.FileInfo(Path);
-					lvXref.Items[lvItemIndex].SubItems.Add(info.Length.ToString());
+					lvXref.Items[lvItemIndex].SubItems.Add(info.Exists ? info.Length.ToString() : "");
 					lvXref.Items[lvItemIndex].SubItems.Add(item.Type);
 					lvXref.Items[lvItemIndex].SubItems.Add(info.CreationTime.ToString());
 					lvXref.Items[lvItemIndex].SubItems.Add(item.XrefPath);
@@ -368,10 +368,12 @@ namespace NORBEVIA.UIProcess.Dialog
 		{
 			string Path = "";
 			// A file is picked and added as a block only when no reference is listed; the attach
-			// dialog opens in both cases.
+			// dialog opens in both cases unless the pick is cancelled.
 			if (lvXref.Items.Count == 0)
 			{
 				Path = OpenFile();
+				if (Path == "F")
+					return;
 				DrawArea.AddBlockFromFile(Path);
 			}
 			// This dialog hides while the attach dialog is modal and closes only if that dialog
@@ -408,8 +410,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			{
 				return fileDlg.FileName;
 			}
-			// A cancelled pick returns "F", not an empty string, and the caller passes it on
-			// unchecked.
+			// A cancelled pick returns "F", not an empty string, and the caller checks for it.
 			return "F";
 		}
 	}
