@@ -50,12 +50,23 @@ namespace NORBEVIA.UIProcess.Base
         }
 
         /// <summary>
-        /// The hash comes from the base object, so two reports that compare equal by value can
-        /// still hash differently.
+        /// The hash is built from the same fields that Equals compares, so reports that compare
+        /// equal by value hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_date ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (SystemInfomation == null ? 0 : SystemInfomation.GetHashCode());
+                hash = hash * 31 + (UserInfomation == null ? 0 : UserInfomation.GetHashCode());
+                hash = hash * 31 + (_userComment ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_exceptionMsg ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_exceptionSrc ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_exceptionTrc ?? string.Empty).GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -122,7 +133,15 @@ namespace NORBEVIA.UIProcess.Base
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_os ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_cpu ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_vga ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_ram ?? string.Empty).GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -183,7 +202,15 @@ namespace NORBEVIA.UIProcess.Base
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_user ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_company ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_tel ?? string.Empty).GetHashCode();
+                hash = hash * 31 + (_email ?? string.Empty).GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
