@@ -130,7 +130,7 @@ namespace NORBEVIA.UIProcess.Base.CADControl
 		{
 			// Later choices apply to these figures. An empty selection makes them change the
 			// document's active settings instead.
-			this._selection = selection;
+			this._selection = selection ?? new vdSelection( );
 			if ( _selection == null || _selection.Count == 0 )
 			{
 				ChangeLT( null );
@@ -177,10 +177,12 @@ namespace NORBEVIA.UIProcess.Base.CADControl
 		}
 		/// <summary>
 		/// Rebuilds the whole line type list: ByLayer first, ByBlock second, then the other
-		/// document line types once each. It needs _document to be set.
+		/// document line types once each. It does nothing while _document is not set.
 		/// </summary>
 		private void UpdateLT( vdFigure fig )
 		{
+			if ( _document == null )
+				return;
 			comboBoxLT.BeginUpdate( );
 			comboBoxLT.Items.Clear( );
 
