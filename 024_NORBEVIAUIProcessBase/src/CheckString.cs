@@ -26,14 +26,14 @@ namespace NORBEVIA.UIProcess.Base
 		}
 
 		/// <summary>
-		/// Returns null when the pattern fails. Long digit strings still pass it and make
-		/// Int32.Parse throw OverflowException.
+		/// Returns null when the pattern fails or the value lies outside the Int32 range.
 		/// </summary>
 		public static int? ConvertToInt32(string str)
 		{
-			if(IsInt32(str))
+			int value;
+			if(IsInt32(str) && Int32.TryParse(str, out value))
 			{
-				return Int32.Parse(str);
+				return value;
 			}
 			return null;
 		}
