@@ -58,8 +58,12 @@ namespace NORBEVIA.UIProcess.Base.Control
             string tmpPath = "NORBEVIA.UIProcess.Base.Control.Browse.bmp";
             // The browse bitmap is read from the executing assembly's embedded resources on every
             // draw call.
-            Bitmap tmpBmp = new Bitmap(Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(tmpPath)));
-            iconPainter.PaintIcon(g, this.Bounds, offset, tmpBmp, Color.Blue);
+            using (System.IO.Stream tmpStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(tmpPath))
+            using (Image tmpImg = Image.FromStream(tmpStream))
+            using (Bitmap tmpBmp = new Bitmap(tmpImg))
+            {
+                iconPainter.PaintIcon(g, this.Bounds, offset, tmpBmp, Color.Blue);
+            }
         }
     }
 
