@@ -77,6 +77,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridCellMouseEventArgs Inner { get; }
     }
 
+    public delegate void GridTableControlCellMouseEventHandler(object sender, GridTableControlCellMouseEventArgs e);
+
     /// <summary>The styles of each kind of cell.</summary>
     public class GridAppearance
     {
@@ -135,8 +137,12 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             _table.Model.QueryCellInfo = QueryCell;
             _table.Model.SaveCellInfo = SaveCell;
             _source.Changed += Rebind;
+            _table.MouseDown += TableMouseDown;
             ApplyOptions();
         }
+
+        /// <summary>Raised when a mouse button goes down over a row of the table, the header row included.</summary>
+        public event GridTableControlCellMouseEventHandler TableControlCellMouseDown;
 
         public GridBaseStylesMap BaseStyles { get { return _table.Model.BaseStylesMap; } }
         public GridAppearance Appearance { get; } = new GridAppearance();
@@ -155,6 +161,13 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             _table.Model.RowHeights[0] = TableOptions.ColumnHeaderRowHeight;
             _table.Model.RowHeights.Default = TableOptions.RecordRowHeight;
             _table.Model.ColWidths[0] = TableOptions.ShowRowHeader ? TableOptions.IndentWidth : 0;
+        }
+
+        private void TableMouseDown(object sender, MouseEventArgs e)
+        {
+            _table.HitTest(e.Location, out int row, out int col);
+            if (row >= 0 && row < _table.Table.DisplayElements.Count)
+                TableControlCellMouseDown?.Invoke(this, new GridTableControlCellMouseEventArgs(_table, new GridCellMouseEventArgs(row, col, e)));
         }
 
         private void Rebind()

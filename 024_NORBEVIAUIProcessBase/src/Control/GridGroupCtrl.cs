@@ -209,6 +209,8 @@ namespace NORBEVIA.UIProcess.Base.Control
             this.deleteRow_KeyDown += new delegateDeleteRow(MGroupGrid_KeyDown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(MGroupGrid_KeyDown);
             _selectedRow = -1;
+            this.grid.ContextMenu = this.contextMenu1;
+            this.grid.TableControlCellMouseDown += new GridTableControlCellMouseEventHandler(this.grid_TableControlCellMouseDown);
             this.grid.TableOptions.AllowDragColumns = false;
             this.grid.Appearance.ColumnHeaderCell.Interior = new Syncfusion.Drawing.BrushInfo(Syncfusion.Drawing.GradientStyle.Vertical, System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255))), System.Drawing.Color.FromArgb(((System.Byte)(200)), ((System.Byte)(200)), ((System.Byte)(200))));
             this.grid.Appearance.ColumnHeaderCell.Borders.Right = new Syncfusion.Windows.Forms.Grid.GridBorder(Syncfusion.Windows.Forms.Grid.GridBorderStyle.Dot, System.Drawing.Color.FromArgb(((System.Byte)(40)), ((System.Byte)(40)), ((System.Byte)(40))), Syncfusion.Windows.Forms.Grid.GridBorderWeight.Thin);
@@ -280,8 +282,9 @@ namespace NORBEVIA.UIProcess.Base.Control
             if (_selectedRow < 0)
                 return;
             DataTable dt = (DataTable)this.grid.DataSource;
-            // An index past the current row count throws.
+            // The pick is cleared after removal, so a second Delete waits for a new right-click.
             dt.Rows.RemoveAt(_selectedRow);
+            _selectedRow = -1;
         }
 
         /// <summary>
