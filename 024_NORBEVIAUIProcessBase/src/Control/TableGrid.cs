@@ -268,7 +268,7 @@ namespace NORBEVIA.UIProcess.Base.Control
                 System.Data.DataTable dataSource = (System.Data.DataTable)dataSrc;
                 // Data columns are mapped to bound columns by position, so column i of the table
                 // feeds bound column i.
-                for (int i = 0; i < dataSource.Columns.Count; ++i)
+                for (int i = 0; i < dataSource.Columns.Count && i < this.GridBoundColumns.Count; ++i)
                     this.GridBoundColumns[i].MappingName = dataSource.Columns[i].ColumnName;
             }
         }
