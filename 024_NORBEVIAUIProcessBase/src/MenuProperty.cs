@@ -51,7 +51,7 @@ namespace NORBEVIA.UIProcess.Base
             _imageSelect = new FormatStyle(Color.FromArgb(255, 245, 204), Color.FromArgb(255, 221, 121), "Arial", 9, fontColor, BackgroundGradientMode.WindowsXP);
         }
 
-        [Category("Command"), TypeConverter(typeof(FormatStyle))]
+        [Category("Command"), TypeConverter(typeof(FormatStyleConverter))]
         [Description("메뉴바의 전체적인 색 및 폰트설정")]
         public FormatStyle CommandBar
         {
