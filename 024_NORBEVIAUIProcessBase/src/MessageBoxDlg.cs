@@ -134,6 +134,7 @@ namespace NORBEVIA.UIProcess.Base
 
 				this.button1.DialogResult = DialogResult.OK;
 				this.button2.DialogResult = DialogResult.Cancel;
+				this.CancelButton = this.button2;
 
 				break;
 
@@ -153,6 +154,7 @@ namespace NORBEVIA.UIProcess.Base
 
 				this.button1.DialogResult = DialogResult.Retry;
 				this.button2.DialogResult = DialogResult.Cancel;
+				this.CancelButton = this.button2;
 
 				break;
 
@@ -172,6 +174,7 @@ namespace NORBEVIA.UIProcess.Base
 
 				this.button1.DialogResult = DialogResult.Yes;
 				this.button2.DialogResult = DialogResult.No;
+				this.CancelButton = this.button2;
 
 				break;
 
@@ -220,6 +223,7 @@ namespace NORBEVIA.UIProcess.Base
 				this.button1.DialogResult = DialogResult.Yes;
 				this.button2.DialogResult = DialogResult.No;
 				this.button3.DialogResult = DialogResult.Cancel;
+				this.CancelButton = this.button3;
 
 				break;
 
