@@ -29,6 +29,7 @@ namespace NORBEVIA.UIProcess.Base
 			str = toCase.Replace(str, "to");//‘å•¶Žš‚ðs‚¤@4..7~9 130
 			str = str.Replace(" t", "t");//Toˆ—‚»‚Ì‚P
 			str = str.Replace("o ", "o");//Toˆ—‚»‚Ì‚Q
+			int value;
 			// Tokens that are neither digits nor a range are skipped here without a message, so
 			// "-3" is dropped; only an empty result shows a message.
 			if(spaces.IsMatch(str))
@@ -52,9 +53,14 @@ namespace NORBEVIA.UIProcess.Base
 					}
 					else if(Int32Num.IsMatch(space[i]))
 					{
-						// Digit runs beyond the Int32 range make Convert.ToInt32 throw
-						// OverflowException instead of returning false.
-						dataList.Add(Convert.ToInt32(space[i]));
+						// Digit runs beyond the Int32 range show a message and return false.
+						int num;
+						if(!Int32.TryParse(space[i], out num))
+						{
+							MessageBoxEx.Show("Non intiger value exists.", "Parsing Error");
+							return false;
+						}
+						dataList.Add(num);
 					}
 				}
 				/// ”z—ñ’·‚ÉUŽ¯‚è”ˆÈ‰º‚Ì‚Æ‚«‚Íƒ‚ƒGƒ‰[Ž¦‚·
@@ -65,10 +71,10 @@ namespace NORBEVIA.UIProcess.Base
 				}
 				return true;
 			}
-			else if(Int32Num.IsMatch(str))
+			else if(Int32Num.IsMatch(str) && Int32.TryParse(str, out value))
 			{
 				/// ‹ó”’Š±‚Ü‚ê‚È‚¢”’l
-				dataList.Add(Convert.ToInt32(str));
+				dataList.Add(value);
 				return true;
 			}
 			else if(toCase.IsMatch(str))
@@ -78,7 +84,8 @@ namespace NORBEVIA.UIProcess.Base
 			}
 			else
 			{
-				// Reached by empty input and by any single token that is not digits or a range.
+				// Reached by empty input and by any single token that is not digits within the
+				// Int32 range or a range.
 				MessageBoxEx.Show("Non intiger value exists.", "Parsing Error");	// ÝŒv‚Šî€ó‚¯ÈŠOæ—ªŽž‚Ìƒƒbƒ
 				return false;
 			}
@@ -95,15 +102,13 @@ namespace NORBEVIA.UIProcess.Base
 			/// To‚ÌŠi”[
 			string [] space = toCase.Split(str);
 			/// •M‹îÀ•W‚ÌŠi”[
-			if(!Int32Num.IsMatch(space[0]) || !Int32Num.IsMatch(space[1]))
+			int fstNum, sndNum;
+			if(!Int32Num.IsMatch(space[0]) || !Int32Num.IsMatch(space[1]) ||
+				!Int32.TryParse(space[0], out fstNum) || !Int32.TryParse(space[1], out sndNum))
 			{
 				MessageBoxEx.Show(string.Format("Non intiger value exists. : {0}, {1}", space[0], space[1]), "Parsing Error");
 				return false;
 			}
-
-			int fstNum = Convert.ToInt32(space[0]);
-
-			int sndNum = Convert.ToInt32(space[1]);
 
 			/// ––”ö‚ª8ToW‚Æ‚©5To0‚Ì‚Æ‚«‚Ì“®ì‚ðŒöd‚Ì‚Æ‚«‚ÆŠÔˆø‚«ˆ«‚µ‚·‚é‚½‚ß‚É•ª‚¯‚Ä‚¢‚é
 			/// •W€‚Å“o˜^‚·‚é‘¤‚Í¬‚³‚¢”‚©‚ç‘å‚«‚È”‚Ö“o˜^‚³‚¹‚é
