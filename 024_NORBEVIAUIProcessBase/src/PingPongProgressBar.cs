@@ -34,12 +34,13 @@ namespace NORBEVIA.UIProcess.Base
         public void EndProgress()
         {
             _ended = true;
-            if (IsDisposed)
+            // A form without a handle is not shown yet: OnShown closes it. Close here would
+            // dispose it, and the ShowDialog still to come would throw.
+            if (IsDisposed || !IsHandleCreated)
                 return;
             if (InvokeRequired)
             {
-                if (IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(Close));
+                BeginInvoke(new MethodInvoker(Close));
                 return;
             }
             Close();

@@ -6,30 +6,49 @@ namespace NORBEVIA.UIProcess.Base
     {
         // *********************************** Member variable *********************************************
         private static PingPongProgressBar _bar = null;
+        private static readonly object _barLock = new object();
+        private static bool _endRequested = false;
 
         public static void StartProgress()
         {
             // ShowDialog blocks until the form closes, so the bar runs on its own thread and
             // StartProgress returns immediately.
+            lock (_barLock)
+            {
+                _endRequested = false;
+            }
             System.Threading.Thread barThread = new System.Threading.Thread(new System.Threading.ThreadStart(RunProgress));
             barThread.Start();
         }
         private static void RunProgress()
         {
-            if (_bar == null)
+            PingPongProgressBar bar;
+            lock (_barLock)
             {
-                _bar = new PingPongProgressBar();
+                if (_endRequested)
+                    return;
+                if (_bar == null)
+                {
+                    _bar = new PingPongProgressBar();
+                }
+                bar = _bar;
             }
-            _bar.ShowDialog();
+            bar.ShowDialog();
         }
         public static void EndProgress()
         {
-            if (_bar == null)
-                return;
-            
-            _bar.EndProgress();
-            // Clearing the field lets the next StartProgress create a fresh bar.
-            _bar = null;
+            lock (_barLock)
+            {
+                if (_bar == null)
+                {
+                    _endRequested = true;
+                    return;
+                }
+
+                _bar.EndProgress();
+                // Clearing the field lets the next StartProgress create a fresh bar.
+                _bar = null;
+            }
         }
     }
 }
