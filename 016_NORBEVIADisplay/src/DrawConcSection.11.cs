@@ -794,10 +794,10 @@ namespace NORBEVIA.Display
             double xCenter, double dWidth, double dDimScale, bool bCol, bool bCircleType)
         {
             var L = xCenter - dWidth * 0.5;
-            // The flag choice here is the reverse of the Draw methods: a column reads the beam
-            // visibility setting, and a beam reads the column one.
-            bool visibleDim = bCol ? ParaManager.Instance.BeamListStyle.BeamDimVisible
-                                       : ParaManager.Instance.ColumnListStyle.ColumnDimVisible;
+            // The same flag as the Draw methods: a column reads the column visibility setting,
+            // and a beam reads the beam one.
+            bool visibleDim = bCol ? ParaManager.Instance.ColumnListStyle.ColumnDimVisible
+                                       : ParaManager.Instance.BeamListStyle.BeamDimVisible;
             _dCenterOffsetDist_X = 0;
             if (visibleDim)
             {
