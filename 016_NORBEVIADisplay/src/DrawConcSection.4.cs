@@ -196,9 +196,10 @@ namespace NORBEVIA.Display
                 }
             }
             // The outline and dimensions are drawn even without rebar. A return of false tells the
-            // caller that no bars were drawn and the active layer was left as it is.
+            // caller that no bars were drawn; the caller's active layer is put back first.
             if (rbRec == null || rbRec.ExistRebar() == false)
             {
+                DA.SetActiveLayer(layer);
                 return false;
             }
 
@@ -284,12 +285,12 @@ namespace NORBEVIA.Display
                 int nTopStyle = Math.Max(nUpMaxNum, nUpMaxNum2nd);
                 int nBotStyle = Math.Max(nDownMaxNum, nDownMaxNum2nd);
 
-                // When the first and second layers have equal counts, the second layer's bars are
-                // chosen as the reference.
-                RebarStruc tmpRebarStruc0 = nUpMaxNum > nUpMaxNum2nd ? rbRec.CornerBar_Top[0] : rbRec.CornerBar_Top[1];
-                RebarStruc tmpRebarStruc1 = nUpMaxNum > nUpMaxNum2nd ? rbRec.MiddleBar_Top[0] : rbRec.MiddleBar_Top[1];
-                RebarStruc tmpRebarStruc2 = nDownMaxNum > nDownMaxNum2nd ? rbRec.CornerBar_Bot[0] : rbRec.CornerBar_Bot[1];
-                RebarStruc tmpRebarStruc3 = nDownMaxNum > nDownMaxNum2nd ? rbRec.MiddleBar_Bot[0] : rbRec.MiddleBar_Bot[1];
+                // When the first and second layers have equal counts and a second layer exists, the
+                // second layer's bars are chosen as the reference.
+                RebarStruc tmpRebarStruc0 = nUpMaxNum > nUpMaxNum2nd || rbRec.CornerBar_Top.Count <= 1 ? rbRec.CornerBar_Top[0] : rbRec.CornerBar_Top[1];
+                RebarStruc tmpRebarStruc1 = nUpMaxNum > nUpMaxNum2nd || rbRec.CornerBar_Top.Count <= 1 ? rbRec.MiddleBar_Top[0] : rbRec.MiddleBar_Top[1];
+                RebarStruc tmpRebarStruc2 = nDownMaxNum > nDownMaxNum2nd || rbRec.CornerBar_Bot.Count <= 1 ? rbRec.CornerBar_Bot[0] : rbRec.CornerBar_Bot[1];
+                RebarStruc tmpRebarStruc3 = nDownMaxNum > nDownMaxNum2nd || rbRec.CornerBar_Bot.Count <= 1 ? rbRec.MiddleBar_Bot[0] : rbRec.MiddleBar_Bot[1];
                 T_Int_List topIndexList = new T_Int_List();//【存储2排钢筋中个数大的排的每一层的数目】
                 T_Double_List deltaOffsetList = new T_Double_List();//【存储2排钢筋中个数大的排的每一层(不同柱距)的钢筋第一支距截面左侧的偏距】
 
