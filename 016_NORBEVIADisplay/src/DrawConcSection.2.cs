@@ -148,6 +148,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     // placed.
     if (rbRec == null || !rbRec.ExistRebar())
     {
+        DA.SetActiveLayer(activeLayer);
         return false;
     }
     LineLayerStyle lineLayerStyle3 = ParaManager.Instance.LineLayerStyle_List[3];
