@@ -448,5 +448,45 @@ namespace NORBEVIA.Tests
             Assert.Equal(4 + 4 + 4, all.OfType<vdLine>().Count());
             Assert.Contains(all.OfType<vdLine>(), l => Math.Abs(Pt(da, l.StartPoint)[0] * f + 350) < 1e-6 && Math.Abs(Pt(da, l.EndPoint)[1] * f - 940) < 1e-6);
         }
+
+        // The mid-span cross-section of a girder whose record holds 3-P20 at the bottom and one top
+        // row of no bars, in the aligned two-layer layout (RebarTwoLayerMethod 0), drawn as the
+        // plain section and as the stirrup section.
+        [Fact]
+        public void GirderSectionWithNoTopBarsDrawsInTheAlignedLayout()
+        {
+            DBManager db = Frame();
+            NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+            Bars();
+            int key = Keys(k => db.GetBemSpanAllKeys(ref k)).First();
+            BemSpan span = null; db.GetBemSpan(key, ref span);
+            var rebar = new DBMS.AppDB.DataClass.Rebar.BeamRebar("SB");
+            var rec = (DBMS.AppDB.DataClass.Rebar.BemSecRebarRec)rebar.SecBar_Center;
+            string g = new DBMS.AppDB.DataClass.Rebar.RebarStruc().Grade;
+            rec.CornerBar_Top.Add(new DBMS.AppDB.DataClass.Rebar.RebarStruc(g, "P20", 0));
+            rec.MiddleBar_Top.Add(new DBMS.AppDB.DataClass.Rebar.RebarStruc(g, "P20", 0));
+            rec.CornerBar_Bot.Add(new DBMS.AppDB.DataClass.Rebar.RebarStruc(g, "P20", 2));
+            rec.MiddleBar_Bot.Add(new DBMS.AppDB.DataClass.Rebar.RebarStruc(g, "P20", 1));
+            rec.TopBarSpace.Add(25); rec.BotBarSpace.Add(25);
+            rec.StirrupBar.Dia = "P10"; rec.StirrupBar.Space = 150; rec.StirrupBar.Legs = 2;
+            db.BeginTransaction("rebar");
+            db.AddSFBeamRebar(span.ReferenceMembKey, rebar);
+            db.CommitTransaction();
+            var code = ParaManager.Instance.BeamCode;
+            int method = code.RebarTwoLayerMethod;
+            code.RebarTwoLayerMethod = 0;
+            try
+            {
+                var control = new AxVDrawLib5.AxVDraw();
+                var da = new VCadDrawTool(control);
+                Assert.True(DrawConcSection.Instance.DrawBemSpanSec(da, key, 1, 0, 0, 0.04));
+                Assert.Equal(3, Drawn(control).OfType<vdCircle>().Count());
+                control = new AxVDrawLib5.AxVDraw();
+                da = new VCadDrawTool(control);
+                Assert.True(DrawConcSection.Instance.DrawBemSpanSecSTP(da, key, 1, 0, 0, 0.04));
+                Assert.NotEmpty(Drawn(control));
+            }
+            finally { code.RebarTwoLayerMethod = method; }
+        }
     }
 }
