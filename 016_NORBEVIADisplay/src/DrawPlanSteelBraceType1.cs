@@ -1188,7 +1188,7 @@ namespace NORBEVIA.Display
         private bool IsParallel(DrawPlanSteelBraceType2 m2)
         {
             Point2D inter = new Point2D();
-            return (Geo2D.GetIntersectPointByExtendedBothLine(this._lpt, this._rpt, m2.LPt, m2.RPt, ref inter));
+            return (!Geo2D.GetIntersectPointByExtendedBothLine(this._lpt, this._rpt, m2.LPt, m2.RPt, ref inter));
         }
 
 
