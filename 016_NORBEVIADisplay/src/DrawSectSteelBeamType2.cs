@@ -1415,7 +1415,7 @@ namespace NORBEVIA.Display
 					}
 					else
 					{
-						innerPt = RPt;
+						innerPt = leftPt;
 					}
 					DrawEndRight(innerPt, isDrawConnect, da, myP, scale, addVal, lineType, lineTypeScale);
 					return;
