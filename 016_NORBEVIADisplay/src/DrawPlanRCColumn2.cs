@@ -563,9 +563,9 @@ namespace NORBEVIA.Display
                 // Option 2 draws with lineType[1]. Every other value, including 0, draws with
                 // lineType[0].
                 if (_dispOptionList[i] == 2)
-                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[1], lineTypeScale[0]);
+                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[1], lineTypeScale[1]);
                 else
-                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[0], lineTypeScale[1]);                
+                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[0], lineTypeScale[0]);                
             }
             // Only the first inner outline is drawn, and only when the view is not downward.
             if (!isDownward && _ptList_in != null && _ptList_in.Length > 0)
@@ -575,7 +575,7 @@ namespace NORBEVIA.Display
                 {
                     Point2D p1 = pp[j];
                     Point2D p2 = pp[j + 1 < pp.Count ? j + 1 : 0];
-                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[0], lineTypeScale[1]);
+                    DrawLineAsTranslatedCoord(da, p1, p2, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                 }
             }
         }
@@ -591,9 +591,9 @@ namespace NORBEVIA.Display
                 Point2D pt2 = _ptList[0];
                 radius = pt2.GetDistance(_ptList[1]);
                 if (_dispOptionList[1] == 2)
-                    DrawCircleAsTranslatedCoord(da, _ptList[0], radius, myP, scale, addVal, lineType[1], lineTypeScale[0]);
+                    DrawCircleAsTranslatedCoord(da, _ptList[0], radius, myP, scale, addVal, lineType[1], lineTypeScale[1]);
                 else
-                    DrawCircleAsTranslatedCoord(da, _ptList[0], radius, myP, scale, addVal, lineType[0], lineTypeScale[1]);
+                    DrawCircleAsTranslatedCoord(da, _ptList[0], radius, myP, scale, addVal, lineType[0], lineTypeScale[0]);
             }
             else
             {
@@ -608,9 +608,9 @@ namespace NORBEVIA.Display
                     if (_dispOptionList[i] > 0)
                     {
                         if (_dispOptionList[i] == 2)
-                            DrawArcAsTranslatedCoord(da, p1, p2, p3, myP, scale, addVal, lineType[1], lineTypeScale[0]);
+                            DrawArcAsTranslatedCoord(da, p1, p2, p3, myP, scale, addVal, lineType[1], lineTypeScale[1]);
                         else
-                            DrawArcAsTranslatedCoord(da, p1, p2, p3, myP, scale, addVal, lineType[0], lineTypeScale[1]);
+                            DrawArcAsTranslatedCoord(da, p1, p2, p3, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                     }
                 }
             }
@@ -623,7 +623,7 @@ namespace NORBEVIA.Display
                     // The inner circle's radius is half the distance between its first two points.
                     // For example, a distance of 400 gives 200.
                     double radius = pp[0].GetDistance(pp[1]) * 0.5f;
-                    DrawCircleAsTranslatedCoord(da, pp[0], radius, myP, scale, addVal, lineType[0], lineTypeScale[1]);
+                    DrawCircleAsTranslatedCoord(da, pp[0], radius, myP, scale, addVal, lineType[0], lineTypeScale[0]);
                 }
             }
         }
