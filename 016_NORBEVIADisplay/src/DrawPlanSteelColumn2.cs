@@ -38,12 +38,8 @@ namespace NORBEVIA.Display
             // If the section has no polygons, the method returns early and the point lists are not
             // cleared.
             if (lCount == 0) { return; }
-            if (lCount >= 2)
-            {
-                // With a single polygon, _innerListCount keeps its current value, which is 0
-                // unless it was set earlier.
-                _innerListCount = lCount - 1;                
-            }
+            // Inner list count (0 for a single polygon).
+            _innerListCount = lCount - 1;
             int outerPtCount = pCount[0];
             int[] innerPtCounts = new int[0];
             int sumOfInnerPts = 0;
