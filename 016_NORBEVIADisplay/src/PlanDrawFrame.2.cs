@@ -338,9 +338,9 @@ namespace NORBEVIA.Display
                 {
                     Point3D domPos = slabOpening.Boundary[i];
 
-                    // Boundary points are truncated to whole sheet units after translation.
-                    points.Add(new System.Drawing.Point((int)TranslateCoordinateX(domPos.x),
-                                                        (int)TranslateCoordinateY(domPos.y)));
+                    // Boundary points keep their fractional part after translation.
+                    points.Add(new Point2D(TranslateCoordinateX(domPos.x),
+                                           TranslateCoordinateY(domPos.y)));
                 }
 
                 vdPolyline loopOpening = DrawArea.DrawPolyLine(points);
