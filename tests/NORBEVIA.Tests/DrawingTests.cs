@@ -488,5 +488,35 @@ namespace NORBEVIA.Tests
             }
             finally { code.RebarTwoLayerMethod = method; }
         }
+
+        // The slab plan of 2F (PlanDrawFrame.GenSlabDrawing) at 1:100: a slab outline 50 inside
+        // the frame and a 600 square opening, whose corners fall on half sheet units, keep them.
+        [Fact]
+        public void SlabPlanKeepsTheFractionalCornersOfSlabAndOpening()
+        {
+            DBManager db = Frame();
+            Func<double[][], NORBEVIA.MathLib.Point3DList> loop = ps =>
+            {
+                var l = new NORBEVIA.MathLib.Point3DList();
+                foreach (var p in ps) l.Add(new NORBEVIA.MathLib.Point3D(p[0], p[1], 0));
+                return l;
+            };
+            var rect = loop(new[] { new[] { 50.0, 50 }, new[] { 5950.0, 50 }, new[] { 5950.0, 4950 }, new[] { 50.0, 4950 } });
+            var hole = loop(new[] { new[] { 2050.0, 2050 }, new[] { 2650.0, 2050 }, new[] { 2650.0, 2650 }, new[] { 2050.0, 2650 } });
+            db.BeginTransaction("slab");
+            db.AddSlab(db.GetSlabID(2, 1), new Slab("S1", 200, 1, new System.Collections.Generic.List<NORBEVIA.MathLib.Point3DList> { rect }, new DBMS.AppDB.DataClass.Types.T_Key_List(), 1, 0, 0, 1));
+            db.AddSlabOpening(db.GetSlabID(2, 2), new SlabOpening(2, hole));
+            db.CommitTransaction();
+            ParaManager.Instance.PlanStyleInDrop.PlanScale = 0.01;
+
+            var control = new AxVDrawLib5.AxVDraw();
+            var da = new VCadDrawTool(control);
+            PlanDraw.INST(2).GenSlabDrawing(da, 0, 0, 0, 0);
+            var corners = Drawn(control).OfType<vdPolyline>().SelectMany(pl => new short[] { 0, 2 }.Select(i => Pt(da, pl.GetVertexAt(i)).Take(2).ToArray())).ToList();
+            Assert.Contains(corners, c => c.SequenceEqual(new[] { 0.5, 0.5 }));
+            Assert.Contains(corners, c => c.SequenceEqual(new[] { 59.5, 49.5 }));
+            Assert.Contains(corners, c => c.SequenceEqual(new[] { 20.5, 20.5 }));
+            Assert.Contains(corners, c => c.SequenceEqual(new[] { 26.5, 26.5 }));
+        }
     }
 }
