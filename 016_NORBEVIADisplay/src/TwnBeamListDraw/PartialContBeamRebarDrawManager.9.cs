@@ -520,7 +520,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                             // 지압기준길이가 기둥 하부까지의 거리보다 짧을 경우
                             GetArcPoint(extnsionPnt_BL, refColVector, -refLeftColnVector, false,
                                         dRHRadius, out refLineEndPoint, out refLineStartPoint, out refLineInterPoint);
-                            DrawArc(DA, refLineEndPoint, refLineStartPoint, refLineInterPoint);
+                            DrawArc(DA, refLineEndPoint, refLineInterPoint, refLineStartPoint);
                             DrawLine(DA, refLineStartPoint, refRHEndPoint);
 
                             double dRHRemainLength = dRemainDist - refRUCol_CenterPoint.GetDistance(extnsionPnt_BL);
@@ -533,7 +533,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                                 DrawLine(DA, refLineInterPoint, refLineInterPoint + (dRHRemainLength * refColVector));
                             }
                         }
-                        DrawArc(DA, refRHStartPoint, refRHInterPoint, refRHEndPoint);
+                        DrawArc(DA, refRHStartPoint, refRHEndPoint, refRHInterPoint);
 
                         pntList.Add(refRHEndPoint);
                         #endregion
