@@ -128,6 +128,7 @@ namespace NORBEVIA.Grouping
             catch
             {
                 DBManager.Instance.RollbackTransaction();
+                return false;
             }
 
             return true;
