@@ -37,7 +37,7 @@ namespace NORBEVIA.Grouping
         /// <summary>
         /// Asks before replacing existing wall groups; answering No leaves them untouched. A
         /// WallGroupingMethod of 1 groups along wall lines, and any other value groups by thickness
-        /// and rebar. The wall-line path always reports true.
+        /// and rebar. Either path reports false when its grouping is rolled back.
         /// </summary>
         public static Boolean GroupingWall(GroupingMethod Method)
         {
@@ -51,13 +51,12 @@ namespace NORBEVIA.Grouping
             int wallGroupingMethod = ParaManager.Instance.WallCode.WallGroupingMethod;
             if (wallGroupingMethod == 1)
             {
-                GroupingWall_TaiwanStyle(Method);
+                return GroupingWall_TaiwanStyle(Method);
             }
             else
             {
                 return GroupingWall_JapanStyle(Method);
             }
-            return true;
         }
 
         public static Boolean GroupingWall_JapanStyle(GroupingMethod Method)
@@ -234,6 +233,7 @@ namespace NORBEVIA.Grouping
             catch (Exception)
             {
                 DBManager.Instance.RollbackTransaction();
+                return false;
             }
 
             return true;
