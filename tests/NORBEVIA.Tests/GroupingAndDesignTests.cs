@@ -326,5 +326,33 @@ namespace NORBEVIA.Tests
             Model.New();
             Assert.Equal(523.333, BeamDesigner.INST.GetEffectiveHeight(600, 6 * 314, 314, 314, 4, 4, 60, 50, 50), 3);
         }
+
+        // Wall grouping along wall lines (WallGroupingMethod 1) on walls that have no rebar record
+        // yet: the lines 1-2 and 2-3, 250 thick on both floors, match and form one group.
+        [Fact]
+        public void WallLineGroupingTakesWallsWithoutRebar()
+        {
+            DBManager db = Frame();
+            db.BeginTransaction("walls");
+            db.AddThickness(5, new Thickness { Data = 250 });
+            int num = 0;
+            for (int n = 1; n <= 2; n++)
+            {
+                var line = new WallLine();
+                for (int f = 1; f <= 2; f++)
+                {
+                    int key = db.GetWallID(f, ++num);
+                    db.AddWall(key, new Wall(num, db.GetNodeID(n), db.GetNodeID(n + 1), 5, 0) { MatID = 1 });
+                    line.WallKeyList.Add(key);
+                }
+                db.AddWallLine(n, line);
+            }
+            db.CommitTransaction();
+            byte method = ParaManager.Instance.WallCode.WallGroupingMethod;
+            ParaManager.Instance.WallCode.WallGroupingMethod = 1;
+            try { Assert.True(Auto_WallGrouping.GroupingWall(GroupingMethod.SEC_ONLY)); }
+            finally { ParaManager.Instance.WallCode.WallGroupingMethod = method; }
+            Assert.Equal(1, db.GetWallGroupingInfoCount());
+        }
     }
 }
