@@ -787,8 +787,8 @@ namespace NORBEVIA.MathLib
        
 		/// <summary>
 		/// Returns the part of the segment that lies inside the polygon, given which end points are
-		/// inside. With both ends outside, it returns the two crossings ordered from firstPoint, or
-		/// null.
+		/// inside. With both ends outside, it returns the first span between neighbouring crossings,
+		/// ordered from firstPoint, whose midpoint lies inside, or null.
 		/// </summary>
 		public static Point2D[] GetCheckPoint(Point2DList polygon, Point2D firstPoint, Point2D secondPoint, bool includeFirstPt, bool includeSecondPt)
 		{                                         
@@ -804,6 +804,11 @@ namespace NORBEVIA.MathLib
 					if (Geo2D.IsIntersect2D(polygon, firstPoint, secondPoint, ref ret)) 
 					{
 						ArrangePoints(firstPoint, ref ret);
+						Point2D[] piece = null;
+						for (int k = 1; k < ret.Length && piece == null; k++)
+							if (Geo2D.IsWithin2DByAngle(polygon, (ret[k - 1] + ret[k].ToVector) / 2.0))
+								piece = new Point2D[] { ret[k - 1], ret[k] };
+						ret = piece;
 					}
 					else
 					{
@@ -897,21 +902,18 @@ namespace NORBEVIA.MathLib
 		}
 
 		/// <summary>
-		/// Aarranges the entered points wpth distance from pt.
+		/// Aarranges the entered points wpth distance from pt and removes coinciding points.
 		/// </summary>
 		/// <param name="pt"></param>
 		/// <param name="pts"></param>
 		private static  void ArrangePoints(Point2D pt, ref Point2D[] pts)
 		{
-			double thisDist = pt.GetDistance(pts[0]);
-			double nextDist = pt.GetDistance(pts[1]);
-
-			if (thisDist > nextDist)
-			{
-				Point2D _temp = pts[0];
-				pts[0] = pts[1];
-				pts[1] = _temp;
-			}
+			System.Collections.Generic.List<Point2D> list = new System.Collections.Generic.List<Point2D>(pts);
+			list.Sort((a, b) => pt.GetDistance(a).CompareTo(pt.GetDistance(b)));
+			for (int i = list.Count - 1; i > 0; i--)
+				if (list[i].Equals(list[i - 1], M.EPSILON2))
+					list.RemoveAt(i);
+			pts = list.ToArray();
 		}
 	}
 }
