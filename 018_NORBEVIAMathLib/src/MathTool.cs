@@ -104,6 +104,7 @@ public class MathTool
     }
     public static int RoundNumber(double v)
     {
+        if (v < 0) return -RoundNumber(-v);
         int x = ((int)(v * 10)) % 10;
         if (x < 5)
             return (int)v;
