@@ -31,5 +31,22 @@ namespace NORBEVIA.Tests
             Assert.Equal(24.0, System.Math.Abs(merged[0].GetArea()), 6);
             Assert.False(Topology.IsOverlap(Square(0, 0, 1), Square(5, 5, 1)));
         }
+
+        [Fact]
+        public void LineAndPolyReturnsThreeCrossingsInOrderAlongTheLine()
+        {
+            double[] xs, ys;
+            int n = MathTool.LineAndPoly(6, new double[] { 3, 3, 1, 1, 2, 2 }, new double[] { -1, 1, 1, -1, -1, 1 }, 0, 0, 10, 0, out xs, out ys);
+            Assert.Equal(3, n);
+            Assert.Equal(new double[] { 1, 2, 3 }, xs);
+        }
+
+        [Fact]
+        public void BoundedPointsDropASegmentThatOnlyTouchesTheBoundary()
+        {
+            var segment = new Point2DList(new Point2D(5, -5), new Point2D(5, 0));
+            Assert.Equal(0, Geo2D.GetBoundedPoints(segment, Square(0, 0, 10)).Count);
+            Assert.Equal(0, Geo2DOperations.GetBoundedPoints(segment, Square(0, 0, 10)).Count);
+        }
     }
 }
