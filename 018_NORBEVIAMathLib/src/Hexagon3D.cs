@@ -13,8 +13,7 @@ namespace NORBEVIA.MathLib
 		/// </summary>
 		public override Point3DList Outline
 		{
-			// Returns a copy so callers cannot change the stored boundary; outline stays null if
-			// construction failed.
+			// Returns a copy so callers cannot change the stored boundary.
 			get{return outline.Clone();}
 		}
 
@@ -24,12 +23,11 @@ namespace NORBEVIA.MathLib
 		/// <param name="hexaPnts">Points confining Hexagon</param>
 		public Hexagon3D(Point3D[] hexaPnts)
 		{
-			// Anything other than exactly six points only shows a message and leaves the object
-			// half built, with a null plane and outline.
+			// Anything other than exactly six points shows a message and throws.
 			if(hexaPnts == null || hexaPnts.Length != 6)
 			{
                 System.Windows.Forms.MessageBox.Show("Error : Hexagon을 생성하기 위해서는 6개의 점이 필요합니다.");
-				return;
+				throw new System.ArgumentException("Six points are needed.", "hexaPnts");
 			}
 			try
 			{
@@ -37,13 +35,14 @@ namespace NORBEVIA.MathLib
 				// catch below handles the case where a plane cannot be built.
 				Plane3D plane = new Plane3D(hexaPnts[0], hexaPnts[1], hexaPnts[2]);
 				
-				// The remaining three points must lie on that plane, otherwise nothing is stored.
+				// The remaining three points must lie on that plane, otherwise a message is shown
+				// and an exception thrown.
 				if( !plane.Contain(hexaPnts[3]) 
 					|| !plane.Contain(hexaPnts[4]) 
 					|| !plane.Contain(hexaPnts[5]))
 				{
                     System.Windows.Forms.MessageBox.Show("Error : 6개의 점이 같은 Plane에 존재하지 않습니다.");
-					return;
+					throw new System.ArgumentException("The points do not lie on one plane.", "hexaPnts");
 				}
 				else
 				{
@@ -51,11 +50,11 @@ namespace NORBEVIA.MathLib
 					outline	= new Point3DList(hexaPnts);
 				}
 			}
-			catch
+			catch (System.Exception ex) when ((ex as System.ArgumentException)?.ParamName != "hexaPnts")
 			{
-                // Every failure inside the try ends here with a message box and no exception
-                // reaches the caller.
+                // Any other failure inside the try shows a message box and is passed on.
                 System.Windows.Forms.MessageBox.Show("Error : Plane을 생성할 수 없습니다.");
+                throw;
 			}
 		}
 
