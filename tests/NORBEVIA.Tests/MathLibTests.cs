@@ -48,5 +48,14 @@ namespace NORBEVIA.Tests
             Assert.Equal(0, Geo2D.GetBoundedPoints(segment, Square(0, 0, 10)).Count);
             Assert.Equal(0, Geo2DOperations.GetBoundedPoints(segment, Square(0, 0, 10)).Count);
         }
+
+        [Fact]
+        public void StringListSortKeepsEveryNameInNaturalOrder()
+        {
+            // The drawing tree sorts its drawing names this way.
+            var names = new StringList(new[] { "B25X", "A001", "B21", "A1" });
+            names.Sort();
+            Assert.Equal(new[] { "A001", "A1", "B21", "B25X" }, names.ConvertToStringArray());
+        }
     }
 }
