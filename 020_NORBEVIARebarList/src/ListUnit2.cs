@@ -185,7 +185,7 @@ namespace NORBEVIA.RebarList
             int iVV = iV == 3 ? 1 : (iV - 2) / 2;
             for (int i = 1; i < iV - 1; i++)
             {
-                if (arrSTPPos.Count < i)
+                if (arrSTPPos.Count <= i)
                 {
                     break;
                 }
