@@ -79,9 +79,8 @@ namespace NORBEVIA.RebarList {
         public bool IsSType {
             get {
                 if (ElemID == -1) return false;
-                // HasSteelData implies IsRCType is false, so this reduces to HasSteelData; an SRC
-                // unit therefore also reports IsSType.
-                return HasSteelData && !IsRCType;
+                // A unit with size data as well is SRC, not steel-only.
+                return HasSteelData && !HasSizeData;
             }
         }
         public bool IsSRCType {
