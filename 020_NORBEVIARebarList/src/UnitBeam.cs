@@ -75,7 +75,7 @@ namespace NORBEVIA.RebarList
 		}
 
 		/// <summary>
-		/// Steel type: steel data is present and the unit does not qualify as RC.
+		/// Steel type: steel data is present and size data is not, so an SRC unit is not S.
 		/// </summary>
 		public bool IsSType
 		{
@@ -83,7 +83,7 @@ namespace NORBEVIA.RebarList
 			{
 				if (ElemID == -1)
 					return false;
-				return HasSteelData && !IsRCType;
+				return HasSteelData && !HasSizeData;
 			}
 		}
 
