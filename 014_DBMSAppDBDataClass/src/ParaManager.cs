@@ -4280,8 +4280,9 @@ namespace DBMS.AppDB.DataClass
 		}
 		/// <summary>
 		/// Main bars are taken whole from whichever section MoreThan reports as larger. The four
-		/// hoop regions (general, joint, end I, end J) are then checked one by one and overwritten
-		/// from the member when its hoop area is larger. A member without column rebar is skipped.
+		/// hoop regions (general, joint, end I, end J) are then checked one by one and taken from
+		/// the member when its hoop area is larger, otherwise from the stored record. A member
+		/// without column rebar is skipped.
 		/// When no record is stored yet, a copy of the member's section becomes the record.
 		/// </summary>
 		private static void CalcMaxColumnRebar(int refColKey, int key)
@@ -4308,20 +4309,36 @@ namespace DBMS.AppDB.DataClass
 					{
 						columnRebar.SecBar.HoopBar.GetHoopStruc(ref rebar.SecBar.HoopBar);
 					}
+					else
+					{
+						sfRebar.SecBar.HoopBar.GetHoopStruc(ref rebar.SecBar.HoopBar);
+					}
 
 					if (sfRebar.SecBar.HoopBar.GetHoopArea_Jnt() < columnRebar.SecBar.HoopBar.GetHoopArea_Jnt())
 					{
 						columnRebar.SecBar.HoopBar.GetHoopStruc_Jnt(ref rebar.SecBar.HoopBar);
+					}
+					else
+					{
+						sfRebar.SecBar.HoopBar.GetHoopStruc_Jnt(ref rebar.SecBar.HoopBar);
 					}
 
 					if (sfRebar.SecBar.HoopBar.GetHoopArea_EndI() < columnRebar.SecBar.HoopBar.GetHoopArea_EndI())
 					{
 						columnRebar.SecBar.HoopBar.GetHoopStruc_EndI(ref rebar.SecBar.HoopBar);
 					}
+					else
+					{
+						sfRebar.SecBar.HoopBar.GetHoopStruc_EndI(ref rebar.SecBar.HoopBar);
+					}
 
 					if (sfRebar.SecBar.HoopBar.GetHoopArea_EndJ() < columnRebar.SecBar.HoopBar.GetHoopArea_EndJ())
 					{
 						columnRebar.SecBar.HoopBar.GetHoopStruc_EndJ(ref rebar.SecBar.HoopBar);
+					}
+					else
+					{
+						sfRebar.SecBar.HoopBar.GetHoopStruc_EndJ(ref rebar.SecBar.HoopBar);
 					}
 					 
 					DBManager.Instance.AddSFColumnRebar(refColKey, rebar);	
@@ -4535,7 +4552,7 @@ namespace DBMS.AppDB.DataClass
 		/// reports the member as larger. A diameter is therefore never paired with another floor's
 		/// spacing. End-part bars and the three opening bar sets are compared by area separately.
 		/// Opening bars are compared only when both sides have them; when only the member has them,
-		/// its three sets are taken as they are.
+		/// its three sets are taken as they are and the record's opening flag is set.
 		/// </summary>
 		private static void CalcMaxWallRebar(int referenceMembKey, int wallKey)
 		{
@@ -4580,6 +4597,7 @@ namespace DBMS.AppDB.DataClass
 						}
 						else
 						{
+							sfRebar.OpeningRebar = true;
 							sfRebar.OpeningRebar_H = wallRebar.OpeningRebar_H;
 							sfRebar.OpeningRebar_S = wallRebar.OpeningRebar_S;
 							sfRebar.OpeningRebar_V = wallRebar.OpeningRebar_V;
