@@ -257,5 +257,26 @@ namespace NORBEVIA.Tests
             Assert.Equal(2, texts.Count(t => t == "2F\\H1.25x;G\\H0.8x;1 (400.0x600.0)"));
             Assert.Equal(2, texts.Count(t => t == "RF\\H1.25x;B\\H0.8x;1 (400.0x600.0)"));
         }
+
+        // With the codes on and the first code checked (its intro line above it), the table still ends at the y passed.
+        [Fact]
+        public void GeneralNotesWithTheCodesEndAtTheGivenPoint()
+        {
+            DrawingTests.Frame();
+            var codes = ParaManager.Instance.GeneralNotes.listCodeItems;
+            codes.Clear();
+            codes.Add(new DBMS.AppDB.DataClass.Parameters.GeneralNote.CodeItemStruc(true, "EN 1992-1-1", "Concrete structures"));
+            try
+            {
+                ParaManager.Instance.GeneralNotes.m_bCodes = true;
+                var control = new AxVDrawLib5.AxVDraw();
+                var da = new VCadDrawTool(control);
+                GeneralNote.Instance.Draw(da, "GENERAL NOTES", 0.01, 0.01, 0, 0, 1.0);
+
+                var lines = control.ActiveDocument.ActiveLayOut.Entities.Cast<vdFigure>().OfType<vdLine>().ToList();
+                Assert.Equal(0, lines.Min(l => Math.Min(da.GetObjectToPt(l.StartPoint)[1], da.GetObjectToPt(l.EndPoint)[1])), 6);
+            }
+            finally { codes.Clear(); }
+        }
     }
 }
