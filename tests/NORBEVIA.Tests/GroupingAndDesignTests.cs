@@ -354,5 +354,44 @@ namespace NORBEVIA.Tests
             finally { ParaManager.Instance.WallCode.WallGroupingMethod = method; }
             Assert.Equal(1, db.GetWallGroupingInfoCount());
         }
+
+        // With the max rebar of similar floors (the default), the record shared by a column line keeps the larger of each part:
+        // the upper column, laid out as the lower one, has more main bars (4 + 2 x 2 x P20) but smaller hoops (P10@200
+        // against P12@100), so the record takes its main bars and keeps the lower column's hoops.
+        [Fact]
+        public void SimilarFloorMaxColumnRecordKeepsTheLargerHoopsBesideTheLargerMainBars()
+        {
+            DBManager db = DrawingTests.Frame();
+            var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
+            db.GetColumnAllKeys(ref keys);
+            int[] floors = keys.Cast<int>().Select(k => db.GetFloorFromUniqueID(k)).Distinct().OrderBy(f => f).ToArray();
+            db.BeginTransaction("similar floors");
+            foreach (int f in floors)
+            {
+                Floor floor = null; db.GetFloor(f, ref floor); floor = new Floor(floor);
+                floor.ReferenceColumnFloorKey = floors[0];
+                db.AddFloor(f, floor);
+            }
+            foreach (int key in keys)
+            {
+                bool upper = db.GetFloorFromUniqueID(key) != floors[0];
+                var rebar = new ColumnRebar("SB");
+                var bars = (ColSecRebarRec)rebar.SecBar;
+                bars.CornerBar.Dia = "P20"; bars.CornerBar.Num = 4;
+                bars.MiddleBar_B.Dia = "P20"; bars.MiddleBar_B.Num = upper ? 2 : 1;
+                bars.MiddleBar_H.Dia = "P20"; bars.MiddleBar_H.Num = upper ? 2 : 1;
+                bars.HoopBar = upper ? new HoopStruc1("B450C", "P10", 200, 2, 2) : new HoopStruc1("B450C", "P12", 100, 2, 2);
+                db.AddColumnRebar(key, rebar);
+            }
+            db.CommitTransaction();
+            NORBEVIA.UICommandPre.GenerateCommand.GenerateDrawingList();
+
+            int lower = keys.Cast<int>().First(k => db.GetFloorFromUniqueID(k) == floors[0]);
+            ColumnRebar shared = null;
+            Assert.True(db.GetSFColumnRebar(lower, ref shared));
+            var record = (ColSecRebarRec)shared.SecBar;
+            Assert.Equal(2, record.MiddleBar_B.Num);
+            Assert.Equal("P12@100", record.HoopBar.Dia + "@" + record.HoopBar.Space);
+        }
     }
 }
