@@ -27,12 +27,14 @@ namespace NORBEVIA.UIProcess.Dialog
     protected VCadDrawTool _drawArea;
     protected readonly TextBox textBox_DrawingName = new TextBox();
     protected readonly TextBoxMS textBox_Scale = new TextBoxMS();
+    double _scale;
 
     protected DragDropDrawingDlg(string dlgName, string strNameInTree, VCadDrawTool drawArea, double[] insertPoint, double scale)
     {
       _strNameInTree = strNameInTree;
       _insertPoint = insertPoint;
       _drawArea = drawArea;
+      _scale = scale;
 
       DlgLayout.Dialog(this, dlgName, dlgName, 410, 100);
       DlgLayout.Label(this, "Drawing Name", 8, 10, 96);
@@ -66,7 +68,8 @@ namespace NORBEVIA.UIProcess.Dialog
     protected void uiButtonOk_Click(object sender, EventArgs e)
     {
       ParaManager.Instance.DrawStyleInDrop.DrawToDragNDropPoint = true;
-      double scale = double.Parse(this.textBox_Scale.Text);
+      // Text the box cannot read keeps the scale the dialog opened with.
+      double scale = DlgLayout.Number(this.textBox_Scale, _scale);
 
       _drawArea.VirtualVdraw.CommandAction.Undo("BEGIN");
       if (this.Draw(this.textBox_DrawingName.Text, scale))
