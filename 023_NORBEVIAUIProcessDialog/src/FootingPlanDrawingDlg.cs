@@ -585,6 +585,7 @@ namespace NORBEVIA.UIProcess.Dialog
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.Text = "Draw Footing Plan";
+            this.Load += new System.EventHandler(this.DrawSlabListDlg_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.grpNameSetting.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.spinFootNum)).EndInit();
@@ -621,8 +622,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 
 		/// <summary>
-		/// This handler is not wired to the Load event in InitializeComponent, so LoadData runs
-		/// only if it is hooked up elsewhere.
+		/// Loads the stored settings into the controls when the form is shown.
 		/// </summary>
 		private void DrawSlabListDlg_Load(object sender, System.EventArgs e)
 		{
