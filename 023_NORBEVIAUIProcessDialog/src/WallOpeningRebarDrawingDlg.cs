@@ -574,6 +574,7 @@ namespace NORBEVIA.UIProcess.Dialog
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.Text = "Draw Wall Opening Rebar";
+            this.Load += new System.EventHandler(this.DrawSlabListDlg_Load);
             this.grpReinfRebarSettings.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.spinLongiRebar)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinTransRebar)).EndInit();
@@ -602,8 +603,7 @@ namespace NORBEVIA.UIProcess.Dialog
         {
         }
         /// <summary>
-        /// Not wired to the form's Load event in InitializeComponent, so it runs only if attached
-        /// elsewhere.
+        /// Loads the stored settings into the controls when the form is shown.
         /// </summary>
         void DrawSlabListDlg_Load(object sender, EventArgs e)
         {
