@@ -623,6 +623,7 @@ namespace NORBEVIA.UIProcess.Dialog
             curCnt = 0;
             startIndex = 0;
             findList.Clear();
+            isNotNext = false;
             buttonFind.Text = Resource.TC._K("FIND1");
             rtbResult.Text = "";
             buttonZoom.Enabled = false;
