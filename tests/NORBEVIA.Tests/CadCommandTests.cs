@@ -603,6 +603,21 @@ namespace NORBEVIA.Tests
         {
             ((IButtonControl)dlg.Controls.Find(button, true).Single()).PerformClick();
         }
+
+        [Fact]
+        public void ReplaceAllWithCaseIgnoredReplacesTextOfOtherCase()
+        {
+            vdText text = _ax.ActiveDocument.Entities.AddText("Beam B1", new double[] { 0, 0, 0 }, 5);
+            // Shown and disposed, not closed: closing saves the find history to the data folder.
+            using (var dlg = new FindDlg(_da))
+            {
+                dlg.Show();
+                dlg.Controls.Find("cboFindName", true).Single().Text = "beam";
+                dlg.Controls.Find("cboReplace", true).Single().Text = "Girder";
+                Press(dlg, "buttonReplaceAll");
+            }
+            Assert.Equal("Girder B1", text.TextString);
+        }
     }
 
     // 011: a slab zone is the given outline clipped to the floor's slabs, hatched in the colour of
