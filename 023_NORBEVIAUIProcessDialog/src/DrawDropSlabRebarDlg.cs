@@ -113,11 +113,7 @@ namespace NORBEVIA.UIProcess.Dialog
     {
       // The box holds the denominator of "1 / n"; entering 200 stores PlanScale 0.005. The text
       // box is set to positive, non-zero doubles; text it cannot read keeps the stored scale.
-      double scale;
-      if (!double.TryParse(this.textBox_Scale.Text, out scale))
-      {
-        scale = 1 / ParaManager.Instance.PlanStyleInDrop.PlanScale;
-      }
+      double scale = DlgLayout.Number(this.textBox_Scale, 1 / ParaManager.Instance.PlanStyleInDrop.PlanScale);
       ParaManager.Instance.PlanStyleInDrop.PlanScale = 1 / scale;
 
       _mainTop = this.checkBoxMainTop.Checked;
