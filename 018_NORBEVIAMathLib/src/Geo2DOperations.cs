@@ -801,19 +801,7 @@ namespace NORBEVIA.MathLib
 			{
 				if (!includeSecondPt) 
 				{
-					if (Geo2D.IsIntersect2D(polygon, firstPoint, secondPoint, ref ret)) 
-					{
-						ArrangePoints(firstPoint, ref ret);
-						Point2D[] piece = null;
-						for (int k = 1; k < ret.Length && piece == null; k++)
-							if (Geo2D.IsWithin2DByAngle(polygon, (ret[k - 1] + ret[k].ToVector) / 2.0))
-								piece = new Point2D[] { ret[k - 1], ret[k] };
-						ret = piece;
-					}
-					else
-					{
-						ret = null ;
-					}
+					ret = Geo2D.GetCheckPoint(polygon, firstPoint, secondPoint, false, false);
 				}
 				else if (includeSecondPt == _bool) 
 				{
@@ -899,21 +887,6 @@ namespace NORBEVIA.MathLib
 
 			return ret;
 
-		}
-
-		/// <summary>
-		/// Aarranges the entered points wpth distance from pt and removes coinciding points.
-		/// </summary>
-		/// <param name="pt"></param>
-		/// <param name="pts"></param>
-		private static  void ArrangePoints(Point2D pt, ref Point2D[] pts)
-		{
-			System.Collections.Generic.List<Point2D> list = new System.Collections.Generic.List<Point2D>(pts);
-			list.Sort((a, b) => pt.GetDistance(a).CompareTo(pt.GetDistance(b)));
-			for (int i = list.Count - 1; i > 0; i--)
-				if (list[i].Equals(list[i - 1], M.EPSILON2))
-					list.RemoveAt(i);
-			pts = list.ToArray();
 		}
 	}
 }
