@@ -432,12 +432,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            pTempLeftPoint = (leftBeam.MainSect_TL + dCoverBeam * vLeftBeamDepVec + (leftBeam.MainSect_TR + vLeftBeamDepVec * dCoverBeam)) / 2;
+                            pTempLeftPoint = (leftBeam.MainSect_TL + leftBeam.MainSect_TR) / 2 + vLeftBeamDepVec * dCoverBeam;
                         }
                     }
                     else
                     {
-                        pTempLeftPoint = (leftBeam.Column_LU + vLeftBeamDepVec * dCoverBeam + (leftBeam.Beam_LU + vLeftBeamDepVec * dCoverBeam)) / 2;
+                        pTempLeftPoint = (leftBeam.Column_LU + leftBeam.Beam_LU) / 2 + vLeftBeamDepVec * dCoverBeam;
                     }
                     DrawSpliceSymbol(DA, iCurLayer, leftBC.LeftBarEndConnect.TopRebarUnitLayerList, dJointLen,
                         pTempLeftPoint.OffsetY(dRebarBottom), vUnitDelta, true);
@@ -732,12 +732,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            pTempRightPoint = (rightBeam.MainSect_TL + dCoverBeam * vRightBeamDepVec + (rightBeam.MainSect_TR + vRightBeamDepVec * dCoverBeam)) / 2;
+                            pTempRightPoint = (rightBeam.MainSect_TL + rightBeam.MainSect_TR) / 2 + vRightBeamDepVec * dCoverBeam;
                         }
                     }
                     else
                     {
-                        pTempRightPoint = (rightBeam.Column_RU + vRightBeamDepVec * dCoverBeam + (rightBeam.Beam_RU + vRightBeamDepVec * dCoverBeam)) / 2;
+                        pTempRightPoint = (rightBeam.Column_RU + rightBeam.Beam_RU) / 2 + vRightBeamDepVec * dCoverBeam;
                     }
                     DrawSpliceSymbol(DA, iCurLayer, rightBC.RightBarEndConnect.TopRebarUnitLayerList, dJointLen,
                         pTempRightPoint.OffsetY(dRebarBottom), -vUnitDelta, true);

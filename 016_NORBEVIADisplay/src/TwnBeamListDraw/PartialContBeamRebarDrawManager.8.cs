@@ -263,14 +263,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                             centerSymbolPt = (drawBeam.MainSect_BL.OffsetY(myHelper.dBeamLay) +
                                 drawBeam.MainSect_BR.OffsetY(myHelper.dBeamLay)) / 2;
 
-                            centerSymbolPt = (drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
-                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay)) / 2;
+                            centerSymbolPt = (drawBeam.MainSect_BL + drawBeam.MainSect_BR) / 2 + v7 * myHelper.dBeamLay;
                         }
                     }
                     else
                     {
-                        centerSymbolPt = (drawBeam.Column_LD + v7 * myHelper.dBeamLay +
-                            (drawBeam.Beam_LD + v7 * myHelper.dBeamLay)) / 2;
+                        centerSymbolPt = (drawBeam.Column_LD + drawBeam.Beam_LD) / 2 + v7 * myHelper.dBeamLay;
                     }
 
                     DrawSpliceSymbol(DA, idx, beamConnect.LeftBarEndConnect.BotRebarUnitLayerList,
@@ -497,14 +495,12 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         }
                         else
                         {
-                            centerSymbolPt = (drawBeam.MainSect_BL + myHelper.dBeamLay * v7 +
-                                (drawBeam.MainSect_BR + v7 * myHelper.dBeamLay)) / 2;
+                            centerSymbolPt = (drawBeam.MainSect_BL + drawBeam.MainSect_BR) / 2 + v7 * myHelper.dBeamLay;
                         }
                     }
                     else
                     {
-                        centerSymbolPt = (drawBeam.Column_RD + v7 * myHelper.dBeamLay
-                            + (drawBeam.Beam_RD + v7 * myHelper.dBeamLay)) / 2;
+                        centerSymbolPt = (drawBeam.Column_RD + drawBeam.Beam_RD) / 2 + v7 * myHelper.dBeamLay;
                     }
 
                     DrawSpliceSymbol(DA, idx, beamConnect.RightBarEndConnect.BotRebarUnitLayerList,
