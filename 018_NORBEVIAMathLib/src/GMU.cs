@@ -57,11 +57,11 @@ namespace NORBEVIA.MathLib
 			*/
         public static bool VAngle3D(Point3D SVector, Point3D AVector, ref double Angle)
         {
-            double tmp1 = SVector.x * AVector.x;
-            double tmp2 = SVector.y * AVector.y;
-            double tmp3 = SVector.z * AVector.z;
+            double xProduct = SVector.x * AVector.x;
+            double yProduct = SVector.y * AVector.y;
+            double zProduct = SVector.z * AVector.z;
 
-            double tmp4 = tmp1 + tmp2 + tmp3;
+            double dotProduct = xProduct + yProduct + zProduct;
 
             double Length1 = GMU.VLength(SVector.x, SVector.y, SVector.z);
             double Length2 = GMU.VLength(AVector.x, AVector.y, AVector.z);
@@ -73,14 +73,14 @@ namespace NORBEVIA.MathLib
             if (IsZero(Length2))
                 return false;
 
-            double tmp5 = Length1 * Length2;
+            double lengthProduct = Length1 * Length2;
 
             // Rounding can push the cosine slightly past +/-1; the result depends on how
             // UserDefineMath.Acos handles that.
-            double tmp6 = tmp4 / tmp5;
+            double cosAngle = dotProduct / lengthProduct;
 
             //Angle value
-            Angle = UserDefineMath.Acos(tmp6);
+            Angle = UserDefineMath.Acos(cosAngle);
 
             return true; 
         }

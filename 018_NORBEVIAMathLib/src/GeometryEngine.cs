@@ -27,30 +27,30 @@ namespace NORBEVIA.MathLib
         /// <returns>BOO -- Return true if line intersect</returns>
         public static bool GetLineIntersectPoint2D(Point3D P1, Point3D P2, Point3D P3, Point3D P4, ref Point3D IntersectPoint)
         {
-            double tmp1 = P4.x - P3.x;
-            double tmp2 = P2.x - P1.x;
+            double dx34 = P4.x - P3.x;
+            double dx12 = P2.x - P1.x;
 
-            double tmp3 = P4.y - P3.y;
-            double tmp4 = P2.y - P1.y;
+            double dy34 = P4.y - P3.y;
+            double dy12 = P2.y - P1.y;
 
             // Root equations and prevent divisors to be zero -> NaN
-            double fDenominatorA = (tmp1 * tmp4) - (tmp2 * tmp3);
+            double fDenominatorA = (dx34 * dy12) - (dx12 * dy34);
             // fDenominatorB is always -fDenominatorA, so both tests amount to one check that the
             // segments are not parallel or collinear.
-            double fDenominatorB = (tmp2 * tmp3) - (tmp1 * tmp4);
+            double fDenominatorB = (dx12 * dy34) - (dx34 * dy12);
 
             if (fDenominatorA != 0.0 && fDenominatorB != 0.0)
             {
                 // Parametric equation of the two lines : P := P1a + t1 * (P2a - P1a), P := P3a + t2 * (P4a - P3a)
-                double t1 = ((tmp1 * P3.y) + (tmp3 * P1.x) - (tmp3 * P3.x) - (tmp1 * P1.y)) / (fDenominatorA);
-                double t2 = ((tmp2 * P1.y) + (tmp4 * P3.x) - (tmp2 * P3.y) - (tmp4 * P1.x)) / (fDenominatorB);
+                double t1 = ((dx34 * P3.y) + (dy34 * P1.x) - (dy34 * P3.x) - (dx34 * P1.y)) / (fDenominatorA);
+                double t2 = ((dx12 * P1.y) + (dy12 * P3.x) - (dx12 * P3.y) - (dy12 * P1.x)) / (fDenominatorB);
 
                 // distance of point on the line in range 0 ~ 1. not, point is out of line.
                 if (t1 > -M.V_LGL_LINE_INTERSECT_EPSILON && t1 < (1.0f + M.V_LGL_LINE_INTERSECT_EPSILON) &&
                     t2 > -M.V_LGL_LINE_INTERSECT_EPSILON && t2 < (1.0f + M.V_LGL_LINE_INTERSECT_EPSILON))
                 {
-                    IntersectPoint.x = P1.x + (tmp2 * t1);
-                    IntersectPoint.y = P1.y + (tmp4 * t1);
+                    IntersectPoint.x = P1.x + (dx12 * t1);
+                    IntersectPoint.y = P1.y + (dy12 * t1);
                     // Only x and y are used, so the result always lies in the z=0 plane.
                     IntersectPoint.z = (double)0.0;
 

@@ -170,33 +170,33 @@ namespace NORBEVIA.MathLib
 		/// </summary>
 		public static Point3DList GetPointsWithArc(Point3DList points, double[] radius, double maxAngle)
 		{
-			int num = radius.Length;
-			int num2 = points.Count;
+			int radiusCount = radius.Length;
+			int pointCount = points.Count;
 
-			if (num2 <= 2) return points;
+			if (pointCount <= 2) return points;
 
-			if (num != num2 - 2)
+			if (radiusCount != pointCount - 2)
 				return points;
 
 			// The first three points define the working plane, so all of them are projected onto
 			// it before any fillet is computed.
 			Plane3D pln = new Plane3D(points[0], points[1], points[2]);
 			Point3DList projPts = pln.GetProjectedPoint(points);
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < radiusCount; i++)
 			{
-				if (radius[num - (i + 1)] > 0)
+				if (radius[radiusCount - (i + 1)] > 0)
 				{
-					ArcIntersect ai = IntersectPointsOf3PointsWithCircle(projPts[num2 - (i + 3)],
-						projPts[num2 - (i + 2)], projPts[num2 - (i + 1)], radius[num - (i + 1)]);
+					ArcIntersect ai = IntersectPointsOf3PointsWithCircle(projPts[pointCount - (i + 3)],
+						projPts[pointCount - (i + 2)], projPts[pointCount - (i + 1)], radius[radiusCount - (i + 1)]);
 					Point3DList retPts = GetArcPointsInPlane(ai, maxAngle);
-					int num3 = retPts.Count;
+					int arcPointCount = retPts.Count;
 					// The corner point is removed only when arc points exist to replace it.
 					// Inserting them in reverse at the same index keeps them in arc order.
-					if (num3 != 0)
-						projPts.RemoveAt(num2 - (i + 2));
-					for (int j = 0; j < num3; j++)
+					if (arcPointCount != 0)
+						projPts.RemoveAt(pointCount - (i + 2));
+					for (int j = 0; j < arcPointCount; j++)
 					{
-						projPts.Insert(num2 - (i + 2), retPts[num3 - (j + 1)]);
+						projPts.Insert(pointCount - (i + 2), retPts[arcPointCount - (j + 1)]);
 					}
 				}
 			}

@@ -258,14 +258,14 @@ namespace NORBEVIA.MathLib
 			if (lhs.GetLength(1) != rhs.GetLength(0))
 				throw (new Exception("Error in multiplying Arrays,\nthe number of columns of first Array dose not equal to\nthe number of rows of second Array!!"));
 
-			int num1 = lhs.GetLength(0);
-			int num2 = rhs.GetLength(1);
-			double[,] product = new double[num1, num2];
+			int rowCount = lhs.GetLength(0);
+			int colCount = rhs.GetLength(1);
+			double[,] product = new double[rowCount, colCount];
 			int r = lhs.GetLength(1);
 
-			for (int i = 0; i < num1; i++)
+			for (int i = 0; i < rowCount; i++)
 			{
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < colCount; j++)
 				{
 					for (int k = 0; k < r; k++)
 					{
@@ -327,13 +327,13 @@ namespace NORBEVIA.MathLib
 			if (lhs.GetLength(1) != rhs.Length)
 				throw (new Exception("Error in multiplying Arrays,\nthe number of columns of first Array dose not equal to\nthe number of rows of second Array!!"));
 
-			int num1 = lhs.GetLength(0);
-			double[] product = new double[num1];
-			int num2 = lhs.GetLength(1);
+			int rowCount = lhs.GetLength(0);
+			double[] product = new double[rowCount];
+			int colCount = lhs.GetLength(1);
 
-			for (int i = 0; i < num1; i++)
+			for (int i = 0; i < rowCount; i++)
 			{
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < colCount; j++)
 				{
 					product[i] += lhs[i, j] * rhs[j];
 				}
