@@ -1515,8 +1515,7 @@ namespace NORBEVIA.MathLib
                         if (GMU2D.IsZero(angle))
                             break;
 
-                        Point2D temp1 = (Point2D)vLines[index];
-                        angleCross = temp1.x * vLines[0].y - vLines[index].y * vLines[0].x;
+                        angleCross = vLines[index].x * vLines[0].y - vLines[index].y * vLines[0].x;
 
                         // The cross product gives the turning direction, so each angle is added
                         // with its sign.

@@ -52,7 +52,7 @@ namespace NORBEVIA.MathLib
                     IntersectPoint.x = P1.x + (dx12 * t1);
                     IntersectPoint.y = P1.y + (dy12 * t1);
                     // Only x and y are used, so the result always lies in the z=0 plane.
-                    IntersectPoint.z = (double)0.0;
+                    IntersectPoint.z = 0.0;
 
                     return true;
                 }
@@ -146,7 +146,7 @@ namespace NORBEVIA.MathLib
 
             int UnitVectorCount = UnitVector.Count;			// Number of Unit Vectors (same as number of vertices)
 
-            double SumOfAngles = (double)0.0;    // Interior angle of the polygon
+            double SumOfAngles = 0.0;    // Interior angle of the polygon
             double fAngle = 0.0;	    // Angle between the two vectors
             double CrossPrd = 0.0;	// Cross Product
 

@@ -257,7 +257,7 @@ namespace NORBEVIA.MathLib
                 for (int i = 0; i < dif; i++)
                 {
                     // Padding elements are zeros.
-                    arrayList.Add((int)0);
+                    arrayList.Add(0);
                 }
             }
             else
@@ -594,11 +594,11 @@ namespace NORBEVIA.MathLib
                 }
                 catch (System.FormatException)
                 {
-                    arrayList.Add((int)0);
+                    arrayList.Add(0);
                 }
                 catch (System.ArgumentNullException)
                 {
-                    arrayList.Add((int)0);
+                    arrayList.Add(0);
                 }
             }
         }

@@ -48,7 +48,7 @@ namespace NORBEVIA.MathLib
         {
             // The cast to int keeps the bit pattern, so bit 31 still tests correctly; C# masks the
             // shift count to its low five bits, so bitPos 32 tests bit 0.
-            return (((int)(d)) & (((int)1) << (bitPos))) != 0;
+            return (((int)(d)) & (1 << (bitPos))) != 0;
         }
 
         public static void SetBitFlag(uint d, int bitPos, bool bitTrue)
