@@ -207,7 +207,6 @@ namespace NORBEVIA.MathLib
 		}
 		public static Point3DList GetArcPointsInPlane(ArcIntersect arc, double divAngle)
 		{
-			//6.283185307179586 = 2PI
 			Vector defaultVector = new Vector(1, 0, 0);
 			Vector v1 = new Vector(arc.Cent, arc.Pnt1).Normalize;
 			Vector v2 = new Vector(arc.Cent, arc.Pnt2).Normalize;
@@ -238,7 +237,7 @@ namespace NORBEVIA.MathLib
 			double restAngle;
 			if (Constants.Equals(angle1, angle2))
 			{
-				restAngle = 6.283185307179586;
+				restAngle = 2 * Math.PI;
 			}
 			else
 			{
