@@ -431,9 +431,9 @@ namespace NORBEVIA.DesgnRebar {
 
                 string StrArrangeRebarInfomation = string.Empty;
 
-                // KKK 1 is the left end, 2 the right end and 3 the center. The center must come
+                // iSectionPos 1 is the left end, 2 the right end and 3 the center. The center must come
                 // last, because its minimum-steel check uses dTensAsSupport gathered at both ends.
-                for(int KKK = 1; KKK <= 3; KKK++) {
+                for(int iSectionPos = 1; iSectionPos <= 3; iSectionPos++) {
                     double topTotalArea = 0;
                     double botTotalArea = 0;
 
@@ -448,7 +448,7 @@ namespace NORBEVIA.DesgnRebar {
                     string BOT_MAINBARGRADE_LAY1 = string.Empty;
 
                     BemSecAsRec tempBar = null;
-                    switch(KKK) {
+                    switch(iSectionPos) {
                         case 1:
                             tempBar = ba.SecAs_Left as BemSecAsRec;
                             break;
@@ -480,10 +480,10 @@ namespace NORBEVIA.DesgnRebar {
 
                     #region 단면적 계산
                     // The larger of top and bottom is treated as the tension face. On a tie, the
-                    // ends (KKK 1 and 2) take the top face and the center takes the bottom. The
+                    // ends (iSectionPos 1 and 2) take the top face and the center takes the bottom. The
                     // ref arguments to CheckBeamRebarArrangementRule are swapped to match, so any
                     // clamping is written back into the right total.
-                    if(topTotalArea > botTotalArea || (MathLib.Constants.Equals(topTotalArea, botTotalArea) == true && KKK != 3)) {
+                    if(topTotalArea > botTotalArea || (MathLib.Constants.Equals(topTotalArea, botTotalArea) == true && iSectionPos != 3)) {
                         dEffectiveSectionArea = GetEffectiveSectionArea(dBeamWidth, dBeamHeight, topTotalArea, TOP_ONEMAINBARAS_LAY1, dMainTensAs_LayRest,
                                 MAXBARNUM_TOP, MAXBARNUM_BOT, dBeamBoundary, dMinVertSpace_Corner, dMinVertSpace_Middle);
                         // dEffectiveHeight is computed from the opposite face's area. Its
@@ -493,9 +493,9 @@ namespace NORBEVIA.DesgnRebar {
                                 MAXBARNUM_TOP, MAXBARNUM_BOT, dBeamBoundary, dMinVertSpace_Corner, dMinVertSpace_Middle);
                         dEffectiveHeight_H = dBeamHeight - dEffectiveHeight;
 
-                        this.CheckBeamRebarArrangementRule(ref topTotalArea, ref botTotalArea, dTensAsSupport, ref StrArrangeRebarInfomation, dBeamHeight, dBeamWidth, dEffectiveHeight, dEffectiveHeight_H, iSpanID, KKK);
+                        this.CheckBeamRebarArrangementRule(ref topTotalArea, ref botTotalArea, dTensAsSupport, ref StrArrangeRebarInfomation, dBeamHeight, dBeamWidth, dEffectiveHeight, dEffectiveHeight_H, iSpanID, iSectionPos);
                         // Keeps the largest top tension area found so far, and only updates it in
-                        // this branch. The center (KKK 3) runs last, so it sees the end values.
+                        // this branch. The center (iSectionPos 3) runs last, so it sees the end values.
                         dTensAsSupport = topTotalArea > dTensAsSupport ? topTotalArea : dTensAsSupport;
                     } else {
                         dEffectiveSectionArea = GetEffectiveSectionArea(dBeamWidth, dBeamHeight, botTotalArea, TOP_ONEMAINBARAS_LAY1, dMainTensAs_LayRest,
@@ -504,7 +504,7 @@ namespace NORBEVIA.DesgnRebar {
                                 MAXBARNUM_TOP, MAXBARNUM_BOT, dBeamBoundary, dMinVertSpace_Corner, dMinVertSpace_Middle);
                         dEffectiveHeight_H = dBeamHeight - dEffectiveHeight;
 
-                        this.CheckBeamRebarArrangementRule(ref botTotalArea, ref topTotalArea, dTensAsSupport, ref StrArrangeRebarInfomation, dBeamHeight, dBeamWidth, dEffectiveHeight, dEffectiveHeight_H, iSpanID, KKK);
+                        this.CheckBeamRebarArrangementRule(ref botTotalArea, ref topTotalArea, dTensAsSupport, ref StrArrangeRebarInfomation, dBeamHeight, dBeamWidth, dEffectiveHeight, dEffectiveHeight_H, iSpanID, iSectionPos);
                     }
                     #endregion
 
@@ -599,7 +599,7 @@ namespace NORBEVIA.DesgnRebar {
                         double dEffectiveDepth = dEffectiveSectionArea / dBeamWidth;
 
                         DesignStirrup(repre_br, dBeamWidth, dEffectiveDepth, MAINBARDIA_CORNER_LAY1, MAINBARDIA_LAYREST, SIDEBARDIA, STIRRUPMAXLEGS,
-                            _bSeismic, KKK, ref STIRRUPLEGS, ref STIRRUPSPACE, ref StrArrangeRebarInfomation);
+                            _bSeismic, iSectionPos, ref STIRRUPLEGS, ref STIRRUPSPACE, ref StrArrangeRebarInfomation);
 
                         bemRebar.StirrupBar.Dia = SIDEBARDIA;
                         bemRebar.StirrupBar.Grade = STIRRPUPBARGRADE;
@@ -609,11 +609,11 @@ namespace NORBEVIA.DesgnRebar {
 
                         CalcSideBar(ref bemRebar, theCode, br_l, dBeamHeight, dBeamWidth, tempBar, dEffectiveDepth, _bSeismic);
 
-                        if(KKK == 1) {
+                        if(iSectionPos == 1) {
                             _br.SecBar_Left = bemRebar;
-                        } else if(KKK == 3) {
+                        } else if(iSectionPos == 3) {
                             _br.SecBar_Center = bemRebar;
-                        } else if(KKK == 2) {
+                        } else if(iSectionPos == 2) {
                             _br.SecBar_Right = bemRebar;
                         }
                     }
@@ -725,12 +725,12 @@ namespace NORBEVIA.DesgnRebar {
 
                 double dTensAsSupport = 0;//받침대에서 인근(가장 큰)양단 인장 철근량
 
-                for(int KKK = 1; KKK <= 3; KKK++) {//1->left, 2->right, 3-> center
+                for(int iSectionPos = 1; iSectionPos <= 3; iSectionPos++) {//1->left, 2->right, 3-> center
                     double topTotalArea = 0;
                     double botTotalArea = 0;
 
                     BemSecAsRec tempBar = null;
-                    switch(KKK) {
+                    switch(iSectionPos) {
                         case 1:
                             tempBar = ba.SecAs_Left as BemSecAsRec;
                             break;
@@ -752,7 +752,7 @@ namespace NORBEVIA.DesgnRebar {
                     double dMinVertSpace_Middle = RebarCode_In.INST.MainRebarMinVertSpace_Beam(MAINBAR_MIDDLE_DIA_LAY1, theCode.Cover_Inner);
 
                     #region 단면적 계산
-                    if(topTotalArea > botTotalArea || (MathLib.Constants.Equals(topTotalArea, botTotalArea) && KKK != 3)) {
+                    if(topTotalArea > botTotalArea || (MathLib.Constants.Equals(topTotalArea, botTotalArea) && iSectionPos != 3)) {
                         dEffectiveSectionArea = GetEffectiveSectionArea(dBeamWidth, dBeamHeight, topTotalArea, TOP_ONEMAINBARAS_LAY1, BOT_ONEMAINBARAS_LAY1,
                                 MAXBARNUM_TOP, MAXBARNUM_BOT, dBeamBoundary, dMinVertSpace_Corner, dMinVertSpace_Middle);
                         dEffectiveHeight = GetEffectiveHeight(dBeamHeight, botTotalArea, TOP_ONEMAINBARAS_LAY1, BOT_ONEMAINBARAS_LAY1,
@@ -769,11 +769,11 @@ namespace NORBEVIA.DesgnRebar {
 
                     BemSecRebarRec bemRebar = new BemSecRebarRec();
 
-                    if(KKK == 1) {
+                    if(iSectionPos == 1) {
                         bemRebar = _br.SecBar_Left as BemSecRebarRec;
-                    } else if(KKK == 3) {
+                    } else if(iSectionPos == 3) {
                         bemRebar = _br.SecBar_Center as BemSecRebarRec;
-                    } else if(KKK == 2) {
+                    } else if(iSectionPos == 2) {
                         bemRebar = _br.SecBar_Right as BemSecRebarRec;
                     }
 
@@ -826,17 +826,17 @@ namespace NORBEVIA.DesgnRebar {
         /// the lower limit and adds legs instead.
         /// </summary>
         public bool DesignStirrup(BeamRebar beamrebar, double b, double d, string strMainDia_Lay1, string strMainDia_LayRest,
-            string strStirrupDia, int nMaxStirrupLegs, bool bSeismic, int iKKK,
+            string strStirrupDia, int nMaxStirrupLegs, bool bSeismic, int iSectionPos,
             ref int nStirrupLegs, ref double dStirrupSpace, ref string strArrangeInformation) {
             bool bSucceed = false;
 
             BemSecRebarRec bemRebar = null;
 
-            if(iKKK == 1) {
+            if(iSectionPos == 1) {
                 bemRebar = beamrebar.SecBar_Left as BemSecRebarRec;
-            } else if(iKKK == 3) {
+            } else if(iSectionPos == 3) {
                 bemRebar = beamrebar.SecBar_Center as BemSecRebarRec;
-            } else if(iKKK == 2) {
+            } else if(iSectionPos == 2) {
                 bemRebar = beamrebar.SecBar_Right as BemSecRebarRec;
             }
 
@@ -858,7 +858,7 @@ namespace NORBEVIA.DesgnRebar {
             double Av_min = 1000 / dStirrupSpace * dOneStirrupBarAs * nStirrupLegs;
             double Av_Nom = dOneStirrupBarAs * nStirrupLegs;
 
-            bool bBreadthIsSupendedBar = iKKK != 3;
+            bool bBreadthIsSupendedBar = iSectionPos != 3;
             // The maximum spacing rule uses the smaller main-bar diameter, while the lower spacing
             // limit uses the larger one.
             int dia_stirrup = (MAINBAR_DIA_LAY1 < MAINBAR_DIA_LAYREST) ? MAINBAR_DIA_LAY1 : MAINBAR_DIA_LAYREST;
@@ -1370,13 +1370,13 @@ namespace NORBEVIA.DesgnRebar {
         private void CheckBeamRebarArrangementRule(ref double dTensAs, ref double dCompAs, double dTensAsSupport,
             ref string strArrangeInformation, double dDepth, double dWidth,
             double dDepth_Effective, double dCompRebarCentDist,
-            int iSpanID, int iKKK) {
+            int iSpanID, int iSectionPos) {
             // Label used in the warning texts.
-            string str = (iKKK == 3 ? "center" : (iKKK == 1 ? "left-end" : "right-end"));
+            string str = (iSectionPos == 3 ? "center" : (iSectionPos == 1 ? "left-end" : "right-end"));
 
             // At an end, the support tension area is that section's own. At the center it stays
             // the largest end value passed in by the caller.
-            if(iKKK == 1 || iKKK == 2) {
+            if(iSectionPos == 1 || iSectionPos == 2) {
                 dTensAsSupport = dTensAs;
             }
 

@@ -1666,7 +1666,7 @@ namespace NORBEVIA.DesgnRebar
         /// </summary>
         private void CheckBeamRebarArrangementRule(ref double dTensAs, ref double dCompAs, 
             ref string strArrangeInformation, double B, double dArea_Effective, 
-            double dCompRebarCentDist, int iSpanID, int iKKK)
+            double dCompRebarCentDist, int iSpanID, int iSectionPos)
         {
             double dTensAs_min = GetTensRebarMinimumArea(dArea_Effective, dTensAs);
             double dTensAs_max = GetTensRebarMaximumArea(dArea_Effective, B);
@@ -1842,7 +1842,7 @@ namespace NORBEVIA.DesgnRebar
             string strMainDia_LayRest, 
             string strStirrupDia, 
             int nMaxStirrupLegs, 
-            int iKKK, 
+            int iSectionPos, 
             ref int nStirrupLegs, 
             ref double dStirrupSpace, 
             ref string strArrangeInformation, 
@@ -1850,20 +1850,20 @@ namespace NORBEVIA.DesgnRebar
         {            
             // Finds a stirrup spacing whose area per 1000 length, 1000/s · bar area · legs,
             // reaches reqAst. Example: bar area 71 with 2 legs at s 200 gives 710. The start value
-            // is the code maximum spacing, and the stored section picked by iKKK supplies the
+            // is the code maximum spacing, and the stored section picked by iSectionPos supplies the
             // initial value (300 when none). Returns whether the requirement was met.
             int seismicType = ParaManager.Instance.SeismicType;
             bool bStirrupRuleApply = false;
             BemSecRebarRec secBar = null;
-            if (iKKK == 1)
+            if (iSectionPos == 1)
             {
                 secBar = beamrebar.SecBar_Left as BemSecRebarRec;
             }
-            else if (iKKK == 3)
+            else if (iSectionPos == 3)
             {
                 secBar = beamrebar.SecBar_Right as BemSecRebarRec;
             }
-            else if (iKKK == 2)
+            else if (iSectionPos == 2)
             {
                 secBar = beamrebar.SecBar_Center as BemSecRebarRec;
             }
@@ -1877,7 +1877,7 @@ namespace NORBEVIA.DesgnRebar
             double dOneStirrupBarArea = ParaManager.Instance.GetBarAs(dStirrupBarDia);
 
             // End sections (1 and 3) and the centre get different maximum spacing rules.
-            bool bMainBoth = (iKKK != 2);
+            bool bMainBoth = (iSectionPos != 2);
 
             // The smaller of the two main bar diameters enters the maximum spacing.
             int commonMainDia = (dMainBar_Lay1 < dMainBar_LayRest) ? dMainBar_Lay1 : dMainBar_LayRest;

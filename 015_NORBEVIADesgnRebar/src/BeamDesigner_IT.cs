@@ -561,14 +561,14 @@ namespace NORBEVIA.DesgnRebar
                 double dTorqueTopDes = 0;
 
                 // Left, Center, Right
-                for (int iKKK = 1; iKKK <= 3; iKKK++)
+                for (int iSectionPos = 1; iSectionPos <= 3; iSectionPos++)
                 {
-                    // iKKK numbers the sections 1 = left, 2 = center, 3 = right.
+                    // iSectionPos numbers the sections 1 = left, 2 = center, 3 = right.
                     strMainDia = string.Empty;
                     strStirrupGrade = string.Empty;
                     BemSecAsRec bemSecAsRec = null;
 
-                    switch (iKKK)
+                    switch (iSectionPos)
                     {
                         case 1:
                             bemSecAsRec = beamAs.SecAs_Left as BemSecAsRec;
@@ -596,7 +596,7 @@ namespace NORBEVIA.DesgnRebar
                     double dSpace_LayRest = RebarCode_IT.INST.MainRebarMinSpace_Beam(iMainBarDia_LayRest);
 
                     // 인장철근 정보가 압축정보보다 많은 경우 단면 검토.
-                    if (dAreaTopTens > dAreaBotTens || MathLib.Constants.Equals(dAreaTopTens, dAreaBotTens) && iKKK != 2)
+                    if (dAreaTopTens > dAreaBotTens || MathLib.Constants.Equals(dAreaTopTens, dAreaBotTens) && iSectionPos != 2)
                     {
                         // Reached when top steel exceeds bottom steel, or when they are equal at
                         // an end section. && binds tighter than ||, so equality at the center goes
@@ -605,7 +605,7 @@ namespace NORBEVIA.DesgnRebar
                                                                   _iMainRebarMaxNum_LayRest, dCentDist2, dSpace_Lay1, dSpace_LayRest);
                         dEffectiveHeight = GetEffectiveHeight(H, dAreaBotTens, dOneMainBarAs_CornerLay1, dOneMainBarAs_LayRest, _iMainRebarMaxNum_CornerLay1, _iMainRebarMaxNum_LayRest,
                                                               dCentDist2, dSpace_Lay1, dSpace_LayRest);
-                        CheckBeamRebarArrangementRule(ref dAreaTopTens, ref dAreaBotTens, ref strArrangeInformation, B, dArea_Effective, dCompRebarCentDist, iSpanID, iKKK);
+                        CheckBeamRebarArrangementRule(ref dAreaTopTens, ref dAreaBotTens, ref strArrangeInformation, B, dArea_Effective, dCompRebarCentDist, iSpanID, iSectionPos);
 
                         dTorqueTopDes = dAreaTopTens > dTorqueTopDes ? dAreaTopTens : dTorqueTopDes;
                     }
@@ -618,7 +618,7 @@ namespace NORBEVIA.DesgnRebar
                         // Depth of the compression steel centroid measured from the tension side.
                         // Example: H = 600 and d = 539 give 61.
                         dCompRebarCentDist = H - dEffectiveHeight;
-                        CheckBeamRebarArrangementRule(ref dAreaBotTens, ref dAreaTopTens, ref strArrangeInformation, B, dArea_Effective, dCompRebarCentDist, iSpanID, iKKK);
+                        CheckBeamRebarArrangementRule(ref dAreaBotTens, ref dAreaTopTens, ref strArrangeInformation, B, dArea_Effective, dCompRebarCentDist, iSpanID, iSectionPos);
                     }
 
                     int iMainRebarNumTop_CornerLay1 = 0;
@@ -740,7 +740,7 @@ namespace NORBEVIA.DesgnRebar
                         // Leg count and spacing start as 2 and 50 but are always overwritten by
                         // DesignStirrup. Its return value is not checked, so an unmet requirement
                         // still yields whatever it left, possibly a spacing of 0.
-                        DesignStirrup(barId, B, dRho, strMainDia_CornerLay1, strMainDia_LayRest, strStirrupDia, iMaxSpaMinSpa, iKKK, ref nStirrupLegs, ref dStirrupSpace, ref strArrangeInformation, dAreaStirrupTens);
+                        DesignStirrup(barId, B, dRho, strMainDia_CornerLay1, strMainDia_LayRest, strStirrupDia, iMaxSpaMinSpa, iSectionPos, ref nStirrupLegs, ref dStirrupSpace, ref strArrangeInformation, dAreaStirrupTens);
 
                         // Spacing is truncated to an integer when stored.
                         secBar_bot.StirrupBar.Dia = strStirrupDia;
@@ -753,15 +753,15 @@ namespace NORBEVIA.DesgnRebar
 
                         // Only sections whose main bars were built are placed; the others remain
                         // null.
-                        if (iKKK == 1)
+                        if (iSectionPos == 1)
                         {
                             bemRebarRec.SecBar_Left = secBar_bot;
                         }
-                        else if (iKKK == 2)
+                        else if (iSectionPos == 2)
                         {
                             bemRebarRec.SecBar_Center = secBar_bot;
                         }
-                        else if (iKKK == 3)
+                        else if (iSectionPos == 3)
                         {
                             bemRebarRec.SecBar_Right = secBar_bot;
                         }
@@ -968,11 +968,11 @@ namespace NORBEVIA.DesgnRebar
                 double dTorqueTopDes = 0;
 
                 // Left, Center, Right
-                for (int iKKK = 1; iKKK <= 3; iKKK++)
+                for (int iSectionPos = 1; iSectionPos <= 3; iSectionPos++)
                 {
                     BemSecAsRec bemSecAsRec = null;
 
-                    switch (iKKK)
+                    switch (iSectionPos)
                     {
                         case 1:
                             bemSecAsRec = beamAs.SecAs_Left as BemSecAsRec;
@@ -994,7 +994,7 @@ namespace NORBEVIA.DesgnRebar
                     double dSpace_LayRest = RebarCode_IT.INST.MainRebarMinSpace_Beam(iMainBarDia_MiddleLay1);
 
                     // 인장철근 정보가 압축정보보다 많은 경우 단면 검토.
-                    if (dAreaTopTens > dAreaBotTens || MathLib.Constants.Equals(dAreaTopTens, dAreaBotTens) && iKKK != 2)
+                    if (dAreaTopTens > dAreaBotTens || MathLib.Constants.Equals(dAreaTopTens, dAreaBotTens) && iSectionPos != 2)
                     {
                         dArea_Effective = GetEffectiveSectionArea(B, H, dAreaTopTens, dOneMainBarAs_CornerLay1, dOneMainBarAs_MiddleLay1, _iMainRebarMaxNum_CornerLay1,
                                                                   _iMainRebarMaxNum_MiddleLay1, dCentDist2, dSpace_Lay1, dSpace_LayRest);
@@ -1015,15 +1015,15 @@ namespace NORBEVIA.DesgnRebar
 
                     // The stored section record is edited in place. The new record assigned just
                     // above is discarded.
-                    if (iKKK == 1)
+                    if (iSectionPos == 1)
                     {
                         bemSecRebarRec = beamRebar.SecBar_Left as BemSecRebarRec;
                     }
-                    else if (iKKK == 2)
+                    else if (iSectionPos == 2)
                     {
                         bemSecRebarRec = beamRebar.SecBar_Center as BemSecRebarRec;
                     }
-                    else if (iKKK == 3)
+                    else if (iSectionPos == 3)
                     {
                         bemSecRebarRec = beamRebar.SecBar_Right as BemSecRebarRec;
                     }
@@ -1276,7 +1276,7 @@ namespace NORBEVIA.DesgnRebar
 
         private void CheckBeamRebarArrangementRule(ref double dTensAs, ref double dCompAs,
                                                    ref string strArrangeInformation, double B, double dArea_Effective, double dCompRebarCentDist,
-                                                   int iSpanID, int iKKK)
+                                                   int iSpanID, int iSectionPos)
         {
             double dTensRebarMin = GetTensRebarMinimumArea(dArea_Effective, dTensAs);
             double dTensRebarMax = GetTensRebarMaximumArea(dArea_Effective, B);
@@ -1975,10 +1975,10 @@ namespace NORBEVIA.DesgnRebar
         /// 보의 스터럽 디자인
         /// </summary>
         /// <param name="nMaxStirrupLegs">스터럽을 배근 할 수 있는 최대 다리수</param>
-        /// <param name="iKKK">단면 위치 (1: 좌측, 2: 중앙, 3: 우측)</param>
+        /// <param name="iSectionPos">단면 위치 (1: 좌측, 2: 중앙, 3: 우측)</param>
         /// <returns>조건을 만족하는 배근을 찾지 못하면 false</returns>
         public bool DesignStirrup(BeamRebar beamrebar, double b, double d,
-                                  string strMainDia_Lay1, string strMainDia_LayRest, string strStirrupDia, int nMaxStirrupLegs, int iKKK, ref int nStirrupLegs, ref double dStirrupSpace, ref string strArrangeInformation, double reqAst)
+                                  string strMainDia_Lay1, string strMainDia_LayRest, string strStirrupDia, int nMaxStirrupLegs, int iSectionPos, ref int nStirrupLegs, ref double dStirrupSpace, ref string strArrangeInformation, double reqAst)
         {
             // Searches from the maximum allowed spacing downward for a stirrup spacing whose area
             // per 1000 length reaches reqAst. Only if none is found does it look for more legs.
@@ -1989,15 +1989,15 @@ namespace NORBEVIA.DesgnRebar
 
             BemSecRebarRec bemSecRebarRec = null;
               
-            if (iKKK == 1)
+            if (iSectionPos == 1)
             {
                 bemSecRebarRec = beamrebar.SecBar_Left as BemSecRebarRec;
             }
-            else if (iKKK == 3)
+            else if (iSectionPos == 3)
             {
                 bemSecRebarRec = beamrebar.SecBar_Right as BemSecRebarRec;
             }
-            else if (iKKK == 2)
+            else if (iSectionPos == 2)
             {
                 bemSecRebarRec = beamrebar.SecBar_Center as BemSecRebarRec;
             }
@@ -2013,7 +2013,7 @@ namespace NORBEVIA.DesgnRebar
             double dBarAs_Tens = ParaManager.Instance.GetBarAs(iStirrupBarDia);
             // End sections (left and right) are checked as end zones when the maximum spacing is
             // computed.
-            bool bConSectionRebar = iKKK != 2;
+            bool bConSectionRebar = iSectionPos != 2;
 
             // 가장 작은 주근 직경으로 계산한 최대 간격 찾기
             int iMinDia = Math.Min(iDia_Lay1, iDia_LayRest);
@@ -2196,16 +2196,16 @@ namespace NORBEVIA.DesgnRebar
             BemSecRebarRec bemsecRebarRec;
             BemSecAsRec bemSecAsRec;
             // Left, Center, Right로 for문을 돌면서 상부철근, 하부철근을 비교
-            for (int iKKK = 0; iKKK < 3; iKKK++)
+            for (int iSectionPos = 0; iSectionPos < 3; iSectionPos++)
             {
                 // Here the index runs 0–2 with 1 as the center, unlike the 1–3 numbering of the
                 // design methods.
-                if (iKKK == 0)
+                if (iSectionPos == 0)
                 {
                     bemsecRebarRec = secBarsRec;
                     bemSecAsRec = as_material.SecAs_Left as BemSecAsRec;
                 }
-                else if (iKKK == 1)
+                else if (iSectionPos == 1)
                 {
                     bemsecRebarRec = secBarsRec_mid;
                     bemSecAsRec = as_material.SecAs_Center as BemSecAsRec;
@@ -2225,7 +2225,7 @@ namespace NORBEVIA.DesgnRebar
                 // Top governs when it has more steel, or on equal areas at an end, or on equal
                 // areas at the center when bSimple is set.
                 if (dAreaBotBarTotal < dAreaTopBarTotal ||
-                    (MathLib.Constants.Equals(dAreaBotBarTotal, dAreaTopBarTotal) && (iKKK != 1 || bSimple)))
+                    (MathLib.Constants.Equals(dAreaBotBarTotal, dAreaTopBarTotal) && (iSectionPos != 1 || bSimple)))
                 {
                     // 상부철근이 최소철근량을 만족하지 못할 경우 상부철근 재배근
                     string strMainGrade = bemsecRebarRec.CornerBar_Top[0].Grade;
@@ -2343,7 +2343,7 @@ namespace NORBEVIA.DesgnRebar
                     // The other face needs at least half the governing face's area, or a quarter
                     // at the center. Example: top 2000 requires bottom 1000 at an end and 500 at
                     // the center.
-                    double ChangeArea = iKKK == 1 ? dAreaTopBarTotal / 4 : dAreaTopBarTotal / 2;
+                    double ChangeArea = iSectionPos == 1 ? dAreaTopBarTotal / 4 : dAreaTopBarTotal / 2;
                     if (dAreaBotBarTotal < ChangeArea)
                     {
                         #region 주근
@@ -2510,7 +2510,7 @@ namespace NORBEVIA.DesgnRebar
 
                     // 상부철근이 하부철근 면적의 1/2(중앙부 1/4)보다 작을 경우 상부철근 수정
                     dAreaBotBarTotal = bemsecRebarRec.GetBotBarTotalArea();
-                    double ChangeArea = iKKK == 1 ? dAreaBotBarTotal / 4 : dAreaBotBarTotal / 2;
+                    double ChangeArea = iSectionPos == 1 ? dAreaBotBarTotal / 4 : dAreaBotBarTotal / 2;
 
                     // dAreaTopBarTotal is the value read before this branch; the top bars are not
                     // changed earlier in it.

@@ -111,14 +111,14 @@ namespace NORBEVIA.Code
         /// 155 : 150에서 100, 210 : 200에서 150로 수정함  ==> 05.23.2003
         /// </summary>
         /// <param name="iStirrupDia"></param>
-        /// <param name="iKKK"></param>
+        /// <param name="iSectionPos"></param>
         /// <returns></returns>
-		public double StirrupMaxSpace_Col(int iStirrupDia, int iKKK)
+		public double StirrupMaxSpace_Col(int iStirrupDia, int iSectionPos)
 		{
 			double dSpaceResult;
 			if(iStirrupDia==10)
 			{
-				dSpaceResult = iKKK == 1 ? 100 : 150;
+				dSpaceResult = iSectionPos == 1 ? 100 : 150;
 			}
 			else
 			{
@@ -131,14 +131,14 @@ namespace NORBEVIA.Code
         /// 155 : 150에서 100, 210 : 200에서 150로 수정함  ==> 05.23.2003
         /// </summary>
         /// <param name="iStirrupDia"></param>
-        /// <param name="iKKK"></param>
+        /// <param name="iSectionPos"></param>
         /// <returns></returns>
-        public double StirrupMaxSpace_Col(int iStirrupDia, int iKKK, out double dSpaceLimitationDn)
+        public double StirrupMaxSpace_Col(int iStirrupDia, int iSectionPos, out double dSpaceLimitationDn)
 		{
 			double dSpaceResult;
 			if(iStirrupDia==10)
 			{
-                dSpaceResult = iKKK == 1 ? 100 : 150;
+                dSpaceResult = iSectionPos == 1 ? 100 : 150;
                 dSpaceLimitationDn = 50;
 			}
 			else
