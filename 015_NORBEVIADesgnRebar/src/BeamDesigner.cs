@@ -1372,7 +1372,7 @@ namespace NORBEVIA.DesgnRebar {
             double dDepth_Effective, double dCompRebarCentDist,
             int iSpanID, int iSectionPos) {
             // Label used in the warning texts.
-            string str = (iSectionPos == 3 ? "center" : (iSectionPos == 1 ? "left-end" : "right-end"));
+            string strSectionName = (iSectionPos == 3 ? "center" : (iSectionPos == 1 ? "left-end" : "right-end"));
 
             // At an end, the support tension area is that section's own. At the center it stays
             // the largest end value passed in by the caller.
@@ -1384,10 +1384,10 @@ namespace NORBEVIA.DesgnRebar {
             double dMaxTensAs = RebarCode_In.INST.MainRebarTensMaxArea_Beam(dDepth_Effective, dDepth, dWidth, _bSeismic);
             if(MathLib.Constants.Lessthan(dTensAs, dMinTensAs)) {
                 dTensAs = dMinTensAs;
-                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} tension", iSpanID, str) + ConstString.MAINBARASISMODIFYEDBYMINIMUMRATIO;
+                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} tension", iSpanID, strSectionName) + ConstString.MAINBARASISMODIFYEDBYMINIMUMRATIO;
             } else if(MathLib.Constants.Greaterthan(dTensAs, dMaxTensAs)) {
                 dTensAs = dMaxTensAs;
-                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} tension", iSpanID, str) + ConstString.MAINBARASISMODIFYEDBYMAXIMUMRATIO;
+                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} tension", iSpanID, strSectionName) + ConstString.MAINBARASISMODIFYEDBYMAXIMUMRATIO;
             }
 
             // Compression bounds come from ratios to tension. For example, a ratio of 0.5 with
@@ -1408,10 +1408,10 @@ namespace NORBEVIA.DesgnRebar {
 
             if(MathLib.Constants.Lessthan(dCompAs, dMinCompAs)) {
                 dCompAs = dMinCompAs;
-                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} compression", iSpanID, str) + ConstString.MAINBARASISMODIFYEDBYMINIMUMRATIO;
+                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} compression", iSpanID, strSectionName) + ConstString.MAINBARASISMODIFYEDBYMINIMUMRATIO;
             } else if(MathLib.Constants.Greaterthan(dCompAs, dMaxCompAs)) {
                 dCompAs = dMaxCompAs;
-                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} compression", iSpanID, str) + ConstString.MAINBARASISMODIFYEDBYMAXIMUMRATIO;
+                strArrangeInformation += string.Format("Warning: Beam {0} 's {1} compression", iSpanID, strSectionName) + ConstString.MAINBARASISMODIFYEDBYMAXIMUMRATIO;
             }
         }
         #endregion
