@@ -1224,8 +1224,8 @@ namespace NORBEVIA.DesgnRebar
             double dOneMainBarAs, int iMainMaxNum, 
             double d1LayerDist, double dSpaceMin)
         {
-            double dd = GetEffectiveHeight(H, dTensAs, dOneMainBarAs, iMainMaxNum, d1LayerDist, dSpaceMin);
-            double dEffectiveSectionArea = B * dd;
+            double dEffectiveHeight = GetEffectiveHeight(H, dTensAs, dOneMainBarAs, iMainMaxNum, d1LayerDist, dSpaceMin);
+            double dEffectiveSectionArea = B * dEffectiveHeight;
             
             return dEffectiveSectionArea;
         }
@@ -1262,14 +1262,14 @@ namespace NORBEVIA.DesgnRebar
                 sumAreaxDist += BarCountxArea * LayerDist;
                 sumArea += BarCountxArea;
             }
-            double dd = sumAreaxDist / sumArea;
+            double dEffectiveHeight = sumAreaxDist / sumArea;
             // With no bars (dTensAs 0 gives 0/0) or a negative result, the depth falls back to the
             // first layer, H − d1LayerDist.
-            if ((double.IsNaN(dd)) || (double.IsInfinity(dd)) || (dd < 0))
+            if ((double.IsNaN(dEffectiveHeight)) || (double.IsInfinity(dEffectiveHeight)) || (dEffectiveHeight < 0))
             {
-                dd = H - d1LayerDist;
+                dEffectiveHeight = H - d1LayerDist;
             }
-            return dd;
+            return dEffectiveHeight;
         }
 
         /// <summary>
@@ -1762,11 +1762,11 @@ namespace NORBEVIA.DesgnRebar
             double dOneMainBarAs_Lay1, double dOneMainBarAs_LayRest, int iMainMaxNum_Lay1, int iMainMaxNum_LayRest,
             double d1LayerDist, double dSpaceMin_Lay1, double dSpaceMin_LayRest)
         {
-            double dd = GetEffectiveHeight(H, dTensAs, dOneMainBarAs_Lay1, dOneMainBarAs_LayRest, 
+            double dEffectiveHeight = GetEffectiveHeight(H, dTensAs, dOneMainBarAs_Lay1, dOneMainBarAs_LayRest, 
                                                 iMainMaxNum_Lay1, iMainMaxNum_LayRest, d1LayerDist, 
                                                 dSpaceMin_Lay1, dSpaceMin_LayRest);
 
-            double dEffectiveSectionArea = B * dd;
+            double dEffectiveSectionArea = B * dEffectiveHeight;
             
             return dEffectiveSectionArea;
         }
@@ -1822,12 +1822,12 @@ namespace NORBEVIA.DesgnRebar
             #endregion
 
             // Zero area (0/0) or a negative result takes the fallback depth.
-            double dd = sumAreaxDist / sumArea;
-            if ((double.IsNaN(dd)) || (double.IsInfinity(dd)) || (dd < 0))
+            double dEffectiveHeight = sumAreaxDist / sumArea;
+            if ((double.IsNaN(dEffectiveHeight)) || (double.IsInfinity(dEffectiveHeight)) || (dEffectiveHeight < 0))
             {
-                dd = H - d1LayerDist;
+                dEffectiveHeight = H - d1LayerDist;
             }
-            return dd;
+            return dEffectiveHeight;
         }
         #endregion
 

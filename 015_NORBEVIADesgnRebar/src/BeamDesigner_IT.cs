@@ -298,16 +298,16 @@ namespace NORBEVIA.DesgnRebar
 
                     // Uses the middle-bar count of the first top layer. A section with no top
                     // layers counts as 0.
-                    int iL = 0;
+                    int iMiddleNumL = 0;
                     if (secbarL.MiddleBar_Top.Count > 0)
-                        iL = secbarL.MiddleBar_Top[0].Num;
+                        iMiddleNumL = secbarL.MiddleBar_Top[0].Num;
 
-                    int iR = 0;
+                    int iMiddleNumR = 0;
                     if (secbarR.MiddleBar_Top.Count > 0)
-                        iR = secbarR.MiddleBar_Top[0].Num;
+                        iMiddleNumR = secbarR.MiddleBar_Top[0].Num;
 
                     // 양쪽 단면의 상단근 개수가 홀짝수가 다를 경우
-                    if (ParaManager.Instance.BeamCode.RebarThroughMethod == 3 && iL % 2 != iR % 2)
+                    if (ParaManager.Instance.BeamCode.RebarThroughMethod == 3 && iMiddleNumL % 2 != iMiddleNumR % 2)
                     {
                         // With through-method 3, the right span's first-layer middle count is
                         // raised by one when parities differ. Example: left 3 and right 2 make the
@@ -1308,9 +1308,9 @@ namespace NORBEVIA.DesgnRebar
             double β1 = 0.85;
             double r_cb = 0.85 * β1 * _fc / _fy * 6120 / (6120 + _fy);
             double rho_Comp = As_comp / dArea_Effective;
-            double determi = Math.Min(6120 - d_p / a * (6120 + _fy), _fy);
-            double tmepCells = 0.75 * r_cb + rho_Comp * determi / _fy;
-            double dAsMaxTu = tmepCells * dArea_Effective;
+            double fs_comp = Math.Min(6120 - d_p / a * (6120 + _fy), _fy);
+            double rho_max = 0.75 * r_cb + rho_Comp * fs_comp / _fy;
+            double dAsMaxTu = rho_max * dArea_Effective;
             return dAsMaxTu;
         }
 
@@ -1323,8 +1323,8 @@ namespace NORBEVIA.DesgnRebar
             // 0.75 ρb with β1 fixed at 0.85. With fc 210 and fy 3100, ρb ≈ 0.0325 and the limit ≈
             // 0.0244, so 162000 gives about 3947.
             double r_cb = 0.85 * β1 * _fc / _fy * 6120 / (6120 + _fy);
-            double tmepCells = 0.75 * r_cb;
-            double dAsMaxTu = tmepCells * dArea_Effective;
+            double rho_max = 0.75 * r_cb;
+            double dAsMaxTu = rho_max * dArea_Effective;
             return dAsMaxTu;
         }
 
