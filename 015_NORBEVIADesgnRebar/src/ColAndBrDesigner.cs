@@ -979,8 +979,8 @@ namespace NORBEVIA.DesgnRebar
         private bool IsRotate90(double betaAngle)
         {
             double dBetaAngle90 = 0;
-            double dTmp = Math.Abs(betaAngle % 180d);
-            if (Constants.EqualLessthan(dTmp, 45d) || Constants.EqualGreaterthan(dTmp, 135d))
+            double dReducedAngle = Math.Abs(betaAngle % 180d);
+            if (Constants.EqualLessthan(dReducedAngle, 45d) || Constants.EqualGreaterthan(dReducedAngle, 135d))
             {
                 dBetaAngle90 = -90d;
             }

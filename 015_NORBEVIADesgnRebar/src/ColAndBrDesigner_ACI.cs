@@ -341,12 +341,12 @@ namespace NORBEVIA.DesgnRebar
                         // 3.5 give 3000.
                         double columnLength = (col.NodeRZ - col.NodeLZ) * 1000;
                         
-                        double wh = barSec.GetMaxHeight();
-                        double dm = barSec.GetMaxWidth();
+                        double maxHeight = barSec.GetMaxHeight();
+                        double maxWidth = barSec.GetMaxWidth();
                         // The critical zone is based on the larger section side, and the same
                         // length is set at both ends. Braces get no critical length.
-                        double ch = System.Math.Max(wh, dm);
-                        double colCriDist = RebarCode_IT.INST.GetColumnCriticalDist(columnLength,ch,ParaManager.Instance.SeismicType);
+                        double maxSide = System.Math.Max(maxHeight, maxWidth);
+                        double colCriDist = RebarCode_IT.INST.GetColumnCriticalDist(columnLength,maxSide,ParaManager.Instance.SeismicType);
                         cRebar.SecBar.HoopBar.Length_EndI = colCriDist;
                         cRebar.SecBar.HoopBar.Length_EndJ = colCriDist;
 

@@ -351,7 +351,7 @@ namespace NORBEVIA.DesgnRebar
         private double GetListHoopSpace(bool isVertical, double space)
         {
             DBMS.AppDB.DataClass.Types.T_Int_List _spc = isVertical ? _spcingVertList : _spcingHorzList;
-            double dlv = space;
+            double dListSpace = space;
             int N = _spc.Count;
             // The last entry is read as the largest, so the list is treated as ascending.
             double dMaxSpc = _spc[N - 1];
@@ -359,7 +359,7 @@ namespace NORBEVIA.DesgnRebar
             {
                 // Above the largest listed spacing, round down to a multiple of 50: 437 becomes
                 // 400.
-                dlv = Math.Floor(space / 50) * 50;
+                dListSpace = Math.Floor(space / 50) * 50;
             }
             else
             {
@@ -368,15 +368,15 @@ namespace NORBEVIA.DesgnRebar
                 // the last, comes back unchanged.
                 for (int i = 0; i < N; i++)
                 {
-                    if (dlv < _spc[i])
+                    if (dListSpace < _spc[i])
                     {
-                        dlv = (i - 1 > -1) ? _spc[i - 1] : dlv;
+                        dListSpace = (i - 1 > -1) ? _spc[i - 1] : dListSpace;
                         break;
                     }
                 }
             }
 
-            return dlv;
+            return dListSpace;
 
         }
 
