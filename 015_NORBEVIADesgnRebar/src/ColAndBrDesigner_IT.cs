@@ -645,7 +645,7 @@ namespace NORBEVIA.DesgnRebar
                 double dSpaceOfStirrup;
                 bool bEndI;
                 int nMinH, nMinV;
-                double dMaxSpace, dModifyField, dActuate;
+                double dMaxSpace, dModifyField;
                 int nMinH34;
                 double dSpaceOfStirrupH, dSpaceOfStirrupV;
 
@@ -682,10 +682,8 @@ namespace NORBEVIA.DesgnRebar
                         // required hoop area. Example: 3 legs x 78.5 x 1000 / 2355 = 100. A zero
                         // required area divides to positive infinity, which ends up capped at the
                         // maximum spacing.
-                        dActuate = nMinH * HBarSa * 1000 / pColAsRec.As_Hoop_B;
-                        dSpaceOfStirrupH = dActuate;
-                        dActuate = nMinV * HBarSa * 1000 / pColAsRec.As_Hoop_H;
-                        dSpaceOfStirrupV = dActuate;
+                        dSpaceOfStirrupH = nMinH * HBarSa * 1000 / pColAsRec.As_Hoop_B;
+                        dSpaceOfStirrupV = nMinV * HBarSa * 1000 / pColAsRec.As_Hoop_H;
                     }
 
                     dSpaceOfStirrupH = GetListHoopSpace(dSpaceOfStirrupH);
@@ -928,16 +926,13 @@ namespace NORBEVIA.DesgnRebar
                 //hoop bar
                 bool bEndI;
                 double dSpaceOfStirrup, dMaxSpace;
-                double dActuate;
                 for (int i = 1; i <= 2; i++)
                 {
                     bEndI = i == 1;
                     dMaxSpace = RebarCode_Tw.INST.StirrupMaxSpace_Col(MBarDia, HoopDia, nMinDiaIndex, dWidth, bEndI, bDoubleSides, out dMinHoopSpace);
 
                     //hoop rebar 
-                    dActuate = 2 * HBarSa * 1000 / pColAsCircle.As_Hoop;
-
-                    dSpaceOfStirrup = dActuate;
+                    dSpaceOfStirrup = 2 * HBarSa * 1000 / pColAsCircle.As_Hoop;
 
                     dSpaceOfStirrup = GetListHoopSpace(dSpaceOfStirrup);
 
