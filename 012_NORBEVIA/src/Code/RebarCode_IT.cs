@@ -242,7 +242,7 @@ namespace NORBEVIA.Code
             // Clear width less both covers, one full main bar diameter and two stirrup diameters,
             // split into iNum - 1 gaps; this is the centre-to-centre pitch of bars whose outer
             // centres sit half a bar in from each stirrup.
-            double fSpace = (double)(width - iCover1 - iCover2 - mainBarDia - stirrupDia * 2) / (double)(iNum - 1);
+            double fSpace = (width - iCover1 - iCover2 - mainBarDia - stirrupDia * 2) / (double)(iNum - 1);
 
             int iSpace = MathTool.RoundNumber(fSpace);
 

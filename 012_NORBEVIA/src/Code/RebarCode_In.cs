@@ -405,19 +405,19 @@ namespace NORBEVIA.Code
 
             // The first layer removes half a corner-bar diameter. Each further layer removes its
             // listed spacing, and the list lengths must match.
-            for (int i = 0; i < ((List<RebarStruc>)bemSecRebarRec.CornerBar_Top).Count; i++)
+            for (int i = 0; i < bemSecRebarRec.CornerBar_Top.Count; i++)
             {
                 if (i == 0)
-                    dArrangeRange -= GetBarDia(((List<RebarStruc>)bemSecRebarRec.CornerBar_Top)[i].Dia) / 2;
+                    dArrangeRange -= GetBarDia(bemSecRebarRec.CornerBar_Top[i].Dia) / 2;
                 else
-                    dArrangeRange -= (int)((List<int>)(bemSecRebarRec.TopBarSpace))[i];//이게 다른값 표시 때문에 쓰는 건데..뭐하는 건지..WPF에서 고칠수 있을지
+                    dArrangeRange -= bemSecRebarRec.TopBarSpace[i];//이게 다른값 표시 때문에 쓰는 건데..뭐하는 건지..WPF에서 고칠수 있을지
             }
-            for (int i = 0; i < ((List<RebarStruc>)bemSecRebarRec.CornerBar_Bot).Count; i++)
+            for (int i = 0; i < bemSecRebarRec.CornerBar_Bot.Count; i++)
             {
                 if (i == 0)
-                    dArrangeRange -= GetBarDia(((List<RebarStruc>)bemSecRebarRec.CornerBar_Bot)[i].Dia) / 2;
+                    dArrangeRange -= GetBarDia(bemSecRebarRec.CornerBar_Bot[i].Dia) / 2;
                 else
-                    dArrangeRange -= (int)((List<int>)(bemSecRebarRec.BotBarSpace))[i];
+                    dArrangeRange -= bemSecRebarRec.BotBarSpace[i];
             }
             return dArrangeRange;
         }
@@ -832,7 +832,7 @@ namespace NORBEVIA.Code
             // with integer division.
             if (Constants.EqualLessthan(dNumLeg, dMinNetHorSpace))
             {
-                iStirrupLegNum = 2 + (int)(iMainNum / 2);
+                iStirrupLegNum = 2 + (iMainNum / 2);
             }
 
             if (iStirrupLegNum < 2)
