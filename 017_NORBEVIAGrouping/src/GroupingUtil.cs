@@ -225,9 +225,7 @@ namespace NORBEVIA.Grouping
         /// </summary>
         protected static void SetGroupingNumber(EntityKindEnum beamKind, int groupingLastNum)
         {
-            string s = GetGroupingPrefixName(beamKind);
-
-            GroupingNumbers[s] = groupingLastNum;
+            GroupingNumbers[GetGroupingPrefixName(beamKind)] = groupingLastNum;
         }
 
         protected static void SetGroupingCase(int groupingCase)
