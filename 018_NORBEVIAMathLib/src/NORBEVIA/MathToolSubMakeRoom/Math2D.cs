@@ -123,12 +123,12 @@ namespace NORBEVIA.MathToolSubMakeRoom
 
             /* 共线的线段相交 */
             /* 轮廓线的端点偏移到路径上 */
-            double tmp0 = (xd0 * xDif + yd0 * yDif) / lengthDist0;
-            double tmp1;
+            double t0 = (xd0 * xDif + yd0 * yDif) / lengthDist0;
+            double t1;
 
-            tmp1 = tmp0 + (xd0 * xd1 + yd0 * yd1) / lengthDist0;
+            t1 = t0 + (xd0 * xd1 + yd0 * yd1) / lengthDist0;
 
-            double tmin0 = tmp0 < tmp1 ? tmp0 : tmp1, tmax0 = tmp0 > tmp1 ? tmp0 : tmp1;
+            double tmin0 = t0 < t1 ? t0 : t1, tmax0 = t0 > t1 ? t0 : t1;
 
             /* 投影在两线段的最大值和最小值 */
 
@@ -207,12 +207,12 @@ namespace NORBEVIA.MathToolSubMakeRoom
 
             /* 共线的线段相交 */
             /* 投影偏移到路线上 */
-            double tmp0 = (xd0 * xDif + yd0 * yDif) / lengthDist0;
-            double tmp1;
+            double t0 = (xd0 * xDif + yd0 * yDif) / lengthDist0;
+            double t1;
 
-            tmp1 = tmp0 + (xd0 * xd1 + yd0 * yd1) / lengthDist0;
+            t1 = t0 + (xd0 * xd1 + yd0 * yd1) / lengthDist0;
 
-            double tmin0 = tmp0 < tmp1 ? tmp0 : tmp1, tmax0 = tmp0 > tmp1 ? tmp0 : tmp1;
+            double tmin0 = t0 < t1 ? t0 : t1, tmax0 = t0 > t1 ? t0 : t1;
             double[] vBuf = new double[2];
             int iRet = 0;
             iRet = FindZoneIntersection(0, 1, tmin0, tmax0, ref vBuf);
