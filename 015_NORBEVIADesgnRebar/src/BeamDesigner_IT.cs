@@ -660,13 +660,13 @@ namespace NORBEVIA.DesgnRebar
                     // Area still missing after the first layer goes to later layers in the rest
                     // diameter. Example: 2500 − 774 − 774 = 952, and 952 / 387 = 2.46 gives 3 rest
                     // bars.
-                    var calcNum2 = dAreaBotTens - iMainRebarNumBot_MiddleLay1 * dOneMainBarAs_MiddleLay1 - iMainRebarNumBot_CornerLay1 * dOneMainBarAs_CornerLay1;
-                    if (calcNum2 < 0)
+                    var remainAreaBot = dAreaBotTens - iMainRebarNumBot_MiddleLay1 * dOneMainBarAs_MiddleLay1 - iMainRebarNumBot_CornerLay1 * dOneMainBarAs_CornerLay1;
+                    if (remainAreaBot < 0)
                     {
-                        calcNum2 = 0;
+                        remainAreaBot = 0;
                     }
-                    var calcNum3 = calcNum2 / dOneMainBarAs_LayRest;
-                    iMainRebarNumBot_LayRest = (int)Math.Ceiling(Math.Round(calcNum3, 3));
+                    var calcNumLayRest = remainAreaBot / dOneMainBarAs_LayRest;
+                    iMainRebarNumBot_LayRest = (int)Math.Ceiling(Math.Round(calcNumLayRest, 3));
 
                     // Guarantees the first layer count is never zero before the layer builder
                     // runs.
@@ -690,23 +690,23 @@ namespace NORBEVIA.DesgnRebar
                     }
                     else
                     {
-                        var calcNum4 = (dAreaTopTens - dOneMainBarAs_CornerLay1 * 2) / dOneMainBarAs_MiddleLay1;
-                        if (calcNum4 < 0)
+                        var calcNumTop = (dAreaTopTens - dOneMainBarAs_CornerLay1 * 2) / dOneMainBarAs_MiddleLay1;
+                        if (calcNumTop < 0)
                         {
-                            calcNum4 = 0;
+                            calcNumTop = 0;
                         }
                         iMainRebarNumTop_CornerLay1 = 2;
-                        iMainRebarNumTop_MiddleLay1 = (int)Math.Ceiling(Math.Round(calcNum4, 3));
+                        iMainRebarNumTop_MiddleLay1 = (int)Math.Ceiling(Math.Round(calcNumTop, 3));
                         iMainRebarNumTop_MiddleLay1 = iMainRebarNumTop_MiddleLay1 + 2 > _iMainRebarMaxNum_CornerLay1 ? _iMainRebarMaxNum_CornerLay1 - 2 : iMainRebarNumTop_MiddleLay1;
                     }
 
-                    var calcNum5 = dAreaTopTens - iMainRebarNumTop_MiddleLay1 * dOneMainBarAs_MiddleLay1 - iMainRebarNumTop_CornerLay1 * dOneMainBarAs_CornerLay1;
-                    if (calcNum5 < 0)
+                    var remainAreaTop = dAreaTopTens - iMainRebarNumTop_MiddleLay1 * dOneMainBarAs_MiddleLay1 - iMainRebarNumTop_CornerLay1 * dOneMainBarAs_CornerLay1;
+                    if (remainAreaTop < 0)
                     {
-                        calcNum5 = 0;
+                        remainAreaTop = 0;
                     }
-                    calcNum3 = calcNum5 / dOneMainBarAs_LayRest;
-                    iMainRebarNumTop_LayRest = (int)Math.Ceiling(Math.Round(calcNum3, 3));
+                    calcNumLayRest = remainAreaTop / dOneMainBarAs_LayRest;
+                    iMainRebarNumTop_LayRest = (int)Math.Ceiling(Math.Round(calcNumLayRest, 3));
 
                     if (iMainRebarNumTop_CornerLay1 + iMainRebarNumTop_MiddleLay1 == 0)
                     {
