@@ -363,7 +363,7 @@ namespace DataConverter
 
                             // One record is created per floor step from the first floor key up to,
                             // but not including, the last floor key.
-                            uint dif = (uint)(floorS[floorS.Length - 1].GetKey() - floorS[0].GetKey());
+                            uint dif = floorS[floorS.Length - 1].GetKey() - floorS[0].GetKey();
 
 							for (uint j = 0; j < dif; j++)
 							{

@@ -338,8 +338,8 @@ namespace DataConverter
         /// <summary>Orders the two nodes left to right (then bottom to top); the floor of the first.</summary>
         private void SortingNodeDir(S_Node_K[] nKeys, ref int floor, ref int node1, ref int node2)
         {
-            int id1 = (int)_nodeKeyTable[(object)nKeys[0].Value];
-            int id2 = (int)_nodeKeyTable[(object)nKeys[1].Value];
+            int id1 = (int)_nodeKeyTable[nKeys[0].Value];
+            int id2 = (int)_nodeKeyTable[nKeys[1].Value];
             S_Node_D n1 = new S_Node_D();
             S_Node_D n2 = new S_Node_D();
             cNode.Get(nKeys[0], ref n1);
@@ -358,8 +358,8 @@ namespace DataConverter
         private void SortingNodeDirNGetFloorForBemEle(S_Node_K[] nKeys, ref int floor, ref int node1, ref int node2,
             ref bool isSlope, ref double nodeLZ, ref double nodeRZ)
         {
-            int id1 = (int)_nodeKeyTable[(object)nKeys[0].Value];
-            int id2 = (int)_nodeKeyTable[(object)nKeys[1].Value];
+            int id1 = (int)_nodeKeyTable[nKeys[0].Value];
+            int id2 = (int)_nodeKeyTable[nKeys[1].Value];
             S_Node_D n1 = new S_Node_D();
             S_Node_D n2 = new S_Node_D();
             cNode.Get(nKeys[0], ref n1);

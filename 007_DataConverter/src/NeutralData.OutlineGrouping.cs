@@ -162,7 +162,7 @@ namespace DataConverter
         private static void SetBoundary2Member(DBMS.AppDB.DataClass.Model.Floor floor, DBMS.AppDB.DataClass.Types.T_Key_List arrMaxClosedPoly)
         {
             int fstNodeKey = 0;
-            int firstMemb = (int)arrMaxClosedPoly[0];
+            int firstMemb = arrMaxClosedPoly[0];
 
             DBMS.AppDB.DataClass.Model.BemEle beamEle      = null;
             DBMS.AppDB.DataClass.Model.BemSpan beamSpan    = null;
@@ -212,7 +212,7 @@ namespace DataConverter
                     arrMaterial = null;                     
                     if (floor.BemEleBemSpanMap.Contains(memb))
                     {
-                        spanKey = (int)floor.BemEleBemSpanMap[memb];
+                        spanKey = floor.BemEleBemSpanMap[memb];
                         DBMS.AppDB.DataClass.DBManager.Instance.GetBemSpan(spanKey, ref beamSpan);
                         DBMS.AppDB.DataClass.DBManager.Instance.GetMaterial(beamSpan.MatID, ref arrMaterial);
 
@@ -385,7 +385,7 @@ namespace DataConverter
 
                 for (int i = 0; i < arrCurNodeMembers.Count; ++i)
                 {
-                    selMember = (int)arrCurNodeMembers[i];
+                    selMember = arrCurNodeMembers[i];
                     // The member just walked is skipped so the walk does not reverse, except at a
                     // node with a single member, where going back is the only way to continue.
                     if (selMember == backupMember && arrCurNodeMembers.Count != 1) continue;
@@ -490,7 +490,7 @@ namespace DataConverter
 
                 for (int i = 0; i < arrCurNodeMembers.Count; ++i)
                 {
-                    selMember = (int)arrCurNodeMembers[i];
+                    selMember = arrCurNodeMembers[i];
                     if (selMember == backupMember && arrCurNodeMembers.Count != 1) continue;
 
                     MakeVectorFromMember(curNodeID, selMember, ref curVec, ref selHzEntity);

@@ -148,7 +148,7 @@ namespace DataConverter
                         // The node table maps the element's first node to its sorted id. If
                         // sorting reversed the element, the beta angle and eccentricity are
                         // mirrored.
-                        if ((int)this._nodeKeyTable[(object)sElementData.NodeKey[0].Value] != sortN1)
+                        if ((int)this._nodeKeyTable[sElementData.NodeKey[0].Value] != sortN1)
                             multiplyBAngle = -1.0;
                         pBemEle2.Angle = sElementData.BetaAngle * multiplyBAngle;
                         // A mirrored zero angle would still read 0 and lose the reversal, so -360

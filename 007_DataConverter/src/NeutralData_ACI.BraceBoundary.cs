@@ -384,15 +384,15 @@ namespace DataConverter
                     // 01. Get To Set
                     T_Key_List arrMembKey = (T_Key_List)hashNodeToMembers[iNodeIDL];
                     // 02. Processing Element
-                    ((T_Key_List)arrMembKey).Add(iEleIndx);
+                    arrMembKey.Add(iEleIndx);
                     // 03. Set To
-                    hashNodeToMembers[iNodeIDL] = (T_Key_List)arrMembKey;
+                    hashNodeToMembers[iNodeIDL] = arrMembKey;
                 }
                 else
                 {
                     // 01. Processing Element
                     T_Key_List arrMembKey = new T_Key_List();
-                    ((T_Key_List)arrMembKey).Add(iEleIndx);
+                    arrMembKey.Add(iEleIndx);
                     // 02. Set To
                     hashNodeToMembers.Add(iNodeIDL, arrMembKey);
                 }
@@ -404,9 +404,9 @@ namespace DataConverter
                     // 01. Get To Set
                     T_Key_List arrNewMembKeyAR = (T_Key_List)hashNodeToMembers[iNodeIDR];
                     // 02. Processing Element
-                    ((T_Key_List)arrNewMembKeyAR).Add(iEleIndx);
+                    arrNewMembKeyAR.Add(iEleIndx);
                     // 03. Set To
-                    hashNodeToMembers[iNodeIDR] = (T_Key_List)arrNewMembKeyAR;
+                    hashNodeToMembers[iNodeIDR] = arrNewMembKeyAR;
                 }
                 else
                 {
@@ -452,15 +452,15 @@ namespace DataConverter
                     // 01. Get To Set
                     T_Key_List arrMembKey = (T_Key_List)hashNodeToMembers[iNodeIDL];
                     // 02. Processing Element
-                    ((T_Key_List)arrMembKey).Add(iEleIndx);
+                    arrMembKey.Add(iEleIndx);
                     // 03. Set To
-                    hashNodeToMembers[iNodeIDL] = (T_Key_List)arrMembKey;
+                    hashNodeToMembers[iNodeIDL] = arrMembKey;
                 }
                 else
                 {
                     // 01. Processing Element
                     T_Key_List arrMembKey = new T_Key_List();
-                    ((T_Key_List)arrMembKey).Add(iEleIndx);
+                    arrMembKey.Add(iEleIndx);
                     // 02. Set To
                     hashNodeToMembers.Add(iNodeIDL, arrMembKey);
                 }
@@ -470,9 +470,9 @@ namespace DataConverter
                     // 01. Get To Set
                     T_Key_List arrNewMembKeyAR = (T_Key_List)hashNodeToMembers[iNodeIDR];
                     // 02. Processing Element
-                    ((T_Key_List)arrNewMembKeyAR).Add(iEleIndx);
+                    arrNewMembKeyAR.Add(iEleIndx);
                     // 03. Set To
-                    hashNodeToMembers[iNodeIDR] = (T_Key_List)arrNewMembKeyAR;
+                    hashNodeToMembers[iNodeIDR] = arrNewMembKeyAR;
                 }
                 else
                 {

@@ -255,7 +255,7 @@ namespace DataConverter
             RebarObjStruc rebar = null;
             if (ParaManager.Instance.Rebars.Contains(rebarDia))
             {
-                rebar = (RebarObjStruc)ParaManager.Instance.Rebars[rebarDia];
+                rebar = ParaManager.Instance.Rebars[rebarDia];
             }
 
             // Bar names not found in the rebar table fall back to 10 mm.
@@ -340,12 +340,12 @@ namespace DataConverter
             // This relies on MiddleBar_Top having an entry at the same index.
             for (int ii=0; ii<d.CornerBar_Top.Count; ii++)
             {
-                r1 = (RebarStruc)d.CornerBar_Top[ii];
+                r1 = d.CornerBar_Top[ii];
 	            if (r1.Num == 1)
 	            {
 		            r1.Num = 0;
 
-		            r2 = (RebarStruc)d.MiddleBar_Top[ii];
+		            r2 = d.MiddleBar_Top[ii];
 		            if (r2.Num == 0) r2.Num = 1;
 	            }
             }
@@ -405,12 +405,12 @@ namespace DataConverter
             // 1 + 0 above, then 0 + 1 here.
             for (int ii=0; ii<d.CornerBar_Bot.Count; ii++)
             {
-                r1 = (RebarStruc)d.CornerBar_Bot[ii];
+                r1 = d.CornerBar_Bot[ii];
 	            if (r1.Num == 1)
 	            {
 		            r1.Num = 0;
 
-		            r2 = (RebarStruc)d.MiddleBar_Bot[ii];
+		            r2 = d.MiddleBar_Bot[ii];
 		            if (r2.Num == 0) r2.Num = 1;
 	            }
             }

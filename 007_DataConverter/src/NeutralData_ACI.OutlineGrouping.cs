@@ -77,9 +77,9 @@ namespace DataConverter
             new Vector2D(-1.0, 0.0);
             do
             {
-                if (hashNodeToMembers.Contains((object)currentNode))
+                if (hashNodeToMembers.Contains(currentNode))
                 {
-                    T_Key_List nodeMembers = (T_Key_List)hashNodeToMembers[(object)currentNode];
+                    T_Key_List nodeMembers = (T_Key_List)hashNodeToMembers[currentNode];
                     double minAngle = 1E+11;
                     int nextMemberKey = 0;
                     HzEntity nextMember = null;
@@ -158,9 +158,9 @@ namespace DataConverter
             new Vector2D(-1.0, 0.0);
             do
             {
-                if (hashNodeToMembers.Contains((object)currentNode))
+                if (hashNodeToMembers.Contains(currentNode))
                 {
-                    T_Key_List nodeMembers = (T_Key_List)hashNodeToMembers[(object)currentNode];
+                    T_Key_List nodeMembers = (T_Key_List)hashNodeToMembers[currentNode];
                     double minAngle = 1E+11;
                     int nextMemberKey = 0;
                     HzEntity nextMember = null;

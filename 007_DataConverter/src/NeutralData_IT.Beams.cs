@@ -181,7 +181,7 @@ namespace DataConverter
                         double multiplier = 1;
                         // The sign is -1 when the first original node is not the left node. The
                         // beta angle is negated to match the flipped direction.
-                        if (((int)_nodeKeyTable[(object)gelemData.NodeKey[0].Value]) != nodeIDLeft)
+                        if (((int)_nodeKeyTable[gelemData.NodeKey[0].Value]) != nodeIDLeft)
                             multiplier = -1;
                         bemEle.Angle = gelemData.BetaAngle * multiplier;
 

@@ -163,7 +163,7 @@ namespace DataConverter
 
             // The first member's left node fixes the walking direction, and every later member is
             // oriented against the node where the previous one ended.
-            int iFirstBeams = (int)arrMaxClosedPoly[0];
+            int iFirstBeams = arrMaxClosedPoly[0];
             if (DBManager.Instance.IsEleBem(iFirstBeams))
             {
                 DBManager.Instance.GetBemEle(iFirstBeams, ref beam);
@@ -207,7 +207,7 @@ namespace DataConverter
                     // 장선해중층의 절곡된 보에 대해서는 별도로 외곽선을 체크해야 한다.
                     if (floor.BemEleBemSpanMap.Contains(iBeam))
                     {
-                        int iBeamSpanKey = (int)floor.BemEleBemSpanMap[iBeam];
+                        int iBeamSpanKey = floor.BemEleBemSpanMap[iBeam];
                         DBManager.Instance.GetBemSpan(iBeamSpanKey, ref beamSpan);
 
                         DBManager.Instance.GetMaterial(beamSpan.MatID, ref mat);
@@ -337,20 +337,20 @@ namespace DataConverter
                 // On the first call this replaces the caller's list with the merged list; later
                 // calls append, which is how the second search started from the right-top node
                 // adds to the first.
-                arrOutLine          = (T_Key_List)arrOutLine_CCW;
+                arrOutLine          = arrOutLine_CCW;
             }
             else
             {
-                arrOutLine.AddRange((T_Key_List)arrOutLine_CCW);
+                arrOutLine.AddRange(arrOutLine_CCW);
             }
 
             if (outlineNodeList.Count == 0)
             {
-                outlineNodeList = (T_Key_List)outlineNodeList_CCW;
+                outlineNodeList = outlineNodeList_CCW;
             }
             else
             {
-                outlineNodeList.AddRange((T_Key_List)outlineNodeList_CCW);
+                outlineNodeList.AddRange(outlineNodeList_CCW);
             }
         }
 
@@ -387,7 +387,7 @@ namespace DataConverter
                 // 노드에 붙어있는 부재 만큼 iteration
                 for ( int i = 0; i < membKeys.Count; i++ )
                 {
-                    iMemb = (int)membKeys[i];
+                    iMemb = membKeys[i];
                     // The member just arrived on is skipped so the walk does not turn straight
                     // back, unless it is the only member at the node, a dead end where turning
                     // back is the only way on.
@@ -474,7 +474,7 @@ namespace DataConverter
 
                 for ( int i = 0; i < arMembList.Count; i++ )
                 {
-                    iMemb = (int)arMembList[i];
+                    iMemb = arMembList[i];
                     if (iMemb != nBeforeMemb || arMembList.Count == 1)
                     {
                         // 부재 별 각도 반환

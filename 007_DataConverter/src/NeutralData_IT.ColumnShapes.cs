@@ -260,13 +260,13 @@ namespace DataConverter
 				
 				if (IsCircleRegShapeForRebar(shape))
 				{
-					rebar.MainBar.Num = (int)dgnCol.MidMajorAxisBar.Number;
+					rebar.MainBar.Num = dgnCol.MidMajorAxisBar.Number;
 				}
 				else
 				{
 					// For SRC circles the design count is halved, while regular circles keep the
 					// full count.
-					rebar.MainBar.Num = (int)dgnCol.MidMajorAxisBar.Number / 2;
+					rebar.MainBar.Num = dgnCol.MidMajorAxisBar.Number / 2;
 				}				
 
 				rebar.HoopBar.Grade = matl.SubRebarMatlName;

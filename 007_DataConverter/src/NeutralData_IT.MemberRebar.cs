@@ -257,7 +257,7 @@ namespace DataConverter
 			for( int i = 0 ; i < rebarRec.CornerBar_Top.Count ; i ++ )
 			{
 				RebarStruc structCor;
-				structCor = rebarRec.CornerBar_Top[i] as RebarStruc;
+				structCor = rebarRec.CornerBar_Top[i];
 				if( structCor.Num == 1 )
 				{
 					structCor.Num = 0;
@@ -311,7 +311,7 @@ namespace DataConverter
 			for( int i = 0 ; i < rebarRec.CornerBar_Bot.Count ; i ++ )
 			{
 				RebarStruc structCor;
-				structCor = rebarRec.CornerBar_Bot[i] as RebarStruc;
+				structCor = rebarRec.CornerBar_Bot[i];
 				if( structCor.Num == 1 )
 				{
 					structCor.Num = 0;
@@ -351,11 +351,11 @@ namespace DataConverter
 				// When no top or bottom corner bar exists, D10 is assumed.
 				string topDia						= "D10";
 				if( rebarRec.CornerBar_Top.Count > 0 )
-					topDia = (rebarRec.CornerBar_Top[0] as RebarStruc).Dia;
+					topDia = rebarRec.CornerBar_Top[0].Dia;
 
 				string botDia						= "D10";
 				if( rebarRec.CornerBar_Bot.Count > 0 )
-					botDia = (rebarRec.CornerBar_Bot[0] as RebarStruc).Dia;
+					botDia = rebarRec.CornerBar_Bot[0].Dia;
 
 				int iMainDia1						= this.GetRebartDia(topDia);
 				int iMainDia2						= this.GetRebartDia(botDia);
@@ -367,7 +367,7 @@ namespace DataConverter
 									
 				string strMainGrade		= "";
 				if( rebarRec.CornerBar_Top.Count > 0 )
-					strMainGrade					= (rebarRec.CornerBar_Top[0] as RebarStruc).Grade;
+					strMainGrade					= rebarRec.CornerBar_Top[0].Grade;
 				int iStirrupDia						= ParaManager.Instance.Rebars[rebarRec.StirrupBar.Dia].Dia;
 
 				string strSideBarDia				= ParaManager.Instance.BeamCode.BeamSideBarDia;

@@ -570,8 +570,8 @@ namespace DataConverter
 		#region SortingNodeDir
 		void SortingNodeDir(SNC[] nKeys, ref int floor, ref int node1, ref int node2)
 		{
-			int internalID_1 = (int)_nodeKeyTable[(object)nKeys[0].Value];
-			int internalID_2 = (int)_nodeKeyTable[(object)nKeys[1].Value];
+			int internalID_1 = (int)_nodeKeyTable[nKeys[0].Value];
+			int internalID_2 = (int)_nodeKeyTable[nKeys[1].Value];
 
 			S_Node_D node1Data = new S_Node_D();
 			S_Node_D node2Data = new S_Node_D();
@@ -604,8 +604,8 @@ namespace DataConverter
 
 		void SortingNodeDirNGetFloorForBemEle(SNC[] nKeys, ref int floor, ref int node1, ref int node2, ref bool isSlope, ref double nodeLZ, ref double nodeRZ, ref bool bReverse)
 		{
-			int internalID_1 = (int)_nodeKeyTable[(object)nKeys[0].Value];
-			int internalID_2 = (int)_nodeKeyTable[(object)nKeys[1].Value];
+			int internalID_1 = (int)_nodeKeyTable[nKeys[0].Value];
+			int internalID_2 = (int)_nodeKeyTable[nKeys[1].Value];
 
 			S_Node_D node1Data = new S_Node_D();
 			S_Node_D node2Data = new S_Node_D();

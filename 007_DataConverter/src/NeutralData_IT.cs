@@ -550,7 +550,7 @@ namespace DataConverter
 
                 // The element loop and the span loop below apply the same rule, so the element
                 // kind and the span kind are kept matching.
-                foreach (int beamKey in (T_Key_List)currFloor.BemEleKeys)
+                foreach (int beamKey in currFloor.BemEleKeys)
                 {
                     DBManager.Instance.GetBemEle(beamKey, ref beam);
                     if (beam.Kind.IsCantileverGirder())
@@ -576,7 +576,7 @@ namespace DataConverter
                     }
                 }
 
-                foreach (int beamKey in (T_Key_List)currFloor.BemSpanKeys)
+                foreach (int beamKey in currFloor.BemSpanKeys)
                 {
                     DBManager.Instance.GetBemSpan(beamKey, ref span);
                     if (span.Kind.IsCantileverGirder())

@@ -78,7 +78,7 @@ namespace NORBEVIA.DB.Core
 			set 
 			{
 				// Replaces the whole contents; duplicate keys in the input make Add throw.
-				Pair[] pairs = (value as Pair[]);
+				Pair[] pairs = value;
 				int size = pairs.Length;
 
 				hashTable.Clear();

@@ -36,12 +36,12 @@ namespace DataConverter.After
         public static void Generate( int iCurFlrID )
         {
             // A floor that does not exist is skipped quietly.
-            if( !DBManager.Instance.ExistFloor( (int)iCurFlrID ) )
+            if( !DBManager.Instance.ExistFloor( iCurFlrID ) )
                 return;
 
             // 층 정보 불러오기.
             Model.Floor currentFlr = null;
-            DBManager.Instance.GetFloor( (int)iCurFlrID, ref currentFlr );
+            DBManager.Instance.GetFloor( iCurFlrID, ref currentFlr );
 
             Int32 iIdL = 0, iIdR = 0;
 
@@ -62,13 +62,13 @@ namespace DataConverter.After
             // once, with the entry met first.
             foreach( Int32 key in currentFlr.BemEleKeys )
             {
-                DBManager.Instance.GetBemEle( (int)key, ref bemTemp );
+                DBManager.Instance.GetBemEle( key, ref bemTemp );
 
                 iIdL = bemTemp.NodeIDL;
                 iIdR = bemTemp.NodeIDR;
 
-                DBManager.Instance.GetNode( (int)iIdL, ref nodeTemp );
-                DBManager.Instance.GetNode( (int)iIdR, ref nodeTemp1 );
+                DBManager.Instance.GetNode( iIdL, ref nodeTemp );
+                DBManager.Instance.GetNode( iIdR, ref nodeTemp1 );
 
                 if( !keyNx.ContainsKey( iIdL ) )
                     keyNx.Add( iIdL, nodeTemp.X );
@@ -89,7 +89,7 @@ namespace DataConverter.After
 
             foreach( Int32 key in currentFlr.WallKeys )
             {
-                DBManager.Instance.GetWall( (int)key, ref wallTemp );
+                DBManager.Instance.GetWall( key, ref wallTemp );
 
                 iIdL = wallTemp.NodeIDL;
                 iIdR = wallTemp.NodeIDR;
@@ -133,7 +133,7 @@ namespace DataConverter.After
                 }
                 else if( DBManager.Instance.IsWall( id ) )
                 {
-                    DBManager.Instance.GetWall( (int)id, ref wallTemp );
+                    DBManager.Instance.GetWall( id, ref wallTemp );
                     sID = wallTemp.NodeIDL;
                 }
 
@@ -170,7 +170,7 @@ namespace DataConverter.After
                     {
                         if( DBManager.Instance.ExistWall( item ) )
                         {
-                            DBManager.Instance.GetWall( (int)item, ref wallTemp );
+                            DBManager.Instance.GetWall( item, ref wallTemp );
 
                             if( sID == wallTemp.NodeIDL )
                             {

@@ -72,7 +72,7 @@ namespace DataConverter.After
                 DBManager.Instance.GetAxis(axisKey, ref pAxis);
 
                 // An axis needs at least two nodes to carry a span.
-                if (((List<int>)pAxis.NodeIDs).Count < 2)
+                if (pAxis.NodeIDs.Count < 2)
                     continue;
 
                 //
@@ -80,10 +80,10 @@ namespace DataConverter.After
                 //          1. 수평축에 걸리는 모든 보찾기        //
                 /////////////////////////////////////////////////////
                 //
-                for (int i = 0; i < ((List<int>)pAxis.NodeIDs).Count; i++)
+                for (int i = 0; i < pAxis.NodeIDs.Count; i++)
                 {
                     // Node의 Key
-                    int iNodeKey = ((List<int>)pAxis.NodeIDs)[i];
+                    int iNodeKey = pAxis.NodeIDs[i];
 
                     // 에러처리 : BemSpan의 NodeBemSpanX
                     if (pFloor.NodeBemSpans.Contains(iNodeKey) == false)
@@ -93,22 +93,22 @@ namespace DataConverter.After
                     // so the duplicate check below keeps each span only once.
                     T_Key_List pBeamL = ((Dictionary<int, T_Key_List>)pFloor.NodeBemSpans)[iNodeKey];
 
-                    for (int j = 0; j < ((List<int>)pBeamL).Count; j++)
+                    for (int j = 0; j < pBeamL.Count; j++)
                     {
                         // 부재의 Key
-                        int bemKey = ((List<int>)pBeamL)[j];
+                        int bemKey = pBeamL[j];
 
                         BemSpan bemSpan = null;
                         DBManager.Instance.GetBemSpan(bemKey, ref bemSpan);
 
                         // 수평축에 걸리는지 확인
-                        if (((HzEntity)bemSpan).AxisID != axisKey)
+                        if (bemSpan.AxisID != axisKey)
                             continue;
                         
-                        if (((List<int>)l_connectedB_L).Contains(bemKey))
+                        if (l_connectedB_L.Contains(bemKey))
                             continue;
 
-                        ((List<int>)l_connectedB_L).Add(bemKey);
+                        l_connectedB_L.Add(bemKey);
                     }
                 }
 
@@ -117,14 +117,14 @@ namespace DataConverter.After
                 //          2. 연속보 생성 루프                    //
                 /////////////////////////////////////////////////////
                 //
-                if (((List<int>)l_connectedB_L).Count > 0)
+                if (l_connectedB_L.Count > 0)
                 {
                     BemSpan pB_Prev = null;
                     BemSpan pB_Curr = null;
 
                     bool bFirst = true;
 
-                    for (int i = 0; i < ((List<int>)l_connectedB_L).Count; i++)
+                    for (int i = 0; i < l_connectedB_L.Count; i++)
                     {
                         if (bFirst == true)
                         {
@@ -132,23 +132,23 @@ namespace DataConverter.After
                             bFirst = false;
                         }
 
-                        int iSpanKey = ((List<int>)l_connectedB_L)[i];
+                        int iSpanKey = l_connectedB_L[i];
                         DBManager.Instance.GetBemSpan(iSpanKey, ref pB_Prev);
 
-                        if (((List<int>)pConBem.BeamSpanIDs).Contains(iSpanKey) == false)
+                        if (pConBem.BeamSpanIDs.Contains(iSpanKey) == false)
                         {
-                            ((List<int>)pConBem.BeamSpanIDs).Add(iSpanKey);
+                            pConBem.BeamSpanIDs.Add(iSpanKey);
                         }
 
                         // Consecutive spans stay in one beam while the right node of one equals
                         // the left node of the next. Otherwise the current beam is closed. For
                         // example, A(1-2), B(2-3), C(4-5) give {A,B} and {C}.
-                        if (i + 1 != ((List<int>)l_connectedB_L).Count)
+                        if (i + 1 != l_connectedB_L.Count)
                         {
-                            int iSpanKeyNext = ((List<int>)l_connectedB_L)[i + 1];
+                            int iSpanKeyNext = l_connectedB_L[i + 1];
                             DBManager.Instance.GetBemSpan(iSpanKeyNext, ref pB_Curr);
 
-                            if (((HzEntity)pB_Prev).NodeIDR == ((HzEntity)pB_Curr).NodeIDL)
+                            if (pB_Prev.NodeIDR == pB_Curr.NodeIDL)
                             {
                                 continue;
                             }
@@ -160,9 +160,9 @@ namespace DataConverter.After
                             int iKey = DBManager.Instance.GetConBemID(iCurFlrID, conBemKey_Prev);
 
                             DBManager.Instance.AddConBem(iKey, pConBem);
-                            if (!((List<int>)pFloor.ConBemKeys).Contains(iKey))
+                            if (!pFloor.ConBemKeys.Contains(iKey))
                             {
-                                ((List<int>)pFloor.ConBemKeys).Add(iKey);
+                                pFloor.ConBemKeys.Add(iKey);
                             }
                         }
                         // The next span starts a new continuous beam.

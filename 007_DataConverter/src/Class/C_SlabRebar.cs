@@ -56,7 +56,7 @@ namespace DataConverter.Class
         {
             if (myDB == null)
             {
-                return (int)0;
+                return 0;
             }
             
             return base.Count();            
