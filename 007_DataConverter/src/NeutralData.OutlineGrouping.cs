@@ -630,7 +630,7 @@ namespace DataConverter
             {
                 groupInfo = new GroupingInfo();
                 int tmpKind = DBMS.AppDB.DataClass.Const.GetMemberKindFromUniqueID(memberKey);
-                if (tmpKind == 2)
+                if (tmpKind == DBMS.AppDB.DataClass.Const.K_COLN)
                 {
                     DBMS.AppDB.DataClass.Model.Column column = null;
                     DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(memberKey, ref column);
@@ -736,7 +736,7 @@ namespace DataConverter
             // 기등
             switch (kindMemb)
             {
-                case 2:
+                case DBMS.AppDB.DataClass.Const.K_COLN:
                     {
                         DBMS.AppDB.DataClass.Model.Floor floor = null;
                         if (!DBMS.AppDB.DataClass.DBManager.Instance.GetFloor(floorKey, ref floor))
@@ -768,7 +768,7 @@ namespace DataConverter
                         }
                     }
                     break;
-                case 5:
+                case DBMS.AppDB.DataClass.Const.K_SPABEM:
                     DBMS.AppDB.DataClass.Types.T_Key_List groupBeamMembKeys = null;
                     DBMS.AppDB.DataClass.Model.BemSpan bemspan = null;
 
@@ -860,7 +860,7 @@ namespace DataConverter
                         }
                     }
                     break;
-                case 9: // 브레이스
+                case DBMS.AppDB.DataClass.Const.K_BRACE: // 브레이스
                     {
                         DBMS.AppDB.DataClass.Model.Brace braceEle = null;
                         DBMS.AppDB.DataClass.Model.BraceGroupingInfo braceGroupingInfo = null;
@@ -877,7 +877,7 @@ namespace DataConverter
                         }
                     }
                     break;
-                case 8:
+                case DBMS.AppDB.DataClass.Const.K_ISOFOOTING:
                     {
                         DBMS.AppDB.DataClass.Model.IsoFooting isoFooting = null;
                         DBMS.AppDB.DataClass.Model.IsoFootingGroupingInfo isoFootingGroupingInfo = null;

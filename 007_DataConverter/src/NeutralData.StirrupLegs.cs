@@ -30,7 +30,7 @@ namespace DataConverter
             {
                 // For a column the group is stored under the column's node, so it is written only
                 // when the column lookup succeeds. Otherwise the group is dropped without notice.
-                case 2:
+                case DBMS.AppDB.DataClass.Const.K_COLN:
                     DBMS.AppDB.DataClass.Model.Column column = null;
                     if (DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(memberKey, ref column))
                     {
@@ -40,7 +40,7 @@ namespace DataConverter
                     break;
                 // Kind 5 covers girders, footing girders, footing beams and beams. The kind
                 // argument picks which per-floor table receives the group.
-                case 5:
+                case DBMS.AppDB.DataClass.Const.K_SPABEM:
                     if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsGirder(kind))
                     {
                         if (DBMS.AppDB.DataClass.Model.Enums.EntityKindFinder.IsFootingGirder(kind))
@@ -125,11 +125,11 @@ namespace DataConverter
                     break;
                 // Brace and isolated footing groups are added directly without a lookup. What
                 // happens with a repeated delegate ID depends on the Add method.
-                case 9:
+                case DBMS.AppDB.DataClass.Const.K_BRACE:
                     DBMS.AppDB.DataClass.Model.BraceGroupingInfo braceGroupInfo = new DBMS.AppDB.DataClass.Model.BraceGroupingInfo(groupInfo.DelegatedIDs);
                     DBMS.AppDB.DataClass.DBManager.Instance.AddBraceGroupingInfo(groupInfo.DelegateID, braceGroupInfo);
                     break;
-                case 8:
+                case DBMS.AppDB.DataClass.Const.K_ISOFOOTING:
                     DBMS.AppDB.DataClass.Model.IsoFootingGroupingInfo isoFootingGroupInfo = new DBMS.AppDB.DataClass.Model.IsoFootingGroupingInfo(groupInfo.DelegatedIDs);
                     DBMS.AppDB.DataClass.DBManager.Instance.AddIsoFootingGroupingInfo(groupInfo.DelegateID, isoFootingGroupInfo);
                     break;

@@ -608,7 +608,7 @@ namespace DataConverter
                 gInfo = new GroupingInfo();
                 int iKindKey = Const.GetMemberKindFromUniqueID(memberKey);
                 // Kind 2 is the kind whose ID is replaced by the column's node ID.
-                if ( iKindKey == 2 )
+                if ( iKindKey == Const.K_COLN )
                 {                    
                     Column cMemb    = null;
                     DBManager.Instance.GetColumn( memberKey, ref cMemb );

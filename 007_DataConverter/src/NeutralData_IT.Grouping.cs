@@ -42,7 +42,7 @@ namespace DataConverter
 			// false.
 			switch (nodeID)
 			{
-				case 2:
+				case Const.K_COLN:
 					Floor floor = null;
 					if (!DBManager.Instance.GetFloor(floorKey, ref floor))
 					{
@@ -78,7 +78,7 @@ namespace DataConverter
 						}
 					}
 					break;
-				case 5:
+				case Const.K_SPABEM:
 					T_Key_List tempGroupList = null;
 					BemSpan bemSpan = null;
 					// Footing girders are checked inside the girder test, so a kind that is both
@@ -165,7 +165,7 @@ namespace DataConverter
 						}
 					}
 					break;
-				case 9:
+				case Const.K_BRACE:
 					Brace brace = null;
 					BraceGroupingInfo braceGroupingInfo = null;
 					pos = DBManager.Instance.GetBraceGroupingInfoStartPosition();
@@ -183,7 +183,7 @@ namespace DataConverter
 						}
 					}
 					break;
-				case 3:
+				case Const.K_WALL:
 					Wall wall = null;
 					WallGroupingInfo wallGroupingInfo = null;
 					pos = DBManager.Instance.GetWallGroupingInfoStartPosition();
@@ -199,7 +199,7 @@ namespace DataConverter
 						}
 					}
 					break;
-				case 8:
+				case Const.K_ISOFOOTING:
 					IsoFooting isoFooting = null;
 					IsoFootingGroupingInfo footingGroupingInfo = null;
 
@@ -230,7 +230,7 @@ namespace DataConverter
 			int nodeID = Const.GetMemberKindFromUniqueID(memberKey);
 			switch (nodeID)
 			{
-				case 2:
+				case Const.K_COLN:
 					Column column = null;
 					// If the column is not found, nothing is stored.
 					if (!DBManager.Instance.GetColumn(memberKey, ref column))
@@ -240,7 +240,7 @@ namespace DataConverter
 					ColumnGroupingInfo columnGroupingInfo = new ColumnGroupingInfo(groupInfo.DelegatedIDs);
 					DBManager.Instance.AddColumnGroupingInfo(column.NodeID, columnGroupingInfo);
 					break;
-				case 5:
+				case Const.K_SPABEM:
 					if (EntityKindFinder.IsGirder(kind))
 					{
 						if (EntityKindFinder.IsFootingGirder(kind))
@@ -333,15 +333,15 @@ namespace DataConverter
 						}
 					}
 					break;
-				case 9:
+				case Const.K_BRACE:
 					BraceGroupingInfo braceGroupingInfo = new BraceGroupingInfo(groupInfo.DelegatedIDs);
 					DBManager.Instance.AddBraceGroupingInfo(groupInfo.DelegateID, braceGroupingInfo);
 					break;
-				case 3:
+				case Const.K_WALL:
 					WallGroupingInfo wallGroupingInfo = new WallGroupingInfo(groupInfo.DelegatedIDs);
 					DBManager.Instance.AddWallGroupingInfo(groupInfo.DelegateID, wallGroupingInfo);
 					break;
-				case 8:
+				case Const.K_ISOFOOTING:
 					IsoFootingGroupingInfo footingGroupingInfo = new IsoFootingGroupingInfo(groupInfo.DelegatedIDs);
 					DBManager.Instance.AddIsoFootingGroupingInfo(groupInfo.DelegateID, footingGroupingInfo);
 					break;
