@@ -34,13 +34,13 @@ namespace DataConverter
 		{
 			int tempKey;
 
-			int nodeID = Const.GetMemberKindFromUniqueID(memberKey);
+			int memberKind = Const.GetMemberKindFromUniqueID(memberKey);
 			int pos = 0;
 			int delegatedID = -1;
 
 			// Cases are member kinds taken from the unique ID; any other kind falls through to
 			// false.
-			switch (nodeID)
+			switch (memberKind)
 			{
 				case Const.K_COLN:
 					Floor floor = null;
@@ -227,8 +227,8 @@ namespace DataConverter
 		/// </summary>
 		private void SetGroupingInfo(EntityKindEnum kind, int floorKey, int memberKey, NORBEVIA.Grouping.GroupingInfo groupInfo)
 		{
-			int nodeID = Const.GetMemberKindFromUniqueID(memberKey);
-			switch (nodeID)
+			int memberKind = Const.GetMemberKindFromUniqueID(memberKey);
+			switch (memberKind)
 			{
 				case Const.K_COLN:
 					Column column = null;
