@@ -245,48 +245,48 @@ namespace DataConverter
 					{
 						if (EntityKindFinder.IsFootingGirder(kind))
 						{
-							FootingGirderGroupingInfo temp1 = null;
-							if (DBManager.Instance.GetFootingGirderGroupingInfo(floorKey, ref temp1))
+							FootingGirderGroupingInfo footingGirderGroupInfo = null;
+							if (DBManager.Instance.GetFootingGirderGroupingInfo(floorKey, ref footingGirderGroupInfo))
 							{
 								// Assigning through the indexer replaces the member list, so the
 								// delegate ID stays unique within the floor's group set.
-								if (temp1.Groups.Contains(groupInfo.DelegateID))
+								if (footingGirderGroupInfo.Groups.Contains(groupInfo.DelegateID))
 								{
-									temp1.Groups[groupInfo.DelegateID] = groupInfo.DelegatedIDs;
+									footingGirderGroupInfo.Groups[groupInfo.DelegateID] = groupInfo.DelegatedIDs;
 								}
 								else
 								{
-									temp1.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
+									footingGirderGroupInfo.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
 								}
 							}
 							else
 							{
 								// The first group for a floor creates that floor's container and
 								// registers it.
-								temp1 = new FootingGirderGroupingInfo();
-								temp1.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
-								DBManager.Instance.AddFootingGirderGroupingInfo(floorKey, temp1);
+								footingGirderGroupInfo = new FootingGirderGroupingInfo();
+								footingGirderGroupInfo.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
+								DBManager.Instance.AddFootingGirderGroupingInfo(floorKey, footingGirderGroupInfo);
 							}
 						}
 						else
 						{
-							GirderGroupingInfo temp2 = null;
-							if (DBManager.Instance.GetGirderGroupingInfo(floorKey, ref temp2))
+							GirderGroupingInfo girderGroupInfo = null;
+							if (DBManager.Instance.GetGirderGroupingInfo(floorKey, ref girderGroupInfo))
 							{
-								if (temp2.Groups.Contains(groupInfo.DelegateID))
+								if (girderGroupInfo.Groups.Contains(groupInfo.DelegateID))
 								{
-									temp2.Groups[groupInfo.DelegateID] = groupInfo.DelegatedIDs;
+									girderGroupInfo.Groups[groupInfo.DelegateID] = groupInfo.DelegatedIDs;
 								}
 								else
 								{
-									temp2.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
+									girderGroupInfo.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
 								}
 							}
 							else
 							{
-								temp2 = new GirderGroupingInfo();
-								temp2.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
-								DBManager.Instance.AddGirderGroupingInfo(floorKey, temp2);
+								girderGroupInfo = new GirderGroupingInfo();
+								girderGroupInfo.Groups.Add(groupInfo.DelegateID, groupInfo.DelegatedIDs);
+								DBManager.Instance.AddGirderGroupingInfo(floorKey, girderGroupInfo);
 							}
 						}
 					}
