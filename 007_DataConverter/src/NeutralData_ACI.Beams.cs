@@ -32,12 +32,12 @@ namespace DataConverter
                 {
                     // Within 1 mm of a floor's elevation always selects that floor. Within 1 mm of
                     // its top belongs to the floor above, so shared levels are not claimed twice.
-                    bool IsZeroHeight = GMU2D.IsZero(minZ - floor.Elevation, 0.001);
-                    bool IsTop = GMU2D.IsZero(minZ - floor.Height - floor.Elevation, 0.001);
+                    bool isAtElevation = GMU2D.IsZero(minZ - floor.Elevation, 0.001);
+                    bool isAtTop = GMU2D.IsZero(minZ - floor.Height - floor.Elevation, 0.001);
 
                     // A floor of zero height accepts anything at or above its elevation, so key
                     // order decides between floors.
-                    if (IsZeroHeight || (minZ >= floor.Elevation && (floor.Height == 0 || (minZ - floor.Elevation < floor.Height) && !IsTop)))
+                    if (isAtElevation || (minZ >= floor.Elevation && (floor.Height == 0 || (minZ - floor.Elevation < floor.Height) && !isAtTop)))
                     {
                         floorKey = key;
                         break;

@@ -42,13 +42,13 @@ namespace DataConverter
                 {
                     continue;
                 }
-                bool flag1 = GMU2D.IsZero(minZ - floor.Elevation, 1E-3);
-                // flag2 catches minZ sitting on the top of the floor, within 1E-3, so that point
+                bool isAtElevation = GMU2D.IsZero(minZ - floor.Elevation, 1E-3);
+                // isAtTop catches minZ sitting on the top of the floor, within 1E-3, so that point
                 // goes to the floor above. Example: elevation 3.0, height 3.0, minZ 5.9995 gives
-                // flag2 true, so this floor is skipped.
-                bool flag2 = GMU2D.IsZero(minZ - floor.Height - floor.Elevation, 1E-3);
-                if (flag1 || ( minZ >= floor.Elevation &&
-                         ( floor.Height==0 || ((minZ - floor.Elevation < floor.Height) && (!flag2)))))
+                // isAtTop true, so this floor is skipped.
+                bool isAtTop = GMU2D.IsZero(minZ - floor.Height - floor.Elevation, 1E-3);
+                if (isAtElevation || ( minZ >= floor.Elevation &&
+                         ( floor.Height==0 || ((minZ - floor.Elevation < floor.Height) && (!isAtTop)))))
                 {
                     floorKey = key;
                     break;
