@@ -444,11 +444,11 @@ namespace DataConverter
                 rRcDesignBeamSect.Key.Value = (UInt32)bemSpan.SecID;
                 #endregion
 
-                bool flag = false;
+                bool hasDesign = false;
                 DataConverter.Struct.S_RCBEAMDESIGN_BASE_D _IofNorbevia, _JofNorbevia, _MofNorbevia;
                 if (byMember)
                 {
-                    flag= cRcDesignBeam.Get(rRcDesignBeam.Key, ref rRcDesignBeam.Data);
+                    hasDesign= cRcDesignBeam.Get(rRcDesignBeam.Key, ref rRcDesignBeam.Data);
                     if(!isFlip)
                     {
                         _IofNorbevia = rRcDesignBeam.Data.ISection;
@@ -464,7 +464,7 @@ namespace DataConverter
                 }
                 else
                 {
-                    flag= cRcDesignBeamSect.Get(rRcDesignBeamSect.Key, ref rRcDesignBeamSect.Data);
+                    hasDesign= cRcDesignBeamSect.Get(rRcDesignBeamSect.Key, ref rRcDesignBeamSect.Data);
 
                     if (!isFlip)          //190610_12:05
                     {
@@ -481,7 +481,7 @@ namespace DataConverter
                 }
 
                 bool isComposite = false;
-                if(flag)
+                if(hasDesign)
                 {
                     rDesignMaterial.Key.Value = (UInt32)matKey;
                     cDesignMaterial.Get(rDesignMaterial.Key, ref rDesignMaterial.Data);
@@ -524,7 +524,7 @@ namespace DataConverter
                 {
                     createTopBarAsDefault = false;
                 }
-                if (flag)          //배근 입력
+                if (hasDesign)          //배근 입력
                 {
                     if((!isComposite) || isSelectBeam)         //200227_311 add line
                     {
