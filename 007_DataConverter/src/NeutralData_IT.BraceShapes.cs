@@ -102,11 +102,11 @@ namespace DataConverter
 
 
 				//! 결합부 횡철근은 단부 철근 직경보다 한 단계 큰 크기
-				string temp = ParaManager.Instance.GetNeutralRebar(colRebar.HoopBar.Dia_EndI);
+				string endHoopDia = ParaManager.Instance.GetNeutralRebar(colRebar.HoopBar.Dia_EndI);
 				// The joint hoop diameter depends on the order of the current rebar list, so a
 				// change to that list's order changes the result.
 				ArrayList cList = ParaManager.Instance.GetCurrentRebarList();
-				int index = ParaManager.Instance.GetRebarIndexOf(temp);
+				int index = ParaManager.Instance.GetRebarIndexOf(endHoopDia);
 				// Joint hoops use the next larger bar in the current rebar list after the end
 				// hoop's neutral name; if the end hoop is already the last entry, the same size is
 				// reused.
@@ -181,9 +181,9 @@ namespace DataConverter
 				colRebar.HoopBar.Space = space;
 
 				//! 결합부 횡철근은 단부 철근 직경보다 한 단계 큰 크기
-				string temp = ParaManager.Instance.GetNeutralRebar(colRebar.HoopBar.Dia_EndI);
+				string endHoopDia = ParaManager.Instance.GetNeutralRebar(colRebar.HoopBar.Dia_EndI);
 				ArrayList cList = ParaManager.Instance.GetCurrentRebarList();
-				int index = ParaManager.Instance.GetRebarIndexOf(temp);
+				int index = ParaManager.Instance.GetRebarIndexOf(endHoopDia);
 				colRebar.HoopBar.Dia_Jnt  = ParaManager.Instance.GetNeutralRebar((cList.Count > index + 1)? (string) cList[index + 1] : (string) cList[index]);
 				colRebar.HoopBar.Space_Jnt = colRebar.HoopBar.Space_EndI;
 				//! ---------------------------------------------------
