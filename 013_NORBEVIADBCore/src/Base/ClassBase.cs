@@ -182,13 +182,13 @@ namespace NORBEVIA.DB.Core.Base
 		/// <returns>return an enumerator over the keys, sorted with the first key as comparer.</returns>
 		public virtual IEnumerator GetEnumerator()
 		{
-			ArrayList a = new ArrayList();
+			ArrayList keys = new ArrayList();
 			IDictionaryEnumerator enumerator = GetDicEnumerator();
-			while(enumerator.MoveNext()) {	a.Add( enumerator.Key ); }
+			while(enumerator.MoveNext()) {	keys.Add( enumerator.Key ); }
 			// The first key is used as the comparer, so keys must implement IComparer, for example
 			// StructKeyBase; otherwise the cast throws.
-			if(a.Count > 0) { a.Sort((IComparer)a[0]); }
-			return a.GetEnumerator();
+			if(keys.Count > 0) { keys.Sort((IComparer)keys[0]); }
+			return keys.GetEnumerator();
 		}
 
 		/// <summary>
@@ -198,12 +198,12 @@ namespace NORBEVIA.DB.Core.Base
 		/// <returns>return a data set</returns>
 		public virtual ArrayList GetData(IEnumerator enumerator)
 		{
-			ArrayList a = new ArrayList();
-			object o = null;
+			ArrayList dataList = new ArrayList();
+			object data = null;
 			// Keys that are no longer present are skipped, so the list can be shorter than the
 			// enumeration.
-			while(enumerator.MoveNext()) { if(Get(enumerator.Current,ref o)) { a.Add( o ); } }
-			return a;
+			while(enumerator.MoveNext()) { if(Get(enumerator.Current,ref data)) { dataList.Add( data ); } }
+			return dataList;
 		}
 	}
 }
