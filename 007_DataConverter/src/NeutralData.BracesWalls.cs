@@ -637,7 +637,7 @@ namespace DataConverter
             wallRebar.Dia_H = data.HorizontalRebar.RebarName;
             // Spacing is scaled by M_mm and truncated toward zero to whole units; 0.2 times 1000
             // gives 200.
-            int space = (int)(_VL(data.HorizontalRebar.Space) * M_mm);
+            int space = (int)(ValidOrZero(data.HorizontalRebar.Space) * M_mm);
             // When enabled, the spacing is replaced by the value the helper returns for wall bars.
             if(_isChangeRebarSpace)
             {
@@ -646,7 +646,7 @@ namespace DataConverter
             wallRebar.Space_H = space;
 
             wallRebar.Dia_V = data.VerticalRebar.RebarName;
-            space = (int)(_VL(data.VerticalRebar.Space) * M_mm);
+            space = (int)(ValidOrZero(data.VerticalRebar.Space) * M_mm);
             if (_isChangeRebarSpace)
             {
                 space = GetChangedRebarSpace_WallVertical(space);
@@ -675,7 +675,7 @@ namespace DataConverter
         private void Convert_WallRebar(DataConverter.Struct.S_RcDesignWallThik_D data, DataConverter.Struct.S_DesignMaterial_D matl, ref DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar)
         {
             wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-            int space = (int)(_VL(data.HorizontalRebar.Space) * M_mm);
+            int space = (int)(ValidOrZero(data.HorizontalRebar.Space) * M_mm);
             if (_isChangeRebarSpace)
             {
                 space = GetChangedRebarSpace_WallHorizontal(space);
@@ -683,7 +683,7 @@ namespace DataConverter
             wallRebar.Space_H = space;
 
             wallRebar.Dia_V = data.VerticalRebar.RebarName;
-            space = (int)(_VL(data.VerticalRebar.Space) * M_mm);
+            space = (int)(ValidOrZero(data.VerticalRebar.Space) * M_mm);
             if (_isChangeRebarSpace)
             {
                 space = GetChangedRebarSpace_WallVertical(space);

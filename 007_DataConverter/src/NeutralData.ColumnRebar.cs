@@ -335,7 +335,7 @@ namespace DataConverter
 
                 // The design spacing is converted from metres to mm and truncated to an integer. A
                 // clamped value becomes 0.
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace) {
                     space = GetChangedRebarSpace_Column(space);
                 }
@@ -406,7 +406,7 @@ namespace DataConverter
                 result.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
                 result.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
 
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
 
                 if (_isChangeRebarSpace) {
                     space = GetChangedRebarSpace_Column(space);
@@ -453,7 +453,7 @@ namespace DataConverter
         /// Clamps a raw design value to zero when it is negative or above 1e+21, so an unset or
         /// sentinel value never turns into a huge or negative spacing after the unit conversion.
         /// </summary>
-        private static double _VL(double value)
+        private static double ValidOrZero(double value)
         {
             if (value > 1e+21 || value < 0)
                 return 0;

@@ -468,7 +468,7 @@ namespace DataConverter
             rebarRec.StirrupBar.Grade = matl.SubRebarMatlName;
             if (matl.Type.Equals("C")) rebarRec.StirrupBar.Legs = posRebar.StirrupBar.Number;
             else if (matl.Type.Equals("SRC")) rebarRec.StirrupBar.Legs = 2;
-            int iSpaceStr = (int)(_VL(posRebar.StirrupBar.Space) * M_mm);
+            int iSpaceStr = (int)(ValidOrZero(posRebar.StirrupBar.Space) * M_mm);
             if (_isChangeRebarSpace) iSpaceStr = GetChangedRebarSpace_Beam(iSpaceStr);
             rebarRec.StirrupBar.Space = iSpaceStr;
 
@@ -527,7 +527,7 @@ namespace DataConverter
                 foreach (S_REBAR_NUMBERTYPE_D b in sBase.TopCornerBar) top += this.GetRebarArea(b.RebarName, b.Number);
                 foreach (S_REBAR_NUMBERTYPE_D b in sBase.TopMiddleBar) top += this.GetRebarArea(b.RebarName, b.Number);
                 foreach (S_REBAR_NUMBERTYPE_D b in sBase.BottomBar) bot += this.GetRebarArea(b.RebarName, b.Number);
-                double stirrupAs = this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, _VL(sBase.StirrupBar.Space) * 1000);
+                double stirrupAs = this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, ValidOrZero(sBase.StirrupBar.Space) * 1000);
                 bSectAs = new BemSecAsRec(top, bot, 0, stirrupAs);
             }
             bSectAs.MainBarGrade = matl.MainRebarMatlName;

@@ -53,7 +53,7 @@ namespace DataConverter
 				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 				// Design spacing is converted to whole millimetres and truncated, so a fraction of
 				// a millimetre is dropped before any adjustment.
-				int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
 				//書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {
@@ -127,7 +127,7 @@ namespace DataConverter
 				rbar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
 				rbar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
 
-				int space =(int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm); 
+				int space =(int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm); 
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
 				//書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {
@@ -203,7 +203,7 @@ namespace DataConverter
 				rbar.HoopBar.Dia_EndJ    = dgnBra.MajorStirrupBar.RebarName;
 				((HoopStruc1)rbar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
 				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
 				//書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {
@@ -250,7 +250,7 @@ namespace DataConverter
 				rbar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				rbar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
 
-				int space =(int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm); 
+				int space =(int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm); 
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
                 //書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {
@@ -314,7 +314,7 @@ namespace DataConverter
 				rbar.HoopBar.Dia_EndJ    = dgnBra.MajorStirrupBar.RebarName;
 				((HoopStruc1)rbar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
 				((HoopStruc1)rbar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
                 //書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {
@@ -360,7 +360,7 @@ namespace DataConverter
 				rbar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				rbar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
 
-				int space =(int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm); 
+				int space =(int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm); 
                 //ルート金物間隔が大きすぎると金物が10,20,50mm以外になるのでユーティティで
                 //書き換える（フレームデー2015対策）
 				if ( _isChangeRebarSpace == true ) {

@@ -55,7 +55,7 @@ namespace DataConverter
 
                 // The design spacing is converted to millimetres and truncated, not rounded. For
                 // example, 0.1499 scaled by 1000 gives 149, not 150.
-                int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 // The optional spacing change runs after the unit conversion, so
                 // GetChangedRebarSpace_Brace always receives millimetre values.
                 if (_isChangeRebarSpace)
@@ -123,7 +123,7 @@ namespace DataConverter
                 (sectRebar as ColSecRebarCircle).HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
 
                 // Same millimetre conversion and truncation as in the rectangular branch.
-                int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                 {
                     space = GetChangedRebarSpace_Brace(space);
@@ -196,7 +196,7 @@ namespace DataConverter
 
                 // End-zone spacing is the design spacing in millimetres, truncated, then
                 // optionally changed.
-                int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                 {
                     space = GetChangedRebarSpace_Brace(space);
@@ -251,7 +251,7 @@ namespace DataConverter
 
                 // End-zone spacing is the design spacing in millimetres, truncated, then
                 // optionally changed.
-                int space = (int)(_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                 {
                     space = GetChangedRebarSpace_Brace(space);

@@ -143,7 +143,7 @@ namespace DataConverter
                 hoopBar.Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 
                 // The spacing is truncated to whole millimetres after conversion from metres.
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     space = GetChangedRebarSpace_Column(space);
                 sectRebar.HoopBar.Space_EndI = space;
@@ -163,7 +163,7 @@ namespace DataConverter
                     hoopBar.Legs_B = dgnCol.MajorStirrupBarM.Number;
                     hoopBar.Legs_H = dgnCol.MinorStirrupBarM.Number;
 
-                    space = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+                    space = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                     if (_isChangeRebarSpace)
                         space = GetChangedRebarSpace_Column(space);
                 }
@@ -206,7 +206,7 @@ namespace DataConverter
                 sectRebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
                 sectRebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
 
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     space = GetChangedRebarSpace_Column(space);
                 sectRebar.HoopBar.Space_EndI = space;
@@ -220,7 +220,7 @@ namespace DataConverter
                 {
                     sectRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
 
-                    space = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+                    space = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                     if (_isChangeRebarSpace)
                         space = GetChangedRebarSpace_Column(space);
                 }
@@ -245,7 +245,7 @@ namespace DataConverter
         /// Values that are negative or above 1E+21 are treated as empty design results and read as
         /// 0, so the spacing becomes 0.
         /// </summary>
-        private static double _VL(double value)
+        private static double ValidOrZero(double value)
         {
             if (value > 1E+21 || value < 0)
                 return 0;
@@ -287,7 +287,7 @@ namespace DataConverter
                 hoopBar.Legs_B_EndJ = dgnCol.MajorStirrupBar.Number;
                 hoopBar.Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     space = GetChangedRebarSpace_Column(space);
                 sectRebar.HoopBar.Space_EndI = space;
@@ -323,7 +323,7 @@ namespace DataConverter
                     hoopBar.Legs_B = dgnCol.MajorStirrupBarM.Number;
                     hoopBar.Legs_H = dgnCol.MinorStirrupBarM.Number;
 
-                    space = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+                    space = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                 }
                 // Unlike the other column overload, the spacing adjustment runs after the default
                 // spacing is chosen, so defaults are also adjusted.
@@ -364,7 +364,7 @@ namespace DataConverter
                 sectRebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
                 sectRebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
 
-                int space = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+                int space = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     space = GetChangedRebarSpace_Column(space);
                 sectRebar.HoopBar.Space_EndI = space;
@@ -390,7 +390,7 @@ namespace DataConverter
                 {
                     sectRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
 
-                    space = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+                    space = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                 }
                 if (_isChangeRebarSpace)
                     space = GetChangedRebarSpace_Column(space);

@@ -432,7 +432,7 @@ namespace DataConverter
                 d.StirrupBar.Legs = 2;
 		    }
 			// Rebar Spacing.
-			int iStirrupSpace = (int) (_VL(posRebar.StirrupBar.Space) * M_mm);
+			int iStirrupSpace = (int) (ValidOrZero(posRebar.StirrupBar.Space) * M_mm);
 			if (this._isChangeRebarSpace)
 			{
 				iStirrupSpace = this.GetChangedRebarSpace_Beam(iStirrupSpace);
@@ -559,7 +559,7 @@ namespace DataConverter
 
                 // The stirrup spacing is scaled by 1000 so the area per length is worked out with
                 // spacing in mm.
-                double stiArea = GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, _VL(sBase.StirrupBar.Space) * 1000);
+                double stiArea = GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, ValidOrZero(sBase.StirrupBar.Space) * 1000);
 
                 bSectAs = new BemSecAsRec(tmArea, bArea, torArea, stiArea);
 			    bSectAs.MainBarGrade = matl.MainRebarMatlName;

@@ -179,7 +179,7 @@ namespace DataConverter
     private void Convert_WallRebar(S_RcDesignWall_D data, S_DesignMaterial_D matl, ref DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar)
     {
       wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-      int rebarDistH = (int)(_VL(data.HorizontalRebar.Space) * this.M_mm);
+      int rebarDistH = (int)(ValidOrZero(data.HorizontalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -189,7 +189,7 @@ namespace DataConverter
       wallRebar.Space_H = rebarDistH;
 
       wallRebar.Dia_V = data.VerticalRebar.RebarName;
-      int rebarDist = (int)(_VL(data.VerticalRebar.Space) * this.M_mm);
+      int rebarDist = (int)(ValidOrZero(data.VerticalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -211,7 +211,7 @@ namespace DataConverter
     private void Convert_WallRebar(S_RcDesignWallThik_D data, S_DesignMaterial_D matl, ref DBMS.AppDB.DataClass.Rebar.WallRebar wallRebar)
     {
       wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-      int rebarDistH = (int)(_VL(data.HorizontalRebar.Space) * this.M_mm);
+      int rebarDistH = (int)(ValidOrZero(data.HorizontalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {
@@ -221,7 +221,7 @@ namespace DataConverter
       wallRebar.Space_H = rebarDistH;
 
       wallRebar.Dia_V = data.VerticalRebar.RebarName;
-      int rebarDist = (int)(_VL(data.VerticalRebar.Space) * this.M_mm);
+      int rebarDist = (int)(ValidOrZero(data.VerticalRebar.Space) * this.M_mm);
 
       if (this._isChangeRebarSpace)
       {

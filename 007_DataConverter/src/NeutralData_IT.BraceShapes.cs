@@ -45,7 +45,7 @@ namespace DataConverter
 				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnCol.MinorStirrupBar.Number;
 				// The design spacing is scaled by M_mm into an integer, so any fraction of a
 				// millimetre is truncated, not rounded.
-				int space = (int) (_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Column(space);
@@ -87,7 +87,7 @@ namespace DataConverter
 					colRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
 					((HoopStruc1)colRebar.HoopBar).Legs_B = dgnCol.MajorStirrupBarM.Number;
 					((HoopStruc1)colRebar.HoopBar).Legs_H = dgnCol.MinorStirrupBarM.Number;
-					space = (int) (_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					space = (int) (ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
 
 				}
 				// The spacing option is applied a second time here because the middle spacing was
@@ -142,7 +142,7 @@ namespace DataConverter
 				colRebar.HoopBar.Grade = matl.SubRebarMatlName;
 				colRebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
-				int space = (int) (_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Column(space);
@@ -172,7 +172,7 @@ namespace DataConverter
 				else
 				{
 					colRebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
-					space = (int) (_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					space = (int) (ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
 				}
 				if (_isChangeRebarSpace)
 				{
@@ -230,7 +230,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
 				((HoopStruc1)colRebar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
 				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -275,7 +275,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -335,7 +335,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
 				((HoopStruc1)colRebar.HoopBar).Legs_B_EndJ = dgnBra.MajorStirrupBar.Number;
 				((HoopStruc1)colRebar.HoopBar).Legs_H_EndJ = dgnBra.MinorStirrupBar.Number;
-				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);
@@ -378,7 +378,7 @@ namespace DataConverter
 				colRebar.HoopBar.Dia = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndI = dgnBra.MajorStirrupBar.RebarName;
 				colRebar.HoopBar.Dia_EndJ = dgnBra.MajorStirrupBar.RebarName;
-				int space = (int) (_VL(dgnBra.MajorStirrupBar.Space) * M_mm);
+				int space = (int) (ValidOrZero(dgnBra.MajorStirrupBar.Space) * M_mm);
 				if (_isChangeRebarSpace)
 				{
 					space = this.GetChangedRebarSpace_Brace(space);

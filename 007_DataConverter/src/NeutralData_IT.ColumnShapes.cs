@@ -210,7 +210,7 @@ namespace DataConverter
 
 				// The spacing is cast to int after conversion to mm, so any fraction of a
 				// millimetre is dropped before the optional spacing adjustment.
-				int iSpace = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int iSpace = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     iSpace = GetChangedRebarSpace_Column(iSpace);
 
@@ -231,7 +231,7 @@ namespace DataConverter
 					hoop.Legs_B = dgnCol.MajorStirrupBarM.Number;
 					hoop.Legs_H = dgnCol.MinorStirrupBarM.Number;
 
-					iSpace = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					iSpace = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                     if (_isChangeRebarSpace)
                         iSpace = GetChangedRebarSpace_Column(iSpace);
 				}
@@ -272,7 +272,7 @@ namespace DataConverter
 				rebar.HoopBar.Grade = matl.SubRebarMatlName;
 				rebar.HoopBar.Dia_EndI = dgnCol.MajorStirrupBar.RebarName;
 				rebar.HoopBar.Dia_EndJ = dgnCol.MajorStirrupBar.RebarName;
-				int iSpace = (int)(_VL(dgnCol.MajorStirrupBar.Space) * M_mm);
+				int iSpace = (int)(ValidOrZero(dgnCol.MajorStirrupBar.Space) * M_mm);
                 if (_isChangeRebarSpace)
                     iSpace = GetChangedRebarSpace_Column(iSpace);
 
@@ -286,7 +286,7 @@ namespace DataConverter
 				else
 				{
 					rebar.HoopBar.Dia = dgnCol.MajorStirrupBarM.RebarName;
-					iSpace = (int)(_VL(dgnCol.MajorStirrupBarM.Space) * M_mm);
+					iSpace = (int)(ValidOrZero(dgnCol.MajorStirrupBarM.Space) * M_mm);
                     if (_isChangeRebarSpace)
                         iSpace = GetChangedRebarSpace_Column(iSpace);
 				}
@@ -310,7 +310,7 @@ namespace DataConverter
 			// Returns null for unknown shapes, and callers that cast the result would then fail.
 			return null;
 		}
-		private static double _VL(double value)
+		private static double ValidOrZero(double value)
 		{
 			// Values above 1.0E+21 or below zero count as not set and become 0, so a missing
 			// spacing turns into a zero hoop spacing instead of a huge or negative one.

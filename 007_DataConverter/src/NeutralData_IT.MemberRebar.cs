@@ -335,7 +335,7 @@ namespace DataConverter
 			{
 				rebarRec.StirrupBar.Legs	= 2;
 			}
-			int iSpaceStr				= (int)(_VL(posRebar.StirrupBar.Space)*M_mm);
+			int iSpaceStr				= (int)(ValidOrZero(posRebar.StirrupBar.Space)*M_mm);
 			// The stirrup spacing is converted to whole mm before being snapped to the beam
 			// preference list.
 			if(_isChangeRebarSpace) iSpaceStr = GetChangedRebarSpace_Beam(iSpaceStr);
@@ -503,7 +503,7 @@ namespace DataConverter
 				double torsionAs	= 0;
 				// The stirrup spacing is scaled by 1000 here, from m to mm, so the area per
 				// spacing comes out in mm units.
-				double stirrupAs	= this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, _VL(sBase.StirrupBar.Space)*1000);
+				double stirrupAs	= this.GetRebarArea(sBase.StirrupBar.RebarName, sBase.StirrupBar.Number, ValidOrZero(sBase.StirrupBar.Space)*1000);
 
 				bSectAs			= new BemSecAsRec(topMiddleMainAs, botMainAs, torsionAs, stirrupAs);
 			}

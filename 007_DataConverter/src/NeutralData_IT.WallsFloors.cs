@@ -193,11 +193,11 @@ namespace DataConverter
 			wallRebar.Dia_H = data.HorizontalRebar.RebarName;
 			// Spacing is scaled by M_mm and truncated to a whole number, so 0.2 m with M_mm of
 			// 1000 gives 200 and any fraction is dropped before the optional spacing adjustment.
-			int gap = (int)(_VL(data.HorizontalRebar.Space) * M_mm);
+			int gap = (int)(ValidOrZero(data.HorizontalRebar.Space) * M_mm);
 			if (_isChangeRebarSpace) { gap = GetChangedRebarSpace_WallHorizontal(gap); }
 			wallRebar.Space_H = gap;
 			wallRebar.Dia_V = data.VerticalRebar.RebarName;
-			gap = (int)(_VL(data.VerticalRebar.Space) * M_mm);
+			gap = (int)(ValidOrZero(data.VerticalRebar.Space) * M_mm);
 			if (_isChangeRebarSpace) { gap = GetChangedRebarSpace_WallVertical(gap); }
 			wallRebar.Space_V = gap;
 			wallRebar.Grade = matl.MainRebarMatlName;
@@ -212,11 +212,11 @@ namespace DataConverter
 		void Convert_WallRebar(S_RcDesignWallThik_D data, S_DesignMaterial_D matl, ref Rebar.WallRebar wallRebar)
 		{
 			wallRebar.Dia_H = data.HorizontalRebar.RebarName;
-			int gap = (int)(_VL(data.HorizontalRebar.Space) * M_mm);
+			int gap = (int)(ValidOrZero(data.HorizontalRebar.Space) * M_mm);
 			if (_isChangeRebarSpace) { gap = GetChangedRebarSpace_WallHorizontal(gap); }
 			wallRebar.Space_H = gap;
 			wallRebar.Dia_V = data.VerticalRebar.RebarName;
-			gap = (int)(_VL(data.VerticalRebar.Space) * M_mm);
+			gap = (int)(ValidOrZero(data.VerticalRebar.Space) * M_mm);
 			if (_isChangeRebarSpace) { gap = GetChangedRebarSpace_WallVertical(gap); }
 			wallRebar.Space_V = gap;
 			wallRebar.Grade = matl.MainRebarMatlName;
