@@ -258,7 +258,7 @@ namespace DataConverter
             if (!DataConvertSub(fileName, exceptSectionKeys, isSelectBeam, isSelectColumn, isSelectBrace, isSelectWall, isSelectFoot, byMember, isAlignTopSection, rebarOptions))
             {
                 DBManager.Instance.RollbackTransaction();
-                this.MakeNeutralData_ITAsNull();
+                this.MakeNeutralData_ACIAsNull();
                 DBManager.Instance.RemoveAllDB();
                 return bReturn;
             }
@@ -288,7 +288,7 @@ namespace DataConverter
 
             // The neutral data is cleared only after the commit, because the conversion steps
             // above read from it.
-            this.MakeNeutralData_ITAsNull();
+            this.MakeNeutralData_ACIAsNull();
 
             // Runs on the committed database. Option 0 leaves stirrup legs as converted, 1 calls
             // CalcStirrupMinLegs_Col(false) and 2 calls it with true. Any other value does
@@ -329,7 +329,7 @@ namespace DataConverter
                 case 2: CalcStirrupMinLegs_Col(true); break;
             }
         }
-        private void MakeNeutralData_ITAsNull()
+        private void MakeNeutralData_ACIAsNull()
         {
             if (this.cNode != null) this.cNode.Clear();
             if (this.cProjectInfo != null) this.cProjectInfo.Clear();
