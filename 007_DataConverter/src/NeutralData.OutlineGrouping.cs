@@ -629,8 +629,8 @@ namespace DataConverter
             if (!GetGroupingInfo(kind, groupName, floorKey, memberKey, ref groupInfo, ref groupmembKey))
             {
                 groupInfo = new GroupingInfo();
-                int tmpKind = DBMS.AppDB.DataClass.Const.GetMemberKindFromUniqueID(memberKey);
-                if (tmpKind == DBMS.AppDB.DataClass.Const.K_COLN)
+                int memberKind = DBMS.AppDB.DataClass.Const.GetMemberKindFromUniqueID(memberKey);
+                if (memberKind == DBMS.AppDB.DataClass.Const.K_COLN)
                 {
                     DBMS.AppDB.DataClass.Model.Column column = null;
                     DBMS.AppDB.DataClass.DBManager.Instance.GetColumn(memberKey, ref column);
