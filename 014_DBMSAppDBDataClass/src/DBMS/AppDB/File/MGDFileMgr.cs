@@ -385,11 +385,11 @@ namespace DBMS.AppDB.File
 						// SoftVersion packs four byte-sized parts, high to low. Example:
 						// 0x01020304 gives 1.2.3.4. Because >> binds looser than -, each later
 						// part is the remainder shifted down.
-						int num1 = (fileHAader.SoftVersion >> 24);
-						int num2 = fileHAader.SoftVersion - (num1 << 24) >> 16;
-						int num3 = fileHAader.SoftVersion - (num1 << 24) - (num2 << 16) >> 8;
-						int num4 = fileHAader.SoftVersion - (num1 << 24) - (num2 << 16) - (num3 << 8);
-						data = new KeyValuePair<string, string>("Version", string.Format("{0}.{1}.{2}.{3}" ,num1, num2, num3, num4));
+						int major = (fileHAader.SoftVersion >> 24);
+						int minor = fileHAader.SoftVersion - (major << 24) >> 16;
+						int build = fileHAader.SoftVersion - (major << 24) - (minor << 16) >> 8;
+						int revision = fileHAader.SoftVersion - (major << 24) - (minor << 16) - (build << 8);
+						data = new KeyValuePair<string, string>("Version", string.Format("{0}.{1}.{2}.{3}" ,major, minor, build, revision));
 						headerList.Add(data);
 
 						// Zero means Commercial; every other value is shown as Trial.
