@@ -73,14 +73,14 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return false;
             }
-            int num2 = raKey.Count;
-            if (num2 <= 0)
+            int keyCount = raKey.Count;
+            if (keyCount <= 0)
             {
                 return false;
             }
             // One data object is reused for every key, since only its key is read by the delete.
             DataFootingBeamGroupingInfo pDBData = new DataFootingBeamGroupingInfo();
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < keyCount; i++)
             {
                 pDBData.m_key = raKey[i];
                 if (!this.PrivateDel(pDBData))
@@ -123,8 +123,8 @@ namespace DBMS.AppDB.DataClass.Model
                 this.GetNextData(ref rPos, ref rAssoc);
                 if (rAssoc != null)
                 {
-                    DataFootingBeamGroupingInfo info2 = (DataFootingBeamGroupingInfo) rAssoc;
-                    mapData.Add(info2.m_key, info2.m_data);
+                    DataFootingBeamGroupingInfo data = (DataFootingBeamGroupingInfo) rAssoc;
+                    mapData.Add(data.m_key, data.m_data);
                 }
             }
             return mapData.Count;
@@ -164,17 +164,17 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Read(System.IO.BinaryReader myBinaryReader)
         {
             long nStartPos = myBinaryReader.BaseStream.Position;
-            string text = myBinaryReader.ReadString();
-            if (text != "FOOTINGBEAMGROUPINGINFO")
+            string tag = myBinaryReader.ReadString();
+            if (tag != "FOOTINGBEAMGROUPINGINFO")
             {
                 myBinaryReader.BaseStream.Position = nStartPos;
                 return true;
             }
-            int num = myBinaryReader.ReadInt32();
+            int count = myBinaryReader.ReadInt32();
             DataFootingBeamGroupingInfo pDBData = null;
             try
             {
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < count; i++)
                 {
                     pDBData = new DataFootingBeamGroupingInfo();
                     // Stored keys go through ConvertEntityKey on load, but Write stores the raw
@@ -207,18 +207,18 @@ namespace DBMS.AppDB.DataClass.Model
         public override bool Write(System.IO.BinaryWriter myBinaryWriter)
         {
             DB_CData rAssoc = null;
-            int num = this.GetCount();
+            int count = this.GetCount();
             myBinaryWriter.Write("FOOTINGBEAMGROUPINGINFO");
-            myBinaryWriter.Write(num);
+            myBinaryWriter.Write(count);
             int rPos = this.GetStartData();
             while (rPos > 0)
             {
                 this.GetNextData(ref rPos, ref rAssoc);
                 if (rAssoc != null)
                 {
-                    DataFootingBeamGroupingInfo info2 = (DataFootingBeamGroupingInfo) rAssoc;
-                    myBinaryWriter.Write(info2.m_key);
-                    info2.m_data.Write(myBinaryWriter);
+                    DataFootingBeamGroupingInfo data = (DataFootingBeamGroupingInfo) rAssoc;
+                    myBinaryWriter.Write(data.m_key);
+                    data.m_data.Write(myBinaryWriter);
                 }
             }
             return true;
@@ -297,7 +297,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 return 0;
             }
-            int num = 0;
+            int count = 0;
             DB_CData rAssoc = new DataFootingBeamGroupingInfo();
             int rPos = this.GetStartData();
             while (rPos > 0)
@@ -305,13 +305,13 @@ namespace DBMS.AppDB.DataClass.Model
                 this.GetNextData(ref rPos, ref rAssoc);
                 if (rAssoc != null)
                 {
-                    DataFootingBeamGroupingInfo info2 = (DataFootingBeamGroupingInfo)rAssoc;
-                    raKey.Add(info2.m_key);
-                    num++;
+                    DataFootingBeamGroupingInfo data = (DataFootingBeamGroupingInfo)rAssoc;
+                    raKey.Add(data.m_key);
+                    count++;
                 }
             }
             raKey.Sort();
-            return num;
+            return count;
         }
     }
 }
