@@ -189,9 +189,8 @@ namespace DBMS.AppDB.DataClass.Model
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception e)
             {
-                Exception e = exception1;
                 if (e != null)
                 {
                     MessageBox.Show(string.Format("Error occused while reading FootingBeamGroupingInfo!", new object[0]), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -280,8 +279,7 @@ namespace DBMS.AppDB.DataClass.Model
             FootingBeamGroupingInfo rData = null;
             for (int i = 0; i < paKey.Count; i++)
             {
-                bool flag = this.Get(paKey[i], ref rData);
-                if (flag)
+                if (this.Get(paKey[i], ref rData))
                 {
                     paData[paKey[i]] = rData;
                 }
