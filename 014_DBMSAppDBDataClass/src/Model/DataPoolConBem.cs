@@ -306,8 +306,8 @@ namespace DBMS.AppDB.DataClass.Model
 			DataConBem data = new DataConBem(Key, rData);
 			if (this.PrivateExist(Key))
 			{
-				DataConBem data2 = new DataConBem(Key);
-				if (!this.PrivateModify(data2, data))
+				DataConBem oldData = new DataConBem(Key);
+				if (!this.PrivateModify(oldData, data))
 				{
 					return RollbackTransaction();
 				}

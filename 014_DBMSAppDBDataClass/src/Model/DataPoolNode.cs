@@ -305,8 +305,8 @@ namespace DBMS.AppDB.DataClass.Model
 			// branches a failure rolls back the whole transaction.
 			if (this.PrivateExist(Key))
 			{
-				DataNode data2 = new DataNode(Key);
-				if (!this.PrivateModify(data2, data))
+				DataNode oldData = new DataNode(Key);
+				if (!this.PrivateModify(oldData, data))
 				{
 					return RollbackTransaction();
 				}
