@@ -95,8 +95,8 @@ namespace DBMS.AppDB.DataClass.Rebar
         /// </summary>
         public override string ToString()
         {
-            string str2 = (this.m_iDia != string.Empty) ? this.m_iDia : "0";
-            return string.Format("{0}-{1}", this.m_iNum, str2);
+            string diaText = (this.m_iDia != string.Empty) ? this.m_iDia : "0";
+            return string.Format("{0}-{1}", this.m_iNum, diaText);
         }
 
         /// <summary>
