@@ -3754,17 +3754,17 @@ namespace DBMS.AppDB.DataClass
 					dSign = -1.0;
 				}
 				DoubleObjList positionList = new DoubleObjList();
-				foreach(int i2 in parallelAxisKeyList)
+				foreach(int axisKey in parallelAxisKeyList)
 				{
-					DBManager.Instance.GetAxis(i2, ref axis);
+					DBManager.Instance.GetAxis(axisKey, ref axis);
 					dDistance = Geo2D.GetLength(sp, ep, axis.GetStartPoint())*dSign;
-					positionList.Add(dDistance, i2);
+					positionList.Add(dDistance, axisKey);
 				}
 				positionList.Sort();
 				for(int j=0; j<positionList.Count; ++j)
 				{
-                    int i2 = (int)positionList.GetObject(j);
-					sortedKeyList.Add(i2);
+                    int axisKey = (int)positionList.GetObject(j);
+					sortedKeyList.Add(axisKey);
 				}
 			}
 		}
