@@ -129,9 +129,9 @@ namespace DBMS
             T_DB_DATA_HDR vdb_data_hdr;
             vdb_data_hdr = new T_DB_DATA_HDR();
             // The data for this header is expected at the current end of the file.
-            int num1 = (int)this.GetLength();
-            vdb_data_hdr.SP1 = num1 >> this.m_nFactor1;
-            vdb_data_hdr.SP2 = num1 & this.m_nFactor2;
+            int dataOffset = (int)this.GetLength();
+            vdb_data_hdr.SP1 = dataOffset >> this.m_nFactor1;
+            vdb_data_hdr.SP2 = dataOffset & this.m_nFactor2;
             vdb_data_hdr.ID = ID;
             vdb_data_hdr.NOD = nCount;
             this.Write(vdb_data_hdr);
@@ -160,7 +160,7 @@ namespace DBMS
             vdb_data_hdr.SP1 = 0;
             vdb_data_hdr.SP2 = 0;
             vdb_data_hdr.NOD = 0;
-            for (int num1 = 0; num1 < vdb_data_hdr_info.MH; num1++)
+            for (int slot = 0; slot < vdb_data_hdr_info.MH; slot++)
             {
                 this.Write(vdb_data_hdr);
             }
