@@ -114,18 +114,18 @@ namespace DBMS.AppDB.DataClass.Settings
         /// </summary>
         public LineLayerStyleEntry[] ToArray()
         {
-            DictionaryEntry[] entryArray3 = new DictionaryEntry[this.Count - 1 + 1];
-            base.CopyTo(entryArray3, 0);
-            LineLayerStyleEntry[] entryArray2 = new LineLayerStyleEntry[this.Count - 1 + 1];
+            DictionaryEntry[] entries = new DictionaryEntry[this.Count - 1 + 1];
+            base.CopyTo(entries, 0);
+            LineLayerStyleEntry[] styleEntries = new LineLayerStyleEntry[this.Count - 1 + 1];
             int index = 0;
-            int num3 = entryArray3.Length;
-            while (index < num3)
+            int entryCount = entries.Length;
+            while (index < entryCount)
             {
-                entryArray2[index].Key = (int)entryArray3[index].Key;
-                entryArray2[index].Value = (LineLayerStyle)entryArray3[index].Value;
+                styleEntries[index].Key = (int)entries[index].Key;
+                styleEntries[index].Value = (LineLayerStyle)entries[index].Value;
                 index++;
             }
-            return entryArray2;
+            return styleEntries;
         }
 
 
