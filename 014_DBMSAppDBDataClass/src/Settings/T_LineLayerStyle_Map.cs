@@ -110,13 +110,13 @@ namespace DBMS.AppDB.DataClass.Settings
         }
 
         /// <summary>
-        /// Count - 1 + 1 is just Count; an empty map gives empty arrays.
+        /// An empty map gives empty arrays.
         /// </summary>
         public LineLayerStyleEntry[] ToArray()
         {
-            DictionaryEntry[] entries = new DictionaryEntry[this.Count - 1 + 1];
+            DictionaryEntry[] entries = new DictionaryEntry[this.Count];
             base.CopyTo(entries, 0);
-            LineLayerStyleEntry[] styleEntries = new LineLayerStyleEntry[this.Count - 1 + 1];
+            LineLayerStyleEntry[] styleEntries = new LineLayerStyleEntry[this.Count];
             int index = 0;
             int entryCount = entries.Length;
             while (index < entryCount)
