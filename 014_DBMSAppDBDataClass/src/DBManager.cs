@@ -523,42 +523,42 @@ namespace DBMS.AppDB.DataClass
 
         public int GetNodeID(int num)
         {
-            return this.GetEntityID(0, 0, num);
+            return this.GetEntityID(Const.K_NODE, 0, num);
         }
 
         public int GetAxisID(int num)
         {
-            return this.GetEntityID(1, 0, num);
+            return this.GetEntityID(Const.K_AXIS, 0, num);
         }
 
         public int GetBemEleID(int iCurFlr, int num)
         {
-            return this.GetEntityID(4, iCurFlr, num);
+            return this.GetEntityID(Const.K_ELEBEM, iCurFlr, num);
         }
 
         public int GetBemSpanID(int iCurFlr, int num)
         {
-            return this.GetEntityID(5, iCurFlr, num);
+            return this.GetEntityID(Const.K_SPABEM, iCurFlr, num);
         }
 
         public int GetColumnID(int iCurFlr, int num)
         {
-            return this.GetEntityID(2, iCurFlr, num);
+            return this.GetEntityID(Const.K_COLN, iCurFlr, num);
         }
 
         public int GetConBemID(int iCurFlr, int num)
         {
-            return this.GetEntityID(6, iCurFlr, num);
+            return this.GetEntityID(Const.K_CONBEM, iCurFlr, num);
         }
 
         public int GetSlabID(int iCurFlr, int num)
         {
-            return this.GetEntityID(7, iCurFlr, num);
+            return this.GetEntityID(Const.K_SLAB, iCurFlr, num);
         }
 
         public int GetIsoFootingID(int iCurFlr, int num)
         {
-            return this.GetEntityID(8, iCurFlr, num);
+            return this.GetEntityID(Const.K_ISOFOOTING, iCurFlr, num);
         }
 
         /// <summary>
@@ -569,17 +569,17 @@ namespace DBMS.AppDB.DataClass
         /// <returns></returns>
         public int GetWallEleID(int iCurFlr, int num)
         {
-            return this.GetEntityID(10, iCurFlr, num);
+            return this.GetEntityID(Const.K_WALLELE, iCurFlr, num);
         }
 
         public int GetWallID(int iCurFlr, int num)
         {
-            return this.GetEntityID(3, iCurFlr, num);
+            return this.GetEntityID(Const.K_WALL, iCurFlr, num);
         }
 
         public int GetBraceID(int iCurFlr, int num)
         {
-            return this.GetEntityID(9, iCurFlr, num);
+            return this.GetEntityID(Const.K_BRACE, iCurFlr, num);
         }
 
         /// <summary>
@@ -621,57 +621,57 @@ namespace DBMS.AppDB.DataClass
 
         public bool IsNode(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 0);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_NODE);
         }
 
         public bool IsAxis(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 1);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_AXIS);
         }
 
         public bool IsColumn(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 2);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_COLN);
         }
 
         public bool IsWallEle(int uniqueId)
         {
-            return this.GetEntityKindFromUniqueID(uniqueId) == 10;
+            return this.GetEntityKindFromUniqueID(uniqueId) == Const.K_WALLELE;
         }
 
         public bool IsWall(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 3);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_WALL);
         }
 
         public bool IsEleBem(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 4);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_ELEBEM);
         }
 
         public bool IsSpaBem(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 5);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_SPABEM);
         }
 
         public bool IsConBem(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 6);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_CONBEM);
         }
 
         public bool IsSlab(int uniqueId)
         {
-            return this.GetEntityKindFromUniqueID(uniqueId) == 7;
+            return this.GetEntityKindFromUniqueID(uniqueId) == Const.K_SLAB;
         }
 
         public bool IsIsoFooting(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 8);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_ISOFOOTING);
         }
 
         public bool IsBrace(int uniqueId)
         {
-            return (this.GetEntityKindFromUniqueID(uniqueId) == 9);
+            return (this.GetEntityKindFromUniqueID(uniqueId) == Const.K_BRACE);
         }
 
         public string GetMemberGenName(int iUniqueID)
