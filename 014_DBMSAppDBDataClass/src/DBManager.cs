@@ -505,14 +505,14 @@ namespace DBMS.AppDB.DataClass
                 (kind != 7) && (kind != 9) && (kind != 3) &&
                 (kind != 10) && (kind != 8)&&(kind!=13))
             {
-                return -9999;
+                return Const.INVALIDNUMBER;
             }
 
             // The ID packs three fields as kind*100000000 + floor*1000000 + num. For example,
             // column 2 on floor 1 gives 2*100000000 + 1*1000000 + 2 = 201000002. The number takes
             // the low six digits, so num must stay below 1000000, and the floor must stay below
             // 100, or they spill into the next field.
-            int i = kind * 100000000 + 1000000 * System.Math.Abs(iCurFlr) + num;
+            int i = kind * Const.MODULUS_KINDID + Const.MODULUS_FLRID * System.Math.Abs(iCurFlr) + num;
             // A negative floor is stored as the sign of the whole ID rather than inside the floor
             // field. For example, node 1 on floor -1 gives -(0 + 1000000 + 1) = -1000001.
             if (iCurFlr < 0) {
@@ -591,7 +591,7 @@ namespace DBMS.AppDB.DataClass
         {
             // Integer division truncates toward zero, and Abs then recovers the kind from
             // negative-floor IDs. For example, -201000002 / 100000000 = -2, which becomes kind 2.
-            return System.Math.Abs((int)(uniqueId / 100000000));
+            return System.Math.Abs((int)(uniqueId / Const.MODULUS_KINDID));
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace DBMS.AppDB.DataClass
             // There is no Abs here, so a negative ID gives a negative floor. For example,
             // -201000002 % 100000000 = -1000002, and -1000002 / 1000000 = -1. This restores the
             // sign that GetEntityID moved onto the whole ID.
-            return uniqueId % 100000000 / 1000000;
+            return uniqueId % Const.MODULUS_KINDID / Const.MODULUS_FLRID;
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace DBMS.AppDB.DataClass
         {
             // Abs removes the sign carried by negative-floor IDs. For example, -201000002 %
             // 1000000 = -2, which becomes number 2.
-            return System.Math.Abs((int)(uniqueId % 1000000));
+            return System.Math.Abs((int)(uniqueId % Const.MODULUS_FLRID));
         }
 
         public bool IsNode(int uniqueId)
