@@ -165,11 +165,11 @@ namespace DBMS.AppDB.DataClass
 			// converted straight to the current layout above.
 			if(MGDFile.INST.FileHeader.FileVersion < 2007021500)
 			{
-				int i100000000 = uniqueId / MODULUS_KINDID;
-				int i1000000 = (uniqueId % MODULUS_KINDID) / MODULUS_FLRID;
-				int i1 = (uniqueId % MODULUS_FLRID);
+				int floor = uniqueId / MODULUS_KINDID;
+				int kind = (uniqueId % MODULUS_KINDID) / MODULUS_FLRID;
+				int entityNum = (uniqueId % MODULUS_FLRID);
 				// 100000000 자리와 1000000 자리를 바꾸었다 => 층 100000000 단위, 넘버링 1000000 단위
-				uniqueId = i1000000 * MODULUS_KINDID + i100000000 * MODULUS_FLRID + i1;
+				uniqueId = kind * MODULUS_KINDID + floor * MODULUS_FLRID + entityNum;
 			}
 			return uniqueId;
 		}
