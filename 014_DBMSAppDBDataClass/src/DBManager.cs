@@ -591,7 +591,7 @@ namespace DBMS.AppDB.DataClass
         {
             // Integer division truncates toward zero, and Abs then recovers the kind from
             // negative-floor IDs. For example, -201000002 / 100000000 = -2, which becomes kind 2.
-            return System.Math.Abs((int)(uniqueId / Const.MODULUS_KINDID));
+            return System.Math.Abs(uniqueId / Const.MODULUS_KINDID);
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace DBMS.AppDB.DataClass
         {
             // Abs removes the sign carried by negative-floor IDs. For example, -201000002 %
             // 1000000 = -2, which becomes number 2.
-            return System.Math.Abs((int)(uniqueId % Const.MODULUS_FLRID));
+            return System.Math.Abs(uniqueId % Const.MODULUS_FLRID);
         }
 
         public bool IsNode(int uniqueId)

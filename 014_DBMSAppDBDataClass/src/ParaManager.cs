@@ -1995,10 +1995,10 @@ namespace DBMS.AppDB.DataClass
 			int series = -9999;
 			switch(expressRebarSize)
 			{
-				case (uint)0: series = 0; break;
-				case (uint)1: series = 1; break;
-				case (uint)2: series = 2; break;
-				case (uint)3: series = 3; break;
+				case 0: series = 0; break;
+				case 1: series = 1; break;
+				case 2: series = 2; break;
+				case 3: series = 3; break;
 			}
 			return (uint)series;
 		}
@@ -2044,8 +2044,8 @@ namespace DBMS.AppDB.DataClass
 				// and 3, the same defaults Init_Preference sets.
 				if (this._prefGeneral.Version >= 101115)
 				{
-					this._sesimicType = (int)br.ReadInt32();
-					this._sesimicTypeSub = (int)br.ReadInt32();
+					this._sesimicType = br.ReadInt32();
+					this._sesimicTypeSub = br.ReadInt32();
 				}
 				else
 				{
@@ -3435,7 +3435,7 @@ namespace DBMS.AppDB.DataClass
 			{
 				return 0;
 			}
-			return (int)rebars[strDia].Dia;
+			return rebars[strDia].Dia;
 		}
 
 		/// <summary>
@@ -3985,27 +3985,27 @@ namespace DBMS.AppDB.DataClass
 			switch(ParaManager.instance._prefDrawing.Precision)
 			{
 				case 0:
-					length = Math.Floor(length*(double)1)/(double)1;
+					length = Math.Floor(length*1)/1;
 					precision = "{0:F0}";
 					break;
 				case 1:
-					length = Math.Floor(length*(double)10)/(double)10;
+					length = Math.Floor(length*10)/10;
 					precision = "{0:F1}";
 					break;
 				case 2:
-					length = Math.Floor(length*(double)100)/(double)100;
+					length = Math.Floor(length*100)/100;
 					precision = "{0:F2}";
 					break;
 				case 3:
-					length = Math.Floor(length*(double)1000)/(double)1000;
+					length = Math.Floor(length*1000)/1000;
 					precision = "{0:F3}";
 					break;
 				case 4:
-					length = Math.Floor(length*(double)10000)/(double)10000;
+					length = Math.Floor(length*10000)/10000;
 					precision = "{0:F4}";
 					break;
 				default:
-					length = Math.Floor(length*(double)1)/(double)1;
+					length = Math.Floor(length*1)/1;
 					precision = "{0:F0}";
 					break;
 			}
@@ -4227,7 +4227,7 @@ namespace DBMS.AppDB.DataClass
 			Dictionary<int, Types.T_Key_List>.KeyCollection.Enumerator enumerator = dicRefColumnFloors.Keys.GetEnumerator();
 			while(enumerator.MoveNext())
 			{
-				int flrKey = (int)enumerator.Current;
+				int flrKey = enumerator.Current;
 				Types.T_Key_List refFloors = dicRefColumnFloors[flrKey];	
 
 				if(DBManager.Instance.GetFloor(flrKey, ref rmFlr))

@@ -81,8 +81,8 @@ namespace DBMS.AppDB.DataClass.Codes
 			Diameters_Auto.Write(myBinaryWriter);
 			myBinaryWriter.Write(GroupingRatio_Rebar);
 
-            myBinaryWriter.Write((int)(0));
-            myBinaryWriter.Write((int)(0));
+            myBinaryWriter.Write(0);
+            myBinaryWriter.Write(0);
         }
     }
 }

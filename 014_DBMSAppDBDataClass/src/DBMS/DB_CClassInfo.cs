@@ -70,7 +70,7 @@ namespace DBMS
         public static int GetClassIDFromCmdID(int nCmdID)
         {
             m_cmClassCmd.Contains(nCmdID);
-            int nClassID = (int)m_cmClassCmd[nCmdID];
+            int nClassID = m_cmClassCmd[nCmdID];
             return nClassID;
         }
 

@@ -152,12 +152,12 @@ namespace DBMS.AppDB.DataClass.Model
                 DataFloor pOldData = new DataFloor(Key);
                 if (this.PrivateModify(pOldData, pData) == false)
                 {
-                    return (bool)this.RollbackTransaction();
+                    return this.RollbackTransaction();
                 }
             }
             else if (this.PrivateAdd(pData) == false)
             {
-                return (bool)this.RollbackTransaction();
+                return this.RollbackTransaction();
             }
             return true;
         }
@@ -184,7 +184,7 @@ namespace DBMS.AppDB.DataClass.Model
                 {
                     // A failed delete rolls back the whole transaction, undoing earlier deletes in
                     // this call.
-                    return (bool)this.RollbackTransaction();
+                    return this.RollbackTransaction();
                 }
             }
             return true;
@@ -300,7 +300,7 @@ namespace DBMS.AppDB.DataClass.Model
 
             if (this.DB_Insert(pDBData) == false)
             {
-                return (bool)this.RollbackTransaction();
+                return this.RollbackTransaction();
             }
             return true;
         }

@@ -349,7 +349,7 @@ namespace DBMS.AppDB.DataClass.Model
             // 数据类标志和数量
             myBinaryWriter.Write("ISOFOOTINGGROUPINGINFO");
             // Read trusts this count, so it must equal the number of records written below.
-            myBinaryWriter.Write((Int32)nCount);
+            myBinaryWriter.Write(nCount);
 
             // 循环写出每一个数据
             int pos = GetStartData();
@@ -359,7 +359,7 @@ namespace DBMS.AppDB.DataClass.Model
                 if (pData != null)
                 {
                     DataIsoFootingGroupingInfo _pData = (DataIsoFootingGroupingInfo)pData;
-                    myBinaryWriter.Write((Int32)_pData.m_key);
+                    myBinaryWriter.Write(_pData.m_key);
                     _pData.m_data.Write(myBinaryWriter);
                 }
             }
@@ -557,7 +557,7 @@ namespace DBMS.AppDB.DataClass.Model
             if (pDBData.m_key == 0)
             {
                 // A zero key is replaced with the pool's start number.
-                pDBData.m_key = (Int32)((DataPoolIsoFootingGroupingInfo)m_pDataPool).GetStartNum();
+                pDBData.m_key = ((DataPoolIsoFootingGroupingInfo)m_pDataPool).GetStartNum();
             }
 
             if (DB_Insert(pDBData) == false)

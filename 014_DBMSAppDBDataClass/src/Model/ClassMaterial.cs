@@ -147,7 +147,7 @@ namespace DBMS.AppDB.DataClass.Model
             myBinaryWriter.Write("MATERIAL");
             // The count is written before the records, so iteration must yield exactly GetCount
             // non-null records or Read will go out of step.
-            myBinaryWriter.Write((Int32)nCount);
+            myBinaryWriter.Write(nCount);
 
             // 循环写出每一个数据
             int pos = GetStartData();
@@ -158,7 +158,7 @@ namespace DBMS.AppDB.DataClass.Model
                 if (pData != null)
                 {
                     DataMaterial _pData = (DataMaterial)pData;
-                    myBinaryWriter.Write((Int32)_pData.m_key);
+                    myBinaryWriter.Write(_pData.m_key);
                     _pData.m_data.Write(myBinaryWriter);
                 }
             }
@@ -357,7 +357,7 @@ namespace DBMS.AppDB.DataClass.Model
             {
                 // Key 0 means "assign one": it is replaced by the pool's start number before
                 // insertion.
-                pDBData.m_key = (Int32)((DataPoolMaterial)m_pDataPool).GetStartNum();
+                pDBData.m_key = ((DataPoolMaterial)m_pDataPool).GetStartNum();
             }
 
             if (DB_Insert(pDBData) == false)

@@ -84,7 +84,7 @@ namespace DBMS.AppDB.DataClass.Model
         public override int GetCount()
         {
             if (this.m_pcmPool != null)
-                return (int)this.m_pcmPool.Count;
+                return this.m_pcmPool.Count;
             else 
                 return 0;
         }

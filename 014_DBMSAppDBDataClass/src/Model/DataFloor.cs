@@ -168,7 +168,7 @@ namespace DBMS.AppDB.DataClass.Model
         {
             if (m_pcmPool != null)
             {
-                return (int)m_pcmPool.GetStartPosition();
+                return m_pcmPool.GetStartPosition();
             }
             else
             {

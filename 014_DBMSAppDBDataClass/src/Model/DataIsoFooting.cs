@@ -137,7 +137,7 @@ namespace DBMS.AppDB.DataClass.Model
 		public override int GetCount()
 		{
 			if(m_pcmPool != null)
-				return (int) m_pcmPool.Count;
+				return m_pcmPool.Count;
 			return 0;
 		}
 
@@ -213,7 +213,7 @@ namespace DBMS.AppDB.DataClass.Model
 		public override int GetStart()
 		{ 
 			// A null map yields position zero, which ends any caller's loop at once.
-			if(m_pcmPool != null)return (int) m_pcmPool.GetStartPosition();
+			if(m_pcmPool != null)return m_pcmPool.GetStartPosition();
 			return 0;
 		}
 

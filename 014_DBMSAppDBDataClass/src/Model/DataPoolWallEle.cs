@@ -78,8 +78,8 @@ namespace DBMS.AppDB.DataClass.Model
 		public override int GetCount()
 		{
 			if (m_pcmPool != null)
-				return (int)m_pcmPool.Count;
-			return (int)0;
+				return m_pcmPool.Count;
+			return 0;
 		}
 
 		public override bool DoCmd(int nCmd, DB_CData pDBData)

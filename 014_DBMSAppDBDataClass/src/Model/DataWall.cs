@@ -88,7 +88,7 @@ namespace DBMS.AppDB.DataClass.Model
 		public override int GetCount()
 		{
 			if(m_pcmPool != null)
-				return (int) m_pcmPool.Count;
+				return m_pcmPool.Count;
 			return 0;
 		}
 
@@ -165,7 +165,7 @@ namespace DBMS.AppDB.DataClass.Model
 
 		public override int GetStart()
 		{ 
-			if(m_pcmPool != null)return (int) m_pcmPool.GetStartPosition();
+			if(m_pcmPool != null)return m_pcmPool.GetStartPosition();
 			return 0;
 		}
 

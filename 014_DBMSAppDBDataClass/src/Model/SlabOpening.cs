@@ -344,7 +344,7 @@ namespace DBMS.AppDB.DataClass.Model
             // any key rolls back the whole transaction, including the deletes already done.
             for (int i = 0; i < nCount; ++i)
             {
-                rData.m_key = (int)raKey[i];
+                rData.m_key = raKey[i];
                 if (false == this.PrivateDel(rData))
                     return (this.RollbackTransaction());
             }
@@ -370,9 +370,9 @@ namespace DBMS.AppDB.DataClass.Model
             SlabOpening rData = null;
             for (int i = 0; i < paKey.Count; ++i)
             {
-                bool bRet = this.Get((int)paKey[i], ref rData);
+                bool bRet = this.Get(paKey[i], ref rData);
                 if (bRet)
-                    paData[(int)paKey[i]] = rData;
+                    paData[paKey[i]] = rData;
             }
             // Returns the total size of paData, which includes any entries it held before the
             // call.

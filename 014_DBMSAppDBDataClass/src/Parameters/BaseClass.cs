@@ -108,9 +108,9 @@ namespace DBMS.AppDB.DataClass.Parameters
 			//! 버전별 읽기
 			if(DBMS.AppDB.File.MGDFile.INST.FileHeader.FileVersion == 2005031714)
 			{
-				clsAxisDim.Diameter = ((System.Int32)myBinaryReader.ReadInt32());
-				clsAxisDim.Length = ((System.Int32)myBinaryReader.ReadInt32());
-				clsAxisDim.Distance = ((System.Int32)myBinaryReader.ReadInt32());
+				clsAxisDim.Diameter = myBinaryReader.ReadInt32();
+				clsAxisDim.Length = myBinaryReader.ReadInt32();
+				clsAxisDim.Distance = myBinaryReader.ReadInt32();
 				// This version stored no offset, so both offsets default to 15.
 				clsAxisDim.OffDistance_Plan = 15;
 				clsAxisDim.OffDistance_Sect = 15;
@@ -118,10 +118,10 @@ namespace DBMS.AppDB.DataClass.Parameters
 			else if(DBMS.AppDB.File.MGDFile.INST.FileHeader.FileVersion == 2005040415 ||
 					DBMS.AppDB.File.MGDFile.INST.FileHeader.FileVersion == 2005040817 )
 			{
-				clsAxisDim.Diameter = ((System.Int32)myBinaryReader.ReadInt32());
-				clsAxisDim.Length = ((System.Int32)myBinaryReader.ReadInt32());
-				clsAxisDim.Distance = ((System.Int32)myBinaryReader.ReadInt32());
-				clsAxisDim.OffDistance_Plan = ((System.Int32)myBinaryReader.ReadInt32());
+				clsAxisDim.Diameter = myBinaryReader.ReadInt32();
+				clsAxisDim.Length = myBinaryReader.ReadInt32();
+				clsAxisDim.Distance = myBinaryReader.ReadInt32();
+				clsAxisDim.OffDistance_Plan = myBinaryReader.ReadInt32();
 				// These versions stored one offset, so the section offset copies the plan offset.
 				clsAxisDim.OffDistance_Sect = clsAxisDim.OffDistance_Plan;
 			}
@@ -129,20 +129,20 @@ namespace DBMS.AppDB.DataClass.Parameters
 			{
 				// Later versions store doubles instead of Int32 values, 8 bytes each in place of
 				// 4.
-				clsAxisDim.Diameter = ((System.Double)myBinaryReader.ReadDouble());
-				clsAxisDim.Length = ((System.Double)myBinaryReader.ReadDouble());
-				clsAxisDim.Distance = ((System.Double)myBinaryReader.ReadDouble());
+				clsAxisDim.Diameter = myBinaryReader.ReadDouble();
+				clsAxisDim.Length = myBinaryReader.ReadDouble();
+				clsAxisDim.Distance = myBinaryReader.ReadDouble();
 
 				// 옵셋이 한개만 있었을 때
 				if(DBMS.AppDB.File.MGDFile.INST.FileHeader.FileVersion == 2005102500)
 				{
-					clsAxisDim.OffDistance_Plan = ((System.Double)myBinaryReader.ReadDouble());
+					clsAxisDim.OffDistance_Plan = myBinaryReader.ReadDouble();
 					clsAxisDim.OffDistance_Sect = clsAxisDim.OffDistance_Plan;
 				}
 				else
 				{
-					clsAxisDim.OffDistance_Plan = ((System.Double)myBinaryReader.ReadDouble());
-					clsAxisDim.OffDistance_Sect = ((System.Double)myBinaryReader.ReadDouble());
+					clsAxisDim.OffDistance_Plan = myBinaryReader.ReadDouble();
+					clsAxisDim.OffDistance_Sect = myBinaryReader.ReadDouble();
 				}
 			}
 
@@ -158,11 +158,11 @@ namespace DBMS.AppDB.DataClass.Parameters
 		{
 			// Write always uses the newest layout, five doubles and a bool, so a saved file can
 			// only be read back under a version that uses that layout.
-			myBinaryWriter.Write((System.Double)(this.Diameter));
-			myBinaryWriter.Write((System.Double)(this.Length));
-			myBinaryWriter.Write((System.Double)(this.Distance));
-			myBinaryWriter.Write((System.Double)(this.OffDistance_Plan));
-			myBinaryWriter.Write((System.Double)(this.OffDistance_Sect));
+			myBinaryWriter.Write(this.Diameter);
+			myBinaryWriter.Write(this.Length);
+			myBinaryWriter.Write(this.Distance);
+			myBinaryWriter.Write(this.OffDistance_Plan);
+			myBinaryWriter.Write(this.OffDistance_Sect);
 			myBinaryWriter.Write(this.UseDivisionUnit);
 		}
 	}

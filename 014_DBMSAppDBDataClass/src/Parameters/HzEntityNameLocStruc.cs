@@ -67,8 +67,8 @@ namespace DBMS.AppDB.DataClass.Parameters
             myBinaryWriter.Write(m_dLocPercent);
             myBinaryWriter.Write(m_dDistance);
             // Two reserved ints keep the record size fixed at 4+8+8+4+4 = 28 bytes for later use.
-            myBinaryWriter.Write((int)0); //for reserved
-            myBinaryWriter.Write((int)0); //for reserved
+            myBinaryWriter.Write(0); //for reserved
+            myBinaryWriter.Write(0); //for reserved
         }
 
         #endregion

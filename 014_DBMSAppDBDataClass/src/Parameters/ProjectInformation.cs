@@ -182,8 +182,8 @@ namespace DBMS.AppDB.DataClass.Parameters
 			// expects.
 			myBinaryWriter.Write(m_strComment);
 			//just has been added for hold memory
-			myBinaryWriter.Write((int)0);
-			myBinaryWriter.Write((int)0);
+			myBinaryWriter.Write(0);
+			myBinaryWriter.Write(0);
 		}
 	}
 }

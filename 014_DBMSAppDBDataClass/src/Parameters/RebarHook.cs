@@ -169,7 +169,7 @@ namespace DBMS.AppDB.DataClass.Parameters
         public void Write(BinaryWriter myBinaryWriter)
         {
             //Writing
-            myBinaryWriter.Write((int)this.Count);
+            myBinaryWriter.Write(this.Count);
             foreach (uint k in this.Keys)
             {
                 myBinaryWriter.Write(k);

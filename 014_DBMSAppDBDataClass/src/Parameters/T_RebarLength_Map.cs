@@ -39,10 +39,10 @@ namespace DBMS.AppDB.DataClass.Parameters
             T_RebarLength_Map pMap = new T_RebarLength_Map();
             // Layout is a UInt32 count followed by key/value pairs; for a repeated key, the first
             // value wins.
-            uint nNum = (uint)myBinaryReader.ReadUInt32();
+            uint nNum = myBinaryReader.ReadUInt32();
             for (uint i = 0; i < nNum; i++)
             {
-                uint nKey = (uint)myBinaryReader.ReadUInt32();
+                uint nKey = myBinaryReader.ReadUInt32();
                 double dValue = (double)myBinaryReader.ReadDouble();
                 if (!pMap.ContainsKey(nKey))
                 {

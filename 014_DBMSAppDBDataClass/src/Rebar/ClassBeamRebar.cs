@@ -88,7 +88,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 					dataBeamRebar = new DataBeamRebar();
 					// Keys read from the file go through Const.ConvertEntityKey before use, so the
 					// stored key can differ from the raw integer in the file.
-					dataBeamRebar.m_key = (int) Const.ConvertEntityKey(myBinaryReader.ReadInt32());
+					dataBeamRebar.m_key = Const.ConvertEntityKey(myBinaryReader.ReadInt32());
 					dataBeamRebar.m_data = BeamRebar.Read(myBinaryReader);
 
 					// A record that cannot be inserted stops the load. Records already added stay
@@ -132,7 +132,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				if (pDBData != null)
 				{
 					DataBeamRebar dataBeamRebar = (DataBeamRebar) pDBData;
-					myBinaryWriter.Write((int) dataBeamRebar.m_key);
+					myBinaryWriter.Write(dataBeamRebar.m_key);
 					dataBeamRebar.m_data.Write(myBinaryWriter);
 				}
 			}

@@ -254,7 +254,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 					dataBeamRebar = new DataBeamRebar();
 					// The key is converted through Const.ConvertEntityKey, just as it is in the
 					// plain beam store.
-					dataBeamRebar.m_key = (int) Const.ConvertEntityKey(myBinaryReader.ReadInt32());
+					dataBeamRebar.m_key = Const.ConvertEntityKey(myBinaryReader.ReadInt32());
 					dataBeamRebar.m_data = BeamRebar.Read(myBinaryReader);
 
 					if (!PrivateAdd(dataBeamRebar))
@@ -295,7 +295,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 				if (pDBData != null)
 				{
 					DataBeamRebar dataBeamRebar = (DataBeamRebar) pDBData;
-					myBinaryWriter.Write((int) dataBeamRebar.m_key);
+					myBinaryWriter.Write(dataBeamRebar.m_key);
 					dataBeamRebar.m_data.Write(myBinaryWriter);
 				}
 			}

@@ -161,7 +161,7 @@ namespace DBMS.AppDB.DataClass.Rebar
             if (raKey == null)
                 return false;
 
-            int n = (int)raKey.Count;
+            int n = raKey.Count;
             if (n <= 0)
                 return false;
 

@@ -124,7 +124,7 @@ namespace DBMS.AppDB.DataClass.Parameters.GeneralNote
             get
             {
                 string retString = m_rebarWelding.String1;
-                if (ParaManager.Instance.PreferenceDrawing.ExpressRebarSize == (uint)0)
+                if (ParaManager.Instance.PreferenceDrawing.ExpressRebarSize == 0)
                 {
                     if (m_rebarWelding.String1[0] == '#')
                     {

@@ -52,7 +52,7 @@ namespace DBMS.AppDB.DataClass.Parameters.GeneralNote
         /// </summary>
         public static T_MaterialItemStruc_List Read(System.IO.BinaryReader myBinaryReader)
         {
-            int nNum = (int)myBinaryReader.ReadInt32();
+            int nNum = myBinaryReader.ReadInt32();
             MaterialItemStruc pData;
             T_MaterialItemStruc_List pList = new T_MaterialItemStruc_List();
             for (int i = 0; i < nNum; ++i)

@@ -91,8 +91,8 @@ namespace DBMS.AppDB.File
 			ParaManager.Instance.PreferenceDevelopSplice.Write(myBinaryWriter);
 			ParaManager.Instance.PreferenceRebarSpace.Write(myBinaryWriter);
 			myBinaryWriter.Write(ParaManager.Instance.IsMaxRebarSimilarFloor);
-			myBinaryWriter.Write((UInt32)ParaManager.Instance.CurrentRebarMaterialCode);
-			myBinaryWriter.Write((UInt32)ParaManager.Instance.CurrentConcreteMaterialCode);
+			myBinaryWriter.Write(ParaManager.Instance.CurrentRebarMaterialCode);
+			myBinaryWriter.Write(ParaManager.Instance.CurrentConcreteMaterialCode);
 			ParaManager.Instance.HatchStyles.Write(myBinaryWriter);
 
 			ParaManager.Instance.TextStyle_Slab.Write(myBinaryWriter);
@@ -188,8 +188,8 @@ namespace DBMS.AppDB.File
 			else ParaManager.Instance.Init_ProjectStatus();
 
 			// Files below this version store no display type, and it is set to 0.
-			if(MGDFile.INST.FileHeader.FileVersion >= 2006053000) ParaManager.Instance.RebarDisplayType = (UInt32)myBinaryReader.ReadUInt32();
-			else ParaManager.Instance.RebarDisplayType = (UInt32)0;
+			if(MGDFile.INST.FileHeader.FileVersion >= 2006053000) ParaManager.Instance.RebarDisplayType = myBinaryReader.ReadUInt32();
+			else ParaManager.Instance.RebarDisplayType = 0;
 
 			PrefGeneral pg = new PrefGeneral();
 			// Default preference version used for files below 2016050100, which carry no
