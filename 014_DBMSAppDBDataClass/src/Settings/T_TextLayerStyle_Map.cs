@@ -19,12 +19,12 @@ namespace DBMS.AppDB.DataClass.Settings
 
         public ICollection Keys
         {
-            get { return (ICollection)this.Dictionary.Keys; }
+            get { return this.Dictionary.Keys; }
         }
 
         public ICollection Values
         {
-            get { return (ICollection)this.Dictionary.Values; }
+            get { return this.Dictionary.Values; }
         }
 
         /// <summary>

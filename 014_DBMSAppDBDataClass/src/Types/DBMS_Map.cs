@@ -33,7 +33,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			this.iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			this.iEn = GetEnumerator();
 			this.iEn.Reset();
 			return 1;
 		}
@@ -89,7 +89,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			this.iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			this.iEn = GetEnumerator();
 			this.iEn.Reset();
 			return 1;
 		}
@@ -139,7 +139,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			this.iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			this.iEn = GetEnumerator();
 			this.iEn.Reset();
 			return 1;
 		}
@@ -193,7 +193,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			this.iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			this.iEn = GetEnumerator();
 			this.iEn.Reset();
 			return 1;
 		}
@@ -243,7 +243,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			this.iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			this.iEn = GetEnumerator();
 			this.iEn.Reset();
 			return 1;
 		}

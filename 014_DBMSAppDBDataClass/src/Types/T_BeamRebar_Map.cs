@@ -20,7 +20,7 @@ namespace DBMS.AppDB.DataClass.Types
 			if (this.Count == 0)
 				return 0;
 			// Boxing the struct enumerator lets the cursor's position persist between calls.
-			iEn = (System.Collections.IDictionaryEnumerator)this.GetEnumerator();
+			iEn = this.GetEnumerator();
 			iEn.Reset();
 			return 1;
 		}

@@ -27,7 +27,7 @@ namespace DBMS.AppDB.DataClass.Types
             }
 
             // If the collection is not empty then create the enumerator, reset it and return the enumerator value of 1.
-            iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -31,7 +31,7 @@ namespace DBMS.AppDB.DataClass.Types
             if (0 == Count)
                 return 0;
 
-            iEn = this.GetEnumerator() as IDictionaryEnumerator;
+            iEn = this.GetEnumerator();
             iEn.Reset();
 
             return 1;

@@ -29,7 +29,7 @@ namespace DBMS.AppDB.DataClass.Types
                 return 0;
             }
 
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }//GetStartPosition()......

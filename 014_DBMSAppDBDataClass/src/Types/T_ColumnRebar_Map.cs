@@ -28,7 +28,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = GetEnumerator() as IDictionaryEnumerator;
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -27,7 +27,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (IDictionaryEnumerator)this.GetEnumerator();
+            iEn = this.GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -13,7 +13,7 @@ namespace DBMS.AppDB.DataClass.Types
 		public int GetStartPosition()
 		{ 
 			if (Count == 0) return 0;
-			iEn = (IDictionaryEnumerator)GetEnumerator();
+			iEn = GetEnumerator();
 			iEn.Reset();
 			return 1;
 		}

@@ -28,7 +28,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            this.iEn = (IDictionaryEnumerator) base.GetEnumerator();
+            this.iEn = base.GetEnumerator();
             this.iEn.Reset();
             return 1;
         }

@@ -23,7 +23,7 @@ namespace DBMS.AppDB.DataClass.Types
 
             // Only one enumerator is kept, so two walks over the same map at once interfere, and
             // changing the map during a walk invalidates it.
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -25,7 +25,7 @@ namespace DBMS.AppDB.DataClass.Types
             }
             // The enumerator is held in a field, so only one walk can run at a time, and adding or
             // removing entries during a walk makes the next MoveNext throw.
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }
@@ -115,7 +115,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }
@@ -175,7 +175,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }
@@ -241,7 +241,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }
@@ -298,7 +298,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -28,7 +28,7 @@ namespace DBMS.AppDB.DataClass.Types
             if (Count == 0)
                 return 0;
 
-            iEn = (IDictionaryEnumerator)GetEnumerator();
+            iEn = GetEnumerator();
             iEn.Reset();
             return 1;
         }

@@ -20,7 +20,7 @@ namespace DBMS.AppDB.DataClass.Types
 		public int GetStartPosition()
 		{ 
 			if (this.Count == 0) return 0;
-			iEn = (IDictionaryEnumerator)this.GetEnumerator();
+			iEn = this.GetEnumerator();
 			iEn.Reset();
 			return 1;
 		}

@@ -19,7 +19,7 @@ namespace DBMS.AppDB.DataClass.Types
 		public int GetStartPosition()
 		{ 
 			if (Count == 0) return 0;
-			iEn = (System.Collections.IDictionaryEnumerator)GetEnumerator();
+			iEn = GetEnumerator();
 			iEn.Reset();
 			return 1;
 		}

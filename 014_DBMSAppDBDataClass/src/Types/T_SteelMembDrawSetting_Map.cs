@@ -21,7 +21,7 @@ namespace DBMS.AppDB.DataClass.Types
 		public int GetStartPosition()
 		{ 
 			if (this.Count == 0) return 0;
-			iEn = (System.Collections.IDictionaryEnumerator)this.GetEnumerator();
+			iEn = this.GetEnumerator();
 			iEn.Reset();
 			return 1;
 		}

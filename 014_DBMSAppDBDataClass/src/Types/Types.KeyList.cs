@@ -21,7 +21,7 @@ namespace DBMS.AppDB.DataClass.Types
 			{
 				return 0;
 			}
-			iEn = (System.Collections.IDictionaryEnumerator)this.GetEnumerator();
+			iEn = this.GetEnumerator();
 			iEn.Reset();
 			return (1);
 		}

@@ -25,7 +25,7 @@ namespace DBMS.AppDB.DataClass.Types
             {
                 return 0;
             }
-            iEn = (System.Collections.IDictionaryEnumerator)this.GetEnumerator();
+            iEn = this.GetEnumerator();
             iEn.Reset();
             // It returns 1 as a position for a map with entries and 0 for an empty one, so callers
             // loop while the position is > 0.
