@@ -82,7 +82,7 @@ namespace DBMS
             // An unknown class ID returns null.
             if (m_cmDataClass.Contains(nClassID))
             {
-                DB_CDataClassInfo pDataClassInfo = (DB_CDataClassInfo)m_cmDataClass[nClassID];
+                DB_CDataClassInfo pDataClassInfo = m_cmDataClass[nClassID];
                 return pDataClassInfo;
             }
             return null;

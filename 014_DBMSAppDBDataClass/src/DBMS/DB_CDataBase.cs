@@ -112,7 +112,7 @@ namespace DBMS
 		{
 			DB_CDataPool pDataPool = null;
 			// Returns null for a class ID that was never added.
-			if(m_cmDataPool.Contains(nClassID) == true)pDataPool = m_cmDataPool[nClassID] as DB_CDataPool;
+			if(m_cmDataPool.Contains(nClassID) == true)pDataPool = m_cmDataPool[nClassID];
 	
 			return pDataPool;
 		}

@@ -13,7 +13,7 @@ namespace DBMS.AppDB.DataClass.Model
 		/// <summary> ClassAxis를 위한 Object Pool 생성
 		public override DB_CDataPool CreateDataPool()
 		{
-			return (DB_CDataPool)(new DataPoolAxis());
+			return new DataPoolAxis();
 		}
 
         /// <summary> ClassAxis를 위한 Object Pool 크기
@@ -26,7 +26,7 @@ namespace DBMS.AppDB.DataClass.Model
 		/// <summary> ClassAxis Instance 생성
 		public override CBaseClass CreateClassInst()
 		{
-			return (CBaseClass)(new ClassAxis());
+			return new ClassAxis();
 		}
 	}
 }

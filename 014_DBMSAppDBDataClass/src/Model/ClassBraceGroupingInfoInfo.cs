@@ -18,7 +18,7 @@ namespace DBMS.AppDB.DataClass.Model
 		/// <summary> ClassBraceGroupingInfo를 위한 Object Pool 생성
 		public override DB_CDataPool CreateDataPool()
 		{
-			return (DB_CDataPool)(new DataPoolBraceGroupingInfo());
+			return new DataPoolBraceGroupingInfo();
 		}
 
         /// <summary> ClassBraceGroupingInfo를 위한 Object Pool 크기
@@ -30,7 +30,7 @@ namespace DBMS.AppDB.DataClass.Model
 		/// <summary> ClassBraceGroupingInfo Instance 생성
 		public override CBaseClass	CreateClassInst()
 		{
-			return (CBaseClass)(new ClassBraceGroupingInfo());
+			return new ClassBraceGroupingInfo();
 		}
 	}
 

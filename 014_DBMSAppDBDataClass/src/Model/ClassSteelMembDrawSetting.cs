@@ -360,7 +360,7 @@ namespace DBMS.AppDB.DataClass.Model
         internal bool PrivateExist(int Key)
         {
             DataSteelMembDrawSetting pData = new DataSteelMembDrawSetting(Key);
-            return DB_Get((DB_CData)pData);
+            return DB_Get(pData);
         }
 
         

@@ -144,7 +144,7 @@ namespace DBMS.AppDB.DataClass.Model
             DataConBemGroupingInfo rData = (DataConBemGroupingInfo)pDBData;
             bool bRet = m_pcmPool.Contains(rData.m_key);
             if (bRet)
-                rData.m_data = (ConBemGroupingInfo)m_pcmPool[rData.m_key];
+                rData.m_data = m_pcmPool[rData.m_key];
             return bRet;
         }
 

@@ -41,7 +41,7 @@ namespace  DBMS.AppDB.DataClass.Model
 		{
 			// The duplicate shares the same Axis object; changes through either wrapper show in
 			// both.
-			return (DB_CData)(new DataAxis(m_key, m_data));
+			return new DataAxis(m_key, m_data);
 		}
 
 		// 객체를 파라미터 객체로 복사

@@ -160,7 +160,7 @@ namespace DBMS.AppDB.DataClass.Model
             if (bRes)
             {
                 // Fills the caller's record in place; on a miss m_data keeps whatever it held.
-                pData.m_data = (Floor)m_pcmPool[pData.m_key];
+                pData.m_data = m_pcmPool[pData.m_key];
             }
             return bRes;
         }

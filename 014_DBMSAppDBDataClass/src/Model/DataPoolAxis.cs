@@ -123,7 +123,7 @@ namespace DBMS.AppDB.DataClass.Model
 			// Assumes the pool exists; a 0 start position from an empty pool ends iteration before
 			// this is called.
 			m_pcmPool.GetNextAssoc(ref rPos, ref nKey, ref pData);
-			pDBData = (DataAxis)new DataAxis(nKey, pData);
+			pDBData = new DataAxis(nKey, pData);
 		}
 
 		/// <summary> 지정된 객체의 Key를 Map에서 검색

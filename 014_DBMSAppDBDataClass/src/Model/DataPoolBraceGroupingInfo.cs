@@ -124,7 +124,7 @@ namespace DBMS.AppDB.DataClass.Model
 			// Assumes the pool was initialized; GetStart returns 0 for an empty pool, so callers
 			// stop before reaching here.
 			m_pcmPool.GetNextAssoc(ref rPos, ref nKey, ref pData);
-			pDBData = (DataBraceGroupingInfo)new DataBraceGroupingInfo(nKey, pData);
+			pDBData = new DataBraceGroupingInfo(nKey, pData);
 		}
 
 		/// <summary> 지정된 객체의 Key를 Map에서 검색

@@ -96,7 +96,7 @@ namespace DBMS.AppDB.DataClass.Model
 			if( IsFind == true )
 			{
 				// On a miss, Data.m_data is left unchanged and false is returned.
-				Data.m_data = (Pont)this.m_pcmPool[Data.m_key];
+				Data.m_data = this.m_pcmPool[Data.m_key];
 			}
 			
 			return IsFind;
@@ -120,7 +120,7 @@ namespace DBMS.AppDB.DataClass.Model
 			Pont value = null;
 
 			this.m_pcmPool.GetNextAssoc(ref rPos, ref key, ref value);
-			pDBData = new DataPont( (int)key, (Pont)value );
+			pDBData = new DataPont( key, value );
 		}//end of GetNext
 		
 		public override bool Exist( int Key )

@@ -165,7 +165,7 @@ namespace DBMS.AppDB.DataClass.Model
 			bool bRet	= m_pcmPool.Contains(pData.m_key);
 			
 			if (bRet)
-				pData.m_data	= (ColumnGroupingInfo)m_pcmPool[pData.m_key];
+				pData.m_data	= m_pcmPool[pData.m_key];
 			
 			return bRet;
 		}
@@ -768,7 +768,7 @@ namespace DBMS.AppDB.DataClass.Model
 			bool bRet	= m_pcmPool.Contains(pData.m_key);
 			
 			if (bRet)
-				pData.m_data	= (BraceBreakInfo)m_pcmPool[pData.m_key];
+				pData.m_data	= m_pcmPool[pData.m_key];
 			
 			return bRet;
 		}

@@ -184,7 +184,7 @@ namespace DBMS.AppDB.DataClass.Model
             if(bFound)
             {
                 // Fills the caller's record in place; on a miss m_data is left untouched.
-                pDBColumnLine.m_data = (ColumnLine)m_pcmPool[pDBColumnLine.m_key];
+                pDBColumnLine.m_data = m_pcmPool[pDBColumnLine.m_key];
             }
             return bFound;
         }

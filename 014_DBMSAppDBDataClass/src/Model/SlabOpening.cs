@@ -154,7 +154,7 @@ namespace DBMS.AppDB.DataClass.Model
             DataSlabOpening rData = (DataSlabOpening)pDBData;
             bool bRet = m_pcmPool.Contains(rData.m_key);
             if (bRet)
-                rData.m_data = (SlabOpening)m_pcmPool[rData.m_key];
+                rData.m_data = m_pcmPool[rData.m_key];
             return bRet;
         }
 

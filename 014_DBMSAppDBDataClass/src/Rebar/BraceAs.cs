@@ -354,7 +354,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 		/// reordering these fields changes the ids each command gets.
 		/// </summary>
 		public static ClassBraceAsInfo m_ClassInfo = new ClassBraceAsInfo();
-		public static int m_nClassID = DB_CClassInfo.RegisterDataClassInfo((CBaseClassInfo)m_ClassInfo);
+		public static int m_nClassID = DB_CClassInfo.RegisterDataClassInfo(m_ClassInfo);
 		public static int UR_BRACEAS_LMT = DB_CClassInfo.RegisterClassCmd(m_nClassID);
 		public static int UR_BRACEAS_CMD = DB_CClassInfo.RegisterClassCmd(m_nClassID);
 		public static int UR_BRACEAS_ADD = DB_CClassInfo.RegisterClassCmd(m_nClassID);

@@ -14,7 +14,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 	{
 		public override DB_CDataPool CreateDataPool()
 		{
-			return (DB_CDataPool) (new DataPoolBeamRebar());
+			return new DataPoolBeamRebar();
 		}
 
 		public override int GetDataPoolSize()
@@ -24,7 +24,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
 		public override CBaseClass CreateClassInst()
 		{
-			return (CBaseClass) (new ClassBeamRebar());
+			return new ClassBeamRebar();
 		}
 	}
 

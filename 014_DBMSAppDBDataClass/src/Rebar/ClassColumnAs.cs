@@ -14,7 +14,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 	{
 		public override DB_CDataPool CreateDataPool() 
 		{
-			return (DB_CDataPool)(new DataPoolColumnAs());		
+			return new DataPoolColumnAs();		
 		}
 		public override int GetDataPoolSize() { return 20000;}
 

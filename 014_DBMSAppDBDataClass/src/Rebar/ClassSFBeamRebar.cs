@@ -186,7 +186,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 	{
 		public override DB_CDataPool CreateDataPool()
 		{
-			return (DB_CDataPool) (new DataPoolSFBeamRebar());
+			return new DataPoolSFBeamRebar();
 		}
 
 		public override int GetDataPoolSize()
@@ -196,7 +196,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
 		public override CBaseClass CreateClassInst()
 		{
-			return (CBaseClass) (new ClassSFBeamRebar());
+			return new ClassSFBeamRebar();
 		}
 	}
 

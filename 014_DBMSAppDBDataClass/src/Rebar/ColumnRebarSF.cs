@@ -149,7 +149,7 @@ namespace DBMS.AppDB.DataClass.Rebar
             ColumnRebar Data = null;
 
             m_pcmPool.GetNextAssoc(ref rPos, ref Key, ref Data);
-            pDBData = (DB_CData)new DataColumnRebar(Key, Data);
+            pDBData = new DataColumnRebar(Key, Data);
         }
 
         public override bool Exist(int Key)

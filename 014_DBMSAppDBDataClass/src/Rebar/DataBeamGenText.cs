@@ -56,7 +56,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 		{
 			// Shallow: the copy shares the same BeamGenText instance, so changing one changes the
 			// other.
-			return (DB_CData)(new DataBeamGenText(m_key, m_data));
+			return new DataBeamGenText(m_key, m_data);
 		}
 
 		// 复制函数

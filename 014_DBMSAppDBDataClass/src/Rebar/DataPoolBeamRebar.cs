@@ -130,7 +130,7 @@ namespace DBMS.AppDB.DataClass.Rebar
             BeamRebar Data = null;
 
             m_pcmPool.GetNextAssoc(ref rPos, ref Key, ref Data);
-            pDBData = (DB_CData)new DataBeamRebar(Key, Data);
+            pDBData = new DataBeamRebar(Key, Data);
         }
 
         public override bool Exist(int Key)

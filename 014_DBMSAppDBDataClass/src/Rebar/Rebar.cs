@@ -43,7 +43,7 @@ namespace DBMS.AppDB.DataClass.Rebar
         /// </summary>
         public override DB_CData Duplicate()
         {
-            return (DB_CData)(new DataColumnAs(this.m_key,this.m_data));
+            return new DataColumnAs(this.m_key,this.m_data);
                 
         }
         public override void Copy( DB_CData pDBData )
@@ -179,7 +179,7 @@ namespace DBMS.AppDB.DataClass.Rebar
 
             m_pcmPool.GetNextAssoc( ref rPos, ref aKey, ref aData );
 
-            pDBData = (DB_CData)(new DataColumnAs(aKey, aData));
+            pDBData = new DataColumnAs(aKey, aData);
         }
 
         public override bool Exist(int Key)

@@ -255,7 +255,7 @@ namespace DBMS.AppDB.DataClass.Section
 		/// reordering these fields changes the ids each command gets.
 		/// </summary>
 		public static ClassThicknessInfo m_ClassInfo		= new ClassThicknessInfo();
-		public static int m_nClassID						= DB_CClassInfo.RegisterDataClassInfo((CBaseClassInfo)m_ClassInfo);
+		public static int m_nClassID						= DB_CClassInfo.RegisterDataClassInfo(m_ClassInfo);
 		public static int UR_THICKNESS_LMT				= DB_CClassInfo.RegisterClassCmd(m_nClassID);
 		public static int UR_THICKNESS_CMD				= DB_CClassInfo.RegisterClassCmd(m_nClassID);
 

@@ -209,7 +209,7 @@ namespace DBMS.AppDB.DataClass.Section
         /// <returns></returns>
         public override DB_CDataPool CreateDataPool()
         {
-            return (DB_CDataPool)new DataPoolIsoFootingType();
+            return new DataPoolIsoFootingType();
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace DBMS.AppDB.DataClass.Section
         /// <returns></returns>
         public override CBaseClass CreateClassInst()
         {
-            return (CBaseClass)new ClassIsoFootingType();
+            return new ClassIsoFootingType();
         }
     }
 }

@@ -85,86 +85,86 @@ namespace DBMS.AppDB.Component
 				// skipped silently.
 				key = pViewBuff.GetNextBuffer(ref pos);
 				if(key.nCmd >= ClassPont.UR_PONT_CMD && key.nCmd <= ClassPont.UR_PONT_MFD)					// Pont 정보
-					DumpUpdatePont(key, (CViewBuff)pViewBuff);
+					DumpUpdatePont(key, pViewBuff);
 				else if(key.nCmd >= ClassLine.UR_LINE_CMD && key.nCmd <= ClassLine.UR_LINE_MFD)			// Line 정보
-					DumpUpdateLine(key, (CViewBuff)pViewBuff);
+					DumpUpdateLine(key, pViewBuff);
 				else if(key.nCmd >= ClassFloor.UR_FLOOR_CMD && key.nCmd <= ClassFloor.UR_FLOOR_MFD)			// Floor 정보 
-					DumpUpdateFloor(key, (CViewBuff)pViewBuff);
+					DumpUpdateFloor(key, pViewBuff);
 				else if(key.nCmd >= ClassNode.UR_NODE_CMD && key.nCmd <= ClassNode.UR_NODE_MFD)			// Node 정보
-					DumpUpdateNode(key, (CViewBuff)pViewBuff);
+					DumpUpdateNode(key, pViewBuff);
 				else if(key.nCmd >= ClassAxis.UR_AXIS_CMD && key.nCmd <= ClassAxis.UR_AXIS_MFD)			// Axis 정보
-					DumpUpdateAxis(key, (CViewBuff)pViewBuff);
+					DumpUpdateAxis(key, pViewBuff);
 				else if(key.nCmd >= ClassBarSection.UR_BARSECTION_CMD && key.nCmd <= ClassBarSection.UR_BARSECTION_MFD)			// BarSection 정보
-					DumpUpdateBarSection(key, (CViewBuff)pViewBuff);
+					DumpUpdateBarSection(key, pViewBuff);
 				else if(key.nCmd >= ClassMaterial.UR_MATERIAL_CMD && key.nCmd <= ClassMaterial.UR_MATERIAL_MFD)			// Material 정보
-					DumpUpdateMaterial(key, (CViewBuff)pViewBuff);
+					DumpUpdateMaterial(key, pViewBuff);
 				else if(key.nCmd >= ClassBemEle.UR_BEMELE_CMD && key.nCmd <= ClassBemEle.UR_BEMELE_MFD)		// BemEle 정보
-					DumpUpdateBemEle(key, (CViewBuff)pViewBuff);
+					DumpUpdateBemEle(key, pViewBuff);
 				else if(key.nCmd >= ClassBemSpan.UR_BEMSPAN_CMD && key.nCmd <= ClassBemSpan.UR_BEMSPAN_MFD)	// BemSpan 정보
-					DumpUpdateBemSpan(key, (CViewBuff)pViewBuff);
+					DumpUpdateBemSpan(key, pViewBuff);
 				else if(key.nCmd >= ClassColumn.UR_COLUMN_CMD && key.nCmd <= ClassColumn.UR_COLUMN_MFD)		// Column 정보
-					DumpUpdateColumn(key, (CViewBuff)pViewBuff);	
+					DumpUpdateColumn(key, pViewBuff);	
 				else if(key.nCmd >= ClassColumnGroupingInfo.UR_COLUMNGROUPINGINFO_CMD && key.nCmd <= ClassColumnGroupingInfo.UR_COLUMNGROUPINGINFO_MFD)		
 						// ColumnGroupingInfo 정보
-					DumpUpdateColumnGroupingInfo(key, (CViewBuff)pViewBuff);	
+					DumpUpdateColumnGroupingInfo(key, pViewBuff);	
 				else if(key.nCmd >= ClassConBem.UR_CONBEM_CMD && key.nCmd <= ClassConBem.UR_CONBEM_MFD)		// ConBem 정보
-					DumpUpdateConBem(key, (CViewBuff)pViewBuff);	
+					DumpUpdateConBem(key, pViewBuff);	
 				else if(key.nCmd >= ClassConBemGroupingInfo.UR_CONBEMGROUPINGINFO_CMD && key.nCmd <= ClassConBemGroupingInfo.UR_CONBEMGROUPINGINFO_MFD)		
 						// ConBemGroupingInfo 정보
-					DumpUpdateConBemGroupingInfo(key, (CViewBuff)pViewBuff);	
+					DumpUpdateConBemGroupingInfo(key, pViewBuff);	
 				else if(key.nCmd >= ClassBeamGroupingInfo.UR_BEAMGROUPINGINFO_CMD && key.nCmd <= ClassBeamGroupingInfo.UR_BEAMGROUPINGINFO_MFD)		
 						// BeamGroupingInfo 정보
-					DumpUpdateBeamGroupingInfo(key, (CViewBuff)pViewBuff);		
+					DumpUpdateBeamGroupingInfo(key, pViewBuff);		
 				else if(key.nCmd >= ClassGirderGroupingInfo.UR_GIRDERGROUPINGINFO_CMD && key.nCmd <= ClassGirderGroupingInfo.UR_GIRDERGROUPINGINFO_MFD)		
 						// GirderGroupingInfo 정보
-					DumpUpdateGirderGroupingInfo(key, (CViewBuff)pViewBuff);	
+					DumpUpdateGirderGroupingInfo(key, pViewBuff);	
 				else if(key.nCmd >= ClassFootingBeamGroupingInfo.UR_FOOTINGBEAMGROUPINGINFO_CMD && key.nCmd <= ClassFootingBeamGroupingInfo.UR_FOOTINGBEAMGROUPINGINFO_MFD)		
 						// FootingBeamGroupingInfo 정보
-					DumpUpdateFootingBeamGroupingInfo(key, (CViewBuff)pViewBuff);
+					DumpUpdateFootingBeamGroupingInfo(key, pViewBuff);
 				else if(key.nCmd >= ClassFootingGirderGroupingInfo.UR_FOOTINGGIRDERGROUPINGINFO_CMD && key.nCmd <= ClassFootingGirderGroupingInfo.UR_FOOTINGGIRDERGROUPINGINFO_MFD)		
 						// FootingGirderGroupingInfo 정보
-					DumpUpdateFootingGirderGroupingInfo(key, (CViewBuff)pViewBuff);		
+					DumpUpdateFootingGirderGroupingInfo(key, pViewBuff);		
 				else if(key.nCmd >= ClassWallGroupingInfo.UR_WALLGROUPINGINFO_CMD && key.nCmd <= ClassWallGroupingInfo.UR_WALLGROUPINGINFO_MFD)		
 						// WallGroupingInfo 정보
-					DumpUpdateWallGroupingInfo(key, (CViewBuff)pViewBuff);		
+					DumpUpdateWallGroupingInfo(key, pViewBuff);		
 				else if(key.nCmd >= ClassIsoFootingGroupingInfo.UR_ISOFOOTINGGROUPINGINFO_CMD && key.nCmd <= ClassIsoFootingGroupingInfo.UR_ISOFOOTINGGROUPINGINFO_MFD)		
 						// IsoFootingGroupingInfo 정보
-					DumpUpdateIsoFootingGroupingInfo(key, (CViewBuff)pViewBuff);
+					DumpUpdateIsoFootingGroupingInfo(key, pViewBuff);
 				else if(key.nCmd >= ClassBraceGroupingInfo.UR_BRACEGROUPINGINFO_CMD && key.nCmd <= ClassBraceGroupingInfo.UR_BRACEGROUPINGINFO_MFD)		
 						// BraceGroupingInfo 정보
-					DumpUpdateBraceGroupingInfo(key, (CViewBuff)pViewBuff);		
+					DumpUpdateBraceGroupingInfo(key, pViewBuff);		
 				else if(key.nCmd >= ClassColumnLine.UR_COLUMNLINE_CMD && key.nCmd <= ClassColumnLine.UR_COLUMNLINE_MFD)		// ColumnLine 정보
-					DumpUpdateColumnLine(key, (CViewBuff)pViewBuff);	
+					DumpUpdateColumnLine(key, pViewBuff);	
 				else if(key.nCmd >= ClassWall.UR_WALL_CMD && key.nCmd <= ClassWall.UR_WALL_MFD)		// Wall 정보
-					DumpUpdateWall(key, (CViewBuff)pViewBuff);
+					DumpUpdateWall(key, pViewBuff);
 				else if(key.nCmd >= ClassBemEleForce.UR_BEMELEFORCE_CMD && key.nCmd <= ClassBemEleForce.UR_BEMELEFORCE_MFD)		// BemEleForce 정보
-					DumpUpdateBemEleForce(key, (CViewBuff)pViewBuff);	
+					DumpUpdateBemEleForce(key, pViewBuff);	
 				else if(key.nCmd >= ClassColumnForce.UR_COLUMNFORCE_CMD && key.nCmd <= ClassColumnForce.UR_COLUMNFORCE_MFD)		// ColumnForce 정보
-					DumpUpdateColumnForce(key, (CViewBuff)pViewBuff);
+					DumpUpdateColumnForce(key, pViewBuff);
 				else if(key.nCmd >= ClassBeamAs.UR_BEAMAS_CMD && key.nCmd <= ClassBeamAs.UR_BEAMAS_MFD)		// BeamAs 정보
-					DumpUpdateBeamAs(key, (CViewBuff)pViewBuff);
+					DumpUpdateBeamAs(key, pViewBuff);
 				else if(key.nCmd >= ClassColumnAs.UR_COLUMNAS_CMD && key.nCmd <= ClassColumnAs.UR_COLUMNAS_MFD)		// ColumnAs정보
-					DumpUpdateColumnAs(key, (CViewBuff)pViewBuff);
+					DumpUpdateColumnAs(key, pViewBuff);
 				else if(key.nCmd >= ClassBeamRebar.UR_BEAMREBAR_CMD && key.nCmd <= ClassBeamRebar.UR_BEAMREBAR_MFD)		// BeamRebar 정보
-					DumpUpdateBeamRebar(key, (CViewBuff)pViewBuff);
+					DumpUpdateBeamRebar(key, pViewBuff);
 				else if(key.nCmd >= ClassColumnRebar.UR_COLUMNREBAR_CMD && key.nCmd <= ClassColumnRebar.UR_COLUMNREBAR_MFD)		// ColumnRebar정보
-					DumpUpdateColumnRebar(key, (CViewBuff)pViewBuff);
+					DumpUpdateColumnRebar(key, pViewBuff);
 				else if(key.nCmd >= ClassBeamGenText.UR_BEAMGENTEXT_CMD && key.nCmd <= ClassBeamGenText.UR_BEAMGENTEXT_MFD)		// BeamGenText 정보
-					DumpUpdateBeamGenText(key, (CViewBuff)pViewBuff);
+					DumpUpdateBeamGenText(key, pViewBuff);
 				else if(key.nCmd >= ClassBeamLocText.UR_BEAMLOCTEXT_CMD && key.nCmd <= ClassBeamLocText.UR_BEAMLOCTEXT_MFD)		// BeamLocText 정보
-					DumpUpdateBeamLocText(key, (CViewBuff)pViewBuff);
+					DumpUpdateBeamLocText(key, pViewBuff);
 				else if(key.nCmd >= ClassColumnGenText.UR_COLUMNGENTEXT_CMD && key.nCmd <= ClassColumnGenText.UR_COLUMNGENTEXT_MFD)		// ColumnGenText 정보
-					DumpUpdateColumnGenText(key, (CViewBuff)pViewBuff);
+					DumpUpdateColumnGenText(key, pViewBuff);
 				else if(key.nCmd >= ClassColumnLocText.UR_COLUMNLOCTEXT_CMD && key.nCmd <= ClassColumnLocText.UR_COLUMNLOCTEXT_MFD)		// ColumnLocText 정보
-					DumpUpdateColumnLocText(key, (CViewBuff)pViewBuff);
+					DumpUpdateColumnLocText(key, pViewBuff);
 				else if(key.nCmd >= ClassThickness.UR_THICKNESS_CMD && key.nCmd <= ClassThickness.UR_THICKNESS_MFD)		// Thickness 정보
-					DumpUpdateThickness(key, (CViewBuff)pViewBuff);
+					DumpUpdateThickness(key, pViewBuff);
 				else if(key.nCmd >= ClassOpening.UR_OPENING_CMD && key.nCmd <= ClassOpening.UR_OPENING_MFD)		// Opening 정보
-					DumpUpdateOpening(key, (CViewBuff)pViewBuff);
+					DumpUpdateOpening(key, pViewBuff);
 				else if(key.nCmd >= ClassBraceAs.UR_BRACEAS_CMD && key.nCmd <= ClassBraceAs.UR_BRACEAS_MFD)		// BraceAs 정보
-					DumpUpdateBraceAs(key, (CViewBuff)pViewBuff);
+					DumpUpdateBraceAs(key, pViewBuff);
 				else if(key.nCmd >= ClassBraceRebar.UR_BRACEREBAR_CMD && key.nCmd <= ClassBraceRebar.UR_BRACEREBAR_MFD)		// BraceRebar 정보
-					DumpUpdateBraceRebar(key, (CViewBuff)pViewBuff);
+					DumpUpdateBraceRebar(key, pViewBuff);
 			}
 		}
 		// 점정보 Update Dump 
