@@ -137,12 +137,10 @@ namespace DBMS.AppDB.DataClass
         #region Basical
         public bool CreateDB(string strDBName, DBTYPE typeDB)
         {
-            string strName = strDBName;
             // CDBMS is initialized with a new factory on every create. A failed create shows a
             // message and leaves the current database unchanged.
             CDBMS.INSTANCE.Initialize(new CDBFactory());
-            bool flag = CDBMS.INSTANCE.CreateDB(strName, typeDB);
-            if (!flag) {
+            if (!CDBMS.INSTANCE.CreateDB(strDBName, typeDB)) {
                 MessageBox.Show("Can't create database!");
                 return false;
             }
@@ -158,11 +156,10 @@ namespace DBMS.AppDB.DataClass
 
         public bool SetCurDB(string strDBName)
         {
-            string strName = strDBName;
-            bool flag = CDBMS.INSTANCE.SetCurrentDB(strName);
+            bool accepted = CDBMS.INSTANCE.SetCurrentDB(strDBName);
             // The database field changes only when CDBMS accepts the name. On failure, the
             // previous database stays current.
-            if (flag) {
+            if (accepted) {
                 this.database = ((CDataBase)(CDBMS.INSTANCE.GetCurrentDB()));
                 return true;
             }
