@@ -304,12 +304,12 @@ namespace DBMS.AppDB.DataClass
             if (myBinaryReader.ReadString() != "GROUNDELEVATION") {
                 return true;
             }
-            int num = myBinaryReader.ReadInt32();
+            int count = myBinaryReader.ReadInt32();
             try {
                 // Each value read overwrites the last one, so when the count is above 1 the final
                 // value wins. Failures in reading the tag or the count happen outside the try and
                 // are not caught here.
-                for (int i = 0; i < num; i++) {
+                for (int i = 0; i < count; i++) {
                     this.dGroundElevation = myBinaryReader.ReadDouble();
                 }
             }
@@ -325,10 +325,10 @@ namespace DBMS.AppDB.DataClass
             // The layout of tag, count 1, then one double must match what ReadGroundElevation
             // expects.
             myBinaryWriter.Write("GROUNDELEVATION");
-            int num = 1;
-            myBinaryWriter.Write(num);
+            int count = 1;
+            myBinaryWriter.Write(count);
             try {
-                for (int i = 0; i < num; i++) {
+                for (int i = 0; i < count; i++) {
                     myBinaryWriter.Write(this.dGroundElevation);
                 }
             }
@@ -916,11 +916,11 @@ namespace DBMS.AppDB.DataClass
         public int GetFloorAllKeys(ref T_Key_List raKey)
         {
             this.floorTool.ConnectToDB(this.database);
-            int num = this.floorTool.GetKeyList(ref raKey);
+            int keyCount = this.floorTool.GetKeyList(ref raKey);
             // The keys are sorted ascending so that GetLowestFloorID can take the first entry and
             // GetToppestFloorID the last.
             raKey.Sort();
-            return num;
+            return keyCount;
         }
 
         /// <summary>
