@@ -296,17 +296,17 @@ namespace DBMS.AppDB.DataClass.Codes
 		int IComparer.Compare( Object x, Object y )  
 		{
 			string strX, strY;
-			int dea1, dea2;
+			int diaX, diaY;
 
 			strX = Convert.ToString(x);
-			dea1 = int.Parse(System.Text.RegularExpressions.Regex.Replace(strX, @"[a-zA-Z]+", ""));
+			diaX = int.Parse(System.Text.RegularExpressions.Regex.Replace(strX, @"[a-zA-Z]+", ""));
 
 			strY = Convert.ToString(y);
-			dea2 = int.Parse(System.Text.RegularExpressions.Regex.Replace(strY, @"[a-zA-Z]+", ""));
+			diaY = int.Parse(System.Text.RegularExpressions.Regex.Replace(strY, @"[a-zA-Z]+", ""));
 			
-			if(dea1 < dea2)
+			if(diaX < diaY)
 				return - 1;
-			if(dea1 > dea2)
+			if(diaX > diaY)
 				return 1;
 			return 0;
 		}
