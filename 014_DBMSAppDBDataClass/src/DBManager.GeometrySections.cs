@@ -32,9 +32,9 @@ namespace DBMS.AppDB.DataClass {
         /// Each tool is shared, so it is re-bound to the current database before every call. This
         /// keeps it from working on a previously loaded model.
         /// </summary>
-        internal bool ReadPont(BinaryReader myBinaryWriter) {
+        internal bool ReadPont(BinaryReader myBinaryReader) {
             pontTool.ConnectToDB(database);
-            return pontTool.Read(myBinaryWriter);
+            return pontTool.Read(myBinaryReader);
         }
 
         internal bool WritePont(BinaryWriter myBinaryWriter) {
@@ -104,9 +104,9 @@ namespace DBMS.AppDB.DataClass {
 #endregion //Pont
 
 #region Line
-        internal bool ReadLine(BinaryReader myBinaryWriter) {
+        internal bool ReadLine(BinaryReader myBinaryReader) {
             lineTool.ConnectToDB(database);
-            return lineTool.Read(myBinaryWriter);
+            return lineTool.Read(myBinaryReader);
         }
 
         internal bool WriteLine(BinaryWriter myBinaryWriter) {
