@@ -103,10 +103,10 @@ namespace DBMS.AppDB.DataClass.Model
 				Initialize();
 			DataWallEle pData;
 			pData = (DataWallEle)pDBData;
-			bool b = m_pcmPool.Contains(pData.m_key);
+			bool exists = m_pcmPool.Contains(pData.m_key);
 			// The key is listed only once, while the map entry is still added or replaced every
 			// time.
-			if (!b)
+			if (!exists)
 			{
 				m_pList.AddList(pData.m_key);
 			}
@@ -119,8 +119,8 @@ namespace DBMS.AppDB.DataClass.Model
 				return;
 			DataWallEle pData;
 			pData = (DataWallEle)pDBData;
-			bool b = m_pcmPool.Contains(pData.m_key);
-			if (b)
+			bool exists = m_pcmPool.Contains(pData.m_key);
+			if (exists)
 			{
 				m_pcmPool.Remove(pData.m_key);
 				m_pList.DelList(pData.m_key);
@@ -138,12 +138,12 @@ namespace DBMS.AppDB.DataClass.Model
 				return false;
 			DataWallEle pData;
 			pData = (DataWallEle)pDBData;
-			bool b = m_pcmPool.Contains(pData.m_key);
-			if (b)
+			bool exists = m_pcmPool.Contains(pData.m_key);
+			if (exists)
 			{
 				pData.m_data = m_pcmPool[pData.m_key];
 			}
-			return b;
+			return exists;
 		}
 
 		public override int GetStart()
@@ -167,8 +167,8 @@ namespace DBMS.AppDB.DataClass.Model
 		{
 			if (m_pcmPool == null)
 				return false;
-			bool b = m_pcmPool.Contains(Key);
-			return b;
+			bool exists = m_pcmPool.Contains(Key);
+			return exists;
 		}
 
 		public override void GetNextKey(ref int rPos, ref int Key)

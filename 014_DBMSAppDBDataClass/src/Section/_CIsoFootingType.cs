@@ -95,8 +95,8 @@ namespace DBMS.AppDB.DataClass.Section
 
             // The key goes into the key list only the first time, so a repeated key is not listed
             // twice while the pool value is replaced.
-            bool ret = m_pcmPool.Contains(pData.m_key);
-            if (!ret)
+            bool exists = m_pcmPool.Contains(pData.m_key);
+            if (!exists)
                 m_pList.AddList(pData.m_key);
             m_pcmPool.Add(pData.m_key, pData.m_data);
         }
@@ -112,9 +112,9 @@ namespace DBMS.AppDB.DataClass.Section
 
             DataIsoFootingType pData = (DataIsoFootingType)pDBData;
 
-            bool ret = m_pcmPool.Contains(pData.m_key);
+            bool exists = m_pcmPool.Contains(pData.m_key);
             // A key that is absent is ignored, so the pool and the key list stay the same.
-            if (ret)
+            if (exists)
             {
                 m_pcmPool.Remove(pData.m_key);
                 m_pList.DelList(pData.m_key);
@@ -144,10 +144,10 @@ namespace DBMS.AppDB.DataClass.Section
 
             DataIsoFootingType pData = (DataIsoFootingType)pDBData;
 
-            bool ret = m_pcmPool.Contains(pData.m_key);
-            if (ret)
+            bool exists = m_pcmPool.Contains(pData.m_key);
+            if (exists)
                 pData.m_data = m_pcmPool[pData.m_key];
-            return ret;
+            return exists;
         }
         /// <summary>
         /// 探索開始位置の取得
