@@ -167,8 +167,7 @@ namespace DBMS.AppDB.DataClass.Model
 		{
 			if (m_pcmPool == null)
 				return false;
-			bool exists = m_pcmPool.Contains(Key);
-			return exists;
+			return m_pcmPool.Contains(Key);
 		}
 
 		public override void GetNextKey(ref int rPos, ref int Key)
