@@ -200,8 +200,8 @@ namespace DBMS.AppDB.DataClass.Rebar
 		public bool MoreThan( IsoFootingRebar rebar)
 		{
 			double area = this.GetBotWidthBarTotalArea() + this.GetBotLengthBarTotalArea();
-			double temp = rebar.GetBotWidthBarTotalArea() + rebar.GetBotLengthBarTotalArea();
-			return (area > temp);
+			double otherArea = rebar.GetBotWidthBarTotalArea() + rebar.GetBotLengthBarTotalArea();
+			return (area > otherArea);
 		}
 
 		/// <summary>
