@@ -166,7 +166,7 @@ namespace NORBEVIA.UIProcess
             DrawArea.ZoomExtentsJustify(modelSize.Width, modelSize.Height, 1.1);
 
             this.DrawArea.VirtualVdraw.DblClick += virtualVdraw_DblClick;
-            this.DrawArea.VirtualVdraw.MouseMoveEvent += new AxVDrawLib5._DVdrawEvents_MouseMoveEventHandler(AxZaldaVia_MouseMoveEvent);
+            this.DrawArea.VirtualVdraw.MouseMoveEvent += new AxVDrawLib5._DVdrawEvents_MouseMoveEventHandler(virtualVdraw_MouseMoveEvent);
             this.axVDPro2.KeyDownEvent += new AxVDrawLib5._DVdrawEvents_KeyDownEventHandler(axVDPro2_KeyDownEvent);
             this.DrawArea.VdfDocument.OnPrompt += new MiviTro.Professional.vdObjects.vdDocument.PromptEventHandler(VdfDocument_OnPrompt);
 
@@ -793,7 +793,7 @@ namespace NORBEVIA.UIProcess
         {
         }
 
-        public void AxZaldaVia_MouseMoveEvent(object sender, AxVDrawLib5._DVdrawEvents_MouseMoveEvent e)
+        public void virtualVdraw_MouseMoveEvent(object sender, AxVDrawLib5._DVdrawEvents_MouseMoveEvent e)
         {
             double[] cursorPos = (double[])DrawArea.VirtualVdraw.CursorPos;
             _iViewManager.SetMousePosition(cursorPos);
