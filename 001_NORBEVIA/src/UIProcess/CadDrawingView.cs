@@ -174,7 +174,7 @@ namespace NORBEVIA.UIProcess
         {
             get
             {
-                return ((double)_drawingScale) * ParaManager.Instance.UnitLengthFactor;
+                return _drawingScale * ParaManager.Instance.UnitLengthFactor;
             }
         }
 
@@ -4390,7 +4390,7 @@ namespace NORBEVIA.UIProcess
                     gPoint p2 = new gPoint(pBaseAction.MouseLocation.x + this.width, pBaseAction.MouseLocation.y + this.height);
                     Box box = new Box(p1, p2);
 
-                    ((MiviTro.Render.vdRender)pBaseAction.Render).DrawBoundBox(sender, box);
+                    pBaseAction.Render.DrawBoundBox(sender, box);
                 }
             }
         }

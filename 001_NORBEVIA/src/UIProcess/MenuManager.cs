@@ -586,7 +586,7 @@ namespace NORBEVIA.UIProcess
             }
             else
             {
-                UICommand command = (UICommand)recentCommand.Commands[fileKey];
+                UICommand command = recentCommand.Commands[fileKey];
                 command.StateStyles.FormatStyle.Font = new Font("MS UI Gothic", 9f);
                 command.StateStyles.SelectedFormatStyle.Font = new Font("MS UI Gothic", 9f);
                 command.StateStyles.PressedFormatStyle.Font = new Font("MS UI Gothic", 9f);

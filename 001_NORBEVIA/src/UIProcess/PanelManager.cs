@@ -672,7 +672,7 @@ namespace NORBEVIA.UIProcess
             _cadView.CancelOfRun();
 
             ArrayList _args = new ArrayList();
-            _args.Add((TreeNode)trNode);
+            _args.Add(trNode);
             _args.Add(_cadView.DrawAreaObj);
             // The notification always carries three items in this order: the node, the view's draw
             // area, and a fixed three-element array.
@@ -734,8 +734,8 @@ namespace NORBEVIA.UIProcess
 
         private void CadUsedDrwsTreeView_DoubleClick(object sender, MEventArgs e)
         {
-            string titleName = (string)e.MainString;
-            string vdfPath = (string)e.StatusText;
+            string titleName = e.MainString;
+            string vdfPath = e.StatusText;
             
             this.Manager.ShowCADView(titleName, vdfPath);            
         }
@@ -845,7 +845,7 @@ namespace NORBEVIA.UIProcess
         {
             // Dictionary's enumerator implements IDictionaryEnumerator, so Value here is the
             // registered control. Each panel's Name serves as the TC._K key for its caption.
-            IDictionaryEnumerator e = (IDictionaryEnumerator)_uiPanelTable.GetEnumerator();
+            IDictionaryEnumerator e = _uiPanelTable.GetEnumerator();
 
             while (e.MoveNext())
             {

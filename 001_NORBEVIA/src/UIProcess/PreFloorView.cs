@@ -157,7 +157,7 @@ namespace NORBEVIA.UIProcess
 
             // The floor ID comes from the Tag of the selected view, which SetAttachedData filled.
             // It must be an int, or this cast throws.
-            myCurrentFloorID = (int)((Control)UIManager.INSTANCE.ViewMgr.SelectedView).Tag;
+            myCurrentFloorID = (int)UIManager.INSTANCE.ViewMgr.SelectedView.Tag;
 
             DisplayFloor(myCurrentFloorID);
 

@@ -883,7 +883,7 @@ namespace NORBEVIA.UIProcess
                         // highlighted.
                         Draw3D.INST.HighlightAll(false);
                         Draw3D.INST.HighlightToElem(true, PickedEleID);
-                        ShowModifyRebarDlg((int)dbKey);
+                        ShowModifyRebarDlg(dbKey);
                     }
                 }
             }

@@ -1033,7 +1033,7 @@ namespace NORBEVIA.UIProcess
 
 			viewCAD.SetAttachedData(null);
 
-			((Form)viewCAD).Show();
+			viewCAD.Show();
 
 			InputLogManager.INSTANCE.OffRecord = false;
 		}
@@ -1306,8 +1306,8 @@ namespace NORBEVIA.UIProcess
 					NewDrawingDlg dlg = new NewDrawingDlg();
 
 					dlg.Owner = this.MainForm;
-					((AbstractDialog)dlg).Initialize(this._dialogManager, dlg.Name, false);
-					if(((AbstractDialog)dlg).ShowDialog(this) == DialogResult.OK)
+					dlg.Initialize(this._dialogManager, dlg.Name, false);
+					if(dlg.ShowDialog(this) == DialogResult.OK)
 					{
 						this._panelManager.DecoratePanelTree(PANELTYPE.CADLAYER);
 					}
@@ -1924,7 +1924,7 @@ namespace NORBEVIA.UIProcess
 		{
 			MakeDrawingsForTest makeDrawings = new MakeDrawingsForTest();
 			makeDrawings.UpdateProgress += progressMethod;
-			((AbstractMenuCommand)makeDrawings).Run(saveFolderPath);
+			makeDrawings.Run(saveFolderPath);
 		}
 
 		#endregion

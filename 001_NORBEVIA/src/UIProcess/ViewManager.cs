@@ -118,7 +118,7 @@ namespace NORBEVIA.UIProcess
         /// </summary>
         public IUIManager Manager
         {
-            get{ return (IUIManager) _manager; }
+            get{ return _manager; }
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace NORBEVIA.UIProcess
         /// </summary>
         public AbstractView SelectedView
         {
-            get { return (AbstractView)(this._activateView); }
+            get { return this._activateView; }
             set { 
                 // The field is set before the menu update and the notification, so both see the
                 // new view. The value must not be null, because the notification reads its Name.
@@ -264,7 +264,7 @@ namespace NORBEVIA.UIProcess
             this._viewTable.Add(viewKey, aView);
             // The new view becomes current through the field, not through SelectedView, so no menu
             // update, activation notification or title change happens here.
-            this._activateView = (AbstractView) aView.GetThis();
+            this._activateView = aView.GetThis();
 
             this._activateView.Closing		+= new System.ComponentModel.CancelEventHandler(ActivateView_Closing  );
             this._activateView.FormClosed	+= new FormClosedEventHandler					(ActivateView_Closed   );
@@ -289,7 +289,7 @@ namespace NORBEVIA.UIProcess
 
             /// Factory 클래스에 가지고 있게 합니다.
             this._viewTable.Add(viewKey, aView);
-            this._activateView = (AbstractView) aView.GetThis();
+            this._activateView = aView.GetThis();
             this._activateView.Closing += new System.ComponentModel.CancelEventHandler(ActivateView_Closing);
             this._activateView.FormClosed += new FormClosedEventHandler(ActivateView_Closed);
             this._activateView.Activated += new EventHandler(ActivateView_Activated);
