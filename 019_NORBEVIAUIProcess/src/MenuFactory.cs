@@ -125,7 +125,7 @@ namespace NORBEVIA.UIProcess
                 // The text comes from TC._K, so the name given here is the key for the translated
                 // caption, not the caption itself.
                 cmd.Text = TC._K(name);
-                cmd.Icon = (Icon)_menuManager.GetIcon("NONE");
+                cmd.Icon = _menuManager.GetIcon("NONE");
             }
 
             // The command is attached under parentKey. A null parentKey attaches it at the top
@@ -193,7 +193,7 @@ namespace NORBEVIA.UIProcess
                 cmd.Key = key;
                 cmd.Name = name;              
                 cmd.Text = TC._K(name);
-                cmd.Icon = (Icon)_menuManager.GetIcon("NONE");
+                cmd.Icon = _menuManager.GetIcon("NONE");
             }
 
             return _menu.AddCommand(cmd, runClass, parentKey);
@@ -963,7 +963,7 @@ namespace NORBEVIA.UIProcess
             {
                 // The same icon serves as both the normal and the selected image. Commands without
                 // an icon get a node with no picture.
-                trView.AddTreeNode(cmdKey, cmdText, type, (Icon)cmd.Icon, (Icon)cmd.Icon,parentKey);
+                trView.AddTreeNode(cmdKey, cmdText, type, cmd.Icon, cmd.Icon,parentKey);
             }
             else
             {
