@@ -34,7 +34,7 @@ namespace NORBEVIA.RebarList
       {
         int iKey = ((List<int>)contBeam.ContBeamList)[i];
         DBManager.Instance.GetBemEle(iKey, ref bemEle);
-        _uniqueMembNameList.Add(GetMemberName(iKey, ((DBMSModel.HzEntity)bemEle).Name));
+        _uniqueMembNameList.Add(GetMemberName(iKey, bemEle.Name));
       }
     }
 

@@ -1234,7 +1234,7 @@ namespace NORBEVIA.RebarList
                                 ref cRebarBeam);
 
                             int FloorNum = Const.GetFloorFromUniqueID(
-                                (int)cRebarBeam.GrpContBeamList[0][0]);
+                                cRebarBeam.GrpContBeamList[0][0]);
                             
                             double panelHeight =
                                 ParaManager.Instance.GetMaxFloorGirderDepth(FloorNum)
@@ -1263,7 +1263,7 @@ namespace NORBEVIA.RebarList
                                 BemSpan span2 = null;
                                 if (DBManager.Instance.GetBemSpan(span.BemSpanKey, ref span2))
                                 {
-                                    HzEntity v = (HzEntity)span2;
+                                    HzEntity v = span2;
                                     // Node Z values are multiplied by 1000 before being compared
                                     // with the panel heights, which are built on the same scale.
                                     double height = System.Math.Abs(v.NodeRZ - v.NodeLZ) * 1000;

@@ -391,7 +391,7 @@ namespace NORBEVIA.RebarList
 
                 foreach (double nodeWidth in partWidthList)
                 {
-                    partWidth = (double)nodeWidth;
+                    partWidth = nodeWidth;
 
                     // Zero-width parts have no draw info entry, so skipping them keeps ii aligned
                     // with drawInfoList. That alignment relies on SetPartRebarData adding entries
@@ -449,7 +449,7 @@ namespace NORBEVIA.RebarList
 
                 foreach (double nodeWidth in partWidthList)
                 {
-                    partWidth = (double)nodeWidth;
+                    partWidth = nodeWidth;
 
                     if (GMU2D.IsZero(partWidth))
                         continue;
@@ -871,10 +871,10 @@ namespace NORBEVIA.RebarList
                 int nodeKey = contBeam.ContBeamList[0];
                 int floorKey = Const.GetFloorFromUniqueID(nodeKey);
 
-                T_Int_List partCountList = (T_Int_List)internalPart.CountListMap[key];
-                T_Double_List partWidthList = (T_Double_List)internalPart.WidthListMap[key];
-                T_Double_List partHeightList = (T_Double_List)internalPart.HeightListMap[key];
-                T_Double_List partDistXList_ = (T_Double_List)internalPart.DistXListMap[key];
+                T_Int_List partCountList = internalPart.CountListMap[key];
+                T_Double_List partWidthList = internalPart.WidthListMap[key];
+                T_Double_List partHeightList = internalPart.HeightListMap[key];
+                T_Double_List partDistXList_ = internalPart.DistXListMap[key];
 
                 // Throws when the floor has no elevation entry, for example a floor skipped
                 // because it has no spans.
@@ -887,9 +887,9 @@ namespace NORBEVIA.RebarList
                 {
                     // Start element index = sum of the previous part counts. With counts [3,0,2],
                     // part 2 starts at 3.
-                    sttNodeIndex = (j == 0) ? 0 : sttNodeIndex + (int)partCountList[j - 1];
-                    endNodeIndex = (int)partCountList[j];
-                    T_Key_List nodeKeys = (T_Key_List)partNodeKeyList[j];
+                    sttNodeIndex = (j == 0) ? 0 : sttNodeIndex + partCountList[j - 1];
+                    endNodeIndex = partCountList[j];
+                    T_Key_List nodeKeys = partNodeKeyList[j];
 
                     // Parts with count 0 are empty slots on earlier pages and produce no draw
                     // info.
@@ -900,7 +900,7 @@ namespace NORBEVIA.RebarList
                         double distX = partDistXList_[j];
                         double maxDistX = partDistXList[j];
 
-                        double adjX = GetPartDrawDistX((int)j, pageWidth1, pageWidth2, (double)memX, minLeftDx, distX, maxDistX);
+                        double adjX = GetPartDrawDistX(j, pageWidth1, pageWidth2, memX, minLeftDx, distX, maxDistX);
 
                         // One page gap is added per page the part has moved past.
                         adjX += (distGapX + formGapX)*j;
@@ -1562,7 +1562,7 @@ namespace NORBEVIA.RebarList
 
                 DBManager.Instance.GetContRebarBeam(key, ref contBeam);
 
-                GetPartNodeKeys(contBeam, (T_Int_List)partCountListMap[key], out leftNodeKeysList);
+                GetPartNodeKeys(contBeam, partCountListMap[key], out leftNodeKeysList);
 
                 CalcPartNodeKeys2(leftNodePt, ref partNodeKeyList, leftNodeKeysList);
             }
