@@ -38,7 +38,7 @@ namespace NORBEVIA.UICommandPre
 
                 // The view selected after CreateView is bound both ways with the new control.
                 AbstractView aView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView;
-                aView.SetBindingControl((Control)ctrlAxis);
+                aView.SetBindingControl(ctrlAxis);
                 ctrlAxis.SetBindingView(aView);
             }
 

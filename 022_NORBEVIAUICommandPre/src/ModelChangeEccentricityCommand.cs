@@ -37,7 +37,7 @@ namespace NORBEVIA.UICommandPre
                 // Binding runs after UpdateCommandStatus, in both directions between view and
                 // control.
                 AbstractView aView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView;
-                aView.SetBindingControl((Control)ctrlEccentricity);
+                aView.SetBindingControl(ctrlEccentricity);
                 ctrlEccentricity.SetBindingView(aView);
             }
 

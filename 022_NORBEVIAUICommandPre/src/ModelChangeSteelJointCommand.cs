@@ -35,7 +35,7 @@ namespace NORBEVIA.UICommandPre
                 PreCommandMediator.INSTANCE.MenuManager.UpdateCommandStatus();
 
                 AbstractView aView = PreCommandMediator.INSTANCE.MenuManager.Manager.ViewMgr.SelectedView;
-                aView.SetBindingControl((Control)ctrlEccentricity);
+                aView.SetBindingControl(ctrlEccentricity);
                 ctrlEccentricity.SetBindingView(aView);
             }
 
