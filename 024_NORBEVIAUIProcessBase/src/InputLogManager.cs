@@ -455,7 +455,7 @@ namespace NORBEVIA.UIProcess.Base
 				return;
 
 			TreeView temp = (TreeView)sender ;
-			TreeNode nNode = (TreeNode)temp.SelectedNode;
+			TreeNode nNode = temp.SelectedNode;
 			if (nNode == null)
 				return;
 

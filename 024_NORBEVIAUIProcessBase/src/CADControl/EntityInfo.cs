@@ -65,9 +65,9 @@ namespace NORBEVIA.UIProcess.Base.CADControl
 				lwTypes = Enum.GetNames( typeof( VdConstLineWeight ) );
 				// These three names must stay first and in this order. Row 0 is drawn from
 				// _lwByLayer, and the selection handler parses each name back with Enum.Parse.
-				comboBoxLW.Items.Add( ( String ) "LW_BYLAYER" );
-				comboBoxLW.Items.Add( ( String ) "LW_BYBLOCK" );
-				comboBoxLW.Items.Add( ( String ) "LW_DOCUMENTDEFAULT" );
+				comboBoxLW.Items.Add( "LW_BYLAYER" );
+				comboBoxLW.Items.Add( "LW_BYBLOCK" );
+				comboBoxLW.Items.Add( "LW_DOCUMENTDEFAULT" );
 				foreach ( String str in lwTypes )
 				{
 					// Contains keeps each name once if the enum also defines one of the fixed
