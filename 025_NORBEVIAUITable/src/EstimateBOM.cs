@@ -1332,7 +1332,7 @@ namespace NORBEVIA.UITable
                         {
                             barDia = wallRebar.ReinforceBarOfEndPart.Dia;
                             // Both ends, always one splice.
-                            barNum = (int)wallRebar.ReinforceBarOfEndPart.Num * 2;
+                            barNum = wallRebar.ReinforceBarOfEndPart.Num * 2;
                             fy = ParaManager.Instance.GetRebarFy(wallRebar.ReinforceBarOfEndPart.Grade);
                             nSplice = 1;
                             CalcMemberBom_RebarWeight(barDia, barNum, wallHeight, nSplice, concreteFc, fy,
@@ -1344,7 +1344,7 @@ namespace NORBEVIA.UITable
                         if (wallRebar.OpeningRebar)
                         {
                             barDia = wallRebar.OpeningRebar_H.Dia;
-                            barNum = (int)wallRebar.OpeningRebar_H.Num * 2;
+                            barNum = wallRebar.OpeningRebar_H.Num * 2;
                             fy = ParaManager.Instance.GetRebarFy(wallRebar.OpeningRebar_H.Grade);
 
                             jntLength = this.GetAnchorLength(barDia, concreteFc, fy);
@@ -1355,7 +1355,7 @@ namespace NORBEVIA.UITable
 
 
                             barDia = wallRebar.OpeningRebar_V.Dia;
-                            barNum = (int)wallRebar.OpeningRebar_V.Num * 2;
+                            barNum = wallRebar.OpeningRebar_V.Num * 2;
                             fy = ParaManager.Instance.GetRebarFy(wallRebar.OpeningRebar_V.Grade);
 
                             jntLength = this.GetAnchorLength(barDia, concreteFc, fy);
@@ -1365,7 +1365,7 @@ namespace NORBEVIA.UITable
                                 ref memberBom);
 
                             barDia = wallRebar.OpeningRebar_S.Dia;
-                            barNum = (int)wallRebar.OpeningRebar_S.Num * 4;
+                            barNum = wallRebar.OpeningRebar_S.Num * 4;
                             fy = ParaManager.Instance.GetRebarFy(wallRebar.OpeningRebar_S.Grade);
 
                             jntLength = this.GetAnchorLength(barDia, concreteFc, fy);
