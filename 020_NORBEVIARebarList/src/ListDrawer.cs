@@ -1872,7 +1872,7 @@ namespace NORBEVIA.RebarList
 
             // Rounds the height up to a multiple of ten length units. With a factor of 1 the step
             // is 10, so 123.4 becomes 130.
-            double unitLengthFactor = (double)ParaManager.Instance.UnitLengthFactor * 10;
+            double unitLengthFactor = ParaManager.Instance.UnitLengthFactor * 10;
             return (Math.Ceiling(defaultMaxheight / unitLengthFactor) * unitLengthFactor);
         }
 
@@ -2026,7 +2026,7 @@ namespace NORBEVIA.RebarList
 
                 // Rounds each column width up the same way the row height is rounded, to a
                 // multiple of ten times the unit length factor.
-                double unitLengthFactor = (double)ParaManager.Instance.UnitLengthFactor * 10;
+                double unitLengthFactor = ParaManager.Instance.UnitLengthFactor * 10;
                 maxWidths[j] = (Math.Ceiling(defaultMaxWidth / unitLengthFactor) * unitLengthFactor);
             }
 
@@ -2406,7 +2406,7 @@ namespace NORBEVIA.RebarList
                 || isLateralList)
             {
                 data = ParaManager.Instance.FormEditStyleInCad.NewDrawingData.Clone();
-                data.DrawingScale *= (double)ParaManager.Instance.UnitLengthFactor;
+                data.DrawingScale *= ParaManager.Instance.UnitLengthFactor;
 
                 if (0 == data.DrawingFile.Length
                     || false == System.IO.File.Exists(data.DrawingFile))
