@@ -559,9 +559,9 @@ namespace NORBEVIA.RebarList
                 string[] vals = str.Split('/');
                 if (vals.Length == 2)
                 {
-                    double num1 = double.Parse(vals[0]);
-                    double num2 = double.Parse(vals[1]);
-                    this.DrawEndRebar(DA, x, y, formatter.GetHeight(8), formatter.GetHeight(12), num1, num2, formatter.TextStyleNameItem, formatter.HeightTxtItem / 2);
+                    double vertLength = double.Parse(vals[0]);
+                    double hookLength = double.Parse(vals[1]);
+                    this.DrawEndRebar(DA, x, y, formatter.GetHeight(8), formatter.GetHeight(12), vertLength, hookLength, formatter.TextStyleNameItem, formatter.HeightTxtItem / 2);
                 }
 
             }
