@@ -215,16 +215,16 @@ namespace NORBEVIA.UIProcess.Base.Control
                         // The side that limits the fit is the one that keeps the image's aspect
                         // ratio. For example, a 200x100 image in a 100x100 cell has ratio 2, which
                         // is greater than 1, so it draws at 100x50.
-                        float num = bounds.Width / bounds.Height;
-                        float num2 = (float)clientRectangle.Width / (float)clientRectangle.Height;
+                        float imageRatio = bounds.Width / bounds.Height;
+                        float cellRatio = (float)clientRectangle.Width / (float)clientRectangle.Height;
                         rectangle = clientRectangle;
-                        if (num2 < num)
+                        if (cellRatio < imageRatio)
                         {
-                            rectangle.Height = (int)(rectangle.Width / num);
+                            rectangle.Height = (int)(rectangle.Width / imageRatio);
                         }
                         else
                         {
-                            rectangle.Width = (int)(rectangle.Height * num);
+                            rectangle.Width = (int)(rectangle.Height * imageRatio);
                         }
                         break;
                 }
