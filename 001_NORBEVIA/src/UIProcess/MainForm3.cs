@@ -1872,14 +1872,14 @@ namespace NORBEVIA.UIProcess
 		{
 			int maxWidth = 0;
 			int panel_count = group.Panels.Count;
-			for (int index1 = 0; index1 < panel_count; ++index1)
+			for (int panelIndex = 0; panelIndex < panel_count; ++panelIndex)
 			{
-				Janus.Windows.UI.Dock.UIPanel panel = group.Panels[index1] as Janus.Windows.UI.Dock.UIPanel;
+				Janus.Windows.UI.Dock.UIPanel panel = group.Panels[panelIndex] as Janus.Windows.UI.Dock.UIPanel;
 				int control_count = panel.InnerContainer.Controls.Count;
-				for (int index2 = 0; index2 < control_count; ++index2)
+				for (int controlIndex = 0; controlIndex < control_count; ++controlIndex)
 				{
-					if (maxWidth < panel.InnerContainer.Controls[index2].Size.Width)
-						maxWidth = panel.InnerContainer.Controls[index2].Size.Width;
+					if (maxWidth < panel.InnerContainer.Controls[controlIndex].Size.Width)
+						maxWidth = panel.InnerContainer.Controls[controlIndex].Size.Width;
 				}
 			}
 			return maxWidth;
