@@ -60,18 +60,18 @@ namespace NORBEVIA.UIProcess.Base
 		/// <summary>
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(string str1, string str2)
+		public static DialogResult Show(string text, string caption)
 		{
 			// Only the message text is handed to the player during playback; the caption is
 			// dropped.
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(Validate(str1), str2);
+				return MessageBoxEx2.Show(Validate(text), caption);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
@@ -80,16 +80,16 @@ namespace NORBEVIA.UIProcess.Base
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
 		/// <param name="win">메시지 박스의 로케이션 기준</param>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(IWin32Window win, string str1, string str2)
+		public static DialogResult Show(IWin32Window win, string text, string caption)
 		{			
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(win, Validate(str1), str2);
+				return MessageBoxEx2.Show(win, Validate(text), caption);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
@@ -97,19 +97,19 @@ namespace NORBEVIA.UIProcess.Base
 		/// <summary>
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <param name="but">버튼 종류</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(string str1, string str2, System.Windows.Forms.MessageBoxButtons but) 
+		public static DialogResult Show(string text, string caption, System.Windows.Forms.MessageBoxButtons but) 
 		{
 			// During playback OK is returned whatever buttons were asked for, so a caller testing
 			// for Yes or No sees neither.
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(Validate(str1), str2, but);
+				return MessageBoxEx2.Show(Validate(text), caption, but);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
@@ -118,17 +118,17 @@ namespace NORBEVIA.UIProcess.Base
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
 		/// <param name="win">메시지 박스의 로케이션 기준</param>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <param name="but">버튼 종류</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(IWin32Window win, string str1, string str2, System.Windows.Forms.MessageBoxButtons but) 
+		public static DialogResult Show(IWin32Window win, string text, string caption, System.Windows.Forms.MessageBoxButtons but) 
 		{
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(win, Validate(str1), str2, but);
+				return MessageBoxEx2.Show(win, Validate(text), caption, but);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
@@ -136,20 +136,20 @@ namespace NORBEVIA.UIProcess.Base
 		/// <summary>
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <param name="but">버튼 종류</param>
 		/// <param name="ico">메시지 박스의 심볼</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(string str1, string str2, System.Windows.Forms.MessageBoxButtons but, System.Windows.Forms.MessageBoxIcon ico) 
+		public static DialogResult Show(string text, string caption, System.Windows.Forms.MessageBoxButtons but, System.Windows.Forms.MessageBoxIcon ico) 
 		{
 			// The icon is used only when a dialog is really shown; playback records the text
 			// alone.
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(Validate(str1), str2, but, ico);
+				return MessageBoxEx2.Show(Validate(text), caption, but, ico);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
@@ -158,18 +158,18 @@ namespace NORBEVIA.UIProcess.Base
 		/// 메시지 박스를 레코딩에 저장하는 기능을 지원한다.
 		/// </summary>
 		/// <param name="win">메시지 박스의 로케이션 기준</param>
-		/// <param name="str1">메시지 박스에 출력할 텍스트</param>
-		/// <param name="str2">메시지 박스의 캡션</param>
+		/// <param name="text">메시지 박스에 출력할 텍스트</param>
+		/// <param name="caption">메시지 박스의 캡션</param>
 		/// <param name="but">버튼 종류</param>
 		/// <param name="ico">메시지 박스의 심볼</param>
 		/// <returns>버튼 종류(기본,YES,NO,CANCEL)</returns>
-		public static DialogResult Show(IWin32Window win, string str1, string str2, System.Windows.Forms.MessageBoxButtons but, System.Windows.Forms.MessageBoxIcon ico) 
+		public static DialogResult Show(IWin32Window win, string text, string caption, System.Windows.Forms.MessageBoxButtons but, System.Windows.Forms.MessageBoxIcon ico) 
 		{
 			if (!InputLogPlayer.IsRunPlayer)
-				return MessageBoxEx2.Show(win, Validate(str1), str2, but, ico);
+				return MessageBoxEx2.Show(win, Validate(text), caption, but, ico);
 			else
 			{
-				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(str1);
+				InputLogPlayer.INSTANCE.SetErrorAndWarningMessage(text);
 				return DialogResult.OK;
 			}
 		}
