@@ -848,22 +848,22 @@ namespace NORBEVIA.UITable
             // + concrete + rebar ≤ 26.
             for (int i = 0; i < concreteList.Count; i++)
             {
-                String tmp = System.Convert.ToString(4);
+                String firstRow = System.Convert.ToString(4);
                 String endRow = System.Convert.ToString(startRow - 1);
                 int intCol = startCol + 1 + i;
                 excel.SetFormula("=SUM("
-                    + "" + System.Convert.ToChar(64 + intCol) + tmp
+                    + "" + System.Convert.ToChar(64 + intCol) + firstRow
                     + ":"
                     + "" + System.Convert.ToChar(64 + intCol) + endRow + ")", startRow, startCol + 1 + i);
             }
 
             for (int i = 0; i < rebarList.Count; i++)
             {
-                String tmp = System.Convert.ToString(4);
+                String firstRow = System.Convert.ToString(4);
                 String endRow = System.Convert.ToString(startRow - 1);
                 int intCol = startCol + 1 + concreteList.Count + i;
                 excel.SetFormula("=SUM("
-                    + "" + System.Convert.ToChar(64 + intCol) + tmp
+                    + "" + System.Convert.ToChar(64 + intCol) + firstRow
                     + ":"
                     + "" + System.Convert.ToChar(64 + intCol) + endRow + ")", startRow, startCol + 1 + concreteList.Count + i);
             }
@@ -871,11 +871,11 @@ namespace NORBEVIA.UITable
             // Three sums cover splices, form and steel members; the remarks column gets none.
             for (int i = 0; i < 3; i++)
             {
-                String tmp = System.Convert.ToString(4);
+                String firstRow = System.Convert.ToString(4);
                 String endRow = System.Convert.ToString(startRow - 1);
                 int intCol = startCol + 1 + totalCnt + i;
                 excel.SetFormula("=SUM("
-                    + "" + System.Convert.ToChar(64 + intCol) + tmp
+                    + "" + System.Convert.ToChar(64 + intCol) + firstRow
                     + ":"
                     + "" + System.Convert.ToChar(64 + intCol) + endRow + ")", startRow, startCol + 1 + totalCnt + i);
             }
@@ -886,25 +886,25 @@ namespace NORBEVIA.UITable
             // in SetMergyCellSummary.
             startRow++;
             int row = startRow - 1;
-            String tmp1 = System.Convert.ToString(row);
-            String tmp2 = System.Convert.ToString(startRow - 1);
+            String fromRow = System.Convert.ToString(row);
+            String toRow = System.Convert.ToString(startRow - 1);
             int intColIdx1 = startCol + 1;
             int intColIdx2 = startCol + concreteList.Count;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + intColIdx1) + tmp1
+                + "" + System.Convert.ToChar(64 + intColIdx1) + fromRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + intColIdx2) + tmp2
+                + "" + System.Convert.ToChar(64 + intColIdx2) + toRow
                 + ")", startRow, startCol + 1);
 
             row = startRow - 1;
-            tmp1 = System.Convert.ToString(row);
-            tmp2 = System.Convert.ToString(startRow - 1);
+            fromRow = System.Convert.ToString(row);
+            toRow = System.Convert.ToString(startRow - 1);
             intColIdx1 = startCol + concreteList.Count + 1;
             intColIdx2 = startCol + totalCnt;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + intColIdx1) + tmp1
+                + "" + System.Convert.ToChar(64 + intColIdx1) + fromRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + intColIdx2) + tmp2
+                + "" + System.Convert.ToChar(64 + intColIdx2) + toRow
                 + ")", startRow, startCol + concreteList.Count + 1);
 
         }
@@ -918,40 +918,40 @@ namespace NORBEVIA.UITable
         private void OutSummarySteelShapes(IOExcel excel, int startRow, int startCol)
         {
             //撘c-------------------
-            String tmp = System.Convert.ToString(4);
+            String firstRow = System.Convert.ToString(4);
             // Sums columns C to F (length, both paint areas, weight) from row 4 to the row above;
             // with 3 data rows, C7 = SUM(C4:C6).
-            String tmp1 = System.Convert.ToString(startRow - 1);
+            String endRow = System.Convert.ToString(startRow - 1);
             int col = startCol + 2;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + col) + tmp
+                + "" + System.Convert.ToChar(64 + col) + firstRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + col) + tmp1
+                + "" + System.Convert.ToChar(64 + col) + endRow
                 + ")", startRow, startCol + 2);
 
             //m(m^2)-----------------
             //撘d
             col = startCol + 3;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + col) + tmp
+                + "" + System.Convert.ToChar(64 + col) + firstRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + col) + tmp1
+                + "" + System.Convert.ToChar(64 + col) + endRow
                 + ")", startRow, startCol + 3);
             //撘e
             col = startCol + 4;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + col) + tmp
+                + "" + System.Convert.ToChar(64 + col) + firstRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + col) + tmp1
+                + "" + System.Convert.ToChar(64 + col) + endRow
                 + ")", startRow, startCol + 4);
 
             //m(t)----------------------
             //撘f
             col = startCol + 5;
             excel.SetFormula("=SUM("
-                + "" + System.Convert.ToChar(64 + col) + tmp
+                + "" + System.Convert.ToChar(64 + col) + firstRow
                 + ":"
-                + "" + System.Convert.ToChar(64 + col) + tmp1
+                + "" + System.Convert.ToChar(64 + col) + endRow
                 + ")", startRow, startCol + 5);
         }
 
