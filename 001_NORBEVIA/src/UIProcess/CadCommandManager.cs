@@ -273,10 +273,10 @@ namespace NORBEVIA.UIProcess
                 inStr = inStr.Replace(" ,", ",");
                 inStr = inStr.Replace(", ", ",");
 
-                string[] tmpStr = inStr.Split(new char[] { ',' });
+                string[] aliasAndCommand = inStr.Split(new char[] { ',' });
                 // A line needs exactly one comma. A bad line is reported with its 1-based number
                 // and skipped; later lines are still read.
-                if (tmpStr.Length != 2)
+                if (aliasAndCommand.Length != 2)
                 {
                     Base.MessageBoxEx.Show(string.Format("The file \"mcad.cmd\" can not be read: line{0}", lineNo), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -286,20 +286,20 @@ namespace NORBEVIA.UIProcess
                     // An alias is kept only if its target is a built-in engine command name; other
                     // targets are dropped without a message. Both sides are stored upper case,
                     // e.g. "l , line" becomes key "L" mapped to "LINE".
-                    if (commandList.Contains(tmpStr[1].ToUpper()))
+                    if (commandList.Contains(aliasAndCommand[1].ToUpper()))
                     {
                         // ユーザ・コマンドのコマンド名がIntelliCAD で使用できるコマンドであれば
-                        if (_commandTable.Contains(tmpStr[0].ToUpper()))
+                        if (_commandTable.Contains(aliasAndCommand[0].ToUpper()))
                         {
                             // Hashtable.Add throws on an existing key, so the old entry is removed
                             // first; a user alias thus overrides a built-in name or an earlier
                             // line with the same name.
-                            _commandTable.Remove(tmpStr[0].ToUpper());
+                            _commandTable.Remove(aliasAndCommand[0].ToUpper());
                         }
                         // Only the input table gets the alias; the menu action is still found
                         // through the target, so "L" yields "cadDrwLine" in
                         // GetMenuCommandFromCadCmd.
-                        _commandTable.Add(tmpStr[0].ToUpper(), tmpStr[1].ToUpper());
+                        _commandTable.Add(aliasAndCommand[0].ToUpper(), aliasAndCommand[1].ToUpper());
                     }
                 }
             }
