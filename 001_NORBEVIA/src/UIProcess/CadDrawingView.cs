@@ -1259,18 +1259,18 @@ namespace NORBEVIA.UIProcess
             {
                 string sub1 = "";
                 string sub2 = "";
-                string tmp = this.lblLabel.Text;
+                string prompt = this.lblLabel.Text;
 
                 // These prefixes are compared with translated prompts so Space can be taken as
                 // literal text. sub1 is six characters long and sub2 eight.
-                if (tmp.Length > 5)
+                if (prompt.Length > 5)
                 {
-                    sub1 = tmp.Substring(0, 6);
+                    sub1 = prompt.Substring(0, 6);
                 }
 
-                if (tmp.Length > 8)
+                if (prompt.Length > 8)
                 {
-                    sub2 = tmp.Substring(0, 8);
+                    sub2 = prompt.Substring(0, 8);
                 }
 
                 // Inside TEXT, CHANGE new-text and dimension-text prompts, Space belongs to the
