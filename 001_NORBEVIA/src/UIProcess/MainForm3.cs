@@ -193,8 +193,7 @@ namespace NORBEVIA.UIProcess
 		{
 			// The Docs folder next to the startup folder. It must stay the same folder that
 			// ModifyCommandTextFile rewrites.
-			string ResourcesPath = System.Windows.Forms.Application.StartupPath + @"\..\Docs";
-			return ResourcesPath;
+			return System.Windows.Forms.Application.StartupPath + @"\..\Docs";
 		}
 
 		private void InitializeUnitStatus()

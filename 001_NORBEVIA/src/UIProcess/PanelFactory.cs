@@ -340,8 +340,7 @@ namespace NORBEVIA.UIProcess
         /// <returns></returns>
         private static IPanel CreateCadMenu(TreeViewMS trView)
         {
-            IPanel iPanel = null;
-            return iPanel;
+            return null;
         }
 
         /// <summary>

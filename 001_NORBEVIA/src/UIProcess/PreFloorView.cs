@@ -1289,8 +1289,7 @@ namespace NORBEVIA.UIProcess
         public override IntList GetSelectedObjects()
         {
             // Returns null when the selection is not an IntList.
-            IntList memberDataList = this.DrawArea.SelectedObjects as IntList;
-            return memberDataList;
+            return this.DrawArea.SelectedObjects as IntList;
         }
 
         public override void SetBindingControl(Control ctrl)

@@ -1164,8 +1164,7 @@ namespace NORBEVIA.UIProcess
 		{
 			get
 			{
-				string appName = "DShop 2019";
-				return appName;
+				return "DShop 2019";
 			}
 		}
 		public void UpdateAppTitle(bool isModify)
