@@ -209,8 +209,7 @@ namespace NORBEVIA.UIProcess.Base
 			MsgBoxWarningDlg.ShowModeless(owner, warningMsg, NORBEVIA.Resource.TC._K("WARNING"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			// The result is read straight after ShowModeless returns; the value it holds depends
 			// on MessageBoxDlg.
-			DialogResult dlgResult = MsgBoxWarningDlg.GetDialogResult();
-			return dlgResult;
+			return MsgBoxWarningDlg.GetDialogResult();
 		}
 
 		/// <summary>
