@@ -1777,8 +1777,7 @@ namespace NORBEVIA.UITable
             GetNeutralDia(ref strDia);
 
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
-            double anchorLength = RebarLengthCalcUtil.AnchorLength(rebarStress, rebarPos, fy, fc, dia);
-            return anchorLength;
+            return RebarLengthCalcUtil.AnchorLength(rebarStress, rebarPos, fy, fc, dia);
         }
 
         public double GetJointLength(string strDia, uint fc, uint fy)
@@ -1788,9 +1787,8 @@ namespace NORBEVIA.UITable
             GetNeutralDia(ref strDia);
 
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
-            double jntLength = RebarLengthCalcUtil.JointLength(rebarStress, rebarPos, 
+            return RebarLengthCalcUtil.JointLength(rebarStress, rebarPos, 
                 RebarJointType.BGrade, fy, fc, dia);
-            return jntLength;
         }
 
         public double GetHookLength(string strDia, RebarRole role, RebarHookType hookType, ref double hookA)
@@ -1799,8 +1797,7 @@ namespace NORBEVIA.UITable
             int dia = ParaManager.Instance.Rebars[strDia].Dia;
             double hookB = 0;
             // hookB is dropped; hookA goes back through ref.
-            double hkLength = RebarLengthCalcUtil.HookLength(role, dia, hookType, ref hookB, ref hookA);
-            return hkLength;
+            return RebarLengthCalcUtil.HookLength(role, dia, hookType, ref hookB, ref hookA);
         }
 
         public double GetHookLength(string strDia, RebarRole role, RebarHookType hookType)
