@@ -323,19 +323,19 @@ namespace NORBEVIA.RebarList
                 return;
             }
            
-            string s1 = str.Substring(1, ih-1);
+            string vertNumText = str.Substring(1, ih-1);
            
             int iv = str.IndexOf(sstChar, ih + 1, 5);
             if(iv < 0 ){
                 return;
             }
-            string s2 = str.Substring(ih+1, iv - (ih+1));
+            string hortNumText = str.Substring(ih+1, iv - (ih+1));
 
             str = str.Substring(iv+1);
           
      
-            int h_iVertNum = Convert.ToInt32(s1); //현재 수직방향 개수임 20130221
-            int v_iHortNum = Convert.ToInt32(s2); //현재 수평방향 개수임 20130221
+            int h_iVertNum = Convert.ToInt32(vertNumText); //현재 수직방향 개수임 20130221
+            int v_iHortNum = Convert.ToInt32(hortNumText); //현재 수평방향 개수임 20130221
             
             string sMid = string.Empty;
             // The middle line lists the inner bars beyond the two corners on each side, e.g.
@@ -393,16 +393,16 @@ namespace NORBEVIA.RebarList
             // STP 단면도
             int ih = str.IndexOf(sstChar, 1, 5);
             // A missing count field reads as 0, which the beam icon draws as a circle.
-            string s1 =  ih > 0 ? str.Substring(1, ih-1) : "0";
+            string vertNumText =  ih > 0 ? str.Substring(1, ih-1) : "0";
             int iv = str.IndexOf(sstChar,ih + 1, 5);
-            string s2 =  iv > 0 ? str.Substring(ih+1, iv - (ih+1)) : "0";
+            string hortNumText =  iv > 0 ? str.Substring(ih+1, iv - (ih+1)) : "0";
             if(iv < 0 ){
                 iv = 0;
             }
             str = str.Substring(iv+1);
             
-            int h_iVertNum = Convert.ToInt32(s1); //현재 수직방향 개수임 20130221
-            int v_iHortNum = Convert.ToInt32(s2); //현재 수평방향 개수임 20130221
+            int h_iVertNum = Convert.ToInt32(vertNumText); //현재 수직방향 개수임 20130221
+            int v_iHortNum = Convert.ToInt32(hortNumText); //현재 수평방향 개수임 20130221
             
             string sMid = string.Empty;
             if(h_iVertNum > 2 || v_iHortNum > 2) {
