@@ -288,7 +288,7 @@ namespace NORBEVIA.RebarList
 			int iNumFloor, I, iNumSRC, iNumConc, iNumSteel, iNumTotal;
 
 			string str;
-			int xx;
+			int markerIndex;
 			double xFirst;
 
 		    iNumFloor = ParaManager.Instance.GeneralNotes.listMaterialInFloor.Count;
@@ -308,10 +308,10 @@ namespace NORBEVIA.RebarList
 
 				    str = ParaManager.Instance.GeneralNotes.listMaterialInFloor[I].strFloor;
 				    // When the floor name contains "}}}", only the text after its last occurrence
-				    // is shown. A match at position 0 is kept whole, because the test is xx > 0.
-				    xx = str.LastIndexOf("}}}");
-				    if (xx > 0)
-					    str = str.Substring(xx + 3, str.Length - (xx + 3));
+				    // is shown. A match at position 0 is kept whole, because the test is markerIndex > 0.
+				    markerIndex = str.LastIndexOf("}}}");
+				    if (markerIndex > 0)
+					    str = str.Substring(markerIndex + 3, str.Length - (markerIndex + 3));
 		            
 			        DrawText(DA, str, xBase + wMat[0] * .5, yBase - a[4], strTxtStyleName, hTxt, (int)DrawLib.VCadDrawExterns.TextJustify.MiddleCenter);
 		        } // if (bDraw)
