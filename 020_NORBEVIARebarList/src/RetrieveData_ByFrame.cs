@@ -905,8 +905,7 @@ namespace NORBEVIA.RebarList
                         // One page gap is added per page the part has moved past.
                         adjX += (distGapX + formGapX)*j;
 
-                        double xx = x + adjX;
-                        partBasePt = new Point2D(xx, y);
+                        partBasePt = new Point2D(x + adjX, y);
 
                         partDrawInfo = new PartialContRebarBeamDrawInfo(key, sttNodeIndex, endNodeIndex, partBasePt);
 
