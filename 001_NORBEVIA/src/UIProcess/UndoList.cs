@@ -61,11 +61,11 @@ namespace NORBEVIA.UIProcess
 
         public UndoItem Previus()
         {
-            UndoItem tmpData = new UndoItem();
+            UndoItem emptyItem = new UndoItem();
             if (List.Count > 0)
             {
-				tmpData.UndoName = "";
-				tmpData.LoopNum = 0;
+				emptyItem.UndoName = "";
+				emptyItem.LoopNum = 0;
                 cursor--;
                 if (cursor < -1) { cursor = -1; return null; }
                 // Returns the step the cursor was on before moving back; cursor 2 becomes 1 and
@@ -74,10 +74,10 @@ namespace NORBEVIA.UIProcess
             }
             else
             {
-				tmpData.UndoName = null;
-				tmpData.LoopNum = 0;
+				emptyItem.UndoName = null;
+				emptyItem.LoopNum = 0;
             }
-            return tmpData;
+            return emptyItem;
         }
 
         public void Next()
