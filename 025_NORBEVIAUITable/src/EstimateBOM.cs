@@ -616,13 +616,13 @@ namespace NORBEVIA.UITable
                             double dth = barSect.GetMaxHeight();
                             double minwd = Math.Min(wth, dth);
 
-                            double tmpHeight = DBManager.Instance.GetColumnEffHeight(colKey);
+                            double effHeight = DBManager.Instance.GetColumnEffHeight(colKey);
 
                             // The end zone is the largest of the smaller section side, a sixth of
                             // the effective height and 450, then rounded. Example: 600 by 800 with
                             // effective height 3000 gives max(600, 500, 450) = 600 before
                             // rounding.
-                            double[] lstLen = { minwd, tmpHeight / 6.0, 450 };
+                            double[] lstLen = { minwd, effHeight / 6.0, 450 };
                             double jointLength = MathTool.Max(lstLen);
                             double lengthRoundOff = ContRebarBeamConnectUnit.GetRoundOffLength(jointLength);
 
@@ -649,7 +649,7 @@ namespace NORBEVIA.UITable
                                 barNumL = 0;        // Column은 이음길이 없이 2단으로 묶는 것만 기본
                                 barDia = columnRebar.SecBar.HoopBar.Dia_Jnt;
                                 spaceRebar = columnRebar.SecBar.HoopBar.Space_Jnt;
-                                formArea = (colLength - tmpHeight) + 50;
+                                formArea = (colLength - effHeight) + 50;
                                 // A zero spacing falls back to 50 so the hoop count never divides
                                 // by zero.
                                 if (spaceRebar.EqualsZero()) spaceRebar = 50.0;
@@ -785,7 +785,7 @@ namespace NORBEVIA.UITable
                                 // spacing 100 give (7 - 1) * 2 * 100 = 1200, so an effective
                                 // height of 2800 leaves 2800 - 1200 - 100 = 1500 for the middle
                                 // zone.
-                                formArea = (tmpHeight - (iNum / 2 - 1) * 2 * spaceRebar) - 100;
+                                formArea = (effHeight - (iNum / 2 - 1) * 2 * spaceRebar) - 100;
                                 barDia = columnRebar.SecBar.HoopBar.Dia;
                                 spaceRebar = columnRebar.SecBar.HoopBar.Space;
                                 if (spaceRebar.EqualsZero()) spaceRebar = 50.0;
