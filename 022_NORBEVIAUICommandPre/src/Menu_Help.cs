@@ -436,15 +436,15 @@ namespace NORBEVIA.UICommandPre
         public static bool Run(string fileName)
         {
             // All names are resolved against doc\help beside the application folder.
-            string fileName1 = string.Format(@"{0}\..\doc\help\{1}", Application.StartupPath, fileName);
-            string ext = Path.GetExtension(fileName1).ToLower();
+            string helpPath = string.Format(@"{0}\..\doc\help\{1}", Application.StartupPath, fileName);
+            string ext = Path.GetExtension(helpPath).ToLower();
 
             // Exceptions from Process.Start are caught and answered with a warning for PDF and AVI
             // files, and the method still returns true. False is returned only when the file does
             // not exist.
             try
             {
-                if (File.Exists(fileName1))
+                if (File.Exists(helpPath))
                 {
                     // AVI files are passed to mp.exe in the same help folder rather than to the
                     // shell's default player. Any other extension is opened through its file
@@ -452,11 +452,11 @@ namespace NORBEVIA.UICommandPre
                     if (ext == ".avi")
                     {
                         string mediaPlayer = string.Format(@"{0}\..\doc\help\mp.exe", Application.StartupPath);
-                        System.Diagnostics.Process.Start(mediaPlayer, fileName1);
+                        System.Diagnostics.Process.Start(mediaPlayer, helpPath);
                     }
                     else
                     {
-                        System.Diagnostics.Process.Start(fileName1);
+                        System.Diagnostics.Process.Start(helpPath);
                     }
                 }
                 else
