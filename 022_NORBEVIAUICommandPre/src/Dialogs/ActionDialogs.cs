@@ -218,7 +218,7 @@ namespace NORBEVIA.UIProcess.Dialog
             if (!SlabZone.Execute(doc, floor, _direction.SelectedIndex == 0, (SlabRebarLocation)_location.SelectedItem)) return;
             DBManager db = DBManager.Instance;
             db.BeginTransaction("Define Slab Zone");
-            int num = 0;
+            int zoneNum = 0;
             foreach (vdPolyhatch hatch in doc.ActiveLayOut.Entities.OfType<vdPolyhatch>().Except(before).ToList())
             {
                 hatch.Deleted = true;
@@ -234,8 +234,8 @@ namespace NORBEVIA.UIProcess.Dialog
                     RGB = hatch.HatchProperties.FillColor.AsSystemColor().ToArgb(),
                 };
                 foreach (MiviTro.Geometry.Vertex v in ((vdPolyline)hatch.PolyCurves[0][0]).VertexList) zone.Boundary.Add(new Point2D(v.x, v.y));
-                while (db.ExistSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, ++num))) {}
-                db.AddSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, num), zone);
+                while (db.ExistSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, ++zoneNum))) {}
+                db.AddSlabZone(db.GetEntityID(Const.K_SLABZONE, floor, zoneNum), zone);
             }
             db.CommitTransaction();
             NotifyViews(D_UIUPDATE.UU_EDIT_FLOORMEMBERS, "", null);
