@@ -531,32 +531,32 @@ namespace NORBEVIA.UIProcess.Base.CADControl
 			// mm". A remainder that does not parse becomes -1, and the row shows that remainder as
 			// text.
 			String key = comboBoxLW.Items[ e.Index ].ToString( ).Remove( 0, 3 );
-			double num = 0;
+			double lineWeight = 0;
 			try
 			{
 				if ( e.Index == 0 )
-					num = double.Parse( _lwByLayer, MiviTro.Serialize.Activator.GetNumberFormat( ) );
+					lineWeight = double.Parse( _lwByLayer, MiviTro.Serialize.Activator.GetNumberFormat( ) );
 				else
-					num = double.Parse( key, MiviTro.Serialize.Activator.GetNumberFormat( ) );
+					lineWeight = double.Parse( key, MiviTro.Serialize.Activator.GetNumberFormat( ) );
 			}
 			catch
 			{
-				num = -1.0;
+				lineWeight = -1.0;
 			}
 			// Above 100, the factor is 1.5 instead of 2.0.
-			if ( num > 100 )
-				ps.SetLwWidth( 1.5 * num, null );
+			if ( lineWeight > 100 )
+				ps.SetLwWidth( 1.5 * lineWeight, null );
 			else
-				ps.SetLwWidth( 2.0 * num, null );
+				ps.SetLwWidth( 2.0 * lineWeight, null );
 			vdr.PushPenstyle( ps );
 			vdr.DrawLine( null, new gPoint( 5, vdr.Height / 2d + 1 ), new gPoint( vdr.Width - 90, vdr.Height / 2d + 1 ) );
 			vdr.PopPenstyle( );
 			vdr.EndDraw( );
 			vdr.Refresh( );
 			String text = "";
-			num = num / 100;
-			if ( num >= 0 )
-				text = num.ToString("0.00") + " mm";
+			lineWeight = lineWeight / 100;
+			if ( lineWeight >= 0 )
+				text = lineWeight.ToString("0.00") + " mm";
 			else
 				text = key;
 			Rectangle rec1 = new Rectangle( e.Bounds.Width - 80, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height );
