@@ -225,7 +225,7 @@ namespace NORBEVIA.Display
 
     // Styles of the member section sketches, indices of the list style tables
     // (ParaManager.LineLayerStyle_List / TextLayerStyle_List / TextStyle_List, ListLayerEnum):
-    // the same ones DrawConcSection.2 takes by number.
+    // the same ones DrawConcSection.BeamSymmetry takes.
     public enum LineLayerStyleType
     {
         Beam_Section_Drawing = 1,

@@ -14,7 +14,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     double width = barSec.GetMaxWidth();
     double height = barSec.GetMaxHeight();
     double dDrawingScaleReverse = 1.0 / DA.GetDrawingScales();
-    double num4 = ParaManager.Instance.TextStyle_List[15].Height;
+    double num4 = ParaManager.Instance.TextStyle_List[(int)TextStyleType.Dimension_Inner].Height;
     double diaScale = ParaManager.Instance.BeamListStyle.DiaScale;
     double distanceScale = ParaManager.Instance.BeamListStyle.DistanceScale;
     double left = GetLeftPosition(xCenter, width * dScale, dDrawingScaleReverse, false);
@@ -36,7 +36,7 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     // Outside the T branch this larger offset also serves as the slab flange overhang drawn on
     // each side.
     double coverNCorLR = Math.Max(coverNCorTop, coverNCorBot);
-    LineLayerStyle lineLayerStyle = ParaManager.Instance.LineLayerStyle_List[1];
+    LineLayerStyle lineLayerStyle = ParaManager.Instance.LineLayerStyle_List[(int)LineLayerStyleType.Beam_Section_Drawing];
     short color = ((!_isModifyMode) ? lineLayerStyle.LineColor : (short)7);
     DA.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, color, lineLayerStyle.LineWeight);
     double slabThickness = ParaManager.Instance.BeamListStyle.SlabThickness;
@@ -87,9 +87,9 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
     double bottom = top - height * dScale;
     if (ParaManager.Instance.BeamListStyle.BeamDimVisible)
     {
-        LineLayerStyle lineLayerStyle2 = ParaManager.Instance.LineLayerStyle_List[6];
-        TextLayerStyle textLayerStyle = ParaManager.Instance.TextLayerStyle_List[9];
-        TextStyle textStyle = ParaManager.Instance.TextStyle_List[15];
+        LineLayerStyle lineLayerStyle2 = ParaManager.Instance.LineLayerStyle_List[(int)LineLayerStyleType.Beam_Section_Dimension];
+        TextLayerStyle textLayerStyle = ParaManager.Instance.TextLayerStyle_List[(int)TextLayerStyleType.Beam_Dimension];
+        TextStyle textStyle = ParaManager.Instance.TextStyle_List[(int)TextStyleType.Dimension_Inner];
         short color2 = ((!_isModifyMode) ? lineLayerStyle2.LineColor : (short)7);
         short color3 = ((!_isModifyMode) ? textLayerStyle.Color : (short)7);
         // In modify mode the dimension sizes use a fixed factor of 180 instead of the drawing
@@ -151,9 +151,9 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
         DA.SetActiveLayer(activeLayer);
         return false;
     }
-    LineLayerStyle lineLayerStyle3 = ParaManager.Instance.LineLayerStyle_List[3];
-    LineLayerStyle lineLayerStyle4 = ParaManager.Instance.LineLayerStyle_List[2];
-    LineLayerStyle lineLayerStyle5 = ParaManager.Instance.LineLayerStyle_List[4];
+    LineLayerStyle lineLayerStyle3 = ParaManager.Instance.LineLayerStyle_List[(int)LineLayerStyleType.Beam_Section_Bar];
+    LineLayerStyle lineLayerStyle4 = ParaManager.Instance.LineLayerStyle_List[(int)LineLayerStyleType.Beam_Section_Stirrup];
+    LineLayerStyle lineLayerStyle5 = ParaManager.Instance.LineLayerStyle_List[(int)LineLayerStyleType.Beam_Section_Bar_Spacer];
     short color4 = ((!_isModifyMode) ? lineLayerStyle3.LineColor : (short)7);
     short color5 = ((!_isModifyMode) ? lineLayerStyle4.LineColor : (short)7);
     short color6 = ((!_isModifyMode) ? lineLayerStyle5.LineColor : (short)7);
