@@ -47,7 +47,7 @@ namespace NORBEVIA.Display
             var dir = new Vector2D(node2.X - node1.X, node2.Y - node1.Y);
             // Direction runs from the upper end toward the lower end, so the beam test at the
             // upper node looks along the brace's own plan direction.
-            bool flag1 = PlanDrawFrame.ExistSameDirBeamInFloor(flrKey, upNodeKey, ref dir);
+            bool upperEndHasBeam = PlanDrawFrame.ExistSameDirBeamInFloor(flrKey, upNodeKey, ref dir);
             // Floor keys may have single gaps. Each step tries key + 1 and falls back to key + 2,
             // so a gap of two or more ends the search.
             int index = DBManager.Instance.ExistFloor(flrKey + 1) ? flrKey + 1 : flrKey + 2;
@@ -55,22 +55,22 @@ namespace NORBEVIA.Display
             {
                 DBManager.Instance.GetFloor(index, ref upperFloor);
                 // Stop at the first floor whose elevation is at or above the brace's highest end.
-                // If the loop runs off the last floor, index names a missing floor and flag2 stays
+                // If the loop runs off the last floor, index names a missing floor and lowerEndHasBeam stays
                 // false.
                 if (!(Math.Max(brace.NodeLZ, brace.NodeRZ) > upperFloor.Elevation))
                     break;
             }
-            bool flag2 = false;
+            bool lowerEndHasBeam = false;
             if (DBManager.Instance.ExistFloor(index))
             {
                 // Reversed direction, from the lower end back toward the upper end, because the
                 // second beam test is made at the lower node.
                 dir = new Vector2D(node1.X - node2.X, node1.Y - node2.Y);
-                flag2 = PlanDrawFrame.ExistSameDirBeamInFloor(index, lowNodeKey, ref dir);
+                lowerEndHasBeam = PlanDrawFrame.ExistSameDirBeamInFloor(index, lowNodeKey, ref dir);
             }
             // The brace is vertical when either end has a beam running the same way in plan.
-            if (!flag1)
-                return flag2;
+            if (!upperEndHasBeam)
+                return lowerEndHasBeam;
             return true;
         }
 
@@ -161,23 +161,23 @@ namespace NORBEVIA.Display
         {
             var currentFloor = (Floor)null;
             var upFloor = (Floor)null;
-            int currentFlag = this.iCurrentFloorID;
-            if (!DBManager.Instance.GetFloor(currentFlag, ref currentFloor))
+            int currentFloorKey = this.iCurrentFloorID;
+            if (!DBManager.Instance.GetFloor(currentFloorKey, ref currentFloor))
                 return;
             // The roof view has no floor above to look up from, so it takes the downward branch
             // and does not need upFloor.
-            bool flag = this.myViewDirec == PlanViewDirection.DOWN;
+            bool isDownward = this.myViewDirec == PlanViewDirection.DOWN;
             int flrDif = 1;
             // For floor 1 the offset is 2. When the keyed floor is missing, the current floor is
             // used in its place.
-            if (currentFlag == 1)
+            if (currentFloorKey == 1)
                 flrDif = 2;
-            int floorKey = DBManager.Instance.ExistFloor(currentFlag - flrDif) ? currentFlag - flrDif : currentFlag;
+            int floorKey = DBManager.Instance.ExistFloor(currentFloorKey - flrDif) ? currentFloorKey - flrDif : currentFloorKey;
             // Outside the roof view a missing upFloor ends the work, because the upward branch
             // reads upFloor.NodeBraces.
-            if (!DBManager.Instance.GetFloor(floorKey, ref upFloor) && !flag)
+            if (!DBManager.Instance.GetFloor(floorKey, ref upFloor) && !isDownward)
                 return;
-            if (!flag)
+            if (!isDownward)
             {
                 var upBraceKeys = new T_Key_List();
                 foreach (int nodeKey1 in nodeKeys)
@@ -195,7 +195,7 @@ namespace NORBEVIA.Display
                         downBraceKeys.AddRange(currentFloor.NodeBraces[nodeKey1]);
                 }
                 downBraceKeys.RemoveDuplicate();
-                CalculateBrace_Upward(flag, upFloor, upBraceKeys, currentFloor, downBraceKeys, ref drawUpColumnTable, ref drawLoColumnTable, ref drawBeamTable, ref drawBraceTable);
+                CalculateBrace_Upward(isDownward, upFloor, upBraceKeys, currentFloor, downBraceKeys, ref drawUpColumnTable, ref drawLoColumnTable, ref drawBeamTable, ref drawBraceTable);
             }
             else
             {
@@ -206,7 +206,7 @@ namespace NORBEVIA.Display
                         downBraceKeys.AddRange(currentFloor.NodeBraces[nodeKey]);
                 }
                 downBraceKeys.RemoveDuplicate();
-                CalculateBrace_Downward(flag, currentFloor, upFloor, downBraceKeys, ref drawUpColumnTable, ref drawLoColumnTable, ref drawBeamTable, ref drawBraceTable);
+                CalculateBrace_Downward(isDownward, currentFloor, upFloor, downBraceKeys, ref drawUpColumnTable, ref drawLoColumnTable, ref drawBeamTable, ref drawBraceTable);
             }
         }
 
@@ -215,7 +215,7 @@ namespace NORBEVIA.Display
             var listKey = new T_Key_List();
             // Progress share per node. The + 1 keeps an empty floor from dividing by zero and
             // leaves the total just under 20. Example: 3 nodes give 5 each, 15 in all.
-            double num = 20.0 / (floor.NodeKeys.Count + 1);
+            double progressStep = 20.0 / (floor.NodeKeys.Count + 1);
             for (int index = 0; index < floor.NodeKeys.Count; ++index)
             {
                 int nodeKey = floor.NodeKeys[index];
@@ -224,7 +224,7 @@ namespace NORBEVIA.Display
                     listKey = floor.NodeBemEles[nodeKey];
                     CalculateBeamElemByNode(nodeKey, listKey, floor, lowerFloor, isDownward, ref drBeamTable, ref drUpColTable, ref drDnColTable);
                 }
-                this.ProgressAdd(num);
+                this.ProgressAdd(progressStep);
             }
         }
 
@@ -241,12 +241,12 @@ namespace NORBEVIA.Display
                     enumerator1.Current.Value.ModifyAllDisplayOption(0);
             }
             // Same progress scheme with a budget of 10: 4 nodes give 2 each.
-            double num = 10.0 / (floor.NodeKeys.Count + 1);
+            double progressStep = 10.0 / (floor.NodeKeys.Count + 1);
             for (int index = 0; index < floor.NodeKeys.Count; ++index)
             {
                 int nodeKey = floor.NodeKeys[index];
                 CalculateWallandColumnByNode(floor, isDownward, nodeKey, ref drawWallTable, ref drawColumnTable);
-                this.ProgressAdd(num);
+                this.ProgressAdd(progressStep);
             }
         }
 
@@ -269,34 +269,34 @@ namespace NORBEVIA.Display
             if (lowerFloor == null)
                 lowerFloor = floor;
             floor.NodeBemSpans.Contains(nodeKey);
-            int colKey1 = 0;
+            int curBeamKey = 0;
             AbsDrawPlanHorizontalMember drawingBeamFromTable1 = null;
-            bool flag1 = false;
-            int colKey2 = 0;
+            bool existColumn = false;
+            int colKey = 0;
             Column column = null;
-            bool flag2 = isDownward;
-            bool flag3 = false;
+            bool isUpperColumn = isDownward;
+            bool isGableRoofColumn = false;
             // The returned list is a copy of the node's beam keys. For a gable node it also
-            // carries beams from another floor. flag1 reports a usable column, flag2 whether it is
-            // an upper column, and flag3 whether it is a gable roof column.
-            T_Key_List connectColumnData = this.GetConnectColumnData(nodeKey, beamElemKeyList, floor, lowerFloor, isDownward, drUpColumnTable, ref flag1, ref colKey2, ref flag2, ref flag3);
-            if (flag1)
+            // carries beams from another floor. existColumn reports a usable column, isUpperColumn whether it is
+            // an upper column, and isGableRoofColumn whether it is a gable roof column.
+            T_Key_List connectColumnData = this.GetConnectColumnData(nodeKey, beamElemKeyList, floor, lowerFloor, isDownward, drUpColumnTable, ref existColumn, ref colKey, ref isUpperColumn, ref isGableRoofColumn);
+            if (existColumn)
             {
-                DBManager.Instance.GetColumn(colKey2, ref column);
+                DBManager.Instance.GetColumn(colKey, ref column);
                 // An existing drawing column is reused from either table, so every beam joint at
                 // this node edits the same column object.
-                AbsDrawPlanVerticalMember drawingColumn = GetdrawColumn(drUpColumnTable, drDnColumnTable, colKey2, column, flag2);
+                AbsDrawPlanVerticalMember drawingColumn = GetdrawColumn(drUpColumnTable, drDnColumnTable, colKey, column, isUpperColumn);
                 for (int index1 = 0; index1 < connectColumnData.Count; ++index1)
                 {
-                    colKey1 = connectColumnData[index1];
-                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref colKey1, drBeamTable);
+                    curBeamKey = connectColumnData[index1];
+                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref curBeamKey, drBeamTable);
                     if (drawingBeamFromTable1 == null)
                     {
-                        if (!flag3)
+                        if (!isGableRoofColumn)
                             continue;
                         Floor floor1 = null;
-                        DBManager.Instance.GetFloor(Const.GetFloorFromUniqueID(colKey1), ref floor1);
-                        drawingBeamFromTable1 = GetDrawingBeamFromTable(floor1, ref colKey1, drBeamTable);
+                        DBManager.Instance.GetFloor(Const.GetFloorFromUniqueID(curBeamKey), ref floor1);
+                        drawingBeamFromTable1 = GetDrawingBeamFromTable(floor1, ref curBeamKey, drBeamTable);
                     }
                     int beamKey;
                     int nextKey;
@@ -306,19 +306,19 @@ namespace NORBEVIA.Display
                     GetNextDrawBeam(connectColumnData, floor, drBeamTable, drawingBeamFromTable1, index1, out beamKey, out nextKey, out nextDrawBeam);
                     if (nextDrawBeam == null)
                     {
-                        if (!flag3)
+                        if (!isGableRoofColumn)
                             continue;
                         // For a gable node with no partner beam, the beam is paired with itself.
-                        nextKey = colKey1;
+                        nextKey = curBeamKey;
                         nextDrawBeam = drawingBeamFromTable1;
                     }
                     // A key of 0 or the same beam means there is no distinct partner, so only a
                     // one-member joint is cut.
-                    if (nextKey != 0 && colKey1 != nextKey)
+                    if (nextKey != 0 && curBeamKey != nextKey)
                     {
                         drawingBeamFromTable1.CalcInsideJoint(floor, connectColumnData, nodeKey, isDownward, ref nextDrawBeam, ref drawingColumn);
                         if (drawingColumn.MaterialType.Equals("SRC"))
-                            ModifyDisplayOptionSRCColumn(floor, colKey1, colKey2, ref drawingColumn);
+                            ModifyDisplayOptionSRCColumn(floor, curBeamKey, colKey, ref drawingColumn);
                         // beamKey is the index where the search stopped. If it skipped the very
                         // next entry, that skipped beam still gets its own one-member joint
                         // against the column.
@@ -333,42 +333,42 @@ namespace NORBEVIA.Display
                     }
                     else
                         drawingBeamFromTable1.CalcInsideJointOneMember(floor, nodeKey, ref drawingColumn);
-                    if (!drBeamTable.Contains(colKey1))
-                        drBeamTable.Add(colKey1, drawingBeamFromTable1);
+                    if (!drBeamTable.Contains(curBeamKey))
+                        drBeamTable.Add(curBeamKey, drawingBeamFromTable1);
                     if (!drBeamTable.Contains(nextKey))
                         drBeamTable.Add(nextKey, nextDrawBeam);
                     // The column goes to the upper table when it belongs to this floor. Otherwise
                     // it goes to the lower table when it belongs to the lower floor or stands
                     // under a gable roof.
-                    if (floor.ColumnKeys.Contains(colKey2) && !drUpColumnTable.Contains(colKey2))
-                        drUpColumnTable.Add(colKey2, drawingColumn);
-                    else if ((lowerFloor.ColumnKeys.Contains(colKey2) || flag3) && !drDnColumnTable.Contains(colKey2))
-                        drDnColumnTable.Add(colKey2, drawingColumn);
+                    if (floor.ColumnKeys.Contains(colKey) && !drUpColumnTable.Contains(colKey))
+                        drUpColumnTable.Add(colKey, drawingColumn);
+                    else if ((lowerFloor.ColumnKeys.Contains(colKey) || isGableRoofColumn) && !drDnColumnTable.Contains(colKey))
+                        drDnColumnTable.Add(colKey, drawingColumn);
                 }
             }
             else
             {
                 var buttressBeamKeys = new T_Key_List();
                 int currentKey = -1;
-                bool flag4 = false;
+                bool hasSteelBeam = false;
                 for (int index = 0; index < connectColumnData.Count; ++index)
                 {
-                    colKey1 = connectColumnData[index];
+                    curBeamKey = connectColumnData[index];
                     // Two beam elements at one node from the same span mark a continuing beam. The
                     // second one seen is kept in currentKey.
-                    if (floor.BemEleBemSpanMap.Contains(colKey1))
+                    if (floor.BemEleBemSpanMap.Contains(curBeamKey))
                     {
-                        int key = floor.BemEleBemSpanMap[colKey1];
+                        int key = floor.BemEleBemSpanMap[curBeamKey];
                         if (buttressBeamKeys.Contains(key))
-                            currentKey = colKey1;
+                            currentKey = curBeamKey;
                         else
                             buttressBeamKeys.Add(key);
                     }
-                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref colKey1, drBeamTable);
+                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref curBeamKey, drBeamTable);
                     if (drawingBeamFromTable1 != null)
                     {
                         if (drawingBeamFromTable1.MaterialType.Equals("S"))
-                            flag4 = true;
+                            hasSteelBeam = true;
                         // Wrap to the first entry, so the last beam is joined with the first and
                         // the node is closed all around.
                         int index1 = index + 1 <= connectColumnData.Count - 1 ? index + 1 : 0;
@@ -376,12 +376,12 @@ namespace NORBEVIA.Display
                         AbsDrawPlanHorizontalMember planHorizontalMember = GetDrawingBeamFromTable(floor, ref key3, drBeamTable);
                         if (planHorizontalMember != null)
                         {
-                            if (colKey1 != key3)
+                            if (curBeamKey != key3)
                                 drawingBeamFromTable1.CalcInsideJoint(floor, connectColumnData, nodeKey, isDownward, ref planHorizontalMember);
                             else
                                 drawingBeamFromTable1.CalcInsideJointOneMember(floor, nodeKey);
-                            if (!drBeamTable.Contains(colKey1))
-                                drBeamTable.Add(colKey1, drawingBeamFromTable1);
+                            if (!drBeamTable.Contains(curBeamKey))
+                                drBeamTable.Add(curBeamKey, drawingBeamFromTable1);
                             if (!drBeamTable.Contains(key3))
                                 drBeamTable.Add(key3, planHorizontalMember);
                         }
@@ -389,10 +389,10 @@ namespace NORBEVIA.Display
                 }
                 // When any beam here is steel, the continuing beam is joined again against every
                 // other beam at the node, so its joints are done last.
-                if (flag4 && currentKey > 0)
+                if (hasSteelBeam && currentKey > 0)
                 {
-                    colKey1 = currentKey;
-                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref colKey1, drBeamTable);
+                    curBeamKey = currentKey;
+                    drawingBeamFromTable1 = GetDrawingBeamFromTable(floor, ref curBeamKey, drBeamTable);
                     for (int index = 0; index < connectColumnData.Count; ++index)
                     {
                         int beamKey = connectColumnData[index];
@@ -401,12 +401,12 @@ namespace NORBEVIA.Display
                             AbsDrawPlanHorizontalMember planHorizontalMember = GetDrawingBeamFromTable(floor, ref beamKey, drBeamTable);
                             if (planHorizontalMember != null)
                             {
-                                if (colKey1 != beamKey)
+                                if (curBeamKey != beamKey)
                                     drawingBeamFromTable1.CalcInsideJoint(floor, connectColumnData, nodeKey, isDownward, ref planHorizontalMember);
                                 else
                                     drawingBeamFromTable1.CalcInsideJointOneMember(floor, nodeKey);
-                                if (!drBeamTable.Contains(colKey1))
-                                    drBeamTable.Add(colKey1, drawingBeamFromTable1);
+                                if (!drBeamTable.Contains(curBeamKey))
+                                    drBeamTable.Add(curBeamKey, drawingBeamFromTable1);
                                 if (!drBeamTable.Contains(beamKey))
                                     drBeamTable.Add(beamKey, planHorizontalMember);
                             }
@@ -505,11 +505,11 @@ namespace NORBEVIA.Display
                 // are the floor keys of its two ends.
                 if (bemSpan.IsSlope && PlanDrawFrame.IsDifferentFloorMember(bemSpan.NodeLZ, bemSpan.NodeRZ, ref min, ref max))
                 {
-                    int num = Math.Min(min, max);
+                    int lowerFloorKey = Math.Min(min, max);
                     Floor floor1 = null;
                     BemSpan bemSpan1 = null;
                     T_Key_List nodeBemSpanKeys;
-                    if (DBManager.Instance.GetFloor(num, ref floor1) && floor1.NodeBemSpans.TryGetValue(nodeKey, out nodeBemSpanKeys))
+                    if (DBManager.Instance.GetFloor(lowerFloorKey, ref floor1) && floor1.NodeBemSpans.TryGetValue(nodeKey, out nodeBemSpanKeys))
                     {
                         Node node = null;
                         DBManager.Instance.GetNode(bemSpan.NodeIDL, ref node);
@@ -538,18 +538,18 @@ namespace NORBEVIA.Display
                         }
                     }
                     // The column is searched in the floor key just below the lower end's floor.
-                    int floorKey = num - 1;
+                    int floorKey = lowerFloorKey - 1;
                     Floor floor2 = null;
                     if (DBManager.Instance.GetFloor(floorKey, ref floor2) && floor2.GetNodeColumn(nodeKey, out colKey, false))
                     {
                         Column column = null;
                         DBManager.Instance.GetColumn(colKey, ref column);
-                        bool flag = false;
+                        bool isUpperEndFixed = false;
                         if (column.NodeLZ < column.NodeRZ && column.IsFixedJNode)
-                            flag = true;
+                            isUpperEndFixed = true;
                         else if (column.NodeLZ > column.NodeRZ && column.IsFixedINode)
-                            flag = true;
-                        if (!EntityKindFinder.IsButtressColumn(column.Kind) || flag)
+                            isUpperEndFixed = true;
+                        if (!EntityKindFinder.IsButtressColumn(column.Kind) || isUpperEndFixed)
                             existColumn = true;
                         isUpperColumn = false;
                         isGableRoofColumn = true;
@@ -581,14 +581,14 @@ namespace NORBEVIA.Display
         {
             Column column = null;
             DBManager.Instance.GetColumn(colKey, ref column);
-            bool flag = false;
+            bool isUpperEndFixed = false;
             if (column.NodeLZ < column.NodeRZ && column.IsFixedJNode)
-                flag = true;
+                isUpperEndFixed = true;
             else if (column.NodeLZ > column.NodeRZ && column.IsFixedINode)
-                flag = true;
+                isUpperEndFixed = true;
             // As with the gable case, a buttress column counts only when fixed at its upper end. A
             // column found in the lower floor is never an upper column.
-            if (!EntityKindFinder.IsButtressColumn(column.Kind) || flag)
+            if (!EntityKindFinder.IsButtressColumn(column.Kind) || isUpperEndFixed)
                 existColumn = true;
             isUpperColumn = false;
         }
