@@ -67,25 +67,25 @@ namespace NORBEVIA.Display
 					{
 						DrawArea.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, lineLayerStyle.LineColor, lineLayerStyle.LineWeight);
 					}
-					double num = this.TranslateSize(textStyle.Height);
-					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, num, textStyle.Underline, textStyle.Bold, textStyle.Italic);
+					double textHeight = this.TranslateSize(textStyle.Height);
+					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, textHeight, textStyle.Underline, textStyle.Bold, textStyle.Italic);
 					lintTypes[0] = lineLayerStyle.LineType_Visable;
 					lintTypes[1] = lineLayerStyle.LineType_Invisable;
 					// A beam element is grouped under the key of the span that owns it, so all
 					// elements of one span share a single CAD group. Other keys are used as they
 					// are.
-					int num2 = DBMS.AppDB.DataClass.Const.IsEleBem(absDrawPlanHorizontalMember.MemberKey) ? floor.BemEleBemSpanMap[absDrawPlanHorizontalMember.MemberKey] : absDrawPlanHorizontalMember.MemberKey;
-					DrawArea.BeginGroup(num2);
+					int groupKey = DBMS.AppDB.DataClass.Const.IsEleBem(absDrawPlanHorizontalMember.MemberKey) ? floor.BemEleBemSpanMap[absDrawPlanHorizontalMember.MemberKey] : absDrawPlanHorizontalMember.MemberKey;
+					DrawArea.BeginGroup(groupKey);
 					absDrawPlanHorizontalMember.Draw(DrawArea, insert, scale, origin, isViewDown, lintTypes, lineScale);
 					// The label is drawn only when the group key and the member key carry the same
 					// entity number, so a span made of several elements is named once and not once
 					// per element.
-					if (DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(num2) == DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(memKey))
+					if (DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(groupKey) == DBMS.AppDB.DataClass.Const.GetEntityNumFromUniqueID(memKey))
 					{
-						this.CalcMemberPointsForDrawText(num2, drBeamTable, ref textPnt);
+						this.CalcMemberPointsForDrawText(groupKey, drBeamTable, ref textPnt);
 						string memberKind = this.GetMemberKind(memKey);
 						DrawArea.BeginXProp_MembKind(memberKind);
-						DBMS.AppDB.DataClass.DBManager.Instance.GetBemSpan(num2, ref span);
+						DBMS.AppDB.DataClass.DBManager.Instance.GetBemSpan(groupKey, ref span);
 						string beamName = this.GetBeamName(span, this._isCadDrawing);
 						// Beam labels are sized by the inverse of the unit length factor, while
 						// column labels use a size of 1.0.
@@ -239,26 +239,26 @@ namespace NORBEVIA.Display
 					AbsDrawPlanHorizontalMember absDrawPlanHorizontalMember = drWallTable[memKey];
 					DBMS.AppDB.DataClass.Model.HzEntity abstractEntity = absDrawPlanHorizontalMember.AbstractEntity;
 					DrawArea.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, lineLayerStyle.LineColor, lineLayerStyle.LineWeight);
-					double num = this.TranslateSize(textStyle.Height);
-					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, num, textStyle.Underline, textStyle.Bold, textStyle.Italic);
+					double textHeight = this.TranslateSize(textStyle.Height);
+					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, textHeight, textStyle.Underline, textStyle.Bold, textStyle.Italic);
 					DBMS.AppDB.DataClass.Model.WallEle wallEle = absDrawPlanHorizontalMember.AbstractEntity as DBMS.AppDB.DataClass.Model.WallEle;
 					// A wall element is grouped and named under its parent wall key. Any other
 					// member uses its own key.
-					int num2 = (wallEle == null) ? absDrawPlanHorizontalMember.MemberKey : wallEle.WallKey;
-					DrawArea.BeginGroup(num2);
+					int groupKey = (wallEle == null) ? absDrawPlanHorizontalMember.MemberKey : wallEle.WallKey;
+					DrawArea.BeginGroup(groupKey);
 					absDrawPlanHorizontalMember.Draw(DrawArea, insert, scale, origin);
 					if (!t_Key_List.Contains(memKey))
 					{
 						// This call fills textPnt and adds the keys of the wall's elements to
 						// t_Key_List.
-						this.CalcWallPointsForDrawText(num2, drWallTable, ref textPnt, ref t_Key_List);
-						string memberKind = this.GetMemberKind(num2);
+						this.CalcWallPointsForDrawText(groupKey, drWallTable, ref textPnt, ref t_Key_List);
+						string memberKind = this.GetMemberKind(groupKey);
 						DrawArea.BeginXProp_MembKind(memberKind);
 						// MemberKey is swapped to the wall key only while the label is drawn. It
 						// is set back to memKey before the hatch so that later lookups by element
 						// key still match.
-						absDrawPlanHorizontalMember.MemberKey = num2;
-						DBMS.AppDB.DataClass.DBManager.Instance.GetWall(num2, ref wall);
+						absDrawPlanHorizontalMember.MemberKey = groupKey;
+						DBMS.AppDB.DataClass.DBManager.Instance.GetWall(groupKey, ref wall);
 						string wallName = this.GetWallName(wall, this._isCadDrawing);
 						absDrawPlanHorizontalMember.DrawText(wallName, this._isCadDrawing, DrawArea, textPnt, insert, scale, origin, this.TranslateSize(1.0 / DBMS.AppDB.DataClass.ParaManager.Instance.UnitLengthFactor), textStyle, textLayerStyle);
 						absDrawPlanHorizontalMember.MemberKey = memKey;
@@ -377,8 +377,8 @@ namespace NORBEVIA.Display
 					{
 						DrawArea.AddLayer(lineLayerStyle.Name, lineLayerStyle.LineType_Visable, lineLayerStyle.LineColor, lineLayerStyle.LineWeight);
 					}
-					double num = this.TranslateSize(textStyle.Height);
-					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, num, textStyle.Underline, textStyle.Bold, textStyle.Italic);
+					double textHeight = this.TranslateSize(textStyle.Height);
+					DrawArea.AddTextStyle(textStyle.Name, textStyle.Font, textHeight, textStyle.Underline, textStyle.Bold, textStyle.Italic);
 					lintTypes[0] = lineLayerStyle.LineType_Visable;
 					lintTypes[1] = lineLayerStyle.LineType_Invisable;
 					int memberKey = absDrawPlanHorizontalMember.MemberKey;
