@@ -401,8 +401,8 @@ namespace NORBEVIA.Display
          {
             for (int j = dList.Count - 1; j >= i + 1; j--)
             {
-               double highVal = (double)dList[j];
-               double lowVal = (double)dList[j - 1];
+               double highVal = dList[j];
+               double lowVal = dList[j - 1];
                int highKey = keyList[j];
                int lowKey = keyList[j - 1];
 
@@ -429,8 +429,8 @@ namespace NORBEVIA.Display
             int keyIndex = startKeyIndex + count - 1;
             for (int j = dList.Count - 1; j >= i + 1; j--)
             {
-               double highVal = (double)dList[j];
-               double lowVal = (double)dList[j - 1];
+               double highVal = dList[j];
+               double lowVal = dList[j - 1];
                int highKey = keyList[keyIndex];
                int lowKey = keyList[keyIndex - 1];
 

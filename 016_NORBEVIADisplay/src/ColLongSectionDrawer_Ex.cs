@@ -141,10 +141,10 @@ namespace NORBEVIA.Display
             StructDrawTextPointsAndOptions = GenerateDrawTextPointsAndOptions();
             // The rightmost and leftmost x of columns, girders and braces anchor every dimension
             // and detail column to the right and left.
-            _maxValueX = Math.Max(Math.Max((double)drColumnTable.GetMaxXValue(), (double)drConnectedGirderTable.GetMaxXValue()),
-                                                                               (double)drConnectedBraceTable.GetMaxXValue());
-            _minValueX = Math.Min(Math.Min((double)drColumnTable.GetMinXValue(), (double)drConnectedGirderTable.GetMinXValue()),
-                                                                               (double)drConnectedBraceTable.GetMinXValue());
+            _maxValueX = Math.Max(Math.Max(drColumnTable.GetMaxXValue(), drConnectedGirderTable.GetMaxXValue()),
+                                                                               drConnectedBraceTable.GetMaxXValue());
+            _minValueX = Math.Min(Math.Min(drColumnTable.GetMinXValue(), drConnectedGirderTable.GetMinXValue()),
+                                                                               drConnectedBraceTable.GetMinXValue());
 
             _arrdDrawingOriginPt = new double[2] { _structDrawingBounds.m_Origin_X, _structDrawingBounds.m_Origin_Y };
 
@@ -1058,7 +1058,7 @@ namespace NORBEVIA.Display
             // draw lead line
             double leadLineDim = 200.0 / (StructDrawingScale.Scale_Detail / StructDrawingScale.Scale_Form) * ParaManager.Instance.UnitLengthFactor;
 
-            double time = (double)ParaManager.Instance.UnitLengthFactor;
+            double time = ParaManager.Instance.UnitLengthFactor;
             double leadLineCircleSize = 30 * time;
 
             DrawCircle(ptStart, leadLineCircleSize, 0); // fill mode = 0

@@ -28,8 +28,7 @@ namespace NORBEVIA.Display
             LengthList = new T_Double_List();
             foreach (var length in lengthList)
             {
-                var lengthDouble = (double)length;
-                LengthList.Add(Math.Round(lengthDouble));
+                LengthList.Add(Math.Round(length));
             }
 
             RebarDia = rebarDia;
@@ -61,7 +60,7 @@ namespace NORBEVIA.Display
             double total = 0;
             foreach (double length in LengthList)
             {
-                total += (double)length;
+                total += length;
             }
             return total;
         }

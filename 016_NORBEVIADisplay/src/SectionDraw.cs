@@ -1755,12 +1755,12 @@ namespace NORBEVIA.Display
 
 			// The box extends 1.5 text heights beyond each side of the text and is 2 text heights
 			// tall. For example, with height 10 and width 100, the box is 130 wide and 20 high.
-			double rectLowerLeftX = (double)(txtBox[0] - (txtHeight * 1.5)) ;
+			double rectLowerLeftX = txtBox[0] - (txtHeight * 1.5) ;
 			double rectLowerLeftY = 
 				txtBox[1] - DBMS.AppDB.DataClass.ParaManager.Instance.GetConvertedLength(5.7 * 100)
 				 - (txtHeight * 0.5);
-			double rectWidth = (double)(txtBoxWidth + (txtHeight * 3.0)) ;
-			double rectHeight = (double)(txtHeight * 2.0);
+			double rectWidth = txtBoxWidth + (txtHeight * 3.0) ;
+			double rectHeight = txtHeight * 2.0;
 
 			DrawArea.DrawRect(rectLowerLeftX, rectLowerLeftY, rectWidth, rectHeight);
 		}
