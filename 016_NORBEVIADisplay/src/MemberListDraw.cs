@@ -308,10 +308,10 @@ namespace NORBEVIA.Display
 
 			Axis axis=null;
 			T_Key_List axisKeyList=new T_Key_List();
-			int key=0,flag=DBManager.Instance.GetAxisStartPosition();
-			while( flag>0 )
+			int key=0,position=DBManager.Instance.GetAxisStartPosition();
+			while( position>0 )
 			{
-				DBManager.Instance.GetAxisNextData(ref flag,ref key,ref axis);
+				DBManager.Instance.GetAxisNextData(ref position,ref key,ref axis);
 
 				// Axes are drawn if they are named or carry a girder on this floor; unnamed axes
 				// without girders are left out.
