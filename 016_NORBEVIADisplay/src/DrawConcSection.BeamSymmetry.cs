@@ -367,22 +367,22 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
                 DrawBeamSTPFromTop(DA, left, bottom, top, width, dScale, diaScale, rebarStruc, rebarStruc2, rebarStruc3, t_Int_List, ref t_Double_List);
             }
             y = top - coverNCorTop;
-            for (int num40 = 0; num40 < rbRec.CornerBar_Top.Count; num40++)
+            for (int i = 0; i < rbRec.CornerBar_Top.Count; i++)
             {
                 DA.AddLayer(lineLayerStyle3.Name, lineLayerStyle3.LineType_Visable, color4, lineLayerStyle3.LineWeight);
-                DrawBemSpanRebarRowTop(DA, left, y, width, dScale, diaScale, rbRec.CornerBar_Top[num40], rbRec.MiddleBar_Top[num40], topMaxCount);
+                DrawBemSpanRebarRowTop(DA, left, y, width, dScale, diaScale, rbRec.CornerBar_Top[i], rbRec.MiddleBar_Top[i], topMaxCount);
                 if (_drawRebarText)
                 {
-                    DrawRebarText(DA, rbRec.CornerBar_Top[num40].Dia, rbRec.CornerBar_Top[num40].Num, rbRec.MiddleBar_Top[num40].Dia, rbRec.MiddleBar_Top[num40].Num, left, y);
+                    DrawRebarText(DA, rbRec.CornerBar_Top[i].Dia, rbRec.CornerBar_Top[i].Num, rbRec.MiddleBar_Top[i].Dia, rbRec.MiddleBar_Top[i].Num, left, y);
                 }
-                if (num40 > 0)
+                if (i > 0)
                 {
                     DA.AddLayer(lineLayerStyle4.Name, lineLayerStyle4.LineType_Visable, color5, lineLayerStyle4.LineWeight);
-                    num36 = rbRec.CornerBar_Top[num40].Num + rbRec.MiddleBar_Top[num40].Num;
-                    num37 = ParaManager.Instance.Rebars[rbRec.CornerBar_Top[num40].Dia].Dia;
+                    num36 = rbRec.CornerBar_Top[i].Num + rbRec.MiddleBar_Top[i].Num;
+                    num37 = ParaManager.Instance.Rebars[rbRec.CornerBar_Top[i].Dia].Dia;
                     DrawSpacerBarOver2ndLayer(DA, num36, num37, diaScale, dScale, left, y, width);
                 }
-                double layerSpace = (double)rbRec.TopBarSpace[num40] * 1.0;
+                double layerSpace = (double)rbRec.TopBarSpace[i] * 1.0;
                 y -= layerSpace * dScale * distanceScale;
             }
             y = bottom + coverNCorBot;
@@ -394,33 +394,33 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
                 t_Double_List.Add(left + width * dScale / 2.0);
                 t_Int_List.Add(0);
             }
-            for (int num41 = 0; num41 < rbRec.CornerBar_Bot.Count; num41++)
+            for (int j = 0; j < rbRec.CornerBar_Bot.Count; j++)
             {
                 DA.AddLayer(lineLayerStyle3.Name, lineLayerStyle3.LineType_Visable, color4, lineLayerStyle3.LineWeight);
                 if (barSec.SType != 2 && rbRec.StirrupBar.Legs > 2)
                 {
-                    DrawBemSpanRebarRowBtmBySTP(DA, y, width, dScale, diaScale, rbRec.CornerBar_Bot[num41], rbRec.MiddleBar_Bot[num41], t_Double_List, t_Int_List);
+                    DrawBemSpanRebarRowBtmBySTP(DA, y, width, dScale, diaScale, rbRec.CornerBar_Bot[j], rbRec.MiddleBar_Bot[j], t_Double_List, t_Int_List);
                     if (_drawRebarText)
                     {
-                        DrawRebarText(DA, rbRec.CornerBar_Bot[num41].Dia, rbRec.CornerBar_Bot[num41].Num, rbRec.MiddleBar_Bot[num41].Dia, rbRec.MiddleBar_Bot[num41].Num, left, y);
+                        DrawRebarText(DA, rbRec.CornerBar_Bot[j].Dia, rbRec.CornerBar_Bot[j].Num, rbRec.MiddleBar_Bot[j].Dia, rbRec.MiddleBar_Bot[j].Num, left, y);
                     }
                 }
                 else
                 {
-                    DrawBemSpanRebarRowBtm(DA, left, y, width, dScale, diaScale, rbRec.CornerBar_Bot[num41], rbRec.MiddleBar_Bot[num41], botMaxCount);
+                    DrawBemSpanRebarRowBtm(DA, left, y, width, dScale, diaScale, rbRec.CornerBar_Bot[j], rbRec.MiddleBar_Bot[j], botMaxCount);
                     if (_drawRebarText)
                     {
-                        DrawRebarText(DA, rbRec.CornerBar_Bot[num41].Dia, rbRec.CornerBar_Bot[num41].Num, rbRec.MiddleBar_Bot[num41].Dia, rbRec.MiddleBar_Bot[num41].Num, left, y);
+                        DrawRebarText(DA, rbRec.CornerBar_Bot[j].Dia, rbRec.CornerBar_Bot[j].Num, rbRec.MiddleBar_Bot[j].Dia, rbRec.MiddleBar_Bot[j].Num, left, y);
                     }
                 }
-                if (num41 > 0)
+                if (j > 0)
                 {
                     DA.AddLayer(lineLayerStyle4.Name, lineLayerStyle4.LineType_Visable, color5, lineLayerStyle4.LineWeight);
-                    num36 = rbRec.CornerBar_Bot[num41].Num + rbRec.MiddleBar_Bot[num41].Num;
-                    num37 = ParaManager.Instance.Rebars[rbRec.CornerBar_Bot[num41].Dia].Dia;
+                    num36 = rbRec.CornerBar_Bot[j].Num + rbRec.MiddleBar_Bot[j].Num;
+                    num37 = ParaManager.Instance.Rebars[rbRec.CornerBar_Bot[j].Dia].Dia;
                     DrawSpacerBarOver2ndLayer(DA, num36, num37, diaScale, dScale, left, y, width);
                 }
-                double layerSpace = (double)rbRec.BotBarSpace[num41] * 1.0;
+                double layerSpace = (double)rbRec.BotBarSpace[j] * 1.0;
                 y += layerSpace * dScale * distanceScale;
             }
         }
