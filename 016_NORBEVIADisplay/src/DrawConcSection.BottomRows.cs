@@ -565,36 +565,36 @@ namespace NORBEVIA.Display
                     break;
             }
 
-            int a = 0;
-            int b = arrRbPos.Count - 1;
+            int leftIndex = 0;
+            int rightIndex = arrRbPos.Count - 1;
             do
             {
                 do
                 {
-                    if (arrRbxPos.Contains(a))
-                        a++;
-                } while (arrRbxPos.Contains(a));
+                    if (arrRbxPos.Contains(leftIndex))
+                        leftIndex++;
+                } while (arrRbxPos.Contains(leftIndex));
 
-                if (arrRbPos.Count > a)
-                    DrawRebarSection(DA, rbB.Dia, arrRbPos[a], y3, dSteelScale, scale);
+                if (arrRbPos.Count > leftIndex)
+                    DrawRebarSection(DA, rbB.Dia, arrRbPos[leftIndex], y3, dSteelScale, scale);
 
-                arrRbxPos.Add(a);
+                arrRbxPos.Add(leftIndex);
                 if (arrRbxPos.Count >= rbB.Num)
                     return true;
 
                 do
                 {
-                    if (arrRbxPos.Contains(b))
-                        b--;
-                } while (arrRbxPos.Contains(b));
+                    if (arrRbxPos.Contains(rightIndex))
+                        rightIndex--;
+                } while (arrRbxPos.Contains(rightIndex));
 
-                // Keeps b at zero or above once every right-hand index is used.
-                if (b < 0)//避免空指针异常
-                    b = 0;
-                if (arrRbPos.Count > b)
-                    DrawRebarSection(DA, rbB.Dia, arrRbPos[b], y3, dSteelScale, scale);
+                // Keeps rightIndex at zero or above once every right-hand index is used.
+                if (rightIndex < 0)//避免空指针异常
+                    rightIndex = 0;
+                if (arrRbPos.Count > rightIndex)
+                    DrawRebarSection(DA, rbB.Dia, arrRbPos[rightIndex], y3, dSteelScale, scale);
 
-                arrRbxPos.Add(b);
+                arrRbxPos.Add(rightIndex);
             } while (arrRbxPos.Count < rbB.Num);
 
             return true;
