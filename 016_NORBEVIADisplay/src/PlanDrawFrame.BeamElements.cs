@@ -119,10 +119,10 @@ namespace NORBEVIA.Display
                 DBManager.Instance.GetNode(beam.NodeIDR, ref node1);
                 DBManager.Instance.GetNode(beam.NodeIDL, ref node2);
             }
-            var b = new Vector2D(node2.X - node1.X, node2.Y - node1.Y);
+            var beamDir = new Vector2D(node2.X - node1.X, node2.Y - node1.Y);
             // Both vectors are unit length, so the 0.1 tolerance applies to direction alone. A
             // beam twice as long in the same direction still matches.
-            return b.Normalize.Equals(dir.Normalize, 0.1);
+            return beamDir.Normalize.Equals(dir.Normalize, 0.1);
         }
 
         /// <summary>
