@@ -51,8 +51,7 @@ namespace NORBEVIA.Display
         {
 
             DBMS.AppDB.DataClass.Section.BarSection barSec = null;
-            bool b = DBMS.AppDB.DataClass.DBManager.Instance.GetBarSection(sectID, ref barSec);
-            if (!b) return;
+            if (!DBMS.AppDB.DataClass.DBManager.Instance.GetBarSection(sectID, ref barSec)) return;
 
             int[] count;
             double[] tmpX, tmpY;
