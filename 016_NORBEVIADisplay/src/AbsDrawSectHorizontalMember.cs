@@ -947,8 +947,7 @@ namespace NORBEVIA.Display
 
             // locRatio stays 0 for any other kind, so lPt is returned.
             double dist = Geo2D.GetDistance(lPt, rPt) * locRatio;
-            Point2D pt = Geo2D.GetMovePointInLine(lPt, rPt, dist);
-            return pt;
+            return Geo2D.GetMovePointInLine(lPt, rPt, dist);
         }
     }
 }

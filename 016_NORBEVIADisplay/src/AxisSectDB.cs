@@ -212,8 +212,7 @@ namespace NORBEVIA.Display
       public static int GetNewNodeKey(int floorID, int nodeID)
       {
          int coef = floorID > 0 ? 1 : -1;
-         int newNodeId = (FLOORFACTOR * floorID) + (coef * nodeID);
-         return newNodeId;
+         return (FLOORFACTOR * floorID) + (coef * nodeID);
       }
 
       /// <summary>
@@ -281,8 +280,7 @@ namespace NORBEVIA.Display
       public int GetNearFloorKey(double z)
       {
          int index = GetFloorIndex(z);
-         int key = _floorKeyList[index];
-         return key;
+         return _floorKeyList[index];
       }
 
       /// <summary>
@@ -306,8 +304,7 @@ namespace NORBEVIA.Display
       public static int GetOriginNodeKey(int newNodeKey)
       {
          // Example: -10000042 gives 42.
-         int mod = (int)Math.Abs(newNodeKey % 1000000);
-         return mod;
+         return Math.Abs(newNodeKey % 1000000);
       }
       
       /// <summary>
@@ -450,8 +447,7 @@ namespace NORBEVIA.Display
       public double GetNodeDistanceFromOriginNode(Model.Node node)
       {
          // Plain 2D distance that ignores Z. It needs SetOriginNode to have been called first.
-         double dist = Math.Sqrt((Math.Pow((_originNode.X - node.X), 2.0)) + Math.Pow((_originNode.Y - node.Y), 2.0));
-         return dist;
+         return Math.Sqrt((Math.Pow((_originNode.X - node.X), 2.0)) + Math.Pow((_originNode.Y - node.Y), 2.0));
       }
    }
 }

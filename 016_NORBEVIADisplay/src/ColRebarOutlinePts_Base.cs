@@ -91,14 +91,12 @@ namespace NORBEVIA.Display
         {
             // Depth is the vertical distance from the node down to the lowest point of the cross
             // girder outline.
-            double dDepth = Math.Abs(_axisSectDB.NewNodeMap[iNodeKey].Y - _drCrossGirderFrontTable[iKey].PointList.Ymin.y);
-            return dDepth;
+            return Math.Abs(_axisSectDB.NewNodeMap[iNodeKey].Y - _drCrossGirderFrontTable[iKey].PointList.Ymin.y);
         }
 
         private double GetBackCrossGirderDepthAtNode(int iNodeKey, int iKey)
         {
-            double dDepth = Math.Abs(_axisSectDB.NewNodeMap[iNodeKey].Y - _drCrossGirderBackTable[iKey].PointList.Ymin.y);
-            return dDepth;
+            return Math.Abs(_axisSectDB.NewNodeMap[iNodeKey].Y - _drCrossGirderBackTable[iKey].PointList.Ymin.y);
         }
 
         /// <summary>

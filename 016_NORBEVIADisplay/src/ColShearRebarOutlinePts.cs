@@ -622,8 +622,7 @@ namespace NORBEVIA.Display
             double str_length = ParaManager.Instance.GetConvertedLength(length);
             string str_lengthUnit = ParaManager.GetLengthStringUnitForSpace(str_length);
 
-            string str_rebarString = string.Format("{0}{1}/{2}", num, str_rebar, str_lengthUnit);
-            return str_rebarString;
+            return string.Format("{0}{1}/{2}", num, str_rebar, str_lengthUnit);
         }
         /// <summary>
         /// The format is currently identical to GetRebarString.
@@ -634,8 +633,7 @@ namespace NORBEVIA.Display
             double str_length = ParaManager.Instance.GetConvertedLength(length);
             string str_lengthUnit = ParaManager.GetLengthStringUnitForSpace(str_length);
 
-            string str_rebarString = string.Format("{0}{1}/{2}", num, str_rebar, str_lengthUnit);
-            return str_rebarString;
+            return string.Format("{0}{1}/{2}", num, str_rebar, str_lengthUnit);
         }
     }
 }

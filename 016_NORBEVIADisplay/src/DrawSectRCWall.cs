@@ -744,8 +744,7 @@ namespace NORBEVIA.Display
 
         public override string ToString()
         {
-            string s = string.Empty;
-            return s;
+            return string.Empty;
         }
     }
 }

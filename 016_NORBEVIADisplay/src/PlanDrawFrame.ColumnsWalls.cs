@@ -712,8 +712,7 @@ namespace NORBEVIA.Display
 
         private int GetBeamSpanKeyFromBeamElement(int nodeKey, int beamKey)
         {
-            int beamSpanKey = -1;
-            return beamSpanKey;
+            return -1;
         }
 
         #region Draw Beam, Column

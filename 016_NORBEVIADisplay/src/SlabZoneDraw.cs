@@ -1077,8 +1077,7 @@ namespace NORBEVIA.Display
         private string ConvertLengthToString(double length)
         {
             double convertedLength = ParaManager.Instance.GetConvertedLength(length);
-            string ret = convertedLength.ToString("F" + ParaManager.Instance.PreferenceDrawing.Precision.ToString());
-            return ret;
+            return convertedLength.ToString("F" + ParaManager.Instance.PreferenceDrawing.Precision.ToString());
         }
     }
 }

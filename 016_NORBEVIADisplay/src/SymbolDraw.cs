@@ -423,8 +423,7 @@ namespace NORBEVIA.Display
             double genRotAng = GeneralRotAngle(rotAngle);
             // Text that would read upside down (between 90 and 270 degrees) is flipped 180
             // degrees, unless it is being kept horizontal.
-            double vectRotAng = (90 < genRotAng && genRotAng < 270 && !_textKeepHorizontal) ? 180 : 0;
-            return vectRotAng;
+            return (90 < genRotAng && genRotAng < 270 && !_textKeepHorizontal) ? 180 : 0;
         }
     }
 }

@@ -336,8 +336,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			BarSection barSect = null;
 			DBManager.Instance.GetBarSection(beam.SecID, ref barSect);
 
-			double dRet = barSect.GetMaxHeight();
-			return dRet;
+			return barSect.GetMaxHeight();
 		}
 
 		#region GetBemSecRebarRec
@@ -349,8 +348,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			if (!DBManager.Instance.GetSFBeamRebarByOrigin(key, ref beamRebar))
 				return null;
 
-			BemSecRebarRec rec = beamRebar.GetSecBar(sectPos + 1) as BemSecRebarRec;
-			return rec;
+			return beamRebar.GetSecBar(sectPos + 1) as BemSecRebarRec;
 		}
 
 		private double GetStirrupStartOffsetDistance(int index, int sectPos)
@@ -380,8 +378,7 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			}
 			// The offset is 50 plus 30 per extra layer. For example, one top and one bottom layer
 			// give 50 + 30 × 1 = 80. With no layers it gives 20.
-			double dist = 50 + 30 * (nCornerBar_Top + nCornerBar_Bot - 1);
-			return dist;
+			return 50 + 30 * (nCornerBar_Top + nCornerBar_Bot - 1);
 		}
 
 		#endregion
