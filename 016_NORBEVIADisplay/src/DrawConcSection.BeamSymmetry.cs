@@ -125,23 +125,23 @@ protected bool DrawBemSpanSecSymmetry(VCadDrawTool DA, BarSection barSec, BemSec
         }
         if (ParaManager.Instance.ListDimStyle.Right || _isModifyMode)
         {
-            double num20 = x + width * dScale;
+            double dimRight = x + width * dScale;
             if (drawSlabThickness)
             {
                 // With slab flanges, the height dimension moves outward past the overhang so it
                 // does not cross the flange line.
-                num20 += coverNCorLR;
+                dimRight += coverNCorLR;
             }
-            DA.DrawDimension(num20, top, num20, bottom, dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * dimScale, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dimScale, bRight: false);
+            DA.DrawDimension(dimRight, top, dimRight, bottom, dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * dimScale, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dimScale, bRight: false);
         }
         if (ParaManager.Instance.ListDimStyle.Left && !_isModifyMode)
         {
-            double num21 = x;
+            double dimLeft = x;
             if (drawSlabThickness)
             {
-                num21 -= coverNCorLR;
+                dimLeft -= coverNCorLR;
             }
-            DA.DrawDimension(num21, top, num21, bottom, dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * dimScale, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dimScale, bRight: true);
+            DA.DrawDimension(dimLeft, top, dimLeft, bottom, dimStyleName, ParaManager.Instance.ListDimStyle.Dim_Inner.LengthC * dimScale, ParaManager.Instance.ListDimStyle.Dim_Inner.DistanceD * dimScale, bRight: true);
         }
     }
     // With no rebar, the outline and dimensions stay drawn and false tells the caller no bars were
