@@ -353,8 +353,8 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 
 		private double GetStirrupStartOffsetDistance(int index, int sectPos)
 		{
-			int nCornerBar_Top = 0;		// Corner Bar for Top 
-			int nCornerBar_Bot = 0;		// Corner Bar for Bot
+			int nTopLayers = 0;		// Top layers with bars
+			int nBotLayers = 0;		// Bottom layers with bars
 
 			BemSecRebarRec rec = GetBemSecRebarRec(index, sectPos);
 			// With no rebar record, stirrups start right at the beam end.
@@ -365,20 +365,20 @@ namespace NORBEVIA.Display.TwnBeamListDraw
 			// indexed like the corner-bar lists.
 			for (int i = 0; i < rec.CornerBar_Top.Count; i++)
 			{
-				int num = rec.CornerBar_Top[i].Num + rec.MiddleBar_Top[i].Num;
-				if (num != 0)
-					nCornerBar_Top++;
+				int barCount = rec.CornerBar_Top[i].Num + rec.MiddleBar_Top[i].Num;
+				if (barCount != 0)
+					nTopLayers++;
 			}
 
 			for (int i = 0; i < rec.CornerBar_Bot.Count; i++)
 			{
-				int num = rec.CornerBar_Bot[i].Num + rec.MiddleBar_Bot[i].Num;
-				if (num != 0)
-					nCornerBar_Bot++;
+				int barCount = rec.CornerBar_Bot[i].Num + rec.MiddleBar_Bot[i].Num;
+				if (barCount != 0)
+					nBotLayers++;
 			}
 			// The offset is 50 plus 30 per extra layer. For example, one top and one bottom layer
 			// give 50 + 30 × 1 = 80. With no layers it gives 20.
-			return 50 + 30 * (nCornerBar_Top + nCornerBar_Bot - 1);
+			return 50 + 30 * (nTopLayers + nBotLayers - 1);
 		}
 
 		#endregion
