@@ -597,7 +597,7 @@ namespace DrawLib
         public void ZoomWindowPreMode()
         {
             this.isGetPointStatus = true;
-            double[] pntA = GetObjectToPt((object)this.virtualVdraw.CursorPos);
+            double[] pntA = GetObjectToPt(this.virtualVdraw.CursorPos);
             if (pntA == null)
             {
                 this.isGetPointStatus = false;
@@ -859,7 +859,7 @@ namespace DrawLib
 
         public void SetLimits(double[] limitPnt)
         {
-            this.document.Limits = (object)limitPnt;
+            this.document.Limits = limitPnt;
         }
 
         public void SetLimits()
@@ -985,7 +985,7 @@ namespace DrawLib
             string[] xpropNames = GetXPropertyNames(xpropName).ConvertToStringArray();
             vdFilterObject filter = this.virtualVdraw.ActiveDocument.Selections.CreateFilter(filterName, filterValue);
 
-            filter.XProperties = (object)xpropNames;
+            filter.XProperties = xpropNames;
             vdSelection result = this.virtualVdraw.ActiveDocument.Selections.FilterSelect(xpropNames[0], filter);
             for (int i = result.Count - 1; i >= 0; i--)
             {

@@ -444,7 +444,7 @@ namespace DrawLib
             // prompt. selectOption, set by the caller, chooses window or cross.
             if ((pt1 = this.GetObjectToPt(virtualVdraw.CursorPos)) == null) { this.isGetPointStatus = false; return false; }
 
-            double[] pt20 = (double[])virtualVdraw.Utility.GetCorner((object)pt1);
+            double[] pt20 = (double[])virtualVdraw.Utility.GetCorner(pt1);
             if (pt20 == null) { this.isGetPointStatus = false; return false; }
             IntList selectedMemberNumbers = _sendingObjects as IntList;
             if (selectedMemberNumbers == null) { this.isGetPointStatus = false; return false; }
