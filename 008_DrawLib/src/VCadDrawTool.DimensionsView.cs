@@ -616,68 +616,68 @@ namespace DrawLib
 
         public void ZoomWindow()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("W", "USER", "USER");
         }
 
         public void ZoomWindow(System.Drawing.Point pt1, System.Drawing.Point pt2)
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("W", PtToObject(pt1), PtToObject(pt2));
         }
 
         public void ZoomWindow(NORBEVIA.MathLib.Point3D pt1, NORBEVIA.MathLib.Point3D pt2)
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("W", PtToObject(pt1), PtToObject(pt2));
         }
 
         public void ZoomWindow(double x1, double y1, double x2, double y2)
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("W", PtToObject(x1, y1), PtToObject(x2, y2));
         }
 
 
         public void ZoomIn()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("S", 1.11, "USER");
         }
 
         public void ZoomIn(double InRatio)
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("S", InRatio, "USER");
         }
 
         public void ZoomOut()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("S", 0.9, "USER");
         }
 
         public void ZoomOut(double OutRatio)
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("S", OutRatio, "USER");
         }
 
         public void ZoomAll()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("A", 0, 0);
         }
 
         public void ZoomExtents()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("E", 0, 0);
         }
 
         public void ZoomPrevious()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.Zoom("P", 0, 0);
         }
 
@@ -885,7 +885,7 @@ namespace DrawLib
         }
         public vdSelections Select()
         {
-            this.virtualVdraw.MousePointer = (VdConstMouse)0;
+            this.virtualVdraw.MousePointer = VdConstMouse.VDIDC_DEFAULT;
             this.virtualVdraw.CommandAction.CmdSelect("USER");
             return this.virtualVdraw.ActiveDocument.Selections;
         }

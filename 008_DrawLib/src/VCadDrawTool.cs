@@ -539,7 +539,7 @@ namespace DrawLib
 
             // 100 is the value used for entries outside 1 to 6, which are the image and metafile
             // formats.
-            VDrawI5.VdConstFileVer fileVer = (VDrawI5.VdConstFileVer)100;
+            VDrawI5.VdConstFileVer fileVer = VDrawI5.VdConstFileVer.VdCaddefault;
             switch (filterIndex)
             {
                 case 1:
@@ -875,7 +875,7 @@ namespace DrawLib
 
         public VDrawI5.vdLayer AddLayer(string LayerName, short PenColor)
         {
-            return AddLayer(LayerName, (VDrawI5.VdConstPen)0,
+            return AddLayer(LayerName, VDrawI5.VdConstPen.VdPenSolid,
                 (VDrawI5.VdConstColor)PenColor, 0);
         }
 
