@@ -22,8 +22,7 @@ namespace DrawLib
         public vdBlock GetBlockByName(string BlockName)
         {
             BlockName = BlockName.ToUpper();
-            vdBlock mem = this.blocks.FindName(BlockName);
-            return mem;
+            return this.blocks.FindName(BlockName);
         }
 
         public RectProperty GetBlockSize(string BlockName)
@@ -36,8 +35,7 @@ namespace DrawLib
                 rt = (double[])blockItem.GetBoundingBox();
             }
 
-            RectProperty rp = new RectProperty(rt[2] - rt[0], rt[3] - rt[1]);
-            return rp;
+            return new RectProperty(rt[2] - rt[0], rt[3] - rt[1]);
         }
 
         public bool ExistBlock(string BlockName)
@@ -564,8 +562,7 @@ namespace DrawLib
         {
             vdSelection sel = SelectAll();
             double[] rt = new double[6];
-            var top = sel.GetBoundExtends();
-            rt = ObjectToPt(top);
+            rt = ObjectToPt(sel.GetBoundExtends());
             xUL = rt[0];
             yUL = rt[3];
             xBR = rt[2];
@@ -574,9 +571,7 @@ namespace DrawLib
 
         public double[] GetBoundExtends()
         {
-            object top = this.virtualVdraw.ActiveDocument.GetBoundExtends();
-            double[] rt = ObjectToPt(top);
-            return rt;
+            return ObjectToPt(this.virtualVdraw.ActiveDocument.GetBoundExtends());
         }
 
         public double[] GetBoundExtendsOfVisibleView()
@@ -904,10 +899,8 @@ namespace DrawLib
                 sel = selections.Add(nameOfSelection);
             }
             sel.RemoveAll();
-            string StrSelType = "";
-            StrSelType = "ALL";
 
-            sel.Select(StrSelType, PtToObject(-1.0, -1.0), PtToObject(1.0, 1.0));
+            sel.Select("ALL", PtToObject(-1.0, -1.0), PtToObject(1.0, 1.0));
 
             return sel;
         }
@@ -991,8 +984,7 @@ namespace DrawLib
             {
                 if (result[i].Deleted)
                 {
-                    vdFigure fig = result[i];
-                    result.RemoveItem(fig);
+                    result.RemoveItem(result[i]);
                 }
             }
             return result;

@@ -49,8 +49,7 @@ namespace DrawLib
             {
                 if (selSet[idx].Deleted == true)
                 {
-                    vdFigure obj = selSet[idx];
-                    selSet.RemoveItem(obj);
+                    selSet.RemoveItem(selSet[idx]);
                 }
             }
             return selSet;
@@ -312,8 +311,7 @@ namespace DrawLib
                 vdFilterObject filter = virtualVdraw.ActiveDocument.Selections.CreateFilter(type, layer);
 
                 filter.XProperties = new string[] { XPropName };
-                vdSelection selSet = virtualVdraw.ActiveDocument.Selections.FilterSelect(XPropName, filter);
-                return selSet;
+                return virtualVdraw.ActiveDocument.Selections.FilterSelect(XPropName, filter);
             }
 
             return null;
@@ -560,8 +558,7 @@ namespace DrawLib
 
         public vdFigure GetEntityFromPOINT(double x1, double y1)
         {
-            vdFigure selFigure = virtualVdraw.ActiveDocument.GetEntityFromPOINT(PtToObject(x1, y1));
-            return selFigure;
+            return virtualVdraw.ActiveDocument.GetEntityFromPOINT(PtToObject(x1, y1));
         }
 
         public vdTextstyle AddTextStyle(string TextStyleName, string FontName, string BigFontName, double TextHeight)

@@ -246,15 +246,13 @@ namespace DrawLib
         }
         public void SetPrinterDefault()
         {
-            object vobject;
             int[] printSetting = null;
 
             int nPagesize;
             int nPaperSource;
 
 
-            vobject = document.Printer.Mode;
-            printSetting = (int[])vobject;
+            printSetting = (int[])document.Printer.Mode;
 
             nPagesize = printSetting[4];
             nPaperSource = printSetting[5];
@@ -1041,8 +1039,7 @@ namespace DrawLib
 
         public VDrawI5.vdBlocks GetBlocks()
         {
-            VDrawI5.vdBlocks blocks = this.document.Blocks;
-            return blocks;
+            return this.document.Blocks;
         }
 
         public bool MakeBlock(string BlockName, double BasePntX, double BasePntY, object SelSet)
