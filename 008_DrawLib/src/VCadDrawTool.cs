@@ -294,7 +294,6 @@ namespace DrawLib
         public bool RemoveFigure(string xpropName)
         {
             bool isSucceed = false;
-            object fromPnt = new object(), toPnt = new object();
 
             VDrawI5.vdSelection pSelection = MakeSelection(xpropName);
             if (pSelection != null)
@@ -313,7 +312,6 @@ namespace DrawLib
         public bool RemoveFigure(params string[] xpropNames)
         {
             bool isSucceed = false;
-            object fromPnt = new object(), toPnt = new object();
             VDrawI5.vdSelection pSelection = MakeSelection(xpropNames);
             // isSucceed becomes true only if the selection holds at least one figure.
             if (pSelection != null && pSelection.Count > 0)
@@ -331,7 +329,6 @@ namespace DrawLib
         public bool RemoveFigureExceptProp(string removeXProp, string exceptXProp)
         {
             bool isSucceed = false;
-            object fromPnt = new object(), toPnt = new object();
             VDrawI5.vdSelection pSelection = MakeSelection(removeXProp);
             if (pSelection != null && pSelection.Count > 0)
             {
@@ -369,8 +366,6 @@ namespace DrawLib
         public bool MoveFigures(object fromPnt, object toPnt, params string[] xpropNames)
         {
             bool isSucceed = false;
-
-            object fromPntX = new object(), toPntY = new object();
 
             VDrawI5.vdSelection pSelection = MakeSelection(xpropNames);
 
