@@ -47,14 +47,14 @@ namespace DrawLib
         {
             BlockName = BlockName.ToUpper();
 
-            vdBlock mem = blocks.FindName(BlockName);
-            if (mem != null)
+            vdBlock block = blocks.FindName(BlockName);
+            if (block != null)
             {
-                mem.Erase();
+                block.Erase();
             }
 
-            mem = blocks.Add(BlockName, GetPtToObject(x, y));
-            return mem;
+            block = blocks.Add(BlockName, GetPtToObject(x, y));
+            return block;
         }
         #endregion
 
@@ -203,10 +203,10 @@ namespace DrawLib
         public ArrayList DrawDimension2(ArrayList arrXp, ArrayList arrYp, string dimStyleName,
             double b, double c, double d, bool bRight, bool bSumDim)
         {
-            ArrayList arrping = new ArrayList();
+            ArrayList textPositions = new ArrayList();
             if (arrXp.Count < 2 || arrXp.Count != arrYp.Count)
             {
-                return arrping;
+                return textPositions;
             }
 
             this.document.ActiveDimStyle = dimStyleName;
@@ -219,7 +219,7 @@ namespace DrawLib
                 double x2 = (double)(arrXp[i + 1]);
                 double y2 = (double)(arrYp[i + 1]);
                 vdDimension dim = AddDimAligned(x1, y1, x2, y2, c + d, bRight, null);
-                arrping.Add(dim.TextPosition);
+                textPositions.Add(dim.TextPosition);
             }
 
             if (bSumDim == true)
@@ -231,7 +231,7 @@ namespace DrawLib
                 AddDimAligned(x1, y1, x2, y2, b + c + d, bRight, null);
             }
 
-            return arrping;
+            return textPositions;
         }
 
         public vdDimension DrawDimensionLinear(double x1, double y1, double x2, double y2, string dimStyleName,
@@ -504,15 +504,15 @@ namespace DrawLib
 
         private int GetDimStylesID(string dimStyleName)
         {
-            int pnt = 0;
+            int index = 0;
             for (int i = 0; i < this.document.DimStyles.Count; i++)
             {
                 if (this.document.DimStyles[i].StyleName == (dimStyleName.ToUpper()))
                 {
-                    pnt = i;
+                    index = i;
                 }
             }
-            return pnt;
+            return index;
         }
 
         public vdDimstyle GetActiveDimStyleObject()
@@ -915,14 +915,14 @@ namespace DrawLib
             vdSelection selected = MakeSelection(-1, -1, 1, 1, SelectionMode.ALL);
             selected.HighLight = VdConstHighLight.VdHightLightShowNormal;
 
-            IntList el = _sendingObjects as IntList;
-            if (el != null)
+            IntList selectedMemberNumbers = _sendingObjects as IntList;
+            if (selectedMemberNumbers != null)
             {
-                el.Clear();
+                selectedMemberNumbers.Clear();
                 if (_bindingCtrl != null && _bindingCtrl.GetType().GetInterface("NORBEVIA.UIProcess.Base.IBindingCtrl") == typeof(NORBEVIA.UIProcess.Base.IBindingCtrl))
                 {
                     NORBEVIA.UIProcess.Base.IBindingCtrl bCtrl = (NORBEVIA.UIProcess.Base.IBindingCtrl)_bindingCtrl;
-                    bCtrl.SendSelectedData(el);
+                    bCtrl.SendSelectedData(selectedMemberNumbers);
                 }
                 if (isRedraw) Redraw();
             }

@@ -246,7 +246,7 @@ namespace DrawLib
             this.isGetPointStatus = true;
             int mode = virtualVdraw.ActiveDocument.OsnapMode;
             bool ortho = virtualVdraw.ActiveDocument.OrthoMode;
-            Int16 civisor = virtualVdraw.OSnapSize;
+            Int16 osnapSize = virtualVdraw.OSnapSize;
             virtualVdraw.OSnapSize = 10;
 
             Point2DList pointList = _sendingObjects as Point2DList;
@@ -255,7 +255,7 @@ namespace DrawLib
                 isGetPointStatus = false;
                 virtualVdraw.ActiveDocument.OsnapMode = mode;
                 virtualVdraw.ActiveDocument.OrthoMode = ortho;
-                virtualVdraw.OSnapSize = civisor;
+                virtualVdraw.OSnapSize = osnapSize;
                 return false;
             }
             double[] pt0 = (double[])virtualVdraw.Utility.GetPoint();
@@ -264,7 +264,7 @@ namespace DrawLib
                 isGetPointStatus = false;
                 virtualVdraw.ActiveDocument.OsnapMode = mode;
                 virtualVdraw.ActiveDocument.OrthoMode = ortho;
-                virtualVdraw.OSnapSize = civisor;
+                virtualVdraw.OSnapSize = osnapSize;
                 return false;
             }
             double[] pt1 = (double[])virtualVdraw.Utility.GetLine(pt0);
@@ -273,7 +273,7 @@ namespace DrawLib
                 isGetPointStatus = false;
                 virtualVdraw.ActiveDocument.OsnapMode = mode;
                 virtualVdraw.ActiveDocument.OrthoMode = ortho;
-                virtualVdraw.OSnapSize = civisor;
+                virtualVdraw.OSnapSize = osnapSize;
                 return false;
             }
             // Points are added only after both picks succeed, so a cancelled pick leaves the list
@@ -283,7 +283,7 @@ namespace DrawLib
 
             virtualVdraw.ActiveDocument.OsnapMode = mode;
             virtualVdraw.ActiveDocument.OrthoMode = ortho;
-            virtualVdraw.OSnapSize = civisor;
+            virtualVdraw.OSnapSize = osnapSize;
             isGetPointStatus = false;
             return true;
         }
@@ -299,10 +299,10 @@ namespace DrawLib
             string XPropName = txt.XProperties.Last.Name.ToString();
             // Only names that begin with "MT" select anything. A name shorter than two characters
             // makes Substring throw.
-            string name = XPropName.Substring(0, 2);
+            string prefix = XPropName.Substring(0, 2);
 
 
-            if (name == "MT")
+            if (prefix == "MT")
             {
                 string[] type = new string[] { "VDTEXT" };
                 string[] layer = new string[] { txt.LayerName };
@@ -442,12 +442,12 @@ namespace DrawLib
             // prompt. selectOption, set by the caller, chooses window or cross.
             if ((pt1 = this.GetObjectToPt(virtualVdraw.CursorPos)) == null) { this.isGetPointStatus = false; return false; }
 
-            double[] pt20 = (double[])virtualVdraw.Utility.GetCorner(pt1);
-            if (pt20 == null) { this.isGetPointStatus = false; return false; }
+            double[] pt2 = (double[])virtualVdraw.Utility.GetCorner(pt1);
+            if (pt2 == null) { this.isGetPointStatus = false; return false; }
             IntList selectedMemberNumbers = _sendingObjects as IntList;
             if (selectedMemberNumbers == null) { this.isGetPointStatus = false; return false; }
 
-            vdSelection selSet = MakeSelection(pt1[0], pt1[1], pt20[0], pt20[1], selectOption);
+            vdSelection selSet = MakeSelection(pt1[0], pt1[1], pt2[0], pt2[1], selectOption);
 
             for (int idx = 0; idx < selSet.Count; idx++)
             {

@@ -62,8 +62,8 @@ namespace DrawLib
         private bool isGetPointStatus;
         private bool isEnd;
         private NORBEVIA.MathLib.HPointList pathList;
-        private List<NORBEVIA.MathLib.HPoint> al;
-        private int Num;
+        private List<NORBEVIA.MathLib.HPoint> edgePoints;
+        private int pathCount;
         private System.Windows.Forms.Keys _prevKeyCode;
         private Hashtable osnapList;
         public int oldOsnapMode;
@@ -621,8 +621,8 @@ namespace DrawLib
             string exeName;
             // Takes the last four characters as the extension, so a name shorter than four
             // characters throws. The comparison ignores case, so ".vdf" and ".VDF" both match.
-            string exeString = fileName.Substring(fileName.Length - 4, 4);
-            bool _isClassic = (exeString.ToUpper() == ".VDF");
+            string extension = fileName.Substring(fileName.Length - 4, 4);
+            bool _isClassic = (extension.ToUpper() == ".VDF");
             isOpen = e.isOpen.ToString();
             e.success = false;
             actions = virtualVdraw.ActionValidates;
@@ -721,10 +721,10 @@ namespace DrawLib
             // GetXPropertyNames splits a long one into chunks.
             for (int i = 0; i < _xProp_membKind.Count; i++)
             {
-                StringList strTemp = GetXPropertyNames(_xProp_membKind[i]);
-                for (int j = 0; j < strTemp.Count; j++)
+                StringList xpropNames = GetXPropertyNames(_xProp_membKind[i]);
+                for (int j = 0; j < xpropNames.Count; j++)
                 {
-                    xProp.AddXProperty(strTemp[j], VDrawI5.VdConstXPropType.XD_STRING, "");
+                    xProp.AddXProperty(xpropNames[j], VDrawI5.VdConstXPropType.XD_STRING, "");
                 }
             }
 
