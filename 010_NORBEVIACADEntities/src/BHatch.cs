@@ -400,13 +400,13 @@ namespace NORBEVIA.CAD.Entities
                     vPoints[idx] = pt; idx = idx + 1;
                 }
             }
-            object vdObj = (object)vPoints;
+            object vdObj = vPoints;
 
-            vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine((object)vdObj);
+            vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(vdObj);
             pLine.HighLight = VdConstHighLight.VdHightLightDot;
 
             pLine.Update();
-            DrawArea.VirtualVdraw.DrawEntity((object)pLine, 0);
+            DrawArea.VirtualVdraw.DrawEntity(pLine, 0);
             dlg.PlineList.Add(pLine);
         }
 

@@ -200,7 +200,7 @@ namespace NORBEVIA.CAD.Entities
                             DrawArea.VirtualVdraw.FreezeDrawEvents((short)1);
                             DrawArea.VirtualVdraw.FreezeEntityEvents((short)1);
 
-                            if (DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, (object)"USER", (object)"USER"))
+                            if (DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, "USER", "USER"))
                             {
                                 GotIt = false;
                                 
@@ -296,7 +296,7 @@ namespace NORBEVIA.CAD.Entities
             {
                 for (int i = lastindex, iCount = DrawArea.VirtualVdraw.ActiveDocument.Entities.Count; i < iCount; i++)
                 {
-                    vdFigure temp = (vdFigure)DrawArea.VirtualVdraw.ActiveDocument.Entities[i];
+                    vdFigure temp = DrawArea.VirtualVdraw.ActiveDocument.Entities[i];
 
                     curSel.AddItem(temp);
                 }
@@ -379,7 +379,7 @@ namespace NORBEVIA.CAD.Entities
                         DrawArea.VirtualVdraw.FreezeDrawEvents((short)1);
                         DrawArea.VirtualVdraw.FreezeEntityEvents((short)1);
 
-                        bsuccess = DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, (object)fromPnt, (object)"USER");
+                        bsuccess = DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, fromPnt, "USER");
                     }
 
                     if(bsuccess)
@@ -449,7 +449,7 @@ namespace NORBEVIA.CAD.Entities
                         DrawArea.VirtualVdraw.FreezeDrawEvents((short)1);
                         DrawArea.VirtualVdraw.FreezeEntityEvents((short)1);
 
-                        bsuccess = DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, (object)fromPnt, (object)"USER");
+                        bsuccess = DrawArea.VirtualVdraw.CommandAction.CmdCopy(curSel, fromPnt, "USER");
                     }
 
                     if(bsuccess)

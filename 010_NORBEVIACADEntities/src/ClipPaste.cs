@@ -57,7 +57,7 @@ namespace NORBEVIA.CAD.Entities
                     //요구 되는 요소가 이미 존재 하는 경우
                     if (isSingleSelect() == true)
                     {
-                        vdFigure entity = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos) as vdFigure;
+                        vdFigure entity = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
                         // Selection uses the named set MODIFY_SELSET, creating it on first use and
                         // clearing it before each new pick.
                         vdSelection selectSet = DrawArea.VirtualVdraw.ActiveDocument.Selections.FindName("MODIFY_SELSET");
@@ -133,7 +133,7 @@ namespace NORBEVIA.CAD.Entities
         /// <returns></returns>
         private bool isSingleSelect()
         {
-            vdFigure entity = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos) as vdFigure;
+            vdFigure entity = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
             if (entity == null)
                 return false;
             return true;

@@ -164,7 +164,7 @@ namespace NORBEVIA.CAD.Entities
                 //원(지름을 Dim하도록 한다)
                 case "VDCIRCLE":
                     VDrawI5.vdCircle CircObj = (VDrawI5.vdCircle)fig;
-                    objfig = (VDrawI5.vdFigure)CircObj;
+                    objfig = CircObj;
                     firstPnt = pt1;
                     object Temppos1 = NORBEVIA.MathLib.Geo2DOperations.Rotate(CircObj.CenterPoint, pt1, Math.PI);
                     secondPnt = Temppos1;
@@ -191,7 +191,7 @@ namespace NORBEVIA.CAD.Entities
                 //호
                 case "VDARC":
                     VDrawI5.vdArc ArcObj = (VDrawI5.vdArc)fig;
-                    objfig = (VDrawI5.vdFigure)ArcObj;
+                    objfig = ArcObj;
                     double[] Temppoint = DrawArea.GetObjectToPt(ArcObj.CenterPoint);
                     double[] plus = new double[2];
                     plus[0] = Temppoint[0] + ArcObj.Radius;
@@ -223,7 +223,7 @@ namespace NORBEVIA.CAD.Entities
 
                 case "VDPOLYLINE":
                     VDrawI5.vdPolyline PolyObj = (VDrawI5.vdPolyline)fig;
-                    objfig = (VDrawI5.vdFigure)PolyObj;
+                    objfig = PolyObj;
                     object TempPo = PolyObj.GetNearestPoint(pt1);
                     int Tempnumvertex = PolyObj.GetNumVerticies();
                     for (int i = 0; i < Tempnumvertex - 1; i++)
@@ -646,7 +646,7 @@ namespace NORBEVIA.CAD.Entities
                 e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);
                 TempDim.Update();
                 isDefaultDimTxt = false;
-                e.render.DrawEntity((VDrawI5.vdFigure)TempDim);
+                e.render.DrawEntity(TempDim);
                 isDefaultDimTxt = true;
             }
         }

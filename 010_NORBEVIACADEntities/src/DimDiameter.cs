@@ -115,7 +115,7 @@ namespace NORBEVIA.CAD.Entities
 			{
 				case "VDCIRCLE":
 					vdCircle cir	=	((VDrawI5.vdCircle)fig);
-					objfig			=	(vdFigure)cir;
+					objfig			=	cir;
 					this.radius		=	cir.Radius;
 					this.centerPnt	=	cir.CenterPoint;
 					this.GetDiaPosition(pt1);
@@ -124,7 +124,7 @@ namespace NORBEVIA.CAD.Entities
 
 				case "VDARC":
 					vdArc arc		=	((VDrawI5.vdArc)fig);
-					objfig			=	(vdFigure)arc;
+					objfig			=	arc;
 					this.radius		=	arc.Radius;
 					this.centerPnt	=	arc.CenterPoint;
 					this.GetDiaPosition(pt1);
@@ -416,8 +416,8 @@ namespace NORBEVIA.CAD.Entities
 			
 			double[]		cenPt		=	DrawArea.GetObjectToPt(centerPnt);
 			double[]		dimPt		=	new double[2];
-			dimPt[0]					=	(double)(cenPt[0]) + radius;
-			dimPt[1]					=	(double)cenPt[1];
+			dimPt[0]					=	cenPt[0] + radius;
+			dimPt[1]					=	cenPt[1];
 			
 			object oCenPt				=	DrawArea.GetPtToObject(dimPt[0], dimPt[1]);
 			

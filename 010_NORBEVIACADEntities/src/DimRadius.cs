@@ -83,7 +83,7 @@ namespace NORBEVIA.CAD.Entities
             {
                 case "VDCIRCLE":
                     vdCircle C = fig as vdCircle;
-                    objfig = C as vdFigure;
+                    objfig = C;
                     double pt = C.Radius;
                     radius = pt;
                     centerPnt = C.CenterPoint;
@@ -93,7 +93,7 @@ namespace NORBEVIA.CAD.Entities
                     return false;
                 case "VDARC":
                     vdArc A = fig as vdArc;
-                    objfig = A as vdFigure;
+                    objfig = A;
                     radius = A.Radius;
                     centerPnt = A.CenterPoint;
                     GetDiaPosition(pt1);

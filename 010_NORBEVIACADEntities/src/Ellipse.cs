@@ -774,7 +774,7 @@ namespace NORBEVIA.CAD.Entities
             // new view.
             if (isMouseWheel == true)
             {
-                ((Control)DrawArea.VirtualVdraw).Update();
+                DrawArea.VirtualVdraw.Update();
                 ellipseObj.Invalidate();
                 isMouseWheel = false;
             }

@@ -108,7 +108,7 @@ namespace NORBEVIA.CAD.Entities
 
                 e.render.Select_Pen(PreviewPen, 7, 0);
                 insertBlock.Update();
-                e.render.DrawEntity((VDrawI5.vdFigure)insertBlock);
+                e.render.DrawEntity(insertBlock);
             }
         }
 

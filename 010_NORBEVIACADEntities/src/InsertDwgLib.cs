@@ -210,7 +210,7 @@ namespace NORBEVIA.CAD.Entities {
 		 MiviTro.Geometry.gPoint p1 = tempAction.MouseLocation;
 		 MiviTro.Geometry.gPoint p2 = new MiviTro.Geometry.gPoint(tempAction.MouseLocation.x + _width, tempAction.MouseLocation.y + _height);
 		 MiviTro.Geometry.Box box = new MiviTro.Geometry.Box(p1, p2);
-		 ((MiviTro.Render.vdRender)tempAction.Render).DrawBoundBox(sender, box);
+		 tempAction.Render.DrawBoundBox(sender, box);
 	  }
    }
 }

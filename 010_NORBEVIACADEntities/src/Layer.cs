@@ -28,7 +28,7 @@ namespace NORBEVIA.CAD.Entities
             // Grips are cleared before the modal dialog opens, and the prompt is reset only after
             // the dialog closes.
             dlg = new LayerPropertiesDlg(DrawArea);
-            ((Form)dlg).Owner = _UIMgr.MainForm;
+            dlg.Owner = _UIMgr.MainForm;
             dlg.Initialize(_UIMgr.DialogMgr, dlg.Name, false);
             dlg.ShowDialog(_UIMgr);
             ExitCommandString();

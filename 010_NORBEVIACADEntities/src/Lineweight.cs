@@ -51,7 +51,7 @@ namespace NORBEVIA.CAD.Entities
 		public override string Ask(string cmdStr)
 		{
 			int ask = askLevel;
-			if(ask==(int)ask1) 
+			if(ask==ask1) 
 				return TC._K("SELECTANANNOTATIONOBJECT");
 			else
 				return STR_COMMAND; 
@@ -67,7 +67,7 @@ namespace NORBEVIA.CAD.Entities
 
 		public override void PosCommandString(string cmdStr)
 		{
-			if(askLevel==(int)ask1)
+			if(askLevel==ask1)
 			{
 				string errmsg = GetComnandErr(cmdStr);
 				if(errmsg=="OK")

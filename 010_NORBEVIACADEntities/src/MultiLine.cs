@@ -687,7 +687,7 @@ namespace NORBEVIA.CAD.Entities
                 endLine = (vdLine)RlineAL[RlineAL.Count - 1];
                 endLine.Update();
 
-                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.VdIntExtendBoth);
+                Point = endLine.IntersectWith(MlineObj, VdConstInters.VdIntExtendBoth);
 
                 endLine.EndPoint = Point;
                 MlineObj.StartPoint = Point;
@@ -707,7 +707,7 @@ namespace NORBEVIA.CAD.Entities
                 endLine = (vdLine)LlineAL[LlineAL.Count - 1];
                 endLine.Update();
 
-                Point = endLine.IntersectWith((vdFigure)MlineObj, VdConstInters.VdIntExtendBoth);
+                Point = endLine.IntersectWith(MlineObj, VdConstInters.VdIntExtendBoth);
 
                 endLine.EndPoint = Point;
                 MlineObj.StartPoint = Point;
@@ -739,7 +739,7 @@ namespace NORBEVIA.CAD.Entities
 
             vdLine L_endLine = (vdLine)RlineAL[RlineAL.Count - 1];
 
-            Point = L_endLine.IntersectWith((vdFigure)L_startLine, VdConstInters.VdIntExtendBoth);
+            Point = L_endLine.IntersectWith(L_startLine, VdConstInters.VdIntExtendBoth);
 
             L_startLine.StartPoint = Point;
             L_endLine.EndPoint = Point;
@@ -753,7 +753,7 @@ namespace NORBEVIA.CAD.Entities
 
             vdLine R_endLine = (vdLine)LlineAL[RlineAL.Count - 1];
 
-            Point = R_endLine.IntersectWith((vdFigure)R_startLine, VdConstInters.VdIntExtendBoth);
+            Point = R_endLine.IntersectWith(R_startLine, VdConstInters.VdIntExtendBoth);
 
             R_startLine.StartPoint = Point;
             R_endLine.EndPoint = Point;

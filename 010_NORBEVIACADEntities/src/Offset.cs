@@ -45,7 +45,7 @@ namespace NORBEVIA.CAD.Entities
 					{
 						vdFigure FIG;
 						vdSelection selobj;
-						FIG = (vdFigure)DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
+						FIG = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
 						selobj = DrawArea.VirtualVdraw.ActiveDocument.Selections.FindName("MODIFY_SELSET");
 						if (selobj == null)	selobj = DrawArea.VirtualVdraw.ActiveDocument.Selections.Add("MODIFY_SELSET");
 						selobj.RemoveAll();
@@ -101,7 +101,7 @@ namespace NORBEVIA.CAD.Entities
 			//single select
 			vdFigure FIG;
 
-			FIG = (vdFigure)DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
+			FIG = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(DrawArea.VirtualVdraw.CursorPos);
 			if(FIG == null) return false;
 			return true;
 		}
@@ -282,7 +282,7 @@ namespace NORBEVIA.CAD.Entities
 						testLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddLine(fPnt, lfPnt);
 						testLine1 = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddLine(fPnt1, lfPnt1);
 
-						object interPoint = testLine.IntersectWith((vdFigure)testLine1, VdConstInters.VdIntExtendBoth);
+						object interPoint = testLine.IntersectWith(testLine1, VdConstInters.VdIntExtendBoth);
 
 						if(interPoint != null)
 						{

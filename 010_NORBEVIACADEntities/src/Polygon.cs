@@ -542,7 +542,7 @@ namespace NORBEVIA.CAD.Entities
 				points[i*3+2]=0;
 			}
 			myPolygon=this.DrawArea.DrawPolyLine(points);
-			myPolygon.flag = (VdConstPlineFlag)VdConstPlineFlag.PlFlagOPEN;
+			myPolygon.flag = VdConstPlineFlag.PlFlagOPEN;
 			myPolygon.Update();		
 		}//end of Draw
 
@@ -563,7 +563,7 @@ namespace NORBEVIA.CAD.Entities
 			}
 			VDrawI5.vdPolyline sPolyL;
 			sPolyL=this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(lVertex.Value);
-			sPolyL.flag=(VdConstPlineFlag)VdConstPlineFlag.PlFlagOPEN;							
+			sPolyL.flag=VdConstPlineFlag.PlFlagOPEN;							
 			sPolyL.LineWeight=this.DrawArea.ActiveLineWeight;
 			sPolyL.Invalidate();
 		}
@@ -753,7 +753,7 @@ namespace NORBEVIA.CAD.Entities
 			this.drawEventObj=e;
 			// Pen for the preview. The reference-to-cursor line is drawn first, then the candidate
 			// polygon.
-			e.render.Select_Pen((VdConstPen) VdConstPen.VdPenSolid, 7, 0);	
+			e.render.Select_Pen(VdConstPen.VdPenSolid, 7, 0);	
 			//Pen을 선택 전경이나 배경 펜을 선택한다. vdConstPen 참조..
 			e.render.Moveto(e.referencePoint.x,e.referencePoint.y,0);
 			e.render.Lineto(e.currentPoint.x,e.currentPoint.y,0);

@@ -406,7 +406,7 @@ rotateEnd:
 				string Err = GetComnandErr(cmdStr);
 				if(Err == STR_OK)
 				{
-					string strPoints = (string)CommaParsing(cmdStr);
+					string strPoints = CommaParsing(cmdStr);
 					string[] strPoint = strPoints.Split(',');	
 					sPnt = DrawArea.GetPtToObject(Convert.ToDouble(strPoint[0]), Convert.ToDouble(strPoint[1]));
 					DrawArea.VirtualVdraw.PostCommandString(strPoints);
@@ -496,7 +496,7 @@ rotateEnd:
 					label.Text = Ask("");
 					cmdLine.Text = "";
 					cmdLine.Focus();
-					DrawArea.VirtualVdraw.PostCommandString(cmdStr == "" ? "" : (string)CommaParsing(cmdStr));
+					DrawArea.VirtualVdraw.PostCommandString(cmdStr == "" ? "" : CommaParsing(cmdStr));
 					return;
 					
 				}

@@ -240,7 +240,7 @@ namespace NORBEVIA.CAD.Entities
 
 		private bool isSingleSelect(object pt, ref vdFigure figure)
 		{
-            figure = (vdFigure)DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(pt);
+            figure = DrawArea.VirtualVdraw.ActiveDocument.GetEntityFromPOINT(pt);
 
 			if (figure == null)
                 return false;

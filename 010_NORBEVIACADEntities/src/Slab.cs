@@ -272,7 +272,7 @@ namespace NORBEVIA.CAD.Entities
 			string sCmd = dlg.Command;
 			if(sCmd == "PICKPOINT")
 			{
-				int nListNumTotal = (ParaManager.Instance.SlabListStyleInCad.SlabListDataMaps as ArrayList).Count;
+				int nListNumTotal = ParaManager.Instance.SlabListStyleInCad.SlabListDataMaps.Count;
 				int nListNumPage = ParaManager.Instance.SlabListStyle.ListNum;
 
 
@@ -324,7 +324,7 @@ namespace NORBEVIA.CAD.Entities
 
 				//데이터가 출력되는 standardListNum 건을 초과 시, 표를 나누어 Draw하기 위해서 아래처럼 결과시트에 나타나는 표 개수 만큼 미리 들고있게 한다
 				int nStandardListNumBefore = ParaManager.Instance.SlabListStyle.ListNum;
-				int nListNumWhole = (ParaManager.Instance.SlabListStyleInCad.SlabListDataMaps as ArrayList).Count;
+				int nListNumWhole = ParaManager.Instance.SlabListStyleInCad.SlabListDataMaps.Count;
 				ParaManager.Instance.SlabListStyle.ListNum = nListNumWhole;
 				_pageNo = 0;
 				GenSlabDrawing(dlg, true);

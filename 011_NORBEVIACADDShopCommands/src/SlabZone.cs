@@ -198,8 +198,8 @@ namespace NORBEVIA.CAD.DShop.Commands
                         vdArc arc = pl.GetFigureAtSegmentIndex(i) as vdArc;
                         if (arc != null)
                         {
-                            gPoints samples = (arc as vdCurve).GetSamplePoints(100, 0.0);
-                            if ((arc as vdCurve).getStartPoint().Equals(v.AsgPoint()) == false)
+                            gPoints samples = arc.GetSamplePoints(100, 0.0);
+                            if (arc.getStartPoint().Equals(v.AsgPoint()) == false)
                                 samples.Reverse();
 
                             foreach (gPoint pt in samples)

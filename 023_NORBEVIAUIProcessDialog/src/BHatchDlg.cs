@@ -894,7 +894,7 @@ namespace NORBEVIA.UIProcess.Dialog
             // Collects the entities inside the boundary polyline's window, skipping other
             // polyhatches. Each one with a sample point inside the boundary becomes a hole in the
             // hatch.
-            intList = DrawArea.BundingWindowSelSet((VDraw.vdFigure)pl, typeString);
+            intList = DrawArea.BundingWindowSelSet(pl, typeString);
 
             foreach (int id in intList)
             {
@@ -921,7 +921,7 @@ namespace NORBEVIA.UIProcess.Dialog
                 }
             }
 
-            intList = DrawArea.BundingObjectSelSet((VDraw.vdFigure)pl, typeString);
+            intList = DrawArea.BundingObjectSelSet(pl, typeString);
         }
 
         private object GetTextSamplePoint(VDraw.vdFigure f)

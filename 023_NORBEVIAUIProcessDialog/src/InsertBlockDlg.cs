@@ -610,9 +610,9 @@ namespace NORBEVIA.UIProcess.Dialog
             }
             // The last block is preselected only when it passes the same prefix filter; otherwise
             // the text stays empty.
-            if (string.Compare((tempBlocks.Last as vdBlock).Name, 0, "VDDIM", 0, 5) != 0 && string.Compare((tempBlocks.Last as vdBlock).Name, 0, "VDRAWCLIP", 0, 9) != 0)
+            if (string.Compare(tempBlocks.Last.Name, 0, "VDDIM", 0, 5) != 0 && string.Compare(tempBlocks.Last.Name, 0, "VDRAWCLIP", 0, 9) != 0)
             {
-                cboBlockList.Text = (tempBlocks.Last as vdBlock).Name;
+                cboBlockList.Text = tempBlocks.Last.Name;
             }
             cboBlockList.EndUpdate();
         }
@@ -685,7 +685,7 @@ namespace NORBEVIA.UIProcess.Dialog
             }
             if (chkInsScreen.Checked)
             {
-                double[] tempValue = DrawArea.ObjectToPt((object)DrawArea.VirtualVdraw.CursorPos);
+                double[] tempValue = DrawArea.ObjectToPt(DrawArea.VirtualVdraw.CursorPos);
                 insertPntX = tempValue[0];
                 insertPntY = tempValue[1];
                 insertPntZ = tempValue[2];
@@ -824,7 +824,7 @@ namespace NORBEVIA.UIProcess.Dialog
         private void uiBtnBlockFile_Click(object sender, System.EventArgs e)
         {
             //단일 파일명 가져오기
-            string FileName = (string)DrawArea.VirtualVdraw.Utility.GetOpenFileName(1, "", 0);
+            string FileName = DrawArea.VirtualVdraw.Utility.GetOpenFileName(1, "", 0);
             // Null means the file dialog was cancelled, and the current name and path are left as
             // they were.
             if (FileName != null)

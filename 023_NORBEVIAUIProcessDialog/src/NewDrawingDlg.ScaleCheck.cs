@@ -85,7 +85,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			// when there is no entry for the grid's cell or the no-boundary box is ticked.
 			if ((eBeamRebarSectionViewStyle)ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale)
 			{
-				string upperJ = ((string)gridDrawingSize[2, 2].Text);
+				string upperJ = gridDrawingSize[2, 2].Text;
 				if (_scaleTable.ContainsKey(upperJ) && checkBoxNoBoundary.Checked == false)
 				{
 					uint minScale = _scaleTable[upperJ];

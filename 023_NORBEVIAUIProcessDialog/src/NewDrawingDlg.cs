@@ -298,7 +298,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			// redrawn through the "REDRAW" command.
 			if(!ParaManager.Instance.FormEditStyleInCad.CurrentModifyMode)
 			{
-				string strCadFile = ((GridControl)gridDrawing)[5, 2].Text;
+				string strCadFile = gridDrawing[5, 2].Text;
 				// A duplicate name either gets a generated unique name (Yes) or returns the user
 				// to the name cell (No) without closing.
 				if(_iDialogManager.Manager.IsExistEqualCadName(strCadFile))
@@ -314,7 +314,7 @@ namespace NORBEVIA.UIProcess.Dialog
 					{
 						strCadFile = GetNoDuplicateName(strCadFile);
 						LogManager.Instance.LogFile.WriteLine("End GetNoDuplicateName()");
-						((GridControl)gridDrawing)[5, 2].Text = strCadFile;
+						gridDrawing[5, 2].Text = strCadFile;
 					}
 					else
 					{
@@ -344,8 +344,8 @@ namespace NORBEVIA.UIProcess.Dialog
 
 				// The paper path comes from the cell Tag, which is only set when a listed file
 				// with a Tag is selected.
-				ParaManager.Instance.BeamListStyle.PaperPath		= (string)((GridControl)gridDrawingSize)[1, 2].Tag;
-				ParaManager.Instance.BeamListStyle.PaperName		= ((GridControl)gridDrawingSize)[2, 2].Text;
+				ParaManager.Instance.BeamListStyle.PaperPath		= (string)gridDrawingSize[1, 2].Tag;
+				ParaManager.Instance.BeamListStyle.PaperName		= gridDrawingSize[2, 2].Text;
 				// This throws when the scale text is not a non-negative integer. The view has
 				// already been created by then.
 				ParaManager.Instance.BeamListStyle.DrawingScale		= UInt32.Parse(this.textBoxDrawingScale.Text);
@@ -409,19 +409,19 @@ namespace NORBEVIA.UIProcess.Dialog
 			if(listViewFolder.SelectedItems.Count > 0)
 			{
 				ListViewItem item = listViewFolder.SelectedItems[0];
-				((GridControl)gridDrawingSize)[1, 2].Text = item.Text;
+				gridDrawingSize[1, 2].Text = item.Text;
 
 				if(item.Tag != null)
 				{
-					((GridControl)gridDrawingSize)[1, 2].Tag = item.Tag;
+					gridDrawingSize[1, 2].Tag = item.Tag;
 				}
 
 				string strKey	= System.IO.Path.GetFileNameWithoutExtension(item.Text);
 
-				if(_sizeTable.Contains((object)strKey))
+				if(_sizeTable.Contains(strKey))
 				{
-					((GridControl)gridDrawingSize)[2, 2].Text	= strKey;
-					((GridControl)gridDrawingSize)[3, 2].Text	= (string)this._sizeTable[(object)strKey];
+					gridDrawingSize[2, 2].Text	= strKey;
+					gridDrawingSize[3, 2].Text	= (string)this._sizeTable[strKey];
 				}
 
 				Preview((string)item.Tag);
@@ -430,7 +430,7 @@ namespace NORBEVIA.UIProcess.Dialog
 
 				// The member scale is looked up by the size-key cell, which may still hold an
 				// earlier key if this file's key is unknown.
-				uint nValue = _scaleTable[((GridControl)gridDrawingSize)[2, 2].Text];
+				uint nValue = _scaleTable[gridDrawingSize[2, 2].Text];
 				this.textBoxMSScaleBeamMember.Text = nValue.ToString();
 			}
 			else
@@ -447,9 +447,9 @@ namespace NORBEVIA.UIProcess.Dialog
 			if((iRowIndex == 2) && (iColIndex == 2))
 			{
 				string strKey = gridDrawingSize.CurrentCell.Renderer.ControlText;
-				if(_sizeTable.Contains((object)strKey))
+				if(_sizeTable.Contains(strKey))
 				{
-					((GridControl)gridDrawingSize)[3, 2].Text	= (string)this._sizeTable[(object)strKey];
+					gridDrawingSize[3, 2].Text	= (string)this._sizeTable[strKey];
 				}
 			}
 		}
@@ -460,7 +460,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			// as "1/n".
 			if(_formLoaded && this.textBoxDrawingScale.Text.Length > 0)
 			{
-				((GridControl)gridDrawing)[4, 2].Text = string.Format("1/{0}", textBoxDrawingScale.Text);
+				gridDrawing[4, 2].Text = string.Format("1/{0}", textBoxDrawingScale.Text);
 			}
 		}
 
@@ -468,15 +468,15 @@ namespace NORBEVIA.UIProcess.Dialog
 		{
 			// The new row is inserted after the last row. Row numbering then restarts at 1 from
 			// grid row 2.
-			int iRowIndex = ((GridControl)gridRevHistory).RowCount + 1;
+			int iRowIndex = gridRevHistory.RowCount + 1;
 
 			gridRevHistory.BeginUpdate();
-			((GridControl)gridRevHistory).Rows.InsertRange(iRowIndex, 1);
+			gridRevHistory.Rows.InsertRange(iRowIndex, 1);
 
 			iRowIndex = 2;
-			for(int i=1; i<((GridControl)gridRevHistory).RowCount; i++)
+			for(int i=1; i<gridRevHistory.RowCount; i++)
 			{
-				((GridControl)gridRevHistory)[iRowIndex++, 1].Text = i.ToString();
+				gridRevHistory[iRowIndex++, 1].Text = i.ToString();
 			}
 
 			gridRevHistory.EndUpdate();
@@ -484,16 +484,16 @@ namespace NORBEVIA.UIProcess.Dialog
 
 		private void menuItemRemoveRow_Click(object sender, System.EventArgs e)
 		{
-			int iRowIndex = ((GridControl)gridRevHistory).CurrentCell.RowIndex;
+			int iRowIndex = gridRevHistory.CurrentCell.RowIndex;
 			
 			gridRevHistory.BeginUpdate();
-			((GridControl)gridRevHistory).Rows.RemoveRange(iRowIndex, iRowIndex);
+			gridRevHistory.Rows.RemoveRange(iRowIndex, iRowIndex);
 
 			// Every removal renumbers column 1 so the numbers stay consecutive from 1.
 			iRowIndex = 2;
-			for(int i=1; i<((GridControl)gridRevHistory).RowCount; i++)
+			for(int i=1; i<gridRevHistory.RowCount; i++)
 			{
-				((GridControl)gridRevHistory)[iRowIndex++, 1].Text = i.ToString();
+				gridRevHistory[iRowIndex++, 1].Text = i.ToString();
 			}
 
 			gridRevHistory.EndUpdate();
