@@ -310,8 +310,7 @@ namespace NORBEVIA.CAD.Entities
 						if(basePt != null)
 						{
 							double[]	doubleValue	= DrawArea.GetObjectToPt(basePt);
-							string	tmpCmdStr = Convert.ToString(doubleValue[0]) + "," + Convert.ToString(doubleValue[1]);
-							DrawArea.VirtualVdraw.PostCommandString(tmpCmdStr);
+							DrawArea.VirtualVdraw.PostCommandString(Convert.ToString(doubleValue[0]) + "," + Convert.ToString(doubleValue[1]));
 						}
 						else
 						{

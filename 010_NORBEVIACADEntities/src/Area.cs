@@ -141,8 +141,7 @@ namespace NORBEVIA.CAD.Entities
             double[] doubleArray = pntList.ConvertToDoubleArray();
             // With only one or two points the polygon has no interior, so whatever MiviTro
             // returns is shown as the area.
-            double returnValue = DrawArea.VirtualVdraw.Utility.geomAreaFromPoints(doubleArray);
-            return returnValue;
+            return DrawArea.VirtualVdraw.Utility.geomAreaFromPoints(doubleArray);
         }
 
         public override int Run(int inputMode, string strCmd, double x, double y)
@@ -423,8 +422,7 @@ namespace NORBEVIA.CAD.Entities
                 else
                 {
                     // 정규식을 이용한 오류 체크
-                    string sRegex = "Position";
-                    return CheckRegEx(cadCmd, sRegex);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else

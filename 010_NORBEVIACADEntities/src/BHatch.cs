@@ -240,8 +240,7 @@ namespace NORBEVIA.CAD.Entities
                     return "OK";
                 }
 
-                string[] keyWord = { "Position" };
-                return CheckRegEx(cadCmd, keyWord[0]);
+                return CheckRegEx(cadCmd, "Position");
             }
             else if (askLevel == 1)
             {

@@ -239,8 +239,7 @@ namespace NORBEVIA.CAD.Entities
         }
         public virtual vdLine Draw(object sPnt, object ePnt)
         {
-            vdLine vdl = null;
-            return vdl;
+            return null;
         }
         public virtual void ReDraw()
         {
@@ -1074,8 +1073,7 @@ namespace NORBEVIA.CAD.Entities
                 DimStyles.FindName(dim.StyleName);
             // The displayed length is the measured length times the style's linear scale factor. A
             // length of 20 with a factor of 50 shows "1000".
-            string pdimLen = Convert.ToString(dim.DimLength * vdDS.LinearScaleFactor);
-            return pdimLen;
+            return Convert.ToString(dim.DimLength * vdDS.LinearScaleFactor);
         }
         #endregion
     }

@@ -636,8 +636,7 @@ namespace NORBEVIA.CAD.Entities
                     return "OK";
                 else
                 {
-					string chk = NORBEVIA.Resource.TC._K("INVALIDSELECTION") + "\n" + NORBEVIA.Resource.TC._K("EXPECTSASINGLEOBJECT");
-                    return chk;
+                    return NORBEVIA.Resource.TC._K("INVALIDSELECTION") + "\n" + NORBEVIA.Resource.TC._K("EXPECTSASINGLEOBJECT");
                 }
             }
             else if (askLevel == 5)
@@ -655,9 +654,7 @@ namespace NORBEVIA.CAD.Entities
             }
             else if (askLevel == 7)
             {
-                string dataType = "Double";
-                string rtnCheck = CheckRegEx(cadCmd, dataType);
-                return rtnCheck;
+                return CheckRegEx(cadCmd, "Double");
             }
             else return "OK";            
         }

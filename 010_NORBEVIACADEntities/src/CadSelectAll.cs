@@ -58,8 +58,7 @@ namespace NORBEVIA.CAD.Entities
 				string ans = this.GetComnandErr(cmdStr);
 				if(ans == "OK")
 				{
-					string postStr = CommaParsing(cmdStr);
-					this.DrawArea.VirtualVdraw.PostCommandString(postStr);
+					this.DrawArea.VirtualVdraw.PostCommandString(CommaParsing(cmdStr));
 				}
 				else
 					ErrorCommandOut(ans);
@@ -76,8 +75,7 @@ namespace NORBEVIA.CAD.Entities
 			{
 				// At level 1 an empty entry is accepted as OK rather than checked as a position.
 				if(cadCmd == "") return "OK";
-				string rstr = "Position";
-				return CheckRegEx(cadCmd,rstr);
+				return CheckRegEx(cadCmd,"Position");
 			}
 			else
 			{

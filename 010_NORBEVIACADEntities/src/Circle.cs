@@ -278,9 +278,7 @@ namespace NORBEVIA.CAD.Entities
                     }
                     else
                     {
-                        string stTemp4 = "Position";
-                        string temp4 = CheckRegEx(cadCmd, stTemp4);
-                        return temp4;
+                        return CheckRegEx(cadCmd, "Position");
                     }
                 case 3:
                     if (cadCmd == "D" || cadCmd == "R")
@@ -289,22 +287,14 @@ namespace NORBEVIA.CAD.Entities
                     }
                     else
                     {
-                        string stTemp5 = "Double";
-                        string temp5 = CheckRegEx(cadCmd, stTemp5);
-                        return temp5;
+                        return CheckRegEx(cadCmd, "Double");
                     }
                 case 4:
-                    string stTemp6 = "Position";
-                    string temp6 = CheckRegEx(cadCmd, stTemp6);
-                    return temp6;
+                    return CheckRegEx(cadCmd, "Position");
                 case 5:
-                    string stTemp7 = "Position";
-                    string temp7 = CheckRegEx(cadCmd, stTemp7);
-                    return temp7;
+                    return CheckRegEx(cadCmd, "Position");
                 case 7:
-                    string stTemp8 = "Position";
-                    string temp8 = CheckRegEx(cadCmd, stTemp8);
-                    return temp8;
+                    return CheckRegEx(cadCmd, "Position");
                 default:
                     if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ")
                     {

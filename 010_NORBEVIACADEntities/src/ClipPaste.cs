@@ -230,8 +230,7 @@ namespace NORBEVIA.CAD.Entities
             if (this.askLevel == 1)
             {
                 // 정규식을 이용한 오류 체크
-                string sRegex = "Position";
-                return CheckRegEx(cadCmd, sRegex);
+                return CheckRegEx(cadCmd, "Position");
             }
             else
             {

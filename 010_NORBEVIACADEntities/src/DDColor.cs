@@ -32,8 +32,7 @@ namespace NORBEVIA.CAD.Entities
 
         private vdColor SetColor(vdColor incolor)
         {
-            vdColor retcolor = DrawArea.VirtualVdraw.Utility.GetColorDlgEx(0, 1, incolor, "ByLayer");
-            return (retcolor);
+            return DrawArea.VirtualVdraw.Utility.GetColorDlgEx(0, 1, incolor, "ByLayer");
         }
 
         public override string Ask(string cmdStr)

@@ -576,8 +576,7 @@ namespace NORBEVIA.CAD.Entities
                     }
                     else
                     {
-                        string TempMsg = TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
-                        return TempMsg;
+                        return TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
                     }
                 case 5:
                     return "OK";
@@ -591,9 +590,7 @@ namespace NORBEVIA.CAD.Entities
                         return TC._K("INVALID");
                     }
                 case 7:
-                    string Tempst2 = "Double";
-                    string Temp2 = CheckRegEx(cadCmd, Tempst2);
-                    return Temp2;
+                    return CheckRegEx(cadCmd, "Double");
                 default:
                     return "OK";
             }

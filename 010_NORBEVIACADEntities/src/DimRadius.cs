@@ -284,8 +284,7 @@ namespace NORBEVIA.CAD.Entities
             if (this.askLevel == CONST.DEF_ASKLEVEL_1)
             {
                 if (cadCmd == "") return CONST.OK;
-                string e = TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
-                return e;
+                return TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
             }
             else if (this.askLevel == DEF_ASKLEVEL_3)
             {
@@ -307,8 +306,7 @@ namespace NORBEVIA.CAD.Entities
             }
             else if (this.askLevel == 7)
             {
-                string regString = "Double";
-                return CheckRegEx(cadCmd, regString);
+                return CheckRegEx(cadCmd, "Double");
             }
             return CONST.OK;
         }

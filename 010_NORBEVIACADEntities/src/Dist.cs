@@ -131,8 +131,7 @@ namespace NORBEVIA.CAD.Entities
 					return "OK";
 				}
 
-				string RegPatten = "Position";
-				return CheckRegEx(cadCmd, RegPatten);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ")
 			{
@@ -152,8 +151,7 @@ namespace NORBEVIA.CAD.Entities
 				if (errStr == "OK")
 				{
 					// CommaParsing normalises the typed coordinate before it is posted as a point.
-					string cmd3 = CommaParsing(cmdStr);
-					DrawArea.VirtualVdraw.PostCommandString(cmd3);
+					DrawArea.VirtualVdraw.PostCommandString(CommaParsing(cmdStr));
 					return;
 				}
 				else

@@ -500,8 +500,7 @@ namespace NORBEVIA.CAD.Entities
                         {
                             double[] Location = DrawArea.GetObjectToPt(LastPointObj);
 
-                            string CommandString = Location[0].ToString() + "," + Location[1].ToString();
-                            DrawArea.VirtualVdraw.PostCommandString(CommandString);
+                            DrawArea.VirtualVdraw.PostCommandString(Location[0].ToString() + "," + Location[1].ToString());
                         }
 
                         else

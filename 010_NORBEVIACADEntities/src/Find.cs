@@ -175,8 +175,7 @@ namespace NORBEVIA.CAD.Entities
                     if (cadCmd == "") return "OK";
                     else
                     {
-                        string option = "Position";
-                        return CheckRegEx(cadCmd, option);
+                        return CheckRegEx(cadCmd, "Position");
                     }
                 }
                 else

@@ -178,8 +178,7 @@ namespace NORBEVIA.CAD.Entities {
 
 	  public override string GetComnandErr(string cadCmd) {
 		 if (DrawArea.ExistOsnapList(cadCmd)) return "OK";
-		 string strPosition = @"Position";
-		 return CheckRegEx(cadCmd, strPosition);
+		 return CheckRegEx(cadCmd, @"Position");
 	  }
 
 	  public override void PosCommandString(string cmdStr) {

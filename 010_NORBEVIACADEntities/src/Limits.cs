@@ -206,8 +206,7 @@ namespace NORBEVIA.CAD.Entities
                 else
                 {
                     // 정규식을 이용한 오류 체크
-                    string sRegex = "Position";
-                    return CheckRegEx(cadCmd, sRegex);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else

@@ -245,8 +245,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string checkType = "Position";
-                    return CheckRegEx(cadCmd, checkType);
+                    return CheckRegEx(cadCmd, "Position");
                 }
                 
             }

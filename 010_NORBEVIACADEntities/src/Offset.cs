@@ -466,8 +466,7 @@ namespace NORBEVIA.CAD.Entities
 			else if(askLevel == 4)
 			{
 				if(cadCmd == "" || cadCmd == STR_CANCEL)	return STR_OK; 
-                string str = TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
- 				return str;
+ 				return TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSASINGLEOBJECT");
             }	
 			else if(askLevel == 5)
 			{

@@ -780,8 +780,7 @@ namespace NORBEVIA.CAD.Entities
 					string errCheck = GetCommandErr(cmdStr);
 					if(errCheck == "OK")
 					{
-						string newCmd = CADCommand.CommaParsing(DrawArea, cmdStr);
-						DrawArea.VirtualVdraw.PostCommandString(newCmd);
+						DrawArea.VirtualVdraw.PostCommandString(CADCommand.CommaParsing(DrawArea, cmdStr));
 					}
 					else
 					{

@@ -601,8 +601,7 @@ namespace NORBEVIA.CAD.Entities
 					{
 						// At level 2 typed coordinates are turned into a point string and posted
 						// as if the user had clicked.
-						string xy = CADCommand.CommaParsing(DrawArea, cmdStr);
-						DrawArea.VirtualVdraw.PostCommandString(xy);
+						DrawArea.VirtualVdraw.PostCommandString(CADCommand.CommaParsing(DrawArea, cmdStr));
 					}
 					else 
 					{

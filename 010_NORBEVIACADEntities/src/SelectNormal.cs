@@ -905,8 +905,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         // At a corner prompt the typed coordinate text is turned into a command
                         // and posted so GetPoint receives it as a point.
-                        string tmpCadCmd = CADCommand.CommaParsing(DrawArea, cmdStr);
-                        DrawArea.VirtualVdraw.PostCommandString(tmpCadCmd);
+                        DrawArea.VirtualVdraw.PostCommandString(CADCommand.CommaParsing(DrawArea, cmdStr));
                         return;
                     }
                     else CADCommand.ErrorCommandOut(chkCmd);
@@ -927,8 +926,7 @@ namespace NORBEVIA.CAD.Entities
                         return "OK";
                     else
                     {
-                        String tmpCmd = TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSAPOINTORWINDOWLASTCROSSINGALLADDREMOVEP");
-                        return tmpCmd;
+                        return TC._K("INVALIDSELECTION") + "\n" + TC._K("EXPECTSAPOINTORWINDOWLASTCROSSINGALLADDREMOVEP");
                     }
                 }
                 else if (askLev == 2)

@@ -537,8 +537,7 @@ namespace NORBEVIA.CAD.Entities
                 else if (this.askLev == 2) {
                     string cmdErr = GetCommandErr(cmdStr);
                     if (cmdErr == "OK") {
-                        string cmd = CADCommand.CommaParsing(DrawArea, cmdStr);
-                        DrawArea.VirtualVdraw.PostCommandString(cmd);
+                        DrawArea.VirtualVdraw.PostCommandString(CADCommand.CommaParsing(DrawArea, cmdStr));
                     }else {
                         CADCommand.ErrorCommandOut(cmdErr);
                     }
@@ -560,8 +559,7 @@ namespace NORBEVIA.CAD.Entities
 
                     return errMsg;
                 }else if (askLev == 2){
-                    string pattern= "Position";
-                    if (CADCommand.CheckRegEx(cadCmd, pattern) == "OK") {
+                    if (CADCommand.CheckRegEx(cadCmd, "Position") == "OK") {
 					    return "OK";
 				    }
                     return TC._K("INVALIDWINDOWSPECIFICATION");

@@ -408,8 +408,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else 
 				{
-					string type = "Position";
-					return CheckRegEx(cadCmd, type);
+					return CheckRegEx(cadCmd, "Position");
 				}
 			}
 

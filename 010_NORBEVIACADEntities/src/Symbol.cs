@@ -592,8 +592,7 @@ namespace NORBEVIA.CAD.Entities
 			else if (askLevel == 2)
 			{
 				if (DrawArea.ExistOsnapList(cadCmd)) return "OK";
-				string type = "Position";
-				return CheckRegEx(cadCmd, type);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (askLevel == 3)
 			{
@@ -606,8 +605,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				return TC._K("ERRMSG_INVALIDOPTIONKEYWORD");
 			}
-			string type1 = "Position";
-			return CheckRegEx(cadCmd, type1);
+			return CheckRegEx(cadCmd, "Position");
 		}
 
 		/// <summary>

@@ -197,8 +197,7 @@ namespace NORBEVIA.CAD.Entities
             }
             else if (askLevel == 2)
             {
-                string option = "Double";
-                return CheckRegEx(cadCmd, option);
+                return CheckRegEx(cadCmd, "Double");
             }
 
             return "";

@@ -345,8 +345,7 @@ namespace NORBEVIA.CAD.DShop.Commands
                 blue /= mag;
             }
             
-            System.Drawing.Color result = System.Drawing.Color.FromArgb((int)(red * 255), (int)(green * 255), (int)(blue * 255));
-            return result;
+            return System.Drawing.Color.FromArgb((int)(red * 255), (int)(green * 255), (int)(blue * 255));
         }
         
         /// <summary>

@@ -1354,8 +1354,7 @@ namespace NORBEVIA.UIProcess.Dialog
 			Color RGBColor00 = ACIColor.GetACItoRGB(7);
 			graph00.DrawRectangle(new Pen(Color.Black, 1), 2, 2, 10, 10);
 			graph00.FillRectangle(new SolidBrush(RGBColor00), 3, 3, 9, 9);
-			Image img00 = image00;
-			imageList2.Images.Add(img00);
+			imageList2.Images.Add(image00);
 
 			Bitmap image0 = new Bitmap(16,16);
 			Graphics graph0 = Graphics.FromImage(image0);		
