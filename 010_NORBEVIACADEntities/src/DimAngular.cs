@@ -134,12 +134,12 @@ namespace NORBEVIA.CAD.Entities {
 	  /// circle is removed again straight away. The two about the line location are kept.
 	  /// </summary>
 	  private void SetDefPoints(object linePos) {
-		 double num = this.DrawArea.VirtualVdraw.Utility.geomDistance(this.cenPnt, this.secondPnt);
-		 vdCircle circle = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddCircle(this.cenPnt, num);
-		 object obj3 = circle.IntersectWith(this.lin1, VdConstInters.VdIntExtendBoth);
-		 object obj4 = circle.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
+		 double radius = this.DrawArea.VirtualVdraw.Utility.geomDistance(this.cenPnt, this.secondPnt);
+		 vdCircle circle = this.DrawArea.VirtualVdraw.ActiveDocument.Entities.AddCircle(this.cenPnt, radius);
+		 object inters1 = circle.IntersectWith(this.lin1, VdConstInters.VdIntExtendBoth);
+		 object inters2 = circle.IntersectWith(this.lin2, VdConstInters.VdIntExtendBoth);
 		 this.DrawArea.VirtualVdraw.ActiveDocument.Entities.RemoveItem(circle);
-		 this.GetDefPnt(obj3, obj4, linePos, out this.FendPnt, out this.SendPnt);
+		 this.GetDefPnt(inters1, inters2, linePos, out this.FendPnt, out this.SendPnt);
 		 this.LinePosition = linePos;
 	  }
 
@@ -167,77 +167,77 @@ namespace NORBEVIA.CAD.Entities {
 	  /// second intersection. Equal angles would make SortedList.Add throw.
 	  /// </summary>
 	  private void GetDefPnt(object inter1, object inter2, object curVal, out object def3, out object def4) {
-		 object key = null;
-		 object obj3 = null;
-		 double[] objectToPt = this.DrawArea.GetObjectToPt(inter1);
-		 double[] numArray2 = this.DrawArea.GetObjectToPt(inter2);
+		 object bound1 = null;
+		 object bound2 = null;
+		 double[] inter1Pt = this.DrawArea.GetObjectToPt(inter1);
+		 double[] inter2Pt = this.DrawArea.GetObjectToPt(inter2);
 		 SortedList list = new SortedList();
-		 object obj4 = this.DrawArea.GetPtToObject(objectToPt[0], objectToPt[1]);
-		 double num = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, obj4);
-		 list.Add(num, obj4);
-		 key = this.DrawArea.GetPtToObject(objectToPt[3], objectToPt[4]);
-		 double num2 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, key);
-		 list.Add(num2, key);
-		 object obj6 = this.DrawArea.GetPtToObject(numArray2[0], numArray2[1]);
-		 double num3 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, obj6);
-		 list.Add(num3, obj6);
-		 obj3 = this.DrawArea.GetPtToObject(numArray2[3], numArray2[4]);
-		 double num4 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, obj3);
-		 list.Add(num4, obj3);
-		 double num5 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, curVal);
-		 double num6 = 0.0;
-		 double num7 = (double)list.GetKey(0);
-		 double num8 = (double)list.GetKey(3);
-		 double num9 = 6.2831853071795862;
+		 object inter1First = this.DrawArea.GetPtToObject(inter1Pt[0], inter1Pt[1]);
+		 double angle1 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, inter1First);
+		 list.Add(angle1, inter1First);
+		 bound1 = this.DrawArea.GetPtToObject(inter1Pt[3], inter1Pt[4]);
+		 double angle2 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, bound1);
+		 list.Add(angle2, bound1);
+		 object inter2First = this.DrawArea.GetPtToObject(inter2Pt[0], inter2Pt[1]);
+		 double angle3 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, inter2First);
+		 list.Add(angle3, inter2First);
+		 bound2 = this.DrawArea.GetPtToObject(inter2Pt[3], inter2Pt[4]);
+		 double angle4 = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, bound2);
+		 list.Add(angle4, bound2);
+		 double cursorAngle = this.DrawArea.VirtualVdraw.Utility.geomAngle(this.cenPnt, curVal);
+		 double lowAngle = 0.0;
+		 double highAngle = (double)list.GetKey(0);
+		 double lastAngle = (double)list.GetKey(3);
+		 double fullTurn = 6.2831853071795862;
 		 // Wrap-around case: the cursor angle lies below the smallest key or above the largest, up
 		 // to 2π.
-		 if (((num5 > num6) && (num5 < num7)) || ((num5 > num8) && (num5 < num9))) {
-			key = list.GetByIndex(0);
-			obj3 = list.GetByIndex(3);
+		 if (((cursorAngle > lowAngle) && (cursorAngle < highAngle)) || ((cursorAngle > lastAngle) && (cursorAngle < fullTurn))) {
+			bound1 = list.GetByIndex(0);
+			bound2 = list.GetByIndex(3);
 		 }
-		 num6 = (double)list.GetKey(0);
-		 num7 = (double)list.GetKey(1);
-		 if ((num5 > num6) && (num5 < num7)) {
-			key = list.GetByIndex(0);
-			obj3 = list.GetByIndex(1);
+		 lowAngle = (double)list.GetKey(0);
+		 highAngle = (double)list.GetKey(1);
+		 if ((cursorAngle > lowAngle) && (cursorAngle < highAngle)) {
+			bound1 = list.GetByIndex(0);
+			bound2 = list.GetByIndex(1);
 		 }
-		 num6 = (double)list.GetKey(1);
-		 num7 = (double)list.GetKey(2);
-		 if ((num5 > num6) && (num5 < num7)) {
-			key = list.GetByIndex(1);
-			obj3 = list.GetByIndex(2);
+		 lowAngle = (double)list.GetKey(1);
+		 highAngle = (double)list.GetKey(2);
+		 if ((cursorAngle > lowAngle) && (cursorAngle < highAngle)) {
+			bound1 = list.GetByIndex(1);
+			bound2 = list.GetByIndex(2);
 		 }
-		 num6 = (double)list.GetKey(2);
-		 num7 = (double)list.GetKey(3);
-		 if ((num5 > num6) && (num5 < num7)) {
-			key = list.GetByIndex(2);
-			obj3 = list.GetByIndex(3);
+		 lowAngle = (double)list.GetKey(2);
+		 highAngle = (double)list.GetKey(3);
+		 if ((cursorAngle > lowAngle) && (cursorAngle < highAngle)) {
+			bound1 = list.GetByIndex(2);
+			bound2 = list.GetByIndex(3);
 		 }
-		 def3 = key;
-		 def4 = obj3;
+		 def3 = bound1;
+		 def4 = bound2;
 	  }
 
 	  /// <summary>
 	  /// Writes x,y into slots 0,3,6,9 for points 1 to 4, using a stride of three per point.
 	  /// </summary>
 	  private void AddDefPoint(ref double[] defPnt, object pt, int ptNum) {
-		 double[] pointTo2 = this.DrawArea.GetObjectToPt(pt);
+		 double[] xy = this.DrawArea.GetObjectToPt(pt);
 		 switch (ptNum) {
 			case 1:
-			   defPnt[0] = pointTo2[0];
-			   defPnt[1] = pointTo2[1];
+			   defPnt[0] = xy[0];
+			   defPnt[1] = xy[1];
 			   return;
 			case 2:
-			   defPnt[3] = pointTo2[0];
-			   defPnt[4] = pointTo2[1];
+			   defPnt[3] = xy[0];
+			   defPnt[4] = xy[1];
 			   return;
 			case 3:
-			   defPnt[6] = pointTo2[0];
-			   defPnt[7] = pointTo2[1];
+			   defPnt[6] = xy[0];
+			   defPnt[7] = xy[1];
 			   return;
 			case 4:
-			   defPnt[9] = pointTo2[0];
-			   defPnt[10] = pointTo2[1];
+			   defPnt[9] = xy[0];
+			   defPnt[10] = xy[1];
 			   return;
 		 }
 	  }
@@ -278,7 +278,7 @@ namespace NORBEVIA.CAD.Entities {
 	  /// </summary>
 	  public void CadPrompt(string text, _DVdrawEvents_JobPromptEvent e) {
 		 double[] objectToPt;
-		 string str2;
+		 string pointText;
 		 string str = "";
 		 if (this.isQuick) {
 			if (this.askLevel == 1) {
@@ -286,16 +286,16 @@ namespace NORBEVIA.CAD.Entities {
 			   objectToPt = this.DrawArea.GetObjectToPt(this.cenPnt);
 			   // CommaParsing formats the coordinates before the text is posted as one point
 			   // entry.
-			   str2 = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
-			   str = this.CommaParsing(str2);
+			   pointText = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
+			   str = this.CommaParsing(pointText);
 			   this.DrawArea.VirtualVdraw.PostCommandString(str);
 			   return;
 			}
 			if (this.askLevel == 2) {
 			   this.askLevel = 3;
 			   objectToPt = this.DrawArea.GetObjectToPt(this.firPnt);
-			   str2 = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
-			   str = this.CommaParsing(str2);
+			   pointText = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
+			   str = this.CommaParsing(pointText);
 			   this.DrawArea.VirtualVdraw.PostCommandString(str);
 			   return;
 			}
@@ -306,8 +306,8 @@ namespace NORBEVIA.CAD.Entities {
 				  cmdLine.Text = "";
 				  cmdLine.Focus();
 				  objectToPt = this.DrawArea.GetObjectToPt(this.secondPnt);
-				  str2 = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
-				  str = this.CommaParsing(str2);
+				  pointText = System.Convert.ToString(objectToPt[0]) + "," + System.Convert.ToString(objectToPt[1]);
+				  str = this.CommaParsing(pointText);
 				  this.DrawArea.VirtualVdraw.PostCommandString(str);
 				  return;
 			   }
