@@ -453,20 +453,17 @@ namespace NORBEVIA.CAD.Entities
 			{
 				if(cadCmd == "C" || cadCmd == "")
 					return "OK";
-				string	tmp = "Position";
-				return CADCommand.CheckRegEx(cadCmd, tmp);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(askLevel == 3)
 			{
 				if(cadCmd == "C" || cadCmd == "E")
 					return "OK";
-				string	tmp = "Position";
-				return CADCommand.CheckRegEx(cadCmd, tmp);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(askLevel == 4)
 			{
-				string	tmp = "Position";
-				return CADCommand.CheckRegEx(cadCmd, tmp);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(askLevel == 5)
 			{
@@ -480,13 +477,11 @@ namespace NORBEVIA.CAD.Entities
 					if(cadCmd == "A" || cadCmd == "L")
 						return "OK";
 				}
-				string	tmp = "Position";
-				return CADCommand.CheckRegEx(cadCmd, tmp);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(askLevel == 6)
 			{
-				string tmp = "Double";
-				return CADCommand.CheckRegEx(cadCmd, tmp);
+				return CADCommand.CheckRegEx(cadCmd, "Double");
 			}
 			else
 			{

@@ -328,26 +328,22 @@ namespace NORBEVIA.CAD.Entities
 			}
 			else if(askLevel == 2)
 			{
-				string rstr = "Position";
-				return CheckRegEx(cadCmd,rstr);
+				return CheckRegEx(cadCmd,"Position");
 			}
 			else if(askLevel == 3)
 			{
 				if(cadCmd == "F")
 					return "OK";
 
-				string rstr = "Position";
-				return CheckRegEx(cadCmd,rstr);
+				return CheckRegEx(cadCmd,"Position");
 			}
 			else if(askLevel == 4)
 			{
-				string rstr = "Position";
-				return CheckRegEx(cadCmd,rstr);
+				return CheckRegEx(cadCmd,"Position");
 			}
 			else if(askLevel == 5)
 			{
-				string rstr = "Position";
-				return CheckRegEx(cadCmd,rstr);
+				return CheckRegEx(cadCmd,"Position");
 			}
 			else
 			{

@@ -678,8 +678,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string result = "Position";
-                    return CheckRegEx(cadCmd, result);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
 
@@ -691,8 +690,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string result = "Position";
-                    return CheckRegEx(cadCmd, result);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else if(askLevel == 5)
@@ -703,8 +701,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string result = "Position";
-                    return CheckRegEx(cadCmd, result);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else

@@ -865,8 +865,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Position";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 4)
@@ -963,8 +962,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 9)
@@ -976,8 +974,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 10)
@@ -989,8 +986,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
 
@@ -1026,8 +1022,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 13)
@@ -1039,8 +1034,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 14)
@@ -1057,8 +1051,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 16)
@@ -1070,8 +1063,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Position";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 17)
@@ -1083,8 +1075,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string tType = "Position";
-                    return CADCommand.CheckRegEx(cadCmd, tType);
+                    return CADCommand.CheckRegEx(cadCmd, "Position");
                 }
             }
             else

@@ -409,11 +409,9 @@ namespace NORBEVIA.CAD.Entities {
 			   return "OK";
 			}
 
-			string cmdLiteral = @"Position";
-			return CheckRegEx(cadCmd, cmdLiteral);
+			return CheckRegEx(cadCmd, @"Position");
 		 } else if (this.askLevel == 2) {
-			string cmdLiteral = @"Position";
-			return CheckRegEx(cadCmd, cmdLiteral);
+			return CheckRegEx(cadCmd, @"Position");
 		 }
 		 // Levels above 2 return an empty string rather than OK, but PosCommandString only checks
 		 // levels 1 and 2.

@@ -855,8 +855,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string regExType = "Position";
-                    return CheckRegEx(cadCmd, regExType);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 3)
@@ -867,8 +866,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string regExType = "Position";
-                    return CheckRegEx(cadCmd, regExType);
+                    return CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 4)
@@ -880,14 +878,12 @@ namespace NORBEVIA.CAD.Entities
 
                 else if (drawOpt == "C")
                 {
-                    string regExType = "Position";
-                    return CheckRegEx(cadCmd, regExType);
+                    return CheckRegEx(cadCmd, "Position");
                 }
 
                 else
                 {
-                    string regExType = "Double";
-                    return CheckRegEx(cadCmd, regExType);
+                    return CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 5 || askLevel == 6)
@@ -896,8 +892,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     return "OK";
                 }
-                string regExType = "Double";
-                return CheckRegEx(cadCmd, regExType);
+                return CheckRegEx(cadCmd, "Double");
             }
 
             // Reached only at levels outside 2 to 6, where empty input maps to STR_COMMAND.

@@ -837,8 +837,7 @@ namespace NORBEVIA.CAD.Entities
             {
                 if (cadCmd == "S" || cadCmd == "R")
                     return "OK";
-                string check = "Position";
-                return CADCommand.CheckRegEx(cadCmd, check);
+                return CADCommand.CheckRegEx(cadCmd, "Position");
             }
             else if (this.askLevel == 2)
             {
@@ -866,8 +865,7 @@ namespace NORBEVIA.CAD.Entities
             }
             else if (this.askLevel == 5)
             {
-                string check = "Position";
-                return CADCommand.CheckRegEx(cadCmd, check);
+                return CADCommand.CheckRegEx(cadCmd, "Position");
             }
             else if (this.askLevel == 6)
             {

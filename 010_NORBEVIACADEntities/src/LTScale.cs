@@ -69,8 +69,7 @@ namespace NORBEVIA.CAD.Entities
             if (askLevel == 1)
             {
                 if (cadCmd == "") return "OK";
-                string type = "Double";
-                return CheckRegEx(cadCmd, type);
+                return CheckRegEx(cadCmd, "Double");
             }
 
             return "";

@@ -1296,8 +1296,7 @@ using NORBEVIA.Resource;
                 else if (this.askLevel == 4)
                 {
 					
-                    string type = "Double";
-                    return CheckRegEx(cadCmd, type);
+                    return CheckRegEx(cadCmd, "Double");
                 }
                 else if (this.askLevel == 5)
                 {
@@ -1333,8 +1332,7 @@ using NORBEVIA.Resource;
                         {
                             return "OK";
                         }
-                        string type ="Position";
-                        return CheckRegEx(cadCmd, type);
+                        return CheckRegEx(cadCmd, "Position");
                     }
 
                 }
@@ -1370,8 +1368,7 @@ using NORBEVIA.Resource;
                         {
                             return "OK";
                         }
-                        string type = "Position";
-                        return CheckRegEx(cadCmd, type);
+                        return CheckRegEx(cadCmd, "Position");
                     }
                 }
                 else if (this.askLevel == 7)
@@ -1382,8 +1379,7 @@ using NORBEVIA.Resource;
 						{
 								return "OK";
 						}
-                        string type = "Double";
-                        return CheckRegEx(cadCmd, type);
+                        return CheckRegEx(cadCmd, "Double");
                     }
                     else
                     {
@@ -1417,8 +1413,7 @@ using NORBEVIA.Resource;
 						{
 								return "OK";
 						}
-                        string type = "Double";
-                        return CheckRegEx(cadCmd, type);
+                        return CheckRegEx(cadCmd, "Double");
                     }
 
                     else
@@ -1427,8 +1422,7 @@ using NORBEVIA.Resource;
 						{
 								return "OK";
 						}
-                        string type = "Double";
-                        return CheckRegEx(cadCmd, type);
+                        return CheckRegEx(cadCmd, "Double");
                     }
                 }
                 else if (this.askLevel == 9 && RorP == "P")

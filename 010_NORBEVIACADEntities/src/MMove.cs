@@ -490,13 +490,11 @@ namespace NORBEVIA.CAD.Entities
                 {
                     return "OK";
                 }
-                string checkType = "Position";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Position");
             }
             else if (askLevel == 4)
             {
-                string checkType = "Position";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Position");
             }
             else if (askLevel == 5)
             {
@@ -506,8 +504,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     return "OK";
                 }
-                string checkType = "Position";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Position");
             }
             else
             {

@@ -271,24 +271,21 @@ namespace NORBEVIA.CAD.Entities
                 
             }
             if (this.askLevel == 1) {
-                string pattenr = "Position";
-                return CheckRegEx(cadCmd, pattenr);
+                return CheckRegEx(cadCmd, "Position");
             }
             else if (askLevel == 2) {							
                 if (cadCmd == "H" || cadCmd == "J" || cadCmd == "R" || cadCmd == "S"
                     || cadCmd == "W") {
                     return "OK";
                 }
-                string pattenr = "Position";
-                return CheckRegEx(cadCmd, pattenr);                
+                return CheckRegEx(cadCmd, "Position");                
             } else if (askLevel == 3) {
                 // At levels 3, 5 and 7 an empty reply means keep the current value shown in the
                 // prompt.
                 if (cadCmd == "") {
                     return "OK";
                 }
-                string pattern = "Double";
-                return CheckRegEx(cadCmd, pattern);                
+                return CheckRegEx(cadCmd, "Double");                
             }else if (askLevel == 4) {
                 if (cadCmd == "TL" || cadCmd == "TC" || cadCmd == "TR" || cadCmd == "ML" ||
                     cadCmd == "MC" || cadCmd == "MR" || cadCmd == "BL" || cadCmd == "BC" ||
@@ -300,8 +297,7 @@ namespace NORBEVIA.CAD.Entities
                 if (cadCmd == "") {
                     return "OK";
                 }
-                string pattern = "Double";
-                return CheckRegEx(cadCmd, pattern);                
+                return CheckRegEx(cadCmd, "Double");                
             }else if (askLevel == 6) {
                 if (cadCmd == "") {
                     return "OK";
@@ -318,8 +314,7 @@ namespace NORBEVIA.CAD.Entities
                 if (cadCmd == "") {
                     return "OK";
                 }
-                string pattern = "Double";
-                return CheckRegEx(cadCmd, pattern);           
+                return CheckRegEx(cadCmd, "Double");           
             }else {		
                 if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ") {
                     return base.STR_COMMAND;

@@ -291,13 +291,11 @@ namespace NORBEVIA.CAD.Entities
 			}
 			else if (askLevel == 4)
 			{
-				string RegPatten = "Position";
-				return CheckRegEx(cadCmd, RegPatten);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (askLevel == 5)
 			{
-				string RegPatten = "Position";
-				return CheckRegEx(cadCmd, RegPatten);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ")
 			{

@@ -348,20 +348,17 @@ namespace NORBEVIA.CAD.Entities
 			if(this.askLevel == 2)
 			{
 				if(cadCmd == "") return "OK";
-				string type="Position";
-				return CADCommand.CheckRegEx(cadCmd, type);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(this.askLevel == 3)
 			{
 				if(cadCmd == "CANCEL") return "OK";
-				string type="Position";
-				return CADCommand.CheckRegEx(cadCmd, type);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(this.askLevel == 4)
 			{
 				if(cadCmd == "CANCEL") return "OK";
-				string type="Position";
-				return CADCommand.CheckRegEx(cadCmd, type);
+				return CADCommand.CheckRegEx(cadCmd, "Position");
 			}
 			else if(this.askLevel == 5)
 			{

@@ -589,8 +589,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string errType = "Position";
-                    return CADCommand.CheckRegEx(cadCmd, errType);
+                    return CADCommand.CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 3)    // Mline Offset direction
@@ -607,8 +606,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string errType = "Position";
-                    return CADCommand.CheckRegEx(cadCmd, errType);
+                    return CADCommand.CheckRegEx(cadCmd, "Position");
                 }
             }
             else if (askLevel == 4)    // Mline Offset Number
@@ -620,8 +618,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string errType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, errType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else if (askLevel == 5)    // Mline Width Number
@@ -633,8 +630,7 @@ namespace NORBEVIA.CAD.Entities
                 }
                 else
                 {
-                    string errType = "Double";
-                    return CADCommand.CheckRegEx(cadCmd, errType);
+                    return CADCommand.CheckRegEx(cadCmd, "Double");
                 }
             }
             else

@@ -492,14 +492,12 @@ namespace NORBEVIA.CAD.Entities
 			if(this.askLevel == 2)
 			{
 				if(cadCmd=="")  { return "OK"; }//엔터입력시
-				string type="Integer";
-				return CADCommand.CheckRegEx(cadCmd, type);			
+				return CADCommand.CheckRegEx(cadCmd, "Integer");			
 			}
 			else if(this.askLevel == 3)
 			{
 				if(cadCmd=="E")  { return "OK"; }
-				string type="Position";
-				return CADCommand.CheckRegEx(cadCmd, type);			
+				return CADCommand.CheckRegEx(cadCmd, "Position");			
 				
 			}
 			else if(this.askLevel == 4)

@@ -292,8 +292,7 @@ namespace NORBEVIA.CAD.Entities
                 if (cadCmd == "F" || cadCmd == "W" || cadCmd == "C")
                     return "OK";
             
-                string strPatten = "Position";
-                return CADCommand.CheckRegEx(cadCmd, strPatten);
+                return CADCommand.CheckRegEx(cadCmd, "Position");
             }
             else if (this.askLevel == 3 || this.askLevel == 4)
             {

@@ -398,8 +398,7 @@ namespace NORBEVIA.CAD.Entities
                     return "OK";
                 }
 
-                string pattern2 = "Position";
-                return CheckRegEx(cadCmd, pattern2);
+                return CheckRegEx(cadCmd, "Position");
             }
             else if (askLevel == 2)
             {
@@ -442,8 +441,7 @@ namespace NORBEVIA.CAD.Entities
                     return "OK";
                 }
 
-                string pattern2 = "Position";
-                return CheckRegEx(cadCmd, pattern2);
+                return CheckRegEx(cadCmd, "Position");
             }
 
             else if (askLevel == 4)
@@ -453,8 +451,7 @@ namespace NORBEVIA.CAD.Entities
                     return "OK";
                 }
 
-                string pattern2 = "Position";
-                return CheckRegEx(cadCmd, pattern2);
+                return CheckRegEx(cadCmd, "Position");
             }
 
             if (cadCmd == "ENTER" || cadCmd == "" || cadCmd == " ")

@@ -518,8 +518,7 @@ rotateEnd:
 
 			if (askLevel == 2)
 			{
-				string fmt = "Position";
-				return CheckRegEx(cadCmd, fmt);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (askLevel == 3)
 			{
@@ -532,19 +531,16 @@ rotateEnd:
 			else if (askLevel == 4)
 			{	
 				if (cadCmd == "") return STR_OK;
-				string fmt = "Double";
-				return CheckRegEx(cadCmd, fmt);
+				return CheckRegEx(cadCmd, "Double");
 			}
 			else if (askLevel == 5)
 			{
-				string fmt = "Double";
-				return CheckRegEx(cadCmd, fmt);
+				return CheckRegEx(cadCmd, "Double");
 			}
 			else if (askLevel == 6)
 			{
 				if (cadCmd == "") return STR_OK;
-				string fmt = "Position";
-				return CheckRegEx(cadCmd, fmt);
+				return CheckRegEx(cadCmd, "Position");
 			}
 			else if (cadCmd == "ENTER" || cadCmd==""|| cadCmd==" " ) return STR_COMMAND;
 			else return STR_OK;

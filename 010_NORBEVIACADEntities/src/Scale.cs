@@ -459,8 +459,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     return "OK";
                 }
-                string checkType = "Position";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Position");
             }
 
 
@@ -487,14 +486,12 @@ namespace NORBEVIA.CAD.Entities
                 {
                     return "OK";
                 }
-                string checkType = "Double";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Double");
             }
 
             if (askLevel == 6)
             {
-                string checkType = "Double";
-                return CheckRegEx(cadCmd, checkType);
+                return CheckRegEx(cadCmd, "Double");
             }
 
 

@@ -412,8 +412,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 			}
 
-			string mode = "Position";
-			return CheckRegEx(cadCmd, mode);
+			return CheckRegEx(cadCmd, "Position");
 		}
 
 		/// <summary>

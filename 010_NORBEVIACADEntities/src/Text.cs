@@ -717,8 +717,7 @@ namespace NORBEVIA.CAD.Entities
 				}
 				else
 				{
-					string type = "Position";
-					return CheckRegEx(cadCmd,type);
+					return CheckRegEx(cadCmd,"Position");
 				}
 			}
 			else if(askLevel ==3)
@@ -771,23 +770,19 @@ namespace NORBEVIA.CAD.Entities
 			}
 			else if(askLevel ==4)//대화패턴 Text 문자열 입력점
 			{
-				string type = "Position";
-				return CheckRegEx(cadCmd,type); 
+				return CheckRegEx(cadCmd,"Position"); 
 			}
 			else if(askLevel ==5)
 			{
-				string type = "Position";
-				return CheckRegEx(cadCmd,type); 
+				return CheckRegEx(cadCmd,"Position"); 
 			}
 			else if(askLevel ==6)// Text 높이 입력 설정
 			{
-				string type = "Double";
-				return CheckRegEx(cadCmd,type); 
+				return CheckRegEx(cadCmd,"Double"); 
 			}
 			else if(askLevel ==7)// Text 회전각 입력 설정
 			{
-				string type = "Double";
-				return CheckRegEx(cadCmd,type); 
+				return CheckRegEx(cadCmd,"Double"); 
 			}
 			else if(cadCmd=="ENTER"||cadCmd==""||cadCmd==" ")
 			{
