@@ -141,9 +141,9 @@ namespace NORBEVIA.CAD.Entities
             // "C" contains no comma, so it splits into one part and goes to the centre branch.
             // "x,y" splits into two parts and goes to the axis-end branch.
             drawOpt = CommaParsing(drawOpt);
-            string[] str1 = drawOpt.Split(',');
+            string[] axisEndParts = drawOpt.Split(',');
 
-            if (str1.Length > 1)
+            if (axisEndParts.Length > 1)
             {
 
                 CorA = 1;
@@ -154,7 +154,7 @@ namespace NORBEVIA.CAD.Entities
 
                 #region 2단계(축의 끝점():되는 점을
 
-                AxisEnd1 = DrawArea.GetPtToObject(Convert.ToDouble(str1[0]), Convert.ToDouble(str1[1]));
+                AxisEnd1 = DrawArea.GetPtToObject(Convert.ToDouble(axisEndParts[0]), Convert.ToDouble(axisEndParts[1]));
 
                 // 서브 옵션 입력
                 AxisEnd2 = GetCheckedLine(AxisEnd1);
@@ -236,8 +236,8 @@ namespace NORBEVIA.CAD.Entities
                         }
                     }
                     PosCenter = CommaParsing(PosCenter);
-                    string[] str2 = PosCenter.Split(',');
-                    if (str2.Length > 1)
+                    string[] centerParts = PosCenter.Split(',');
+                    if (centerParts.Length > 1)
                     {
 
                         cmdEdit.AppendText("\n" + label.Text + strCmd);
@@ -248,7 +248,7 @@ namespace NORBEVIA.CAD.Entities
 
                         #region 4단계(2단계 치수요소를 지정하여 장축의 축종말점을 지정하거나) ###
 
-                        centerPnt = DrawArea.GetPtToObject(Convert.ToDouble(str2[0]), Convert.ToDouble(str2[1]));
+                        centerPnt = DrawArea.GetPtToObject(Convert.ToDouble(centerParts[0]), Convert.ToDouble(centerParts[1]));
                         // 서브 옵션 입력
                         AxisEnd2 = GetCheckedLine(centerPnt);
                         if (AxisEnd2 == null)
@@ -308,7 +308,7 @@ namespace NORBEVIA.CAD.Entities
 
             #region 1단계()
             
-            // The centre variant always fakes the "C" answer, so the str1.Length > 1 branch below
+            // The centre variant always fakes the "C" answer, so the axisEndParts.Length > 1 branch below
             // is never taken in this method.
             drawOpt = "C";
             string input = "";
@@ -316,9 +316,9 @@ namespace NORBEVIA.CAD.Entities
             #endregion
 
             drawOpt = CommaParsing(drawOpt);
-            string[] str1 = drawOpt.Split(',');
+            string[] axisEndParts = drawOpt.Split(',');
 
-            if (str1.Length > 1)
+            if (axisEndParts.Length > 1)
             {
 
                 CorA = 1;
@@ -331,7 +331,7 @@ namespace NORBEVIA.CAD.Entities
 
                 #region 2단계(축의 끝점():되는 점을
 
-                AxisEnd1 = DrawArea.GetPtToObject(Convert.ToDouble(str1[0]), Convert.ToDouble(str1[1]));
+                AxisEnd1 = DrawArea.GetPtToObject(Convert.ToDouble(axisEndParts[0]), Convert.ToDouble(axisEndParts[1]));
 
                 // 서브 옵션 입력
                 AxisEnd2 = GetCheckedLine(AxisEnd1);
@@ -404,8 +404,8 @@ namespace NORBEVIA.CAD.Entities
                     }
 
                     PosCenter = CommaParsing(PosCenter);
-                    string[] str2 = PosCenter.Split(',');
-                    if (str2.Length > 1)
+                    string[] centerParts = PosCenter.Split(',');
+                    if (centerParts.Length > 1)
                     {
 
                         cmdEdit.AppendText("\n" + label.Text + strCmd);
@@ -416,7 +416,7 @@ namespace NORBEVIA.CAD.Entities
 
                         #region 4단계(2단계 치수요소를 지정하여 장축의 축종말점을 지정하거나) ###
 
-                        centerPnt = DrawArea.GetPtToObject(Convert.ToDouble(str2[0]), Convert.ToDouble(str2[1]));
+                        centerPnt = DrawArea.GetPtToObject(Convert.ToDouble(centerParts[0]), Convert.ToDouble(centerParts[1]));
                         
                         // 서브 옵션 입력
                         AxisEnd2 = GetCheckedLine(centerPnt);
