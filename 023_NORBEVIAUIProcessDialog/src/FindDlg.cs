@@ -442,7 +442,7 @@ namespace NORBEVIA.UIProcess.Dialog
             string rep = cboReplace.Text.Trim();
             int currentIndex = 0;
             
-            int num = 0;
+            int replaceCount = 0;
             
             // ReplaceAll rebuilds findList, and resets curCnt to 0
             // before and after the loop.
@@ -466,7 +466,7 @@ namespace NORBEVIA.UIProcess.Dialog
                     string newRep = Regex.Replace(txt, Regex.Escape(findString), rep.Replace("$", "$$"), chkCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase);
                     // The count comes from the text before replacement and includes overlapping
                     // occurrences, as findNum steps one character at a time.
-                    num += findNum(txt1, txt2);
+                    replaceCount += findNum(txt1, txt2);
                     txtDoc.TextString = newRep;
                     curCnt++;
                 }
@@ -484,7 +484,7 @@ namespace NORBEVIA.UIProcess.Dialog
             buttonFind.Text = Resource.TC._K("FIND1");
             buttonZoom.Enabled = false;
             txtMsg.Text = "";
-            txtMsg.Text = (num) + Resource.TC._K("REOF") + "'" + findString + "' " + Resource.TC._K("RETO") + "'" + rep + "'" + Resource.TC._K("REREPLACE");
+            txtMsg.Text = (replaceCount) + Resource.TC._K("REOF") + "'" + findString + "' " + Resource.TC._K("RETO") + "'" + rep + "'" + Resource.TC._K("REREPLACE");
 
             if (!cboReplace.Items.Contains(rep))
                 cboReplace.Items.Add(rep);
@@ -496,24 +496,24 @@ namespace NORBEVIA.UIProcess.Dialog
         /// </summary>
         private int findNum(string txt, string findString)
         {
-            bool flag = true;
-            int num = 0;
+            bool searching = true;
+            int count = 0;
             int currentIndex = 0;
 
-            while (flag)
+            while (searching)
             {
                 int txtIndex = txt.IndexOf(findString, currentIndex);
                 
                 if (txtIndex >= 0)
                 {
                     currentIndex = txtIndex + 1;
-                    num++;
+                    count++;
                 }
                 else
-                    flag = false;
+                    searching = false;
             }            
             
-            return num;            
+            return count;            
         }
 
         private void buttonZoom_Click(object sender, System.EventArgs e)
