@@ -191,7 +191,7 @@ namespace NORBEVIA.UIProcess.Dialog
 						if ((sExt == ".dwg") ||
 							(sExt == ".dxf"))
 						{
-							ListViewItem item1 = new ListViewItem(fsInfo.Name);
+							ListViewItem fileItem = new ListViewItem(fsInfo.Name);
 
 							string sDate = string.Format("{0:g}", fsInfo.CreationTime);
 							string sSize = string.Empty;
@@ -201,15 +201,15 @@ namespace NORBEVIA.UIProcess.Dialog
 								System.IO.FileInfo f = (System.IO.FileInfo)fsInfo;
 								// Size is shown in units of 1000 bytes, with integer division. For
 								// example, 2500 bytes shows as "2 KB".
-								long use = (f.Length / 1000);
-								sSize = string.Format("{0}", (use + " KB").PadLeft(12));
+								long kiloBytes = (f.Length / 1000);
+								sSize = string.Format("{0}", (kiloBytes + " KB").PadLeft(12));
 							}
 
-							item1.SubItems.Add(sSize);
-							item1.SubItems.Add(sDate);
+							fileItem.SubItems.Add(sSize);
+							fileItem.SubItems.Add(sDate);
 							// The full path is kept in Tag so the selection handler can preview
 							// and store the file.
-							item1.Tag = fsInfo.FullName;
+							fileItem.Tag = fsInfo.FullName;
 
 							if(ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != 0)
 							{
@@ -218,10 +218,10 @@ namespace NORBEVIA.UIProcess.Dialog
 								// When the extra column is shown, every template is expected to
 								// have an entry.
 								string strMemberScale	= string.Format("1 / {0}", _scaleTable[strKey]);
-								item1.SubItems.Add(strMemberScale);
+								fileItem.SubItems.Add(strMemberScale);
 							}
 
-							listViewFolder.Items.Add(item1);
+							listViewFolder.Items.Add(fileItem);
 						}
 					}
 					listViewFolder.EndUpdate();

@@ -920,15 +920,15 @@ namespace NORBEVIA.UIProcess.Dialog
 			previewSelect.AddItem(temText);
 
 			object varObj = temText.GetBoundingBox();
-			double[] obj2 = (double[])varObj;
+			double[] bounds = (double[])varObj;
 
-			double H = obj2[2] - obj2[0];
+			double H = bounds[2] - bounds[0];
 			double Offset = 0.2;
 
-			temLineDown.StartPoint = new double[] { obj2[0] - H*Offset, obj2[1] - H*Offset };
-			temLineDown.EndPoint = new double[] { obj2[0] - H*Offset, obj2[1] - H*Offset };
-			temLineUp.StartPoint = new double[] { obj2[2] + H*Offset, obj2[3] + H*Offset };
-			temLineUp.EndPoint = new double[] { obj2[2] + H*Offset, obj2[3] + H*Offset };
+			temLineDown.StartPoint = new double[] { bounds[0] - H*Offset, bounds[1] - H*Offset };
+			temLineDown.EndPoint = new double[] { bounds[0] - H*Offset, bounds[1] - H*Offset };
+			temLineUp.StartPoint = new double[] { bounds[2] + H*Offset, bounds[3] + H*Offset };
+			temLineUp.EndPoint = new double[] { bounds[2] + H*Offset, bounds[3] + H*Offset };
 			temLineDown.LayerName = DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer;
 			temLineUp.LayerName = DrawArea.VirtualVdraw.ActiveDocument.ActiveLayer;
 
