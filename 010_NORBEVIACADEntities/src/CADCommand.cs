@@ -342,8 +342,8 @@ namespace NORBEVIA.CAD.Entities
 
                     tmpValue = strPos.Split(',');
                     trimValue =
-                        System.Convert.ToString(lastPosX + System.Convert.ToDouble(System.Convert.ToDouble(tmpValue[0]))) + "," +
-                        System.Convert.ToString(lastPosY + System.Convert.ToDouble(System.Convert.ToDouble(tmpValue[1])));
+                        System.Convert.ToString(lastPosX + System.Convert.ToDouble(tmpValue[0])) + "," +
+                        System.Convert.ToString(lastPosY + System.Convert.ToDouble(tmpValue[1]));
                     return trimValue;
                 #endregion
                 // Text matching no pattern is returned unchanged, so callers cannot tell from the
@@ -430,8 +430,8 @@ namespace NORBEVIA.CAD.Entities
 
                     tmpValue = strPos.Split(',');
                     trimValue =
-                        System.Convert.ToString(lastPosX + System.Convert.ToDouble(System.Convert.ToDouble(tmpValue[0]))) + "," +
-                        System.Convert.ToString(lastPosY + System.Convert.ToDouble(System.Convert.ToDouble(tmpValue[1])));
+                        System.Convert.ToString(lastPosX + System.Convert.ToDouble(tmpValue[0])) + "," +
+                        System.Convert.ToString(lastPosY + System.Convert.ToDouble(tmpValue[1]));
                     return trimValue;
                 #endregion
                 default:
