@@ -816,9 +816,9 @@ namespace NORBEVIA.CAD.Entities
         /// </summary>
         protected object GetPtObject(string strPoint)
         {
-            string[] tmpaa = strPoint.Split(',');
+            string[] xy = strPoint.Split(',');
             return
-                DrawArea.GetPtToObject(System.Convert.ToDouble(tmpaa[0]), System.Convert.ToDouble(tmpaa[1]));
+                DrawArea.GetPtToObject(System.Convert.ToDouble(xy[0]), System.Convert.ToDouble(xy[1]));
         }
         protected void SetHighLightOfModifyEntities(
             VdConstHighLight highLightMode,
