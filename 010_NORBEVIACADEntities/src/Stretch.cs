@@ -69,8 +69,8 @@ namespace NORBEVIA.CAD.Entities {
 
 	  public override int Run(int inputMode, string strCmd, double x, double y) {
 
-		 object xxx = null;
-		 object yyy = null;
+		 object winCorner1 = null;
+		 object winCorner2 = null;
 		 CommandHeadWrite(strCmd.Trim(), "STRETCH");
 
 		 RemoveGripSelSet();
@@ -92,11 +92,11 @@ namespace NORBEVIA.CAD.Entities {
 
 		 curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
 		 DrawArea.SetCurDimSel();
-		 // xxx and yyy receive the crossing-window corners that CmdStretch uses to decide which
+		 // winCorner1 and winCorner2 receive the crossing-window corners that CmdStretch uses to decide which
 		 // vertices move.
-		 selectBehavior.GetSelectWin(ref xxx, ref yyy);
+		 selectBehavior.GetSelectWin(ref winCorner1, ref winCorner2);
 
-		 if (xxx == null || yyy == null) {
+		 if (winCorner1 == null || winCorner2 == null) {
 			cmdEdit.AppendText("\n" + TC._K("SELECTOBJECTSTOSTRETCHBYCROSSINGWINDOWORCROSSINGPOLYGON"));
 			ExitCommandString();
 			DrawArea.SetDefaultCursor();
@@ -155,7 +155,7 @@ namespace NORBEVIA.CAD.Entities {
 		 RemoveEllOrArc(ref curSel);
 		 // Entity events are frozen during CmdStretch and unfrozen on both outcomes.
 		 DrawArea.VirtualVdraw.FreezeEntityEvents(1);
-		 bool b = DrawArea.VirtualVdraw.CommandAction.CmdStretch(curSel, xxx, yyy, pt3, "USER");
+		 bool b = DrawArea.VirtualVdraw.CommandAction.CmdStretch(curSel, winCorner1, winCorner2, pt3, "USER");
 		 if (b == true) {
 			DrawArea.VirtualVdraw.FreezeEntityEvents(0);
 			cmdEdit.AppendText("\n" + label.Text + cmdLine.Text);
@@ -171,7 +171,7 @@ namespace NORBEVIA.CAD.Entities {
 			   // displacement equals the base point's coordinates.
 			   double[] v2 = new double[] { v1[0] + v1[0], v1[1] + v1[1] };
 			   secondPt = DrawArea.GetPtToObject(v2[0], v2[1]);
-			   DrawArea.VirtualVdraw.CommandAction.CmdStretch(curSel, xxx, yyy, pt3, secondPt);
+			   DrawArea.VirtualVdraw.CommandAction.CmdStretch(curSel, winCorner1, winCorner2, pt3, secondPt);
 			}
 		 }
 		 if (curSel != null) {
