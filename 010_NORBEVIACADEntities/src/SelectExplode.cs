@@ -584,11 +584,11 @@ namespace NORBEVIA.CAD.Entities
 				firstSelPnt = pt;
 				isSelecting = true;
 				bool selectOk = true;
-				// cnt1 is the count before a removing window, so cnt1 - cnt2 is the number
+				// countBefore is the count before a removing window, so countBefore - countAfter is the number
 				// removed. For example, 10 before and 7 after gives 3 removed.
-				int cnt1 = curSel.Count;
-				int cnt2 = 0;
-				int cnt3 = 0;
+				int countBefore = curSel.Count;
+				int countAfter = 0;
+				int removedCount = 0;
 				askLev = 2;
 
 				while(selectOk)
@@ -604,10 +604,10 @@ namespace NORBEVIA.CAD.Entities
 
 						if(curSel.StartSelectAtWindow(pt, removeMode))
 						{
-							cnt2 = curSel.Count;
-							cnt3 = cnt1 - cnt2;
+							countAfter = curSel.Count;
+							removedCount = countBefore - countAfter;
 
-							if(cnt3 != 0)
+							if(removedCount != 0)
 							{
 								// Turning the highlight off and on again forces the remaining
 								// items to redraw in the selected state.
@@ -617,8 +617,8 @@ namespace NORBEVIA.CAD.Entities
 								DrawArea.Redraw();
 							}
 
-							label.Text = label.Text + " " + cnt3 + " " + TC._K("REMOVED") + 
-								"  " + TC._K("TOTALNUM") + " " + cnt2;
+							label.Text = label.Text + " " + removedCount + " " + TC._K("REMOVED") + 
+								"  " + TC._K("TOTALNUM") + " " + countAfter;
 							selectOk = false;
 						}
 						else
@@ -650,7 +650,7 @@ namespace NORBEVIA.CAD.Entities
 					}
 					else
 					{
-						cnt1 = curSel.Count;
+						countBefore = curSel.Count;
 						curSel.HighLight = VdConstHighLight.VdHightLightDot;
 
 						DrawArea.VirtualVdraw.FreezeEntityEvents(1);
