@@ -579,24 +579,24 @@ namespace NORBEVIA.UIProcess.Dialog
 			//update font name combo
 			if(computedFonts != null)
 			{
-				System.Collections.ArrayList al1 = new System.Collections.ArrayList();
+				System.Collections.ArrayList fontNames = new System.Collections.ArrayList();
 				string[] temStrArr1 = (string[])computedFonts;
 				for(int i = 0; i < temStrArr1.Length; i++)
 				{
-					al1.Add(temStrArr1[i]);
+					fontNames.Add(temStrArr1[i]);
 				}
 				if(shxFonts != null)
 				{
 					string[] temStrArr2 = (string[])shxFonts;
 					for(int i = 0; i < temStrArr2.Length; i++)
 					{
-						al1.Add(temStrArr2[i]);
+						fontNames.Add(temStrArr2[i]);
 					}
 				}
-				al1.Sort();
-				for(int i = 0;i < al1.Count; i++)
+				fontNames.Sort();
+				for(int i = 0;i < fontNames.Count; i++)
 				{
-					this.cboFontName.Items.Add(al1[i]);
+					this.cboFontName.Items.Add(fontNames[i]);
 				}
 			}
 
@@ -617,32 +617,32 @@ namespace NORBEVIA.UIProcess.Dialog
 			//update SHX font name combo
 			if(shxFonts != null)
 			{
-				System.Collections.ArrayList al2 = new System.Collections.ArrayList();
+				System.Collections.ArrayList shxFontNames = new System.Collections.ArrayList();
 				string[] temStrArr2 = (string[])shxFonts;
 				for(int i = 0; i < temStrArr2.Length; i++)
 				{
-					al2.Add(temStrArr2[i]);
+					shxFontNames.Add(temStrArr2[i]);
 				}
-				al2.Sort();
-				for(int i = 0;i < al2.Count; i++)
+				shxFontNames.Sort();
+				for(int i = 0;i < shxFontNames.Count; i++)
 				{
-					this.cboSHXFont.Items.Add(al2[i]);
+					this.cboSHXFont.Items.Add(shxFontNames[i]);
 				}
 			}
 
 			//update Big font combo
 			if(bigFonts != null)
 			{
-				System.Collections.ArrayList al3 = new System.Collections.ArrayList();
+				System.Collections.ArrayList bigFontNames = new System.Collections.ArrayList();
 				string[] temStrArr1 = (string[])bigFonts;
 				for(int i = 0; i < temStrArr1.Length; i++)
 				{
-					al3.Add(temStrArr1[i]);
+					bigFontNames.Add(temStrArr1[i]);
 				}
-				al3.Sort();
-				for(int i = 0;i < al3.Count; i++)
+				bigFontNames.Sort();
+				for(int i = 0;i < bigFontNames.Count; i++)
 				{
-					this.cboBigFont.Items.Add(al3[i]);
+					this.cboBigFont.Items.Add(bigFontNames[i]);
 				}
 			}
 		}
