@@ -85,10 +85,10 @@ namespace NORBEVIA.UIProcess.Dialog
 			// when there is no entry for the grid's cell or the no-boundary box is ticked.
 			if ((eBeamRebarSectionViewStyle)ParaManager.Instance.BeamCode.BeamRebarSectViewStyle != eBeamRebarSectionViewStyle.OneScale)
 			{
-				string upperJ = gridDrawingSize[2, 2].Text;
-				if (_scaleTable.ContainsKey(upperJ) && checkBoxNoBoundary.Checked == false)
+				string paperKey = gridDrawingSize[2, 2].Text;
+				if (_scaleTable.ContainsKey(paperKey) && checkBoxNoBoundary.Checked == false)
 				{
-					uint minScale = _scaleTable[upperJ];
+					uint minScale = _scaleTable[paperKey];
 					uint inputScale = (uint)textBoxMSScaleBeamMember.IntegerValue;
 
 					// Scales are denominators, so a larger number is a smaller drawing: minimum 50
