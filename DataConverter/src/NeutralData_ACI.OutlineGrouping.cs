@@ -96,7 +96,7 @@ namespace DataConverter
                             // Angles wrap into 0..2π, so a member just past baseAngle gets a small
                             // delta and one just before it gets nearly 2π. Example: base 4.71 and
                             // member at 0.2 gives 0.2 + 6.28 − 4.71 = 1.77.
-                            double deltaAngle = dAng < baseAngle ? dAng + 6.283185307179586 - baseAngle : dAng - baseAngle;
+                            double deltaAngle = dAng < baseAngle ? dAng + 2 * Math.PI - baseAngle : dAng - baseAngle;
                             // A member at zero delta points straight back along the incoming
                             // direction. It is skipped unless it is the node's only member,
                             // because that is the only way out of a dead end.
@@ -173,8 +173,8 @@ namespace DataConverter
                             // Angles are mirrored as 2π − angle, so the same smallest-delta search
                             // turns the other way. The loop body is otherwise identical to
                             // GetOutLineMemberKeys_CCW.
-                            dAng = 6.283185307179586 - dirVector.GetRad2PI;
-                            double deltaAngle = dAng < baseAngle ? dAng + 6.283185307179586 - baseAngle : dAng - baseAngle;
+                            dAng = 2 * Math.PI - dirVector.GetRad2PI;
+                            double deltaAngle = dAng < baseAngle ? dAng + 2 * Math.PI - baseAngle : dAng - baseAngle;
                             if (!GMU2D.IsZero(deltaAngle) || nodeMembers.Count == 1)
                             {
                                 if (minAngle > deltaAngle)
@@ -201,7 +201,7 @@ namespace DataConverter
                         this.MakeVectorFromMember(currentNode, nextMemberKey, ref dirVector, ref member);
                         // The base angle is mirrored the same way as the member angles, so both
                         // directions use the same frame.
-                        baseAngle = Math.Abs(6.283185307179586 - dirVector.GetRad2PI);
+                        baseAngle = Math.Abs(2 * Math.PI - dirVector.GetRad2PI);
                     }
                     else
                         break;
@@ -232,7 +232,7 @@ namespace DataConverter
                     break;
             }
             if (!isCCW)
-                num = 6.283185307179586 - num;
+                num = 2 * Math.PI - num;
             return num;
         }
 #endregion

@@ -188,7 +188,7 @@ namespace NORBEVIA.CAD.Entities {
 		 double lowAngle = 0.0;
 		 double highAngle = (double)list.GetKey(0);
 		 double lastAngle = (double)list.GetKey(3);
-		 double fullTurn = 6.2831853071795862;
+		 double fullTurn = 2 * Math.PI;
 		 // Wrap-around case: the cursor angle lies below the smallest key or above the largest, up
 		 // to 2π.
 		 if (((cursorAngle > lowAngle) && (cursorAngle < highAngle)) || ((cursorAngle > lastAngle) && (cursorAngle < fullTurn))) {

@@ -279,7 +279,7 @@ namespace DBMS.AppDB.DataClass.Rebar
                                     // angles 0 and 3.10, the value is |3.10 - pi| ≈ 0.04, which
                                     // passes.
                                     double val = Math.Abs(Math.Abs(dir.GetAngle() - nextDir.GetAngle())
-                                                          - 3.141592653589793); //pi
+                                                          - Math.PI);
                                     if (val <= compVal)
                                     {
                                         nextMembKey = key;
