@@ -399,9 +399,8 @@ namespace NORBEVIA.CAD.Entities
                     vPoints[idx] = pt; idx = idx + 1;
                 }
             }
-            object vdObj = vPoints;
 
-            vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(vdObj);
+            vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(vPoints);
             pLine.HighLight = VdConstHighLight.VdHightLightDot;
 
             pLine.Update();
