@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DBMS.AppDB.DataClass;
+using DBMS.AppDB.DataClass.Model.Enums;
 using NORBEVIA.UIProcess;
 using NORBEVIA.UIProcess.Base;
 using NORBEVIA.UIProcess.Dialog;
@@ -217,6 +218,28 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { false, false }, Keys.Select(k => ui.MenuMgr.GetCommandStatus(k)));
         }
         static readonly string[] Keys = { "preBeamArrRebarAuto", "preBeamArrRebarMethod" };
+
+        // The floor view's pick filter by layer (beam, brace, column) takes the members of its own kind only.
+        [Fact]
+        public void FloorViewPickFilterByLayerTakesItsOwnMemberKindOnly()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                var view = (PreFloorView)ui.CreateView(1, "1F", true, DISPLAYTYPE._PREFLOOR, 1);
+                object drawArea = typeof(PreFloorView).GetField("DrawArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+                var pick = (SelectObjectHandler)drawArea.GetType().GetField("SelectObjectEvent").GetValue(drawArea);
+                DBManager db = DBManager.Instance;
+                int[] members = { db.GetBemSpanID(1, 1), db.GetBraceID(1, 1), db.GetColumnID(1, 1) };
+                int[] layers = { LayerType.BM, LayerType.BR, LayerType.CL };
+                for (int i = 0; i < layers.Length; i++)
+                {
+                    view.SendSelectedData(layers[i]);
+                    Assert.Equal(members.Select(m => m == members[i]), members.Select(m => pick(drawArea, new SelObjectEventArgs(m.ToString()))));
+                }
+            }
+            finally { Close(ui); }
+        }
 
         // Tools > Preferences OK with a new auto-save interval sets the running auto-save timer at once.
         [Fact]

@@ -1263,20 +1263,20 @@ namespace NORBEVIA.UIProcess
                 // The case labels must differ in value from the EntityKind labels above, or this
                 // switch would not compile.
                 case LayerType.BM:
-                    if (Const.IsColumn(int.Parse(selectedObjectID)))
+                    if (Const.IsSpaBem(int.Parse(selectedObjectID)))
                     {
                         isAccept = true;
                     }
                     break;
                 case LayerType.BR:
-                    if (Const.IsSpaBem(int.Parse(selectedObjectID)))
+                    if (Const.IsBrace(int.Parse(selectedObjectID)))
                     {
                         isAccept = true;
                     }
                     break;
 
                 case LayerType.CL:
-                    if (Const.IsBrace(int.Parse(selectedObjectID)))
+                    if (Const.IsColumn(int.Parse(selectedObjectID)))
                     {
                         isAccept = true;
                     }
