@@ -219,6 +219,45 @@ namespace NORBEVIA.Tests
         }
         static readonly string[] Keys = { "preBeamArrRebarAuto", "preBeamArrRebarMethod" };
 
+        // The imported sample with a change not yet saved: beams grouped, then Edit > Undo.
+        static UIManager Modified()
+        {
+            UIManager ui = Imported();
+            NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+            ui.MenuMgr.RunCommand("Undo");
+            return ui;
+        }
+
+        // Clicks the named buttons of the message boxes that show, one box after another; stopped when disposed.
+        static System.Windows.Forms.Timer Click(params string[] buttons)
+        {
+            var next = new System.Collections.Generic.Queue<string>(buttons);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                Button b = box == null || next.Count == 0 ? null : All(box).OfType<Button>().FirstOrDefault(k => k.Text == next.Peek());
+                if (b != null) { next.Dequeue(); b.PerformClick(); }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // File > Save whose Save As dialog is cancelled saves nothing: Close Project still asks about the change.
+        [Fact]
+        public void SaveCancelledLeavesTheChangeForCloseProjectToAskAbout()
+        {
+            UIManager ui = Modified();
+            try
+            {
+                using (Answer("DialogForm", f => All(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick()))
+                    Assert.False(ui.SaveProject());
+                using (Click("Cancel"))
+                    Assert.False(ui.CloseProject());
+            }
+            finally { Close(ui); }
+        }
+
         // The floor view's pick filter by layer (beam, brace, column) takes the members of its own kind only.
         [Fact]
         public void FloorViewPickFilterByLayerTakesItsOwnMemberKindOnly()

@@ -1403,8 +1403,8 @@ namespace NORBEVIA.UIProcess
 
 					string recentFileName = MGDFileMgr.INST.CurrentFullFileName;
 					this._menuManager.AddRecentFileName(recentFileName);
+					this._isModifyDB = false;
 				}
-				this._isModifyDB = false;
 			}
 			else
 			{
