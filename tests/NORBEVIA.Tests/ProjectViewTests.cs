@@ -258,6 +258,25 @@ namespace NORBEVIA.Tests
             finally { Close(ui); }
         }
 
+        // Close Project, Yes to save the change, while another program holds the project's file: the save fails
+        // and the project stays open.
+        [Fact]
+        public void CloseProjectWhoseSaveFailsKeepsTheProjectOpen()
+        {
+            UIManager ui = Modified();
+            string file = Path.Combine(Model.Dir, "held.mgd");
+            try
+            {
+                Assert.True(DBManager.Instance.SaveAsFile(file));
+                ui.SetBackupFileOn(false);
+                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                using (Click("Yes", "OK"))
+                    Assert.False(ui.CloseProject());
+                Assert.NotNull(ui.ViewMgr.SelectedView);
+            }
+            finally { Close(ui); File.Delete(file); }
+        }
+
         // The floor view's pick filter by layer (beam, brace, column) takes the members of its own kind only.
         [Fact]
         public void FloorViewPickFilterByLayerTakesItsOwnMemberKindOnly()

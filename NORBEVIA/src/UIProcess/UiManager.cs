@@ -1795,8 +1795,7 @@ namespace NORBEVIA.UIProcess
                     // DB가 파일로 저장되어 있는 상태에서 SaveProject(true) 해줘야 수정한 이력도 저장됩니다.
                     if (File.Exists(DBManager.Instance.FileName + ".mgd"))
                     {
-                        this.SaveProject(true);
-                        res = true;
+                        res = this.SaveProject(true);
                     }
                     else
                     {
