@@ -299,6 +299,24 @@ namespace NORBEVIA.Tests
             finally { Close(ui); }
         }
 
+        // A CAD command typed while the model view is active goes to its menu command: UNDO undoes the model's
+        // last step, as Edit > Undo does there.
+        [Fact]
+        public void CadCommandTypedWhileTheModelViewIsActiveRunsItsMenuCommand()
+        {
+            UIManager ui = Imported();
+            try
+            {
+                var undos = new System.Collections.Specialized.StringCollection();
+                NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+                int steps = DBManager.Instance.GetUndoList(undos);
+                ui.ViewMgr.RunCadCommand("UNDO");
+                undos.Clear();
+                Assert.Equal(steps - 1, DBManager.Instance.GetUndoList(undos));
+            }
+            finally { Close(ui); }
+        }
+
         // Tools > Preferences OK with a new auto-save interval sets the running auto-save timer at once.
         [Fact]
         public void PreferencesOkSetsTheRunningAutoSaveInterval()

@@ -422,10 +422,10 @@ namespace NORBEVIA.UIProcess
             // cadCmd is upper-cased but not trimmed, so a single space still matches the space
             // checks. _originCadCmd keeps the trimmed text in its typed case for TEXT input.
             cadCmd                          = cadCmd.ToUpper();
-            // For a registered command, the selected view must be a CadDrawingView, because
-            // isOpenLoop is called on it. While the view is in an open loop, even registered
-            // commands go to the else branch as input for the running command.
-            if (_cadCmdMgr.IsCommand(cadCmd) == true && !_cadView.isOpenLoop())
+            // A selected view that is not a CadDrawingView is never in an open loop. While the
+            // view is in an open loop, even registered commands go to the else branch as input
+            // for the running command.
+            if (_cadCmdMgr.IsCommand(cadCmd) == true && (_cadView == null || !_cadView.isOpenLoop()))
             {
                 
                 // Empty input, ENTER, SPACE or a single space repeats the previous command. With
