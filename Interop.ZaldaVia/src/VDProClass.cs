@@ -61,11 +61,11 @@ namespace VDrawI5 {
         public virtual extern bool IsValidVDObject([MarshalAs(UnmanagedType.IDispatch)] object Object);
 
         /// <summary>
-        /// Index is passed by value, so the result of the lookup cannot come back through it.
+        /// Index is passed by reference, so the found palette index comes back through it.
         /// </summary>
         [DispId(45)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        public virtual extern bool RGBToVdColorIndex(short RedValue, short GreenValue, short BlueValue, short Index);
+        public virtual extern bool RGBToVdColorIndex(short RedValue, short GreenValue, short BlueValue, ref short Index);
 
         /// <summary>
         /// The figure name is a string such as the VdObject constants in Constants.

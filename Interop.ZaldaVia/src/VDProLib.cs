@@ -143,12 +143,12 @@ namespace VDrawI5 {
         int VdColorIndexToRGB([System.Runtime.InteropServices.In()] short Index);
         
         /// <summary>
-        /// All four arguments are 16-bit shorts, so colour components and the index are truncated
-        /// to the short range on the managed side before the call.
+        /// All four arguments are 16-bit shorts, so colour components are truncated to the short
+        /// range on the managed side before the call. The found index comes back through Index.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        bool RGBToVdColorIndex([System.Runtime.InteropServices.In()] short RedValue, [System.Runtime.InteropServices.In()] short GreenValue, [System.Runtime.InteropServices.In()] short BlueValue, [System.Runtime.InteropServices.In()] short Index);
+        bool RGBToVdColorIndex([System.Runtime.InteropServices.In()] short RedValue, [System.Runtime.InteropServices.In()] short GreenValue, [System.Runtime.InteropServices.In()] short BlueValue, ref short Index);
         
         /// <summary>
         /// The three arguments are passed by value. The picked colour comes back only through the

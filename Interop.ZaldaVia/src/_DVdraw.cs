@@ -54,7 +54,7 @@ namespace VDrawI5
         /// be passed without a cast.
         /// </summary>
         [DispId(0x2d), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        bool RGBToVdColorIndex(short RedValue, short GreenValue, short BlueValue, short Index);
+        bool RGBToVdColorIndex(short RedValue, short GreenValue, short BlueValue, ref short Index);
         /// <summary>
         /// Returned as an interface pointer typed vdPrimary, unlike CreateInstance below, which
         /// returns a late-bound IDispatch object.
