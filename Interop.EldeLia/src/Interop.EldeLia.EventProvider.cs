@@ -102,7 +102,7 @@ namespace EldeLia {
             try {
                 // The count is taken before any removal. The check below therefore compares
                 // against the size the list had when the call began.
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 // An empty list skips the loop entirely, so removing from an empty provider does
                 // nothing.
@@ -172,7 +172,7 @@ namespace EldeLia {
         public void remove_RequestEdit(__MiviTroProperties_RequestEditEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -227,7 +227,7 @@ namespace EldeLia {
         public void remove_AfterPropertyChange(__MiviTroProperties_AfterPropertyChangeEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -282,7 +282,7 @@ namespace EldeLia {
         public void remove_BeforePropertyChange(__MiviTroProperties_BeforePropertyChangeEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -336,7 +336,7 @@ namespace EldeLia {
         public void remove_FilterProperty(__MiviTroProperties_FilterPropertyEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -390,7 +390,7 @@ namespace EldeLia {
         public void remove_LayerSelected(__MiviTroProperties_LayerSelectedEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -444,7 +444,7 @@ namespace EldeLia {
         public void remove_LayerChanged(__MiviTroProperties_LayerChangedEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -498,7 +498,7 @@ namespace EldeLia {
         public void remove_DblClick(__MiviTroProperties_DblClickEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -552,7 +552,7 @@ namespace EldeLia {
         public void remove_MouseUp(__MiviTroProperties_MouseUpEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -607,7 +607,7 @@ namespace EldeLia {
         public void remove_MouseMove(__MiviTroProperties_MouseMoveEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -661,7 +661,7 @@ namespace EldeLia {
         public void remove_MouseDown(__MiviTroProperties_MouseDownEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -715,7 +715,7 @@ namespace EldeLia {
         public void remove_KeyUp(__MiviTroProperties_KeyUpEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -769,7 +769,7 @@ namespace EldeLia {
         public void remove_KeyPress(__MiviTroProperties_KeyPressEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -823,7 +823,7 @@ namespace EldeLia {
         public void remove_KeyDown(__MiviTroProperties_KeyDownEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {
@@ -877,7 +877,7 @@ namespace EldeLia {
         public void remove_SelectionChange(__MiviTroProperties_SelectionChangeEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < eventSinkCount)) {
                     do {

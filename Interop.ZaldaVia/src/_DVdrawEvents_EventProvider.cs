@@ -88,7 +88,7 @@ namespace VDrawI5
             {
                 // The count is read before RemoveAt, and the loop breaks right after the one
                 // removal. So the old bound is never used to index the shorter list.
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -150,7 +150,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -196,7 +196,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -244,7 +244,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -292,7 +292,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -339,7 +339,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -387,7 +387,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -435,7 +435,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -482,7 +482,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -529,7 +529,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -575,7 +575,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -622,7 +622,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -668,7 +668,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -715,7 +715,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -761,7 +761,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -808,7 +808,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -855,7 +855,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -903,7 +903,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -950,7 +950,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -997,7 +997,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1043,7 +1043,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1090,7 +1090,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1138,7 +1138,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1185,7 +1185,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1231,7 +1231,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1277,7 +1277,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1324,7 +1324,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1371,7 +1371,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1418,7 +1418,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1464,7 +1464,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1512,7 +1512,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1558,7 +1558,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1605,7 +1605,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1652,7 +1652,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1699,7 +1699,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1745,7 +1745,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1792,7 +1792,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1838,7 +1838,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1885,7 +1885,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1931,7 +1931,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -1978,7 +1978,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2025,7 +2025,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2072,7 +2072,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2119,7 +2119,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2166,7 +2166,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2213,7 +2213,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2259,7 +2259,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2306,7 +2306,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2353,7 +2353,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2400,7 +2400,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2447,7 +2447,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2493,7 +2493,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2539,7 +2539,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2586,7 +2586,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2633,7 +2633,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2680,7 +2680,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2727,7 +2727,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2774,7 +2774,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2822,7 +2822,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2869,7 +2869,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2916,7 +2916,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -2962,7 +2962,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -3009,7 +3009,7 @@ namespace VDrawI5
         {
             lock (this)
             {
-                int eventSinkCount = m_aEventSinkHelpers.Count;
+                int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < eventSinkCount; index++)
                 {
                     _DVdrawEvents_SinkHelper helper = (_DVdrawEvents_SinkHelper)m_aEventSinkHelpers[index];
