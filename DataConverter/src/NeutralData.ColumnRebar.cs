@@ -157,8 +157,7 @@ namespace DataConverter
         }
 
         /// <summary>
-        /// Fills the As for a brace in the same way as for columns. Unlike the column version, the
-        /// grades are set even when the shape is unsupported, and SecAs has no value in that case.
+        /// Fills the As for a brace in the same way as for columns.
         /// </summary>
         private bool Convert_BraceAs(S_RcDesignBrace_D dgnBrace, string shape, S_DesignMaterial_D matl, ref BraceAs colAs)
         {
@@ -209,16 +208,16 @@ namespace DataConverter
             else
                 isOk = false;
 
-            // This runs whatever isOk is, so an unsupported shape reaches here with SecAs never
-            // assigned.
-            colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-            colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            if (isOk)
+            {
+                colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+                colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            }
 
             return isOk;
         }
         /// <summary>
-        /// Section-level counterpart of the brace As conversion above, with the same unconditional
-        /// grade assignment.
+        /// Section-level counterpart of the brace As conversion above.
         /// </summary>
         private bool Convert_BraceAs(S_RcDesignBraceSect_D dgnBrace, string shape, S_DesignMaterial_D matl, ref BraceAs colAs)
         {
@@ -268,8 +267,11 @@ namespace DataConverter
             else
                 isOk = false;
 
-            colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-            colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            if (isOk)
+            {
+                colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+                colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            }
 
             return isOk;
         }

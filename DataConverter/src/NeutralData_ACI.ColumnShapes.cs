@@ -72,10 +72,11 @@ namespace DataConverter
                 ret = false;
             }
 
-            // This runs on every path. When the shape matches no branch, SecAs is whatever the
-            // BraceAs constructor set, so it must not be null.
-            colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-            colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            if (ret)
+            {
+                colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+                colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            }
 
 
             return ret;

@@ -840,8 +840,11 @@ namespace DataConverter
 		    {
 			    ok = false;
 		    }
-            colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-            colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            if (ok)
+            {
+                colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+                colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+            }
 		    return ok;
 	    }
 

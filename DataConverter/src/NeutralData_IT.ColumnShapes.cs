@@ -76,10 +76,11 @@ namespace DataConverter
 				isSucceed = false;
 			}
 
-			// If the shape matched no branch, SecAs is never assigned, so these lines depend on
-			// what the BraceAs constructor sets for SecAs.
-			colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-			colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+			if (isSucceed)
+			{
+				colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+				colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+			}
 
 			return isSucceed;
 		}
@@ -143,8 +144,11 @@ namespace DataConverter
 				isSucceed = false;
 			}
 
-			colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
-			colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+			if (isSucceed)
+			{
+				colAs.SecAs.MainBarGrade = matl.MainRebarMatlName;
+				colAs.SecAs.HoopGrade = matl.SubRebarMatlName;
+			}
 
 			return isSucceed;
 		}

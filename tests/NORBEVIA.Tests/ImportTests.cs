@@ -159,5 +159,34 @@ namespace NORBEVIA.Tests
                 return string.Format("{0} on {1}: {2},{3},{4} - {5},{6},{7}", b.Num, Const.GetFloorFromUniqueID(k), l.X, l.Y, b.NodeLZ, r.X, r.Y, b.NodeRZ);
             }).OrderBy(s => s));
         }
+
+        // A brace with a design result on a concrete section whose bars no converter lays out (SBSF) is imported
+        // without As, under each converter, instead of the import failing on it.
+        [Theory]
+        [InlineData("Eurocode2:04")]
+        [InlineData("ACI318-11")]
+        [InlineData("KCI-USD12")]
+        public void ABraceOfAShapeWithoutBarLayoutIsImportedWithoutAs(string code)
+        {
+            string text = File.ReadAllText(Sample);
+            string sect = text.Split('\n').First(l => l.Contains("<Key xsi:type=\"S_Section_K\"><Value>1<"));
+            text = text.Replace(sect, sect + "\n" + sect.Replace("<Value>1</Value></Key>", "<Value>2</Value></Key>").Replace(">SB<", ">SBSF<"))
+                .Replace("T_BraceMember\" Version=\"100\"><Pairs />", "T_BraceMember\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_BraceMember_K\"><Value>17</Value></Key><Value xsi:type=\"S_BraceMember_D\"><MemberType>BR</MemberType><ElementKeys><S_Element_K><Value>17</Value></S_Element_K></ElementKeys></Value></Pair></Pairs>")
+                .Replace("T_Element\" Version=\"100\"><Pairs>", "T_Element\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_Element_K\"><Value>17</Value></Key><Value xsi:type=\"S_Element_D\"><ElemType>2</ElemType><MaterialKey><Value>1</Value></MaterialKey><SectionKey><Value>2</Value></SectionKey><NodeKey><S_Node_K><Value>1</Value></S_Node_K><S_Node_K><Value>6</Value></S_Node_K></NodeKey></Value></Pair>")
+                .Replace("T_RcDesignBrace\" Version=\"100\"><Pairs />", "T_RcDesignBrace\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_BraceMember_K\"><Value>17</Value></Key><Value xsi:type=\"S_RcDesignBrace_D\"><CornerBar><RebarName>P16</RebarName><Number>4</Number></CornerBar><ReqCornerAs>0.0008</ReqCornerAs></Value></Pair></Pairs>");
+            text = code == "ACI318-11" ? text.Replace("Eurocode2:04", code).Replace("EN04(RC)", "ASTM(RC)").Replace("C25/30", "Grade C4000").Replace("B450C", "Grade60")
+                : text.Replace("Eurocode2:04", code);
+            DBManager db = Model.New();
+            string path = Path.Combine(Model.Dir, "sbsf-brace.mgn");
+            File.WriteAllText(path, text);
+            ParaManager.Instance.GetGssFileFromPreferenceSetting();
+            var dlg = new FileImportDlg2();
+            Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, path, true, false), dlg.ErrorMessage);
+            T_Key_List keys = new T_Key_List();
+            db.GetBraceAllKeys(ref keys);
+            DBMS.AppDB.DataClass.Rebar.BraceAs braceAs = null;
+            Assert.Single(keys);
+            Assert.False(db.GetBraceAs((int)keys[0], ref braceAs));
+        }
     }
 }
