@@ -21,7 +21,7 @@ namespace DataConverter.Class
         {
             return Add((Object)key, (Object)data);
         }
-        public bool Add(R_RcDesignColumn rec)
+        public bool Add(R_RcDesignColumnSect rec)
         {
             return Add((Object)rec.Key, (Object)rec.Data);
         }
@@ -53,18 +53,14 @@ namespace DataConverter.Class
         {
             return Contain((Object)key, (Object)data);
         }
-        /// <summary>
-        /// Exist and GetKey use the column member key type, not the section key type used by the
-        /// other methods.
-        /// </summary>
-        public bool Exist(S_ColumnMember_K key)
+        public bool Exist(S_RcDesignColumnSect_K key)
         {
             return Exist((Object)key);
         }
 
-        public S_ColumnMember_K GetKey(uint id)
+        public S_RcDesignColumnSect_K GetKey(uint id)
         {
-            return new S_ColumnMember_K(id);
+            return new S_RcDesignColumnSect_K(id);
         }
     }
 }
