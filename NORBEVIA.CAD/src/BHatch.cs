@@ -116,6 +116,11 @@ namespace NORBEVIA.CAD.Entities
                             DrawArea.SetSelectCursor();
                             e1 = DrawArea.VirtualVdraw.Utility.GetEntity(ref pickPoint);
                             DrawArea.SetDefaultCursor();
+                            // Nothing picked (cancelled, Enter or empty space): back to the dialog.
+                            if (e1 == null)
+                            {
+                                break;
+                            }
                             if (e1.Type == "VDPOLYHATCH")
                             {
                                 vdPolyhatch p = (vdPolyhatch)e1;
