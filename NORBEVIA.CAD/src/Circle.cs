@@ -322,9 +322,9 @@ namespace NORBEVIA.CAD.Entities
                 }
             }
             circleObj = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddCircle(centerPnt, radius);
-            circleObj.LineWeight = DrawArea.ActiveLineWeight;
             if (circleObj != null)
             {
+                circleObj.LineWeight = DrawArea.ActiveLineWeight;
                 DrawArea.VirtualVdraw.DrawEntity(circleObj, 1);
             }
         }
