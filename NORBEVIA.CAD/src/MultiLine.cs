@@ -685,8 +685,12 @@ namespace NORBEVIA.CAD.Entities
 
                 Point = endLine.IntersectWith(MlineObj, VdConstInters.VdIntExtendBoth);
 
-                endLine.EndPoint = Point;
-                MlineObj.StartPoint = Point;
+                // Parallel lines (segments in line) do not cross: their ends stay as drawn.
+                if (Point != null)
+                {
+                    endLine.EndPoint = Point;
+                    MlineObj.StartPoint = Point;
+                }
 
                 endLine.Update();
                 DrawArea.VirtualVdraw.DrawEntity(endLine, 1);
@@ -705,8 +709,12 @@ namespace NORBEVIA.CAD.Entities
 
                 Point = endLine.IntersectWith(MlineObj, VdConstInters.VdIntExtendBoth);
 
-                endLine.EndPoint = Point;
-                MlineObj.StartPoint = Point;
+                // Parallel lines (segments in line) do not cross: their ends stay as drawn.
+                if (Point != null)
+                {
+                    endLine.EndPoint = Point;
+                    MlineObj.StartPoint = Point;
+                }
 
                 endLine.Update();
                 DrawArea.VirtualVdraw.DrawEntity(endLine, 1);
@@ -737,8 +745,11 @@ namespace NORBEVIA.CAD.Entities
 
             Point = L_endLine.IntersectWith(L_startLine, VdConstInters.VdIntExtendBoth);
 
-            L_startLine.StartPoint = Point;
-            L_endLine.EndPoint = Point;
+            if (Point != null)
+            {
+                L_startLine.StartPoint = Point;
+                L_endLine.EndPoint = Point;
+            }
 
             L_startLine.Update();
             L_endLine.Update();
@@ -751,8 +762,11 @@ namespace NORBEVIA.CAD.Entities
 
             Point = R_endLine.IntersectWith(R_startLine, VdConstInters.VdIntExtendBoth);
 
-            R_startLine.StartPoint = Point;
-            R_endLine.EndPoint = Point;
+            if (Point != null)
+            {
+                R_startLine.StartPoint = Point;
+                R_endLine.EndPoint = Point;
+            }
 
             R_startLine.Update();
             R_endLine.Update();

@@ -224,6 +224,17 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void MultiLineOfTwoSegmentsInLineKeepsTheirJoin()
+        {
+            // The second segment goes on in the first one's direction; the lines are 1000 wide.
+            Run(new MultiLine(_da), 1, "0,0", "100,0", "200,0", "");
+
+            Assert.Equal(new[] { "0,-500 100,-500", "0,500 100,500", "100,-500 200,-500", "100,500 200,500" },
+                Figures<vdLine>().Select(l => string.Join(",", Pt(l.StartPoint).Take(2).Select(v => Math.Round(v, 6)))
+                    + " " + string.Join(",", Pt(l.EndPoint).Take(2).Select(v => Math.Round(v, 6)))));
+        }
+
+        [Fact]
         public void EllipseByAxisEndPointsAndTheOtherHalfAxis()
         {
             Run(new Ellipse(_da), 1, "700,0", "800,0", "20");
