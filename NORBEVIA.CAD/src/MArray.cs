@@ -543,10 +543,14 @@ using NORBEVIA.Resource;
 			{
 				if(extraCmd=="B")
 				{
-					SetBasePoint();
+					if(SetBasePoint()==0)
+					{
+						return 0;
+					}
 				}				
 			}
-			return 1;
+			// No centre was given (Enter, or the base point option): the centre is asked again.
+			return SetCenterPoint();
 					
 	  }	
 		

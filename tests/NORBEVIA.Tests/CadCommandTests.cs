@@ -130,12 +130,21 @@ namespace NORBEVIA.Tests
                 .Invoke(_ax, new object[] { new MouseEventArgs(MouseButtons.Left, 1, px, py, 0) });
         }
 
-        /// <summary>Entries are typed text, "" for Enter, or "!x,y" for a click at the drawing point (x, y).</summary>
+        /// <summary>
+        /// Entries are typed text, "" for Enter, "!x,y" for a click at the drawing point (x, y), or
+        /// "\n" for the Enter key pressed on the drawing itself.
+        /// </summary>
         private void Feed(CADCommand cmd, Queue<string> queue)
         {
             while (true)
             {
                 string text = queue.Count > 0 ? queue.Dequeue() : "";
+                if (text == "\n")
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(_ax, new object[] { new KeyEventArgs(Keys.Enter) });
+                    return;
+                }
                 if (text.StartsWith("!"))
                 {
                     string[] xy = text.Substring(1).Split(',');
@@ -588,6 +597,19 @@ namespace NORBEVIA.Tests
 
             Assert.Equal(50.0, Pt(line.EndPoint)[0], 6);
             Assert.Equal(86.60254, Pt(line.EndPoint)[1], 4);
+        }
+
+        [Fact]
+        public void PolarArrayAsksForTheCentreAgainAfterEnter()
+        {
+            vdCircle circle = _ax.ActiveDocument.Entities.AddCircle(new double[] { 50, 0, 0 }, 10);
+
+            // P, Enter on the drawing at the centre prompt, then the centre, 4 items, 360 degrees, Y.
+            _da.GetSelection().AddItem(circle);
+            Run(new MArray(_da), 1, "P", "\n", "0,0", "4", "360", "Y");
+
+            Assert.Equal(new[] { "50,0", "0,50", "-50,0", "0,-50" },
+                Figures<vdCircle>().Select(c => string.Join(",", Pt(c.CenterPoint).Take(2).Select(v => Math.Round(v, 6)))));
         }
 
         [Fact]
