@@ -438,7 +438,9 @@ namespace NORBEVIA.CAD.Entities
             }
             else if (askLevel == 4)
             {
-                if (cadCmd == "")
+                // Enter keeps the width shown at the width prompts; the length prompt has no
+                // value to keep.
+                if (cadCmd == "" && plineOpt != "L")
                 {
                     return "OK";
                 }

@@ -244,6 +244,18 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void PolylineLengthPromptRefusesAnEmptyLength()
+        {
+            // L asks for the length of the next segment: Enter there is refused and the prompt
+            // waits on for a typed length.
+            Run(new Polyline(_da), 1, "0,0", "100,0", "L", "", "50");
+
+            Assert.Contains(NORBEVIA.Resource.TC._K("LENGTHOFLINE") + "\n" + NORBEVIA.Resource.TC._K("POINTOROPTIONKEYWORDREQUIRED"), _history.Text);
+            vdPolyline pline = Assert.Single(Figures<vdPolyline>());
+            Assert.Equal(2, ((object[])pline.VertexList).Length);
+        }
+
+        [Fact]
         public void EllipseByAxisEndPointsAndTheOtherHalfAxis()
         {
             Run(new Ellipse(_da), 1, "700,0", "800,0", "20");
