@@ -402,7 +402,9 @@ namespace NORBEVIA.CAD.Entities
             RectangleObj.flag = VdConstPlineFlag.PlFlagCLOSE;
             RectangleObj.PenWidth = PenWidth;
 
-            if (filletRadius > 0)
+            // Only the filleted outline (9 vertices) has corner arcs; with a radius too large for
+            // the rectangle GetRectangleAL gives the plain 5-vertex outline.
+            if (filletRadius > 0 && bulgeRectangAL.Count == 9)
             {
                 double angle = DrawArea.VirtualVdraw.Utility.geomAngle(firstConnerPnt, secondConnerPnt);
 

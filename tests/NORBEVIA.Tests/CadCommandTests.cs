@@ -256,6 +256,20 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void RectangleTooSmallForTheFilletRadiusKeepsStraightSides()
+        {
+            // The radius set with F is kept for the next rectangles (set back to 0 at the end);
+            // Enter at the other corner ends the command.
+            Run(new Rectang(_da), 1, "F", "30", "0,0", "");
+            Run(new Rectang(_da), 1, "0,0", "40,40");
+            Run(new Rectang(_da), 1, "F", "0", "0,0", "");
+
+            vdPolyline rect = Assert.Single(Figures<vdPolyline>());
+            Assert.Equal(5, ((object[])rect.VertexList).Length);
+            Assert.All(Enumerable.Range(0, 5), i => Assert.Equal(0.0, rect.GetBulge(i)));
+        }
+
+        [Fact]
         public void EllipseByAxisEndPointsAndTheOtherHalfAxis()
         {
             Run(new Ellipse(_da), 1, "700,0", "800,0", "20");
