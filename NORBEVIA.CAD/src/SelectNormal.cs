@@ -362,11 +362,13 @@ namespace NORBEVIA.CAD.Entities
 
             isSelecting = false;
 
-            // An empty set is filled directly; otherwise the box goes into a separate set that is
-            // merged into or removed from the current one, then emptied.
+            // An empty set is filled directly when adding (in remove mode it stays empty); otherwise
+            // the box goes into a separate set that is merged into or removed from the current one,
+            // then emptied.
             if (curSel.Count == 0)
             {
-                curSel.Select(sMode, firstSelPnt, firstSel2);
+                if (removeMode == false)
+                    curSel.Select(sMode, firstSelPnt, firstSel2);
                 if (removeMode == true)
                     curSel.HighLight = VdConstHighLight.VdHightLightShowNormal;
                 else curSel.HighLight = VdConstHighLight.VdHightLightDot;

@@ -323,6 +323,16 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void WindowInRemoveModeLeavesAnEmptySelectionEmpty()
+        {
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            Run(new Erase(_da), 1, "R", "W", "-10,-10", "110,10", "");
+
+            Assert.False(line.Deleted);
+        }
+
+        [Fact]
         public void TrimOfOneLineAtAnother()
         {
             vdLine edge = DrawLine(50, -50, 50, 50);
