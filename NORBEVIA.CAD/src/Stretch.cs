@@ -187,10 +187,11 @@ namespace NORBEVIA.CAD.Entities {
 	  }
 
 	  /// <summary>
-	  /// Removes from the collection while enumerating it.
+	  /// Walks the selection from its end, so a removal does not shift the figures still to visit.
 	  /// </summary>
 	  private void RemoveEllOrArc(ref vdSelection curSel) {
-		 foreach (vdFigure figure in curSel) {
+		 for (int i = curSel.Count - 1; i >= 0; i--) {
+			vdFigure figure = curSel[i];
 			if (figure.Type == "VDELLIPSE" || figure.Type == "VDARC") {
 			   figure.HighLight = VDrawI5.VdConstHighLight.VdHightLightShowNormal;
 			   figure.Invalidate();
