@@ -311,6 +311,7 @@ namespace NORBEVIA.Tests
                 NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
                 int steps = DBManager.Instance.GetUndoList(undos);
                 ui.ViewMgr.RunCadCommand("UNDO");
+                ui.ViewMgr.RunCadCommand("CANCEL");
                 undos.Clear();
                 Assert.Equal(steps - 1, DBManager.Instance.GetUndoList(undos));
             }

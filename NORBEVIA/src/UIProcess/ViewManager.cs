@@ -438,7 +438,8 @@ namespace NORBEVIA.UIProcess
                 else if (cadCmd == "CANCEL")
                 {
                     lstCommandEdit.AppendText("\n" + cadCommandPrompt.Text + cadCommandLine.Text + TC._K("*CANCEL*"));
-                    _cadView.CancelCommand();
+                    if (_cadView != null)
+                        _cadView.CancelCommand();
                     return;
                 }
 
