@@ -402,15 +402,15 @@ namespace DBMS
 	
 		public void GetNextAssoc( ref int rPos,
 								  ref int Key,
-								  ref   DB_CDataPool Data)
+								  ref   DB_CCmdDataPool Data)
 		{
 			if(iEn.MoveNext())
 			{
 				rPos = rPos + 1;
 				
 				Key  = (int) iEn.Key;
-				// Casts each stored value to DB_CDataPool.
-				Data = (DB_CDataPool) iEn.Value;
+				// Casts each stored value to DB_CCmdDataPool.
+				Data = (DB_CCmdDataPool) iEn.Value;
 
 				if(rPos > Count)
 					rPos = 0;
