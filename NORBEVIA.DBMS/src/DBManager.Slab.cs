@@ -124,12 +124,12 @@ namespace DBMS.AppDB.DataClass
             return this.contrebarbeamconnectTool.Get(key, ref rData);
         }
         /// <summary>
-        /// This reads keys from the ContRebarBeam store, not from contrebarbeamconnectTool, so the
-        /// list can differ from the keys accepted by ExistContRebarBeamConnect.
+        /// The keys of contrebarbeamconnectTool, the same keys ExistContRebarBeamConnect accepts.
         /// </summary>
         public int GetContRebarBeamConnectAllKeys(ref T_Key_List raKey)
         {
-            return this.ConnectToContRebarBeamDB().GetKeyList(ref raKey);
+            raKey.AddRange(this.contrebarbeamconnectTool.Keys);
+            return this.contrebarbeamconnectTool.GetCount();
         }
         #endregion ContRebarBeam 연속체보요소 철근
 

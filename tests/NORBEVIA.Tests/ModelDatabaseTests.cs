@@ -144,5 +144,17 @@ namespace NORBEVIA.Tests
             Assert.Equal(7000, node.X);
             Assert.Equal(undo, db.GetUndoCount());
         }
+
+        // The connection records the drawings keep per continuous beam: the key list holds the keys
+        // they were added under.
+        [Fact]
+        public void ContinuousBeamConnectionsListTheKeysTheyWereAddedUnder()
+        {
+            DBManager db = Model.New();
+            db.AddContRebarBeamConnect(7, new DBMS.AppDB.DataClass.Rebar.ContRebarBeamConnect());
+            var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
+            Assert.Equal(1, db.GetContRebarBeamConnectAllKeys(ref keys));
+            Assert.Equal(new[] { 7 }, keys);
+        }
     }
 }
