@@ -146,7 +146,7 @@ namespace NORBEVIA.Tests
         }
 
         // The connection records the drawings keep per continuous beam: the key list holds the keys
-        // they were added under.
+        // they were added under, and a key not among them is not found.
         [Fact]
         public void ContinuousBeamConnectionsListTheKeysTheyWereAddedUnder()
         {
@@ -155,6 +155,8 @@ namespace NORBEVIA.Tests
             var keys = new DBMS.AppDB.DataClass.Types.T_Key_List();
             Assert.Equal(1, db.GetContRebarBeamConnectAllKeys(ref keys));
             Assert.Equal(new[] { 7 }, keys);
+            DBMS.AppDB.DataClass.Rebar.ContRebarBeamConnect connect = null;
+            Assert.False(db.GetContRebarBeamConnect(8, ref connect));
         }
     }
 }

@@ -11,13 +11,11 @@ namespace DBMS.AppDB.DataClass.Rebar
         }
 
         /// <summary>
-        /// The indexer throws KeyNotFoundException for a missing key rather than returning false;
-        /// false comes only from a null value stored under the key.
+        /// False for a missing key (rData is then null) or for a null value stored under the key.
         /// </summary>
         public bool Get(int Key, ref ContRebarBeamConnect rData)
         {
-            rData = this[Key];
-            return rData != null;
+            return this.TryGetValue(Key, out rData) && rData != null;
         }
 
 	}
