@@ -1806,9 +1806,9 @@ namespace NORBEVIA.DesgnRebar
             sumArea = BarCountxArea;
             #endregion
             #region 2단 ~ n단 Calc
-            // Further layers are measured from d1LayerDist reduced by the first-layer spacing,
+            // Further layers are measured from d1LayerDist increased by the first-layer spacing,
             // then move by dSpaceMin_LayRest per layer.
-            d1LayerDist -= dSpaceMin_Lay1;
+            d1LayerDist += dSpaceMin_Lay1;
             _iMainNum = iMainNum_LayRest;
             for (int i = 0; i < iArrangementCount_LayRest; i++)
             {

@@ -327,6 +327,14 @@ namespace NORBEVIA.Tests
             Assert.Equal(523.333, BeamDesigner.INST.GetEffectiveHeight(600, 6 * 314, 314, 314, 4, 4, 60, 50, 50), 3);
         }
 
+        // The ACI designer's (the side-bar arrangement's under ACI318) on the same bars.
+        [Fact]
+        public void AciBeamEffectiveDepthPutsTheSecondLayerAboveTheFirst()
+        {
+            Model.New();
+            Assert.Equal(523.333, BeamDesigner_ACI.INST.GetEffectiveHeight(600, 6 * 314, 314, 314, 4, 4, 60, 50, 50), 3);
+        }
+
         // Wall grouping along wall lines (WallGroupingMethod 1) on walls that have no rebar record
         // yet: the lines 1-2 and 2-3, 250 thick on both floors, match and form one group.
         [Fact]
