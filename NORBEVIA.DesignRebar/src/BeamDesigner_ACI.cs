@@ -2073,7 +2073,7 @@ namespace NORBEVIA.DesgnRebar
                     }
                     topSpace2 = RebarCode_IT.INST.MainRebarMinSpace_Beam(ParaManager.Instance.GetBarDia(rebarRec.CornerBar_Top[1].Dia));
                 }
-                val = GetEffectiveHeight(H, botAs,
+                val = GetEffectiveHeight(H, topAs,
                          topArea, remainArea2,
                          topCount, remainCount2,
                         topFirstLayerH, topSpace, topSpace2);
@@ -2102,7 +2102,7 @@ namespace NORBEVIA.DesgnRebar
                     }
                     topSpace2 = RebarCode_IT.INST.MainRebarMinSpace_Beam(ParaManager.Instance.GetBarDia(rebarRec.CornerBar_Bot[1].Dia));
                 }
-                val = GetEffectiveHeight(H, topAs,
+                val = GetEffectiveHeight(H, botAs,
                         botArea, remainArea2,
                         botCount, remainCount2,
                         botFirstLayerH, botSpace, topSpace2);

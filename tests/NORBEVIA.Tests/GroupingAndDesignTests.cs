@@ -335,6 +335,24 @@ namespace NORBEVIA.Tests
             Assert.Equal(523.333, BeamDesigner_ACI.INST.GetEffectiveHeight(600, 6 * 314, 314, 314, 4, 4, 60, 50, 50), 3);
         }
 
+        // Its effective depth of a stored section: 4-P20 in the first top layer and 2-P20 in a second,
+        // 2-P20 at the bottom, P10 stirrups, cover 25. The top is in tension, so d is the centroid of
+        // its six bars, 45 and 85 below the top face: (4 x 555 + 2 x 515) / 6.
+        [Fact]
+        public void AciEffectiveDepthIsThatOfTheTensionBars()
+        {
+            Model.New();
+            foreach (int d in new[] { 10, 20 })
+                ParaManager.Instance.Rebars.Datas["P" + d] = new RebarObjStruc("P" + d, d, Math.PI * d * d / 4, 0.00617 * d * d);
+            var rec = new BemSecRebarRec();
+            string g = new RebarStruc().Grade;
+            rec.CornerBar_Top.Add(new RebarStruc(g, "P20", 2)); rec.MiddleBar_Top.Add(new RebarStruc(g, "P20", 2));
+            rec.CornerBar_Top.Add(new RebarStruc(g, "P20", 2)); rec.MiddleBar_Top.Add(new RebarStruc(g, "P20", 0));
+            rec.CornerBar_Bot.Add(new RebarStruc(g, "P20", 2)); rec.MiddleBar_Bot.Add(new RebarStruc(g, "P20", 0));
+            rec.StirrupBar.Dia = "P10";
+            Assert.Equal((4 * 555 + 2 * 515) / 6.0, BeamDesigner_ACI.INST.GetEffectiveDepth(rec, 600, true), 3);
+        }
+
         // Wall grouping along wall lines (WallGroupingMethod 1) on walls that have no rebar record
         // yet: the lines 1-2 and 2-3, 250 thick on both floors, match and form one group.
         [Fact]
