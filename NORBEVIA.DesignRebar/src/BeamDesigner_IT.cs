@@ -2786,7 +2786,7 @@ namespace NORBEVIA.DesgnRebar
                 // The actual first-layer and later-layer counts are passed as the per-layer
                 // maxima.
                 result = GetEffectiveHeight(H,
-                                                _dAreaBotBarTotal,
+                                                _dAreaTopBarTotal,
                                                 dAreaOfCommonTopBar,
                                                 dAreaOfAddingTopBar,
                                                 iNumOfCommonTopBar,
@@ -2817,7 +2817,7 @@ namespace NORBEVIA.DesgnRebar
                 }
 
                 result = GetEffectiveHeight(H,
-                                                _dAreaTopBarTotal,
+                                                _dAreaBotBarTotal,
                                                 dAreaOfCommonBotBar,
                                                 dAreaOfAddingBotBar,
                                                 iNumOfCommonBotBar,

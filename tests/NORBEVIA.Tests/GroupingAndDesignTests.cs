@@ -351,6 +351,8 @@ namespace NORBEVIA.Tests
             rec.CornerBar_Bot.Add(new RebarStruc(g, "P20", 2)); rec.MiddleBar_Bot.Add(new RebarStruc(g, "P20", 0));
             rec.StirrupBar.Dia = "P10";
             Assert.Equal((4 * 555 + 2 * 515) / 6.0, BeamDesigner_ACI.INST.GetEffectiveDepth(rec, 600, true), 3);
+            // The IT designer's, which sets the stirrup spacing of its sections from it, alike.
+            Assert.Equal((4 * 555 + 2 * 515) / 6.0, BeamDesigner_IT.INST.GetEffectiveDepth(rec, 600, true), 3);
         }
 
         // Wall grouping along wall lines (WallGroupingMethod 1) on walls that have no rebar record
