@@ -1178,12 +1178,8 @@ namespace NORBEVIA.Display
             else
             {
                 double r = upCol[0].GetDistance(upCol[1]);
-                // A horizontal line of length 10 through pt is tested against the circle; any
-                // crossing counts as inside.
-                Line2D ln = new Line2D(pt, pt.OffsetX(10));
-                Point2D dummy1, dummy2;
-                int cnt = Geo2D.GetLineCircleCross(ln, upCol[0], r, out dummy1, out dummy2);
-                return cnt > 0;
+                // Inside when pt is no farther from the centre upCol[0] than the rim point upCol[1].
+                return pt.GetDistance(upCol[0]) <= r;
             }
         }
 

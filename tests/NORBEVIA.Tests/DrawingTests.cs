@@ -259,6 +259,17 @@ namespace NORBEVIA.Tests
             Assert.Contains(texts, t => t.EndsWith("(400.0x600.0)"));
         }
 
+        // The plan's test of a lower column's outline point against a round column above it (its
+        // outline kept as the centre, then a rim point): a point beside the circle, level with its
+        // centre, is not under it; one within the radius is.
+        [Fact]
+        public void RoundUpperColumnCoversOnlyThePointsWithinItsRadius()
+        {
+            var circle = new NORBEVIA.MathLib.Point2DList { new NORBEVIA.MathLib.Point2D(0, 0), new NORBEVIA.MathLib.Point2D(250, 0) };
+            Assert.True(AbsDrawPlanVerticalMember.IsInsidePoint(true, circle, new NORBEVIA.MathLib.Point2D(100, 100)));
+            Assert.False(AbsDrawPlanVerticalMember.IsInsidePoint(true, circle, new NORBEVIA.MathLib.Point2D(400, 100)));
+        }
+
         // The long section of a column line over all floors, along the axis through its node that
         // runs in Y, as the column long-section drop (023 DragDropColLongSectDlg) generates it, at
         // 1:50: the 400 x 600 column shows its 400 face along Y, with the bars of that face.
