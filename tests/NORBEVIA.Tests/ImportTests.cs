@@ -128,6 +128,23 @@ namespace NORBEVIA.Tests
             Assert.True(db.GetFloor(1, ref floor));
         }
 
+        // Imports the sample's text under the design code (ACI318-11 with its ASTM bars and grades) into a new
+        // model, and lists its braces.
+        static T_Key_List ImportBraces(string text, string code, out DBManager db)
+        {
+            text = code == "ACI318-11" ? text.Replace("Eurocode2:04", code).Replace("EN04(RC)", "ASTM(RC)").Replace("C25/30", "Grade C4000").Replace("B450C", "Grade60")
+                : text.Replace("Eurocode2:04", code);
+            db = Model.New();
+            string path = Path.Combine(Model.Dir, "braces.mgn");
+            File.WriteAllText(path, text);
+            ParaManager.Instance.GetGssFileFromPreferenceSetting();
+            var dlg = new FileImportDlg2();
+            Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, path, true, false), dlg.ErrorMessage);
+            T_Key_List keys = new T_Key_List();
+            db.GetBraceAllKeys(ref keys);
+            return keys;
+        }
+
         // A brace from the base to the roof is cut at 2F into one piece a storey, and each piece goes on its storey
         // as a one-storey sloped brace does (that of its top end), whichever way the brace runs in plan.
         [Theory]
@@ -141,16 +158,8 @@ namespace NORBEVIA.Tests
             string text = File.ReadAllText(Sample)
                 .Replace("T_BraceMember\" Version=\"100\"><Pairs />", "T_BraceMember\" Version=\"100\"><Pairs>" + string.Format(memb, 17) + string.Format(memb, 18) + string.Format(memb, 19) + "</Pairs>")
                 .Replace("T_Element\" Version=\"100\"><Pairs>", "T_Element\" Version=\"100\"><Pairs>" + string.Format(elem, 17, 1, 11) + string.Format(elem, 18, 4, 6) + string.Format(elem, 19, 3, 9));
-            if (code == "ACI318-11")
-                text = text.Replace("Eurocode2:04", code).Replace("EN04(RC)", "ASTM(RC)").Replace("C25/30", "Grade C4000").Replace("B450C", "Grade60");
-            DBManager db = Model.New();
-            string path = Path.Combine(Model.Dir, "braces.mgn");
-            File.WriteAllText(path, text);
-            ParaManager.Instance.GetGssFileFromPreferenceSetting();
-            var dlg = new FileImportDlg2();
-            Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, path, true, false), dlg.ErrorMessage);
-            T_Key_List keys = new T_Key_List();
-            db.GetBraceAllKeys(ref keys);
+            DBManager db;
+            T_Key_List keys = ImportBraces(text, code, out db);
             Assert.Equal(new[] { "17 on 2: 0,0,0 - 3000,2500,3", "17 on 3: 3000,2500,3 - 6000,5000,6", "18 on 2: 0,5000,0 - 6000,0,3",
                 "19 on 2: 3000,2500,3 - 6000,5000,0", "19 on 3: 0,0,6 - 3000,2500,3" }, keys.Cast<int>().Select(k =>
             {
@@ -174,16 +183,8 @@ namespace NORBEVIA.Tests
                 .Replace("T_BraceMember\" Version=\"100\"><Pairs />", "T_BraceMember\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_BraceMember_K\"><Value>17</Value></Key><Value xsi:type=\"S_BraceMember_D\"><MemberType>BR</MemberType><ElementKeys><S_Element_K><Value>17</Value></S_Element_K></ElementKeys></Value></Pair></Pairs>")
                 .Replace("T_Element\" Version=\"100\"><Pairs>", "T_Element\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_Element_K\"><Value>17</Value></Key><Value xsi:type=\"S_Element_D\"><ElemType>2</ElemType><MaterialKey><Value>1</Value></MaterialKey><SectionKey><Value>2</Value></SectionKey><NodeKey><S_Node_K><Value>1</Value></S_Node_K><S_Node_K><Value>6</Value></S_Node_K></NodeKey></Value></Pair>")
                 .Replace("T_RcDesignBrace\" Version=\"100\"><Pairs />", "T_RcDesignBrace\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_BraceMember_K\"><Value>17</Value></Key><Value xsi:type=\"S_RcDesignBrace_D\"><CornerBar><RebarName>P16</RebarName><Number>4</Number></CornerBar><ReqCornerAs>0.0008</ReqCornerAs></Value></Pair></Pairs>");
-            text = code == "ACI318-11" ? text.Replace("Eurocode2:04", code).Replace("EN04(RC)", "ASTM(RC)").Replace("C25/30", "Grade C4000").Replace("B450C", "Grade60")
-                : text.Replace("Eurocode2:04", code);
-            DBManager db = Model.New();
-            string path = Path.Combine(Model.Dir, "sbsf-brace.mgn");
-            File.WriteAllText(path, text);
-            ParaManager.Instance.GetGssFileFromPreferenceSetting();
-            var dlg = new FileImportDlg2();
-            Assert.True(dlg.Import(new Moq.Mock<NORBEVIA.UIProcess.Base.IUIManager>().Object, path, true, false), dlg.ErrorMessage);
-            T_Key_List keys = new T_Key_List();
-            db.GetBraceAllKeys(ref keys);
+            DBManager db;
+            T_Key_List keys = ImportBraces(text, code, out db);
             DBMS.AppDB.DataClass.Rebar.BraceAs braceAs = null;
             Assert.Single(keys);
             Assert.False(db.GetBraceAs((int)keys[0], ref braceAs));
