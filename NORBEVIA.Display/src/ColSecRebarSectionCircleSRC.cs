@@ -42,9 +42,9 @@ namespace NORBEVIA.Display
         {
             Point2DList ptOuter = new Point2DList();
 
-            // Main bars are split into four equal groups, one per quarter of the circle; any
-            // remainder of Num divided by 4 is dropped, so 10 bars give 2 per group and 8 drawn in
-            // total.
+            // Main bars are split into four groups, one per quarter of the circle; the remainder
+            // of Num divided by 4 adds one bar to each of the first groups, so 10 bars give 3, 3,
+            // 2 and 2.
             int iNumPiece = _secRebarCircle.MainBar.Num / 4;
             double dCover = Math.Max(_dCoverInner, 1.5 * _dDiaMainBar);
             double dCoverInner = ParaManager.Instance.ColumnCode.Cover_Inner;
@@ -60,11 +60,13 @@ namespace NORBEVIA.Display
 
             for (int i = 0; i < 4; i++)
             {
-                for (int j = 0; j < iNumPiece; j++)
+                int iNumInGroup = iNumPiece + (i < _secRebarCircle.MainBar.Num % 4 ? 1 : 0);
+                for (int j = 0; j < iNumInGroup; j++)
                 {
                     // The group index i turns the whole group by a further quarter turn, giving
-                    // the four diagonals in order.
-                    dValRadian = dStAngle + j * dCoverPiece + i * Math.PI / 2;
+                    // the four diagonals in order; a group with the extra bar starts half a pitch
+                    // earlier, so it stays centred on its diagonal.
+                    dValRadian = dStAngle - (iNumInGroup - iNumPiece) / 2.0 * dCoverPiece + j * dCoverPiece + i * Math.PI / 2;
                     ptOuter.Add(new Point2D(dRadius * Math.Cos(dValRadian), dRadius * Math.Sin(dValRadian)));
                 }
             }

@@ -506,8 +506,8 @@ namespace NORBEVIA.Display
             iDia = ParaManager.Instance.Rebars[rbCircle.MainBar.Dia].OuterDia;
             iDia = (int)(iDia * rebarDiaScale);
 
-            // Integer division means any remainder of Num/4 is dropped. Fewer than 4 bars gives a
-            // density of 0, and then no main bars are drawn.
+            // The remainder of Num/4 adds one bar to each of the first quadrants, so 10 bars give
+            // 3, 3, 2 and 2.
             int densityPerQuad = rbCircle.MainBar.Num / 4;
             double rebarSpace = MainRebarNetSpace(rbCircle.MainBar.Dia);
             double coverInner = ParaManager.Instance.ColumnCode.Cover_Inner;
@@ -524,9 +524,10 @@ namespace NORBEVIA.Display
             double arc = 0.0;
             for (int quad = 0; quad < 4; quad++)
             {
-                for (int i = 0; i < densityPerQuad; i++)
+                int densityInQuad = densityPerQuad + (quad < rbCircle.MainBar.Num % 4 ? 1 : 0);
+                for (int i = 0; i < densityInQuad; i++)
                 {
-                    arc = arcStart + i * rebarCenToCenDist + quad * Math.PI / 2.0;
+                    arc = arcStart - (densityInQuad - densityPerQuad) / 2.0 * rebarCenToCenDist + i * rebarCenToCenDist + quad * Math.PI / 2.0;
                     DrawRebarSection(DA,
                     rbCircle.MainBar.Dia,
                     dRebarR * Math.Cos(arc) + cenX,

@@ -189,6 +189,30 @@ namespace NORBEVIA.Tests
             Assert.True(DrawConcSection.Instance.DrawColSection(da, key, ColSectPart.EndI, 0, 0, 0.04));
             var all = Drawn(control);
             Assert.Equal(4 + 2 * 2 + 2 * 1, all.OfType<vdCircle>().Count());
+
+            // Its section made a round SRC one (CBC, 600 across, a 300 box inside) holding 10-P20:
+            // the four groups of main bars hold 3, 3, 2 and 2, so every bar is drawn (the outline
+            // and the hoop are the two large circles).
+            Column col = null; db.GetColumn(key, ref col);
+            DBMS.AppDB.DataClass.Section.BarSection sec = null; db.GetBarSection(col.SecID, ref sec);
+            sec.SType = 2;
+            sec.Shape = sec.SectI.Shape = sec.SectJ.Shape = "CBC";
+            foreach (var end in new[] { sec.SectI, sec.SectJ })
+            {
+                end.Size = new double[] { 600, 300, 300, 12, 12, 0 };
+                end.Stiffness.Cyp = end.Stiffness.Cym = 300;
+            }
+            var rebar = new DBMS.AppDB.DataClass.Rebar.ColumnRebar("CBC");
+            var rec = (DBMS.AppDB.DataClass.Rebar.ColSecRebarCircle)rebar.SecBar;
+            rec.MainBar = new DBMS.AppDB.DataClass.Rebar.RebarStruc(rec.MainBar.Grade, "P20", 10);
+            rec.HoopBar.Dia = rec.HoopBar.Dia_EndI = rec.HoopBar.Dia_EndJ = "P10";
+            db.BeginTransaction("rebar");
+            db.AddSFColumnRebar(col.ReferenceMembKey, rebar);
+            db.CommitTransaction();
+            control = new AxVDrawLib5.AxVDraw();
+            da = new VCadDrawTool(control);
+            Assert.True(DrawConcSection.Instance.DrawColSection(da, key, ColSectPart.EndJ, 0, 0, 0.04));
+            Assert.Equal(10, Drawn(control).OfType<vdCircle>().Count(c => c.Radius < 3));
         }
 
         // The mid-span cross-section of a girder holding 4-P20 on top and 3-P20 at the bottom.
