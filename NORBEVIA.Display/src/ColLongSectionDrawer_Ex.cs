@@ -204,9 +204,8 @@ namespace NORBEVIA.Display
         public void EndCurrentXPropInDrawArea()
         {
             _DrawArea.EndXProp_MembKind();
-            // The unique group name is made the active layer after drawing, instead of restoring
-            // _sOldLayerName.
-            _DrawArea.SetActiveLayer(_sUniqueGroupName); // 혹시 모르니, ^^
+            // The layer that was active before drawing is active again.
+            _DrawArea.SetActiveLayer(_sOldLayerName);
         }
 
         #region 각종 그리기 정보를 설정

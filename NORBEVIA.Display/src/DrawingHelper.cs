@@ -100,8 +100,8 @@ namespace NORBEVIA.Display
         }
         public void BeginUniqueXPropInDrawArea()
         {
-            // The previous active layer is saved first so callers can read it back through
-            // OldLayerName after the group ends.
+            // The previous active layer is saved first, for the end of the group to make it active
+            // again.
             m_sOldLayerName = m_DrawArea.GetActiveLayer();
             m_sUniqueGroupName = ParaManager.Instance.DrawStyleInDrop.NextXPropGroupName;
             // The suggested name may be changed here to make it unique, so the style is told the
@@ -118,9 +118,8 @@ namespace NORBEVIA.Display
         public void EndCurrentXPropInDrawArea()
         {
             m_DrawArea.EndXProp_MembKind();
-            // After the group ends, the active layer becomes the group's own name, not the saved
-            // old layer.
-            m_DrawArea.SetActiveLayer(m_sUniqueGroupName);
+            // After the group ends, the layer that was active at its beginning is active again.
+            m_DrawArea.SetActiveLayer(m_sOldLayerName);
         }
     }
 }

@@ -351,8 +351,12 @@ namespace NORBEVIA.Tests
             Assert.True(new ColLongSectionDrawingObjectsGenerator_Ex(info, ref sectDB, ref colKeys, ref trimKeys, ref girderFrontKeys, ref braceFrontKeys)
                 .GenerateDrawingObjects(out cols, out crossBack, out crossFront, out braces, out girders, out breakLines, out mainRebars, out shearRebars));
             var scale = new DrawingScale(1 / 50.0, da.GetDrawingScales(ParaManager.Instance.UnitLengthFactor), 1 / 50.0);
+            // The layer the user works on is active again once the long section is drawn.
+            da.AddLayer("WORK", 7);
+            da.SetActiveLayer("WORK");
             Assert.True(new ColLongSectionDrawer_Ex(da, info, scale, ref cols, ref crossBack, ref crossFront, ref braces, ref girders,
                 ref breakLines, ref mainRebars, ref shearRebars).DrawLongSect());
+            Assert.Equal("WORK", da.GetActiveLayer());
             return control;
         }
 
