@@ -681,13 +681,11 @@ namespace NORBEVIA.Display
             leftPnt = cmpWallList[0];
             rightPnt = cmpWallList[1];
 
-            int cnt = 0;
-            foreach (Point2D pt in curSelfList)
+            for (int cnt = 0; cnt < curSelfList.Count; cnt++)
             {
-                // cnt advances only on a match, so the flags are written from index 0 in order of
-                // matches, not at each matched point's own index.
-                if (Geo2D.Is_OnLine2D(leftPnt, rightPnt, pt))
-                    curSelfDisp[cnt++] = DISP_ENUM.NONE;
+                // Each matched point's own flag, which governs the segment starting there.
+                if (Geo2D.Is_OnLine2D(leftPnt, rightPnt, curSelfList[cnt]))
+                    curSelfDisp[cnt] = DISP_ENUM.NONE;
             }
         }
 
