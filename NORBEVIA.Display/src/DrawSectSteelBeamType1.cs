@@ -1788,12 +1788,12 @@ namespace NORBEVIA.Display
                 if (m2.DrawingType == 1)
                 {
                     DrawSectSteelBeamType1 m2SB = (DrawSectSteelBeamType1)m2.SteelBeam;
-                    CalcInsideJointForSteel_Slave(curNodeKey, m2SB);
+                    m2SB.CalcInsideJointForSteel_Slave(curNodeKey, this);
                 }
                 else
                 {
                     DrawSectSteelBeamType2 m2SB = (DrawSectSteelBeamType2)m2.SteelBeam;
-                    CalcInsideJointForSteel_Slave(curNodeKey, m2SB);
+                    m2SB.CalcInsideJointForSteel_Slave(curNodeKey, this);
                 }
                 ret = true;
             }
@@ -1802,12 +1802,12 @@ namespace NORBEVIA.Display
                 if (m2.DrawingType == 1)
                 {
                     DrawSectSteelBeamType1 m2SB = (DrawSectSteelBeamType1)m2.SteelBeam;
-                    m2SB.CalcInsideJointForSteel_Slave(curNodeKey, this);
+                    CalcInsideJointForSteel_Slave(curNodeKey, m2SB);
                 }
                 else
                 {
                     DrawSectSteelBeamType2 m2SB = (DrawSectSteelBeamType2)m2.SteelBeam;
-                    m2SB.CalcInsideJointForSteel_Slave(curNodeKey, this);
+                    CalcInsideJointForSteel_Slave(curNodeKey, m2SB);
                 }
                 ret = true;
             }
