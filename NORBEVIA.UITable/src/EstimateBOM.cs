@@ -608,7 +608,7 @@ namespace NORBEVIA.UITable
                         barDia = string.Empty;
                         barNumL = 0;
                         nSplice = 1;
-                        if (columnRebar.SecBar.HoopBar != null)
+                        if (columnRebar.SecBar != null && columnRebar.SecBar.HoopBar != null)
                         {
                             int iNum = 0;
 
@@ -1030,7 +1030,7 @@ namespace NORBEVIA.UITable
 
                         string barDiaT = string.Empty;
                         barNum = 0;
-                        if (braceRebar.SecBar.HoopBar != null)
+                        if (braceRebar.SecBar != null && braceRebar.SecBar.HoopBar != null)
                         {
                             double wth = barSect.GetMaxWidth();
                             double dth = barSect.GetMaxHeight();

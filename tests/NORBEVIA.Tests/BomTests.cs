@@ -51,6 +51,12 @@ namespace NORBEVIA.Tests
             DBManager db = DrawingTests.Frame();
             // The beam design's record for every girder: 2-P20 top and 2-P20 bottom.
             GirderBars(db, "B450C", "P20", "P20");
+            // A column whose rebar record holds no section bars: its concrete is counted, no bars and no hoops.
+            var columns = new T_Key_List();
+            db.GetColumnAllKeys(ref columns);
+            db.BeginTransaction("column rebar");
+            db.AddColumnRebar((int)columns[0], new ColumnRebar());
+            db.CommitTransaction();
             using (var wb = Bom("bom.xlsx"))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
