@@ -837,11 +837,11 @@ namespace DataConverter
                 DBMS.AppDB.DataClass.Section.Thickness ts = new DBMS.AppDB.DataClass.Section.Thickness();
                 // The name joins the key and the type, as "3:1".
                 ts.Name = $"{k.Value}:{d.nType}";
-                // Thickness type 0 stores the sum of inner and outer values; other types store
-                // their average, so 100 and 200 give 300 or 150, times M_mm.
+                // Thickness type 0 has the same value in plane and out of plane and stores it; other
+                // types store their average, so 100 and 200 give 150, times M_mm.
                 if (d.Value.ThickType == 0)
                 {
-                    ts.Data = (d.Value.ThickIn + d.Value.ThickOut) * this.M_mm;
+                    ts.Data = d.Value.ThickIn * this.M_mm;
                 }
                 else
                 {

@@ -349,11 +349,11 @@ namespace DataConverter
         DBMS.AppDB.DataClass.Section.Thickness thk = new DBMS.AppDB.DataClass.Section.Thickness();
         thk.Name = string.Format("{0}:{1}", key.Value, data.nType);
 
-        // ThickType 0 stores the sum of the inner and outer parts, and any other type stores their
-        // mean. Example: 100 and 100 give 200 or 100 before scaling.
+        // ThickType 0 has the same thickness in plane and out of plane and stores it, and any other
+        // type stores their mean. Example: 100 and 100 give 100 either way before scaling.
         if (data.Value.ThickType == 0)
         {
-          thk.Data = (data.Value.ThickIn + data.Value.ThickOut) * this.M_mm;
+          thk.Data = data.Value.ThickIn * this.M_mm;
         }
         else
         {

@@ -341,11 +341,11 @@ namespace DataConverter
 				// The name joins the key and type, e.g. key 5 with type 2 gives "5:2".
 				thickness.Name = string.Format("{0}:{1}", rThicknessKey.Value, thicknessData.nType);
 
-				// ThickType 0 adds the inner and outer values; any other type averages them, so
-				// 100 and 200 give 150 before scaling by M_mm.
+				// ThickType 0 has the same thickness in plane and out of plane, so 200 and 200 give
+				// 200; any other type averages them, so 100 and 200 give 150 before scaling by M_mm.
 				if (thicknessData.Value.ThickType == 0)
 				{
-					thickness.Data = (thicknessData.Value.ThickIn + thicknessData.Value.ThickOut) * M_mm;
+					thickness.Data = thicknessData.Value.ThickIn * M_mm;
 				}
 				else
 				{

@@ -169,6 +169,21 @@ namespace NORBEVIA.Tests
             }).OrderBy(s => s));
         }
 
+        // A plate thickness of type 0, 200 both in plane and out of plane, is a 200 thick section under each converter.
+        [Theory]
+        [InlineData("Eurocode2:04")]
+        [InlineData("ACI318-11")]
+        [InlineData("KCI-USD12")]
+        public void AThicknessTheSameInAndOutOfPlaneIsThatThick(string code)
+        {
+            string text = File.ReadAllText(Sample).Replace("T_Thickness\" Version=\"100\"><Pairs />", "T_Thickness\" Version=\"100\"><Pairs><Pair><Key xsi:type=\"S_Thickness_K\"><Value>1</Value></Key><Value xsi:type=\"S_Thickness_D\"><Value><ThickType>0</ThickType><ThickIn>0.2</ThickIn><ThickOut>0.2</ThickOut></Value></Value></Pair></Pairs>");
+            DBManager db;
+            ImportBraces(text, code, out db);
+            Thickness thickness = null;
+            Assert.True(db.GetThickness(1, ref thickness));
+            Assert.Equal(200, thickness.Data, 6);
+        }
+
         // A brace with a design result on a concrete section whose bars no converter lays out (SBSF) is imported
         // without As, under each converter, instead of the import failing on it.
         [Theory]
