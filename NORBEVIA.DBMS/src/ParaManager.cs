@@ -3498,7 +3498,7 @@ namespace DBMS.AppDB.DataClass
 			for(int i=0; i<sortedRebars.Count; ++i)
 			{
 				Codes.RebarObjStruc rebarStruc = rebars.Datas[(string)sortedRebars[i]];
-				if(rebarStruc.As<=dBarArea)
+				if(rebarStruc.As>=dBarArea)
 				{
 					rebarLast = rebarStruc.Name;
 					break;
@@ -3513,7 +3513,7 @@ namespace DBMS.AppDB.DataClass
 			for(int i=sortedRebars.Count-1; i>-1; --i)
 			{
 				Codes.RebarObjStruc rebarStruc = rebars.Datas[(string)sortedRebars[i]];
-				if(rebarStruc.As>=dBarArea)
+				if(rebarStruc.As<=dBarArea)
 				{
 					rebarLast = rebarStruc.Name;
 					break;
