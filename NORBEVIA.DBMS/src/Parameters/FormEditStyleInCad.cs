@@ -285,6 +285,8 @@ namespace DBMS.AppDB.DataClass.Parameters
 			drawData.Add(GetXPropData(m_newDrawingData.Scale));							// Scale
 			drawData.Add(GetXPropData(m_newDrawingData.FileName));						// FileName
 			drawData.Add(GetXPropData(m_newDrawingData.RevHistoryList));				// RevHistoryList
+			drawData.Add(m_dInsertPosX);											// double
+			drawData.Add(m_dInsertPosY);											// double
  
 			string strTotal = string.Empty;
 			foreach (object obj in drawData)
