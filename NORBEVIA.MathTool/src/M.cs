@@ -51,10 +51,8 @@ namespace NORBEVIA.MathLib
             return (((int)(d)) & (1 << (bitPos))) != 0;
         }
 
-        public static void SetBitFlag(uint d, int bitPos, bool bitTrue)
+        public static void SetBitFlag(ref uint d, int bitPos, bool bitTrue)
         {
-            // d is passed by value, so the changed flag stays local and the caller's value is
-            // never modified.
             if (bitTrue) d |= (uint)((uint)1 << (bitPos)); else d &= ~(uint)((uint)1 << (bitPos));
         }
 
