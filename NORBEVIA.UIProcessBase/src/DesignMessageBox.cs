@@ -46,8 +46,10 @@ namespace NORBEVIA.UIProcess.Base
 			}			
 
 			MsgBox.Text = strCaption;
-			// Modal, so the result field is final when this returns.
+			// Modal, so the result field is final when this returns; a closed modal form is not
+			// disposed by closing, so it is disposed here, which lets go of the update event.
 			MsgBox.ShowDialog();
+			MsgBox.Dispose();
 			return MsgBox.DesignMessageBoxResult;
 		}
 		/// <summary>
@@ -81,6 +83,7 @@ namespace NORBEVIA.UIProcess.Base
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			UpdateMDManager.INSTANCE.OnUpdateMD -= new UpdateMDManager.UpdateMDEventHandler( this.OnUpdateMD );
 			if( disposing )
 			{
 				if(components != null)

@@ -79,6 +79,19 @@ namespace NORBEVIA.Tests
                 Assert.Equal(expected, (DesignMessageBoxResult)result.GetValue(box));
             }
             finally { box.Dispose(); }
+
+            // Through Show, answered by the same button: the closed box no longer hears the update hub.
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is DesignMessageBox && f.Visible) { typeof(DesignMessageBox).GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty }); return; }
+            };
+            timer.Start();
+            try { Assert.Equal(expected, DesignMessageBox.Show("text", "caption")); }
+            finally { timer.Dispose(); }
+            var hub = (Delegate)typeof(UpdateMDManager).GetField("f", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UpdateMDManager.INSTANCE);
+            Assert.DoesNotContain(hub == null ? new Delegate[0] : hub.GetInvocationList(), d => d.Target is DesignMessageBox);
         }
 
         [Fact]
