@@ -1104,22 +1104,26 @@ namespace NORBEVIA.UIProcess.Base.RenderLib
 				//벽 시작점과문의 시작점이 같다면
 				wallData.SttPt = MathLib.Geo2D.GetMovePointInLine(wallData.SttPt, wallData.EndPt, sttDoorBndPts[3].X);
 				doorList.RemoveAt(0);
-				// Reads doorList[0] after the removal, so a lone door that sits at the wall start
-				// leaves the list empty and this read throws.
-				ModifyDoorsDistace(doorList[0].Width, 0, ref doorList);
+				// The wall start moved past the removed door, so the doors left shift back by its
+				// width.
+				ModifyDoorsDistace(doorData.Width, 0, ref doorList);
 				deletedNum++;
 			}
-			// The boundary is read again because the start may have moved above.
+			// The boundary is read again because the start may have moved above. A lone door at
+			// the wall start leaves no door to check at the end.
 			orgBndPts = wallData.GetWallBoundaryPoints();
-			DoorStruct endDoorStrData = doorList[doorList.Count - 1];
-			POINT2D[] endDoorBndPts = endDoorStrData.GetWallBoundaryPoints();
-			if ((MathLib.GMU2D.IsZero(orgBndPts[1].X - endDoorBndPts[3].X))
-				&& (MathLib.GMU2D.IsZero(orgBndPts[1].Y - endDoorBndPts[3].Y)))
+			if (doorList.Count > 0)
 			{
-				//벽 끝점과 문의 끝점이 같다면
-				wallData.EndPt = MathLib.Geo2D.GetMovePointInLine(wallData.SttPt, wallData.EndPt, endDoorBndPts[0].X);
-				doorList.RemoveAt(doorList.Count- 1);
-				deletedNum +=2;
+				DoorStruct endDoorStrData = doorList[doorList.Count - 1];
+				POINT2D[] endDoorBndPts = endDoorStrData.GetWallBoundaryPoints();
+				if ((MathLib.GMU2D.IsZero(orgBndPts[1].X - endDoorBndPts[3].X))
+					&& (MathLib.GMU2D.IsZero(orgBndPts[1].Y - endDoorBndPts[3].Y)))
+				{
+					//벽 끝점과 문의 끝점이 같다면
+					wallData.EndPt = MathLib.Geo2D.GetMovePointInLine(wallData.SttPt, wallData.EndPt, endDoorBndPts[0].X);
+					doorList.RemoveAt(doorList.Count- 1);
+					deletedNum +=2;
+				}
 			}
 			doors = new DoorStruct[doorList.Count];
 			doors = doorList.ToArray();
