@@ -26,6 +26,9 @@ namespace NORBEVIA.UIProcess.Base
 				_barThread = new Thread(new ThreadStart(RunProgress));
 				// Windows Forms needs an STA thread to show the bar.
 				_barThread.ApartmentState = ApartmentState.STA;
+				// Made here, not on the new thread, so a call that comes before the thread runs
+				// steps the bar instead of finding it null; its window is still made by Run there.
+				_bar = new ProgressBarEx();
 				_barThread.Start();
 			}
 			else
