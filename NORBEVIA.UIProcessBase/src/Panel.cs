@@ -72,8 +72,10 @@ namespace NORBEVIA.UIProcess.Base
 			uiPanel.SuspendLayout();
 			uiPanelInnerContainer.SuspendLayout();
 
-			uiPanelGroup.Id = new System.Guid("7e20db49-7742-42a1-8250-6e932d775ddf");
-			uiPanel.Id = new Guid("1d511250-2862-4094-bacf-23235aae4f51");
+			// The count before this call sets the Id apart from the other calls' and keeps it the
+			// same from run to run, so that a saved layout finds its group and panel again.
+			uiPanelGroup.Id = new System.Guid(string.Format("{0:x8}-7742-42a1-8250-6e932d775ddf", 0x7e20db49 + _uiPanelGroupList.Count));
+			uiPanel.Id = new Guid(string.Format("{0:x8}-2862-4094-bacf-23235aae4f51", 0x1d511250 + _uiPanelList.Count));
 			uiPanelGroup.Panels.Add(uiPanel);
 			_uiPanelManager.Panels.Add(uiPanelGroup);
 			
@@ -150,8 +152,8 @@ namespace NORBEVIA.UIProcess.Base
 			uiPanel.SuspendLayout();
 			uiPanelInnerContainer.SuspendLayout();
 
-			panelGroup.Id = new System.Guid("7e20db49-7742-42a1-8250-6e932d775dde");
-			uiPanel.Id = new Guid("1d511250-2862-4094-bacf-23235aae4f52");
+			panelGroup.Id = new System.Guid(string.Format("{0:x8}-7742-42a1-8250-6e932d775dde", 0x7e20db49 + _uiPanelGroupList.Count));
+			uiPanel.Id = new Guid(string.Format("{0:x8}-2862-4094-bacf-23235aae4f52", 0x1d511250 + _uiPanelList.Count));
 			panelGroup.Panels.Add(uiPanel);
 			_uiPanelManager.Panels.Add(panelGroup);
 
