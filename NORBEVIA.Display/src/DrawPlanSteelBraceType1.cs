@@ -738,8 +738,8 @@ namespace NORBEVIA.Display
                 }
             }
 
-            // Only the left end type is checked here, whichever node was processed above.
-            if (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2)
+            // The end at the processed node is squared off by its own end type, as against a type-1 beam.
+            if (curNodeKey == this._memb.AbstractEntity.NodeIDL && (_memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndL == SteelConnectTypeEnum.Pin2))
             {
                 Point2D midPt = Geo2D.GetProjectedPoint(LD, RD, RU);
                 midPt = (midPt + RU) / 2.0;
@@ -747,6 +747,15 @@ namespace NORBEVIA.Display
                     LD = Geo2D.GetProjectedPoint(LD, RD, LU);
                 else
                     LU = Geo2D.GetProjectedPoint(LU, RU, LD);
+            }
+            else if (curNodeKey != this._memb.AbstractEntity.NodeIDL && (_memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin1 || _memb.ConnectTypeEndR == SteelConnectTypeEnum.Pin2))
+            {
+                Point2D midPt = Geo2D.GetProjectedPoint(RD, LD, LU);
+                midPt = (midPt + LU) / 2.0;
+                if (Geo2D.GetDistance(RU, midPt) < Geo2D.GetDistance(RD, midPt))
+                    RD = Geo2D.GetProjectedPoint(RD, LD, RU);
+                else
+                    RU = Geo2D.GetProjectedPoint(RU, LU, RD);
             }
         }
 

@@ -283,6 +283,28 @@ namespace NORBEVIA.Tests
             Assert.Contains(texts, t => t.EndsWith("(400.0x600.0)"));
         }
 
+        // A steel brace in the plan (drawn to scale, type 1) running diagonally across the frame
+        // bay and meeting a girder drawn as a single line (type 2) at its right node, at a skew: its
+        // right end is FIX_FIX and its left end fixed, so the right end is cut along the girder and
+        // then squared off, the left end kept as it was.
+        [Fact]
+        public void SteelBraceMeetingATypeTwoGirderSquaresTheEndAtTheJoint()
+        {
+            DBManager db = Frame();
+            var spans = Keys(k => db.GetBemSpanAllKeys(ref k)).ToDictionary(k => k, k => { BemSpan s = null; db.GetBemSpan(k, ref s); return s; });
+            var first = spans.First();
+            var next = spans.First(s => s.Value.NodeIDL == first.Value.NodeIDR);
+            var brace = new DrawPlanSteelBrace(first.Key, new Brace(first.Value.NodeIDL, next.Value.NodeIDR, first.Value.SecID, 0), 1);
+            var girder = new DrawPlanSteelBeam2(next.Key, next.Value, 2);
+            brace.ConnectTypeEndL = DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Fix1;
+            brace.ConnectTypeEndR = DBMS.AppDB.DataClass.Model.Enums.SteelConnectTypeEnum.Pin1;
+            NORBEVIA.MathLib.Point2D lu = brace.LU, ld = brace.LD;
+            brace.SteelBeam.CalcInsideJointForSteel(new Floor(), next.Value.NodeIDR, ref girder);
+            var axis = brace.RU - brace.LU; var end = brace.RU - brace.RD;
+            Assert.Equal(0, (axis.x * end.x + axis.y * end.y) / Math.Sqrt(axis.x * axis.x + axis.y * axis.y), 6);
+            Assert.True(lu.x == brace.LU.x && lu.y == brace.LU.y && ld.x == brace.LD.x && ld.y == brace.LD.y);
+        }
+
         // The plan's test of a lower column's outline point against a round column above it (its
         // outline kept as the centre, then a rim point): a point beside the circle, level with its
         // centre, is not under it; one within the radius is.
