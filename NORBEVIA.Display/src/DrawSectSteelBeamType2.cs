@@ -2036,10 +2036,8 @@ namespace NORBEVIA.Display
 			}
 			else if(isCross)
 			{
-				// Operator precedence binds the && before the ||, so when _modifyR is false the
-				// right end moves even if the brace is pin-connected there; the left-end branch
-				// above checks the pin separately.
-				if(!_modifyR || Geo2D.GetDistance(LPt, RPt) > Geo2D.GetDistance(LPt, pt) && !IsPinConnect(brace, curNodeKey))
+				// As at the left end: a pin-connected partner never trims the right end.
+				if((!_modifyR || Geo2D.GetDistance(LPt, RPt) > Geo2D.GetDistance(LPt, pt)) && !IsPinConnect(brace, curNodeKey))
 				{
 					RPt = pt;
 					_modifyR = true;

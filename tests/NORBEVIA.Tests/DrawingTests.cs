@@ -305,6 +305,36 @@ namespace NORBEVIA.Tests
             Assert.True(lu.x == brace.LU.x && lu.y == brace.LU.y && ld.x == brace.LD.x && ld.y == brace.LD.y);
         }
 
+        // A steel girder drawn as a single line (type 2) in the long section of the column line at
+        // its right node, that column line set 100 off its node: the upper column, drawn alike with
+        // its ends not fixed (pin-connected), is the girder's first partner there. As at its left
+        // end, the girder's end stays where it was instead of moving onto the column's line.
+        [Fact]
+        public void SteelGirderInSectionIsNotTrimmedByAPinConnectedColumnAtItsRightEnd()
+        {
+            DBManager db = Frame();
+            NORBEVIA.Grouping.Auto_BemGrouping.INST.GroupAllBeams(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+            NORBEVIA.Grouping.Auto_ColumnGrouping.GroupingColumn(NORBEVIA.Grouping.GroupingMethod.SEC_REBAR);
+            var floors = Keys(k => db.GetFloorAllKeys(ref k));
+            var axes = Keys(k => db.GetAxisAllKeys(ref k)).ToDictionary(k => k, k => { Axis a = null; db.GetAxis(k, ref a); return a; })
+                .Where(a => a.Value.StartNode().X == a.Value.EndNode().X).ToList();
+            // The column line at the far end of an axis running in Y.
+            int lineKey = Keys(k => db.GetColumnLineAllKeys(ref k)).First(k => { ColumnLine c = null; db.GetColumnLine(k, ref c); return axes.Any(a => a.Value.NodeIDs[a.Value.NodeIDs.Count - 1] == c.NodeID); });
+            ColumnLine colLine = null; db.GetColumnLine(lineKey, ref colLine);
+            int axisID = axes.First(a => a.Value.NodeIDs.Contains(colLine.NodeID)).Key;
+            foreach (int key in colLine.ColumnKeyList) { Column c = null; db.GetColumn(key, ref c); c.Ey = 100; }
+            var info = new PartColLongSectGenerationInfo_Ex(lineKey, floors[0], floors[floors.Count - 1], axisID, "LONG SECTION");
+            AxisSectDB sectDB;
+            DBMS.AppDB.DataClass.Types.T_Key_List colKeys, trimKeys, girderFrontKeys, braceFrontKeys;
+            Assert.True(new ColLongSectionDBGenerator_Ex(info).GenerateColSectionDB(out sectDB, out colKeys, out trimKeys, out girderFrontKeys, out braceFrontKeys));
+            var girder = sectDB.HorzMemberMap.First(kv => kv.Value.Kind == DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.GY && kv.Value.NodeIDL != kv.Value.NodeIDR);
+            var column = sectDB.HorzMemberMap.First(kv => kv.Value.Kind == DBMS.AppDB.DataClass.Model.Enums.EntityKindEnum.C && kv.Value.NodeIDL == girder.Value.NodeIDR);
+            var shape = (DrawSectSteelBeamType2)new DrawSectSteelBeam(sectDB, girder.Key, girder.Value, 2, 1).SteelBeam;
+            var end = shape.RPt;
+            shape.CalcInsideJointForSteel_Slave(girder.Value.NodeIDR, new DrawSectSteelBeam(sectDB, column.Key, column.Value, 2, 1));
+            Assert.Equal(new[] { end.x, end.y }, new[] { shape.RPt.x, shape.RPt.y });
+        }
+
         // The plan's test of a lower column's outline point against a round column above it (its
         // outline kept as the centre, then a rim point): a point beside the circle, level with its
         // centre, is not under it; one within the radius is.
