@@ -281,6 +281,35 @@ namespace NORBEVIA.Tests
             Assert.Contains(texts, t => t.StartsWith("BOTTOM") && t.Contains("3P20"));
             Assert.Contains(texts, t => t.EndsWith("P10/150.0"));
             Assert.Contains(texts, t => t.EndsWith("(400.0x600.0)"));
+
+            // Stirrups not drawn (only their zone lines), and the centre zone at 200: the end zones
+            // and the centre zone each get their own dimension, not one for the whole span.
+            var code = ParaManager.Instance.BeamCode;
+            bool show = code.ShowStirrup;
+            code.ShowStirrup = false;
+            try
+            {
+                foreach (int key in Keys(k => db.GetBemSpanAllKeys(ref k)))
+                {
+                    BemSpan span = null; db.GetBemSpan(key, ref span);
+                    DBMS.AppDB.DataClass.Rebar.BeamRebar rebar = null; db.GetSFBeamRebar(span.ReferenceMembKey, ref rebar);
+                    ((DBMS.AppDB.DataClass.Rebar.BemSecRebarRec)rebar.SecBar_Center).StirrupBar.Space = 200;
+                }
+                control = new AxVDrawLib5.AxVDraw();
+                da = new VCadDrawTool(control);
+                typeof(NORBEVIA.RebarList.ListDrawer).GetMethod("SetAllLayerForLateralBeamDraw", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(NORBEVIA.RebarList.ListDrawer.Instance, new object[] { da });
+                draw = new NORBEVIA.Display.TwnBeamListDraw.PartialContRebarBeamDraw(cont, 0, int.MaxValue);
+                draw.SetScale(0.02, 1, 0.04);
+                draw.SetInsertPoint(0, 0);
+                draw.CalcDrawMembers();
+                draw.Draw(da);
+                Assert.True(draw.DrawRebar(da));
+                texts = Drawn(control).OfType<vdText>().Select(t => t.TextString).ToList();
+                Assert.Equal(2, texts.Count(t => t.EndsWith("P10/150.0")));
+                Assert.Contains(texts, t => t.EndsWith("P10/200.0"));
+            }
+            finally { code.ShowStirrup = show; }
         }
 
         // A steel brace in the plan (drawn to scale, type 1) running diagonally across the frame

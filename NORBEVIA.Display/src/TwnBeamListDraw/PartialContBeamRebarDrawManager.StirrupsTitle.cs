@@ -121,14 +121,13 @@ namespace NORBEVIA.Display.TwnBeamListDraw
                         crvPntU.y += dSpaceDCY;
                     }
                 }
+            }
 
-                // This is checked only when the stirrups are drawn. With ShowStirrup off, the
-                // label uses only the left and right comparison, so a different center bar still
-                // gets one combined dimension.
-                if (isSameStirrupRebar)
-                {
-                    isSameStirrupRebar = secBarRight.StirrupBar.Equals(secBarCenter.StirrupBar);
-                }
+            // Whether the stirrups are drawn or not, a center bar unlike the end bars gets its
+            // own dimension.
+            if (isSameStirrupRebar)
+            {
+                isSameStirrupRebar = secBarRight.StirrupBar.Equals(secBarCenter.StirrupBar);
             }
 
             /// 치수선
