@@ -1106,9 +1106,7 @@ namespace NORBEVIA.Display
         
         private void GetOutLinePoints_RoughP(ref Point2DList ptList)
         {
-            // Returns the member's list itself, not a copy, so changes to the result change this
-            // member.
-            ptList = PointList;
+            ptList = PointList.Clone();
         }
         
         private void GetOutLinePoints_RoughP_Steel(ref Point2DList ptList)

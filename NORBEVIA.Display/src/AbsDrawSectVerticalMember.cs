@@ -550,9 +550,7 @@ namespace NORBEVIA.Display
         }
         private void GetOutLinePoints_RoughP(ref Point2DList ptList)
         {
-            // This returns the live list, not a copy, so changes by the caller reach this member's
-            // outline.
-            ptList = PointList;
+            ptList = PointList.Clone();
         }
         private void GetOutLinePoints_RoughP_Steel(ref Point2DList ptList)
         {
