@@ -435,7 +435,9 @@ namespace NORBEVIA.CAD.Entities
             changeVerTextList(PList, ref verlist);
             vdPolyline pLine = DrawArea.VirtualVdraw.ActiveDocument.Entities.AddPolyLine(verlist.Value);
 
-            return DrawArea.GetCrossCount(sPnt, pLine);
+            int count = DrawArea.GetCrossCount(sPnt, pLine);
+            DrawArea.VirtualVdraw.ActiveDocument.Entities.RemoveItem(pLine);
+            return count;
         }
 
 

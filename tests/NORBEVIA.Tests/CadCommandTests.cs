@@ -539,6 +539,39 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { 0.0, 0.0, 100.0, 50.0 }, ((double[])fill.GetBoundingBox()).Take(4));
         }
 
+        /// <summary>Presses the next of the buttons each time the hatch dialog shows.</summary>
+        private static Timer PressOnEachShow(params string[] buttons)
+        {
+            int shown = 0;
+            bool up = false;
+            var hooked = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                BHatchDlg dlg = Application.OpenForms.OfType<BHatchDlg>().FirstOrDefault(f => f.Visible);
+                if (dlg == null || up || shown == buttons.Length) return;
+                if (hooked.Add(dlg)) dlg.VisibleChanged += (o, a) => up &= dlg.Visible;
+                up = true;
+                Press(dlg, buttons[shown++]);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void HatchOfAPickedInternalPointLeavesNoOutlineBehind()
+        {
+            _ax.ActiveDocument.Entities.AddPolyLine(new object[] { new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 }, new double[] { 100, 50, 0 }, new double[] { 0, 50, 0 }, new double[] { 0, 0, 0 } });
+
+            // Pick points, a point inside, Enter back to the dialog, Apply.
+            Timer timer = PressOnEachShow("uiButtonPoint", "uiButtonApply");
+            try { Run(new BHatch(_da), 1, "50,25", ""); }
+            finally { timer.Dispose(); }
+
+            Assert.Single(Figures<vdPolyhatch>());
+            Assert.Single(Figures<vdPolyline>());
+        }
+
         [Fact]
         public void TextStyleDialogAppliesTheWidthFactorAndCloses()
         {
