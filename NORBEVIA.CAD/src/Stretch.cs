@@ -139,6 +139,7 @@ namespace NORBEVIA.CAD.Entities {
 			   if (extraCmd == "ENTER") {
 				  // An empty Enter without a point falls back to the sorted window corner sPt as
 				  // the base point.
+				  SortPt(DrawArea.GetObjectToPt(winCorner1), DrawArea.GetObjectToPt(winCorner2));
 				  pt3 = DrawArea.GetPtToObject(sPt[0], sPt[1]);
 			   }
 			} else {

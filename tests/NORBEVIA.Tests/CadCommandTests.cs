@@ -573,6 +573,18 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void StretchFromTheWindowCornerWhenTheBasePointIsLeftOut()
+        {
+            vdLine line = DrawLine(0, 0, 100, 0);
+
+            // A crossing window about the line's end, Enter; Enter at the base point takes the
+            // window's lower left corner (90,-10); the second point is picked at 100,0.
+            Run(new Stretch(_da), 1, "C", "90,-10", "110,10", "", "", "!100,0");
+
+            Assert.Equal(new[] { 0.0, 0.0, 110.0, 10.0 }, Pt(line.StartPoint).Take(2).Concat(Pt(line.EndPoint).Take(2)).Select(v => Math.Round(v)));
+        }
+
+        [Fact]
         public void TextStyleDialogAppliesTheWidthFactorAndCloses()
         {
             var dlg = new StyleDlg(_da);
