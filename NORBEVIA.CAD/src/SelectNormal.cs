@@ -163,6 +163,7 @@ namespace NORBEVIA.CAD.Entities
                         }
                         if (curSel != null) curSel.RemoveAll();
 
+                        isCurSel = false;
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         return false;
                     }
@@ -191,6 +192,7 @@ namespace NORBEVIA.CAD.Entities
                             DrawArea.SetOsnapMode(oldOsnapvalue);
                             curView.OsnapValue = oldOsnapvalue;
 
+                            isCurSel = false;
                             DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                             return false;
                         }
@@ -247,6 +249,7 @@ namespace NORBEVIA.CAD.Entities
                     {
                         DrawArea.SetOsnapMode(oldOsnapvalue);
                         curView.OsnapValue = oldOsnapvalue;
+                        isCurSel = false;
                         DrawArea.VirtualVdraw.Actions.DisableUndoWrite = false;
                         if (curSel != null)
                         {

@@ -131,14 +131,21 @@ namespace NORBEVIA.Tests
         }
 
         /// <summary>
-        /// Entries are typed text, "" for Enter, "!x,y" for a click at the drawing point (x, y), or
-        /// "\n" for the Enter key pressed on the drawing itself.
+        /// Entries are typed text, "" for Enter, "!x,y" for a click at the drawing point (x, y),
+        /// "\n" for the Enter key pressed on the drawing itself, or "\x1b" for Esc (as the view
+        /// cancels: the command is told, and the engine's wait ends).
         /// </summary>
         private void Feed(CADCommand cmd, Queue<string> queue)
         {
             while (true)
             {
                 string text = queue.Count > 0 ? queue.Dequeue() : "";
+                if (text == "\x1b")
+                {
+                    cmd.CancelCmd("CANCEL");
+                    _ax.CommandAction.Cancel();
+                    return;
+                }
                 if (text == "\n")
                 {
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -570,6 +577,20 @@ namespace NORBEVIA.Tests
 
             Assert.Single(Figures<vdPolyhatch>());
             Assert.Single(Figures<vdPolyline>());
+        }
+
+        [Fact]
+        public void HatchOfAPointPickedAfterACancelledSelectionIsAddedOnce()
+        {
+            _ax.ActiveDocument.Entities.AddPolyLine(new object[] { new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 }, new double[] { 100, 50, 0 }, new double[] { 0, 50, 0 }, new double[] { 0, 0, 0 } });
+
+            // Select objects: a click on empty space starts a window, Esc cancels it; then pick
+            // points, a point inside, Enter back to the dialog, Apply.
+            Timer timer = PressOnEachShow("uiButtonObject", "uiButtonPoint", "uiButtonApply");
+            try { Run(new BHatch(_da), 1, "!200,200", "\x1b", "50,25", ""); }
+            finally { timer.Dispose(); }
+
+            Assert.Single(Figures<vdPolyhatch>());
         }
 
         [Fact]
