@@ -301,7 +301,9 @@ namespace NORBEVIA.CAD.Entities
                 {
                     if (cadCmd == "")
                         return "OK";
-                    strPatten = "Double";
+                    // Once the option's values are in (drawOpt holds the first corner) the other
+                    // corner is asked for, a point.
+                    strPatten = drawOpt == CorF ? "Double" : "Position";
                     return CADCommand.CheckRegEx(cadCmd, strPatten);                    
                 }
                 else
@@ -355,7 +357,7 @@ namespace NORBEVIA.CAD.Entities
                 string strErr = GetComnandErr(cmdStr);
                 if (strErr == "OK") 
                 {
-                    if (CorF == "C" || CorF == "F" || CorF == "W")
+                    if (drawOpt == CorF || cmdStr == "")
                     {
                         DrawArea.VirtualVdraw.PostCommandString(cmdStr);
                        

@@ -274,6 +274,11 @@ namespace NORBEVIA.Tests
             vdPolyline rect = Assert.Single(Figures<vdPolyline>());
             Assert.Equal(5, ((object[])rect.VertexList).Length);
             Assert.All(Enumerable.Range(0, 5), i => Assert.Equal(0.0, rect.GetBulge(i)));
+
+            // After an option's value the other corner may be typed.
+            Run(new Rectang(_da), 1, "F", "0", "100,0", "140,40");
+            Assert.Empty(_refused);
+            Assert.Equal(2, Figures<vdPolyline>().Count);
         }
 
         [Fact]
