@@ -314,6 +314,10 @@ namespace NORBEVIA.CAD.Entities
                     extraCmd = "ENTER";
                     return "OK";
                 }
+                else if (cadCmd == "S")
+                {
+                    return "OK";
+                }
                 else
                 {
                     return TC._K("POINTOROPTIONKEYWORDREQUIRED");

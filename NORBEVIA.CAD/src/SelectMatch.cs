@@ -618,9 +618,9 @@ namespace NORBEVIA.CAD.Entities
 			{
 				if (askLev == 1) 
 				{
-                    // Only these keywords are accepted at level 1, so typing ADD, REMOVE, A, R or
-                    // S gives an error even though the loop handles them.
-                    if (cadCmd == "W" || cadCmd == "C" || cadCmd == "ALL" || cadCmd == "P" || cadCmd == "L" || cadCmd == "")
+                    // Only these keywords are accepted at level 1, so typing ADD, REMOVE, A or R
+                    // gives an error even though the loop handles them.
+                    if (cadCmd == "W" || cadCmd == "C" || cadCmd == "ALL" || cadCmd == "P" || cadCmd == "L" || cadCmd == "S" || cadCmd == "")
                     {
 						return "OK";
 					}

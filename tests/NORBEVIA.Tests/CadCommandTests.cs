@@ -599,6 +599,30 @@ namespace NORBEVIA.Tests
         }
 
         [Fact]
+        public void MatchPropSettingsOptionOpensTheSettingsDialog()
+        {
+            DrawLine(0, 0, 100, 0);
+            Mock.Get(_ui).Setup(u => u.DialogMgr).Returns(new Mock<IDialogManager>().Object);
+            bool shown = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                PropSettingDlg dlg = Application.OpenForms.OfType<PropSettingDlg>().FirstOrDefault(f => f.Visible);
+                if (dlg == null) return;
+                shown = true;
+                dlg.Close();
+            };
+            timer.Start();
+            // The source line, then S at the destination prompt.
+            try { Run(new MatchProp(_da), 1, "!50,0", "S"); }
+            finally { timer.Dispose(); }
+
+            Assert.Empty(_refused);
+            Assert.True(shown);
+            Assert.DoesNotContain(NORBEVIA.Resource.TC._K("INVALIDSELECTION"), _history.Text);
+        }
+
+        [Fact]
         public void StretchFromTheWindowCornerWhenTheBasePointIsLeftOut()
         {
             vdLine line = DrawLine(0, 0, 100, 0);
