@@ -111,8 +111,10 @@ namespace NORBEVIA.CAD.Entities
                 CADCommand.cmdEdit.AppendText("\n" + CADCommand.label.Text);
                 InserctionPntInfo = DrawArea.GetObjectToPt(pnt);
             }
-            else if (extraCmd == "CANCEL")
+            else if (extraCmd == "CANCEL" || drawOpt == "")
             {
+                // Cancel, or Enter (a right click) with neither a corner nor an option, ends
+                // the command.
                 ExitCommandString();
                 return false;
             }

@@ -279,6 +279,10 @@ namespace NORBEVIA.Tests
             Run(new Rectang(_da), 1, "F", "0", "100,0", "140,40");
             Assert.Empty(_refused);
             Assert.Equal(2, Figures<vdPolyline>().Count);
+
+            // Enter on the drawing at the first corner ends the command.
+            Run(new Rectang(_da), 1, "\n");
+            Assert.Equal(2, Figures<vdPolyline>().Count);
         }
 
         [Fact]
