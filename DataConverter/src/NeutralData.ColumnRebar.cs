@@ -342,6 +342,7 @@ namespace DataConverter
                     space = GetChangedRebarSpace_Column(space);
                 }
                 result.HoopBar.Space_EndI = space;
+                result.HoopBar.Space_EndJ = space;
                 result.HoopBar.Dia = dgnCol.MajorStirrupBar.RebarName;
 
                 ((HoopStruc1)result.HoopBar).Legs_B = dgnCol.MajorStirrupBar.Number;

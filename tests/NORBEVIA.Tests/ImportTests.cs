@@ -184,6 +184,25 @@ namespace NORBEVIA.Tests
             Assert.Equal(200, thickness.Data, 6);
         }
 
+        // Under the KCI converter the ties of a rectangular column take the design spacing (0.2 m) at both ends; the
+        // columns (elements 1 to 8) are given a second, SRC material, whose bars it lays out.
+        [Fact]
+        public void ARectangularColumnTakesItsTieSpacingAtBothEnds()
+        {
+            DBManager db;
+            string text = File.ReadAllText(Sample);
+            string matl = text.Split('\n').First(l => l.Contains("S_DesignMaterial_K"));
+            text = System.Text.RegularExpressions.Regex.Replace(text.Replace(matl, matl + "\n" + matl.Replace("<Value>1</Value></Key>", "<Value>2</Value></Key>").Replace(">C<", ">SRC<")),
+                "(S_Element_K\"><Value>[1-8]</Value></Key>.{0,60}<MaterialKey><Value>)1", "${1}2");
+            ImportBraces(text, "KCI-USD12", out db);
+            T_Key_List columns = new T_Key_List();
+            db.GetColumnAllKeys(ref columns);
+            DBMS.AppDB.DataClass.Rebar.ColumnRebar rebar = null;
+            Assert.True(db.GetColumnRebar((int)columns[0], ref rebar));
+            DBMS.AppDB.DataClass.Rebar.HoopStruc hoop = ((DBMS.AppDB.DataClass.Rebar.ColSecRebarRec)rebar.SecBar).HoopBar;
+            Assert.Equal(new[] { 200, 200 }, new[] { hoop.Space_EndI, hoop.Space_EndJ });
+        }
+
         // A brace with a design result on a concrete section whose bars no converter lays out (SBSF) is imported
         // without As, under each converter, instead of the import failing on it.
         [Theory]
