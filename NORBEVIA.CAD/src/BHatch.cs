@@ -303,7 +303,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     isLoop = false;
                     MessageBoxEx2.Show(TC._K("VALIDHATCHBOUNDARYNOTFOUND"), TC._K("BOUNDARYDEFINITIONERROR"));
-                    return;
+                    break;
                 }
                 object sPnt = null;
 

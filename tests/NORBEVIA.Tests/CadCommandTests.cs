@@ -555,7 +555,10 @@ namespace NORBEVIA.Tests
             Assert.Equal(new[] { 0.0, 0.0, 100.0, 50.0 }, ((double[])fill.GetBoundingBox()).Take(4));
         }
 
-        /// <summary>Presses the next of the buttons each time the hatch dialog shows.</summary>
+        /// <summary>
+        /// Presses the next of the buttons each time the hatch dialog shows; Cancel where that button is
+        /// disabled, so that the command ends.
+        /// </summary>
         private static Timer PressOnEachShow(params string[] buttons)
         {
             int shown = 0;
@@ -568,20 +571,25 @@ namespace NORBEVIA.Tests
                 if (dlg == null || up || shown == buttons.Length) return;
                 if (hooked.Add(dlg)) dlg.VisibleChanged += (o, a) => up &= dlg.Visible;
                 up = true;
-                Press(dlg, buttons[shown++]);
+                string button = buttons[shown++];
+                Press(dlg, dlg.Controls.Find(button, true).Single().Enabled ? button : "uiButtonCancel");
             };
             timer.Start();
             return timer;
         }
 
-        [Fact]
-        public void HatchOfAPickedInternalPointLeavesNoOutlineBehind()
+        // Pick points, a point inside, then Enter back to the dialog, or a pick on the outline (told that no
+        // boundary is found there; the one found inside is kept), then Apply.
+        [Theory]
+        [InlineData("")]
+        [InlineData("!50,0")]
+        public void HatchOfAPickedInternalPointLeavesNoOutlineBehind(string end)
         {
             _ax.ActiveDocument.Entities.AddPolyLine(new object[] { new double[] { 0, 0, 0 }, new double[] { 100, 0, 0 }, new double[] { 100, 50, 0 }, new double[] { 0, 50, 0 }, new double[] { 0, 0, 0 } });
 
-            // Pick points, a point inside, Enter back to the dialog, Apply.
             Timer timer = PressOnEachShow("uiButtonPoint", "uiButtonApply");
-            try { Run(new BHatch(_da), 1, "50,25", ""); }
+            using (PreCommandTests.WhenShown<Form>(f => { }, f => f.GetType().Name == "MessageBoxForm"))
+            try { Run(new BHatch(_da), 1, "50,25", end); }
             finally { timer.Dispose(); }
 
             Assert.Single(Figures<vdPolyhatch>());
