@@ -340,6 +340,7 @@ namespace NORBEVIA.CAD.Entities
                 {
                     if (exCmd == "CANCEL")
                     {
+                        isSelecting = false;
                         return false;
                     }
                     else if (exCmd == "ENTER" && ismouseRight == false)
