@@ -195,10 +195,8 @@ namespace NORBEVIA.Tests
             text = System.Text.RegularExpressions.Regex.Replace(text.Replace(matl, matl + "\n" + matl.Replace("<Value>1</Value></Key>", "<Value>2</Value></Key>").Replace(">C<", ">SRC<")),
                 "(S_Element_K\"><Value>[1-8]</Value></Key>.{0,60}<MaterialKey><Value>)1", "${1}2");
             ImportBraces(text, "KCI-USD12", out db);
-            T_Key_List columns = new T_Key_List();
-            db.GetColumnAllKeys(ref columns);
             DBMS.AppDB.DataClass.Rebar.ColumnRebar rebar = null;
-            Assert.True(db.GetColumnRebar((int)columns[0], ref rebar));
+            Assert.True(db.GetColumnRebar((int)Members(db)[1][0], ref rebar));
             DBMS.AppDB.DataClass.Rebar.HoopStruc hoop = ((DBMS.AppDB.DataClass.Rebar.ColSecRebarRec)rebar.SecBar).HoopBar;
             Assert.Equal(new[] { 200, 200 }, new[] { hoop.Space_EndI, hoop.Space_EndJ });
         }
